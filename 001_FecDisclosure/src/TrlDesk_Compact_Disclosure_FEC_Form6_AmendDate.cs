@@ -1,0 +1,16 @@
+using System;
+using TrlCore;
+using static TrlCore.TrlCore;
+using static TrlCore.TrlDisc;
+
+namespace FecDisclosure
+{
+    public class TrlDesk_Compact_Disclosure_FEC_Form6_AmendDate {
+        /// <summary>
+        /// Null means no amendment date has been set.
+        /// </summary>
+        public DateTime? ctlDate = null;
+        public TrlDesk_Compact_Disclosure_FEC_Form6_AmendDate() {
+        }
+    }
+}

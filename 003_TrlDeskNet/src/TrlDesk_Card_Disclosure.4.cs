@@ -1,0 +1,837 @@
+using Microsoft.VisualBasic;
+
+using System;
+using System.Data;
+using System.Net.Http;
+using System.Windows.Forms;
+
+using ExtCore;
+using ExtDeskNet;
+using FecDisclosure;
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
+using TrlCore;
+using TrlDeskNet;
+
+// Disclosure filings
+namespace TrlDeskNet
+{
+    public abstract partial class TrlDesk_Card_Disclosure : TrlDesk_Panel_Card
+    {
+        /// <summary>
+        /// Builds the read-only summary tab: one receipts group and one expenditures group, each a
+        /// grid of Period and Cycle columns split into monetary, non-monetary and total.
+        /// </summary>
+        protected virtual void CreateTabPage_Summary(ExtDesk_TabPage tabpage)
+        {
+            var layout = tabpage.OpenLayout();
+
+            layout.OpenColumn();
+            layout.y += 5;
+
+            var receiptsGroup = layout.OpenGroup("Receipts");
+            {
+                // The 160 wide label column plus a 4 pixel gap gives the 164 offset, which sets
+                // the header labels over the value boxes.
+                layout.OpenColumn(160);
+                layout.x += 164;
+                {
+                    layout.CreateLabel("Period", 80, false);
+                    layout.CreateLabel("Period", 80, false);
+                    layout.CreateLabel("Period", 80, false);
+                    // The 20 pixel gap sets the Cycle block apart from the Period block; every row
+                    // that has Cycle boxes repeats it so the columns line up.
+                    layout.x += 20;
+                    layout.CreateLabel("Cycle", 80, false);
+                    layout.CreateLabel("Cycle", 80, false);
+                    layout.CreateLabel("Cycle", 80, true);
+
+                    // The second header row is pulled up 4 pixels to sit close under the first.
+                    layout.y -= 4;
+                    layout.x += 164;
+
+                    layout.CreateLabel("Monetary", 80, false);
+                    layout.CreateLabel("Non-monetary", 80, false);
+                    layout.CreateLabel("Total", 80, false);
+                    layout.x += 20;
+                    layout.CreateLabel("Monetary", 80, false);
+                    layout.CreateLabel("Non-monetary", 80, false);
+                    // This call has no width argument, unlike the matching header in the
+                    // expenditures group.
+                    layout.CreateLabel("Total", true);
+
+                    decboxPeriodMonetaryItemizedContributions = layout.CreateDecimalBox("Itemized Contributions", 80, 2, false);
+                    decboxPeriodNonMonetaryItemizedContributions = layout.CreateDecimalBox(null, 80, 2, false);
+                    // The trailing argument left out ends the row; rows without Cycle boxes end
+                    // after the Period total.
+                    decboxPeriodItemizedContributions = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryNonItemizedContributions = layout.CreateDecimalBox("Non-Itemized Contributions", 80, 2, false);
+                    decboxPeriodNonMonetaryNonItemizedContributions = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodNonItemizedContributions = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryTotalContributions = layout.CreateDecimalBox("Total Contributions", 80, 2, false);
+                    decboxPeriodNonMonetaryTotalContributions = layout.CreateDecimalBox(null, 80, 2, false);
+                    // This row passes false on its last Period box so the Cycle boxes continue on
+                    // the same line.
+                    decboxPeriodTotalContributions = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryTotalContributions = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryTotalContributions = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleTotalContributions = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryExpenditureRefunds = layout.CreateDecimalBox("Expenditure Refunds", 80, 2, false);
+                    decboxPeriodNonMonetaryExpenditureRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodExpenditureRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryExpenditureRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryExpenditureRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleExpenditureRefunds = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryTotalReceipts = layout.CreateDecimalBox("Total Receipts", 80, 2, false);
+                    decboxPeriodNonMonetaryTotalReceipts = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodTotalReceipts = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryTotalReceipts = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryTotalReceipts = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleTotalReceipts = layout.CreateDecimalBox(null, 80, 2);
+                }
+                layout.CloseColumn();
+            }
+            layout.CloseGroup();
+
+            var expendituresGroup = layout.OpenGroup("Expenditures");
+            {
+                layout.OpenColumn(160);
+                layout.x += 164;
+                {
+                    layout.CreateLabel("Period", 80, false);
+                    layout.CreateLabel("Period", 80, false);
+                    layout.CreateLabel("Period", 80, false);
+                    layout.x += 20;
+                    layout.CreateLabel("Cycle", 80, false);
+                    layout.CreateLabel("Cycle", 80, false);
+                    layout.CreateLabel("Cycle", 80, true);
+
+                    layout.y -= 4;
+                    layout.x += 164;
+
+                    layout.CreateLabel("Monetary", 80, false);
+                    layout.CreateLabel("Non-monetary", 80, false);
+                    layout.CreateLabel("Total", 80, false);
+                    layout.x += 20;
+                    layout.CreateLabel("Monetary", 80, false);
+                    layout.CreateLabel("Non-monetary", 80, false);
+                    layout.CreateLabel("Total", 80, true);
+
+                    decboxPeriodMonetaryItemizedExpenditures = layout.CreateDecimalBox("Itemized Expenditures", 80, 2, false);
+                    decboxPeriodNonMonetaryItemizedExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodItemizedExpenditures = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryNonItemizedExpenditures = layout.CreateDecimalBox("Non-Itemized Expenditures", 80, 2, false);
+                    decboxPeriodNonMonetaryNonItemizedExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodNonItemizedExpenditures = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryExpenditures = layout.CreateDecimalBox("Expenditures", 80, 2, false);
+                    decboxPeriodNonMonetaryExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleExpenditures = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryContributionRefunds = layout.CreateDecimalBox("Contribution Refunds", 80, 2, false);
+                    decboxPeriodNonMonetaryContributionRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodContributionRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryContributionRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryContributionRefunds = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleContributionRefunds = layout.CreateDecimalBox(null, 80, 2);
+
+                    decboxPeriodMonetaryTotalExpenditures = layout.CreateDecimalBox("Total Expenditures", 80, 2, false);
+                    decboxPeriodNonMonetaryTotalExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxPeriodTotalExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+
+                    layout.x += 20;
+                    decboxCycleMonetaryTotalExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleNonMonetaryTotalExpenditures = layout.CreateDecimalBox(null, 80, 2, false);
+                    decboxCycleTotalExpenditures = layout.CreateDecimalBox(null, 80, 2);
+                }
+                layout.CloseColumn();
+            }
+            layout.CloseGroup();
+
+
+            // Stays null unless a derived class builds an extra state group; every later use
+            // checks for null.
+            ExtDesk_GroupBox stateSpecificGroup = null;
+            CreateTabPage_Summary_StateSpecific(ref stateSpecificGroup, layout);
+
+            layout.CloseColumn();
+
+            // Widths are matched across all groups present so their columns align.
+            if (stateSpecificGroup != null)
+                layout.SyncWidths(receiptsGroup, expendituresGroup, stateSpecificGroup);
+            else
+                layout.SyncWidths(receiptsGroup, expendituresGroup);
+
+            // Read-only state and right alignment are set after the layout closes, on every
+            // control in each group.
+            tabpage.CloseLayout();
+
+            receiptsGroup.SetReadOnly(true);
+            receiptsGroup.SetAlignmentRight();
+
+            expendituresGroup.SetReadOnly(true);
+            expendituresGroup.SetAlignmentRight();
+
+            if (stateSpecificGroup != null)
+            {
+                stateSpecificGroup.SetReadOnly(true);
+                stateSpecificGroup.SetAlignmentRight();
+            }
+        }
+
+        /// <summary>
+        /// Empty by default; an override may create a group through the layout and hand it back
+        /// through the ref argument.
+        /// </summary>
+        protected virtual void CreateTabPage_Summary_StateSpecific(ref ExtDesk_GroupBox ctlGroupBox, ExtDesk_Layout layout)
+        {
+        }
+
+        /// <summary>
+        /// Builds the upload tab with a login link, the stored filing user id and password shown
+        /// read-only, and the output file's location.
+        /// </summary>
+        public virtual void CreateTabPage_Upload(ExtDesk_TabPage tabpage)
+        {
+            var layout = tabpage.OpenLayout();
+
+            layout.y += 8;
+
+            layout.OpenSection();
+
+            layout.OpenColumn();
+
+            layout.OpenGroup("Additional Information Needed to Complete the Filing - xxx:");
+
+            layout.NewLine();
+            layout.NewLine();
+
+            ctlLinkLabel = layout.CreateLinkLabel("Click here to log into the the Colorado TRACER system",350);
+
+            ctlLinkLabel.RegisterLinkClicked(this.OnClick_OpenSOSLogin);
+
+            layout.NewLine();
+            layout.NewLine();
+
+            var ctlTextBox = layout.CreateTextBox("User ID",100,100,true);
+            ctlTextBox.Text = context.@global.sqlcommitteeMaster.ElectronicFilingUserId.Text;
+            ctlTextBox.ReadOnly = true;
+
+            layout.NewLine();
+
+            ctlTextBox = layout.CreateTextBox("Password", 100,100,true);
+            ctlTextBox.Text = context.@global.sqlcommitteeMaster.ElectronicFilingPassword.Text;
+            ctlTextBox.ReadOnly = true;
+
+            layout.NewLine();
+
+            layout.CreateLabel("File to upload is located at: ",200);
+            layout.y += 5;
+
+            layout.NewLine();
+
+            ctlFileLocation = layout.CreateRichTextBox(400,50,true);
+            ctlFileLocation.ReadOnly = true;
+            ctlFileLocation.WordWrap = true;
+
+            layout.y += 3;
+            layout.CloseGroup();
+
+            layout.CloseColumn();
+            layout.CloseSection();
+
+            tabpage.CloseLayout();
+        }
+
+        public void CreateTabPage_Validator(ExtDesk_TabPage tabpage)
+        {
+            ExtDesk_Layout layout;
+
+            layout = tabpage.OpenLayout();
+            layout.OpenColumn();
+
+            // Sized from the card width minus a margin, then filled to the tab by docking.
+            ctlValidateNotes = layout.CreateRichTextBox(Width - 25, 210, false);
+            ctlValidateNotes.Dock = DockStyle.Fill;
+            ctlValidateNotes.WordWrap = false;
+
+            layout.CloseColumn();
+            tabpage.CloseLayout();
+        }
+
+        public void CreateTabPage_Warning(ExtDesk_TabPage tabpage)
+        {
+            ExtDesk_Layout layout;
+
+            layout = tabpage.OpenLayout();
+            layout.OpenColumn();
+
+            ctlMsgNotes = layout.CreateRichTextBox(Width - 25, 210, false);
+            // Word wrap is off so each message line stays on one screen line.
+            ctlMsgNotes.WordWrap = false;
+            ctlMsgNotes.ReadOnly = true;
+            ctlMsgNotes.Dock = DockStyle.Fill;
+
+            layout.CloseColumn();
+            tabpage.CloseLayout();
+
+        }
+
+        public void CreateTabPage_XSD(ExtDesk_TabPage tabpage)
+        {
+            ExtDesk_Layout layout;
+
+            layout = tabpage.OpenLayout();
+            layout.OpenColumn();
+
+            ctlXSDNotes = layout.CreateRichTextBox(Width - 25, 210, false);
+            ctlXSDNotes.Dock = DockStyle.Fill;
+            ctlXSDNotes.WordWrap = false;
+
+            layout.CloseColumn();
+            tabpage.CloseLayout();
+        }
+
+        /// <summary>
+        /// Removes the report's contribution, contribution-refund, expenditure and
+        /// expenditure-refund rows on the given connection before the report row itself is deleted,
+        /// so no detail row is left pointing at a missing report.
+        /// </summary>
+        public override void Delete_Before(ExtCore_SqlConn sqlconn)
+        {
+            // Each filter is keyed by the current report's id, so that record must be loaded
+            // before this runs.
+            sqldisclosurecontributionxx.AltWhere(sqldisclosurecontributionxx.DisclosureReportId, "=", sqldisclosurereport.DisclosureReportId.Data);
+            sqldisclosurecontributionxx.SqlDelete(sqlconn);
+
+            sqldisclosure_ctr_refund.AltWhere(sqldisclosure_ctr_refund.DisclosureReportId, "=", sqldisclosurereport.DisclosureReportId.Data);
+            sqldisclosure_ctr_refund.SqlDelete(sqlconn);
+
+            sqldisclosureexpenditurexx.AltWhere(sqldisclosureexpenditurexx.DisclosureReportId, "=", sqldisclosurereport.DisclosureReportId.Data);
+            sqldisclosureexpenditurexx.SqlDelete(sqlconn);
+
+            sqldisclosureexpenditurerefund.AltWhere(sqldisclosureexpenditurerefund.DisclosureReportId, "=", sqldisclosurereport.DisclosureReportId.Data);
+            sqldisclosureexpenditurerefund.SqlDelete(sqlconn);
+
+        }
+
+        /// <summary>
+        /// Maps the committee's office sought to a jurisdiction level; any value not listed,
+        /// including an unset one, gives "Unknown".
+        /// </summary>
+        public string FindOfficeJurisdictionLevel(TrlCore_SqlTable_Committee sqlcommittee)
+        {
+            string strResult = "Unknown";
+
+            switch (sqlcommittee.OfficeSought.Data)
+            {
+                // Federal
+                case TrlCore_Constants_Civicrm.OfficeSoughtPresident:
+                case TrlCore_Constants_Civicrm.OfficeSoughtUsSenate:
+                case TrlCore_Constants_Civicrm.OfficeSoughtUsHouseOfRepresentative:
+                // The literal ids here and in the other cases must match the ones in
+                // FindOfficeSought; there they all read "PAC/Party Unit".
+                case 11467:
+                case 11468:
+                case 11469:
+                case 11470:
+                case 11471:
+                case 11473:
+                    strResult = "Federal";
+                    break;
+
+                // State
+                case TrlCore_Constants_Civicrm.OfficeSoughtAgricultureCommissioner:
+                case TrlCore_Constants_Civicrm.OfficeSoughtGovernor:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateAttorneyGeneral:
+                case TrlCore_Constants_Civicrm.OfficeSoughtSecretaryOfState:
+                case TrlCore_Constants_Civicrm.OfficeSoughtAuditorGeneral:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateTreasurer:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateSenator:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateRepresentative:
+                case TrlCore_Constants_Civicrm.OfficeSoughtSupremeCourtJustice:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateBallotQuestion:
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateSlateMailer:
+                // These literal ids fall under State here, while their neighbors fall under
+                // Federal or Local.
+                case 11472:
+                case 44398:
+                case 44401:
+                case 44403:
+                case TrlCore_Constants_Civicrm.OfficeSoughtLieutenantGovernor:
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCommonPleas:
+                    strResult = "State";
+                    break;
+
+                // County
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCommissioner:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCouncil:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyPresident:
+                    strResult = "County";
+                    break;
+
+                // City
+                case TrlCore_Constants_Civicrm.OfficeSoughtMayor:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityCouncil:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityCommissioner:
+                case TrlCore_Constants_Civicrm.OfficeSoughtPoliceChief:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityController:
+                    strResult = "City";
+                    break;
+
+                // Local
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyLibraryBoard:
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyParkBoard:
+                case TrlCore_Constants_Civicrm.OfficeSoughtSchoolBoardCouncil:
+                case 44399:
+                case 44400:
+                case 44402:
+                case TrlCore_Constants_Civicrm.OfficeSoughtSheriff:
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudge:
+                case TrlCore_Constants_Civicrm.OfficeSoughtMunicipalCourtJudge:
+                case TrlCore_Constants_Civicrm.OfficeSoughtTrafficCourtJudge:
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeApp:
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCC:
+                case TrlCore_Constants_Civicrm.OfficeSoughtDistrictAttorney:
+                case TrlCore_Constants_Civicrm.OfficeSoughtRegisterOfWill:
+                case TrlCore_Constants_Civicrm.OfficeSoughtClerkOfQuarterSessions:
+                    strResult = "Local";
+                    break;
+            }
+
+            return strResult;
+        }
+
+        /// <summary>
+        /// Maps the office sought to the display text used in the filing; unlisted values give
+        /// "Unknown".
+        /// </summary>
+        public string FindOfficeSought(TrlCore_SqlTable_Committee sqlcommittee)
+        {
+            string strResult = "Unknown";
+
+            switch (sqlcommittee.OfficeSought.Data)
+            {
+                case TrlCore_Constants_Civicrm.OfficeSoughtUsHouseOfRepresentative:
+                    strResult = "US Representative";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtUsSenate:
+                    strResult = "US Senator";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateRepresentative:
+                    strResult = "State Represenative";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateSenator:
+                    strResult = "State Senator";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCommissioner:
+                    strResult = "County Commissioner";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCouncil:
+                    strResult = "County Council";
+                    break;
+                // Every literal id that FindOfficeJurisdictionLevel splits across Federal, State
+                // and Local reads the same here.
+                case 11467:
+                case 11468:
+                case 11469:
+                case 11470:
+                case 11471:
+                case 11472:
+                case 11473:
+                case 44398:
+                case 44399:
+                case 44400:
+                case 44401:
+                case 44402:
+                case 44403:
+                    strResult = "PAC/Party Unit";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtGovernor:
+                    strResult = "Governor";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateAttorneyGeneral:
+                    strResult = "State Attorney General";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtSecretaryOfState:
+                    strResult = "Secretary of State";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtMayor:
+                    strResult = "Mayor";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityCouncil:
+                    strResult = "City Council";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityCommissioner:
+                    strResult = "City Commissioner";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtPoliceChief:
+                    strResult = "Police Chief";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCityController:
+                    strResult = "City Controller";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateTreasurer:
+                    strResult = "State Treasurer";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtAuditorGeneral:
+                    strResult = "State Auditor";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtAgricultureCommissioner:
+                    strResult = "Commissioner of Agiculture";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtSheriff:
+                    strResult = "Sheriff";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudge:
+                    strResult = "Judge";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCommonPleas:
+                    strResult = "Superior Court Judge";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtSupremeCourtJustice:
+                    strResult = "Supreme Court Justice";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtSchoolBoardCouncil:
+                    strResult = "Board of Education";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyLibraryBoard:
+                    strResult = "Library Board";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyParkBoard:
+                    strResult = "Park Board";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtLieutenantGovernor:
+                    strResult = "Lieutenant Governor";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtCountyPresident:
+                    strResult = "County President";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtPresident:
+                    strResult = "President";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtDistrictAttorney:
+                    strResult = "District Attorney";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtTrafficCourtJudge:
+                    strResult = "Traffic Court Judge";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtMunicipalCourtJudge:
+                    strResult = "Municipal Court Judge";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCC:
+                    strResult = "Judge: Court Of Common Pleas";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtRegisterOfWill:
+                    strResult = "Register of Wills";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeApp:
+                    strResult = "Commonwealth Court Judge";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtClerkOfQuarterSessions:
+                    strResult = "Clerk Of Quarter Sessions";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateBallotQuestion:
+                    strResult = "State Ballot Question";
+                    break;
+                case TrlCore_Constants_Civicrm.OfficeSoughtStateSlateMailer:
+                    strResult = "State Slate Mailer";
+                    break;
+            }
+
+            return strResult;
+        }
+        /// <summary>
+        /// Moves the pending line into the content buffer; an empty line adds nothing, and the line
+        /// buffer is cleared either way.
+        /// </summary>
+        public virtual void FlushLine()
+        {
+            if (sbLine.Length > 0)
+                sbContent.AppendLine(sbLine.ToString());
+
+            sbLine.Clear();
+        }
+        /// <summary>
+        /// Copies each bank account into the report's account table, one staged row per source row,
+        /// in table order. Returns false only on cancel.
+        /// </summary>
+        public virtual bool Generate_Accounts_Calculate()
+        {
+            frmProgressxx.Reset(sqlaccountxx.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Accounts, Calculating...");
+
+            for (int i = 0; i < sqlaccountxx.dtable.Rows.Count; ++i)
+            {
+                sqlaccountxx.GetData(i);
+
+                frmProgressxx.Step();
+
+                // Cancelling returns false right away; rows already staged by earlier passes stay
+                // in place.
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                try
+                {
+                    sqldisclosureaccountxx.SqlInitialize();
+
+                    sqldisclosureaccountxx.ABANumber.Text = sqlaccountxx.ABANumber.Text;
+                    sqldisclosureaccountxx.AccountBalance.Data = sqlaccountxx.AccountBalance.Data;
+                    sqldisclosureaccountxx.AccountCity.Text = sqlaccountxx.AccountCity.Text;
+                    sqldisclosureaccountxx.AccountFecTypeId.Data = sqlaccountxx.AccountFecTypeId.Data;
+                    sqldisclosureaccountxx.AccountId.Data = sqlaccountxx.AccountId.Data;
+                    sqldisclosureaccountxx.AccountName.Text = sqlaccountxx.AccountName.Text;
+                    sqldisclosureaccountxx.AccountNumber.Text = sqlaccountxx.AccountNumber.Text;
+                    sqldisclosureaccountxx.AccountState.Text = sqlaccountxx.AccountState.Text;
+                    sqldisclosureaccountxx.AccountStreet.Text = sqlaccountxx.AccountStreet.Text;
+                    sqldisclosureaccountxx.AccountStreet2.Text = sqlaccountxx.AccountStreet2.Text;
+                    sqldisclosureaccountxx.AccountTypeId.Data = sqlaccountxx.AccountTypeId.Data;
+                    sqldisclosureaccountxx.AccountZipCode.Text = sqlaccountxx.AccountZipCode.Text;
+                    sqldisclosureaccountxx.BankCity.Text = sqlaccountxx.BankCity.Text;
+                    sqldisclosureaccountxx.BankName.Text = sqlaccountxx.BankName.Text;
+                    sqldisclosureaccountxx.BankState.Text = sqlaccountxx.BankState.Text;
+                    sqldisclosureaccountxx.BankStreet.Text = sqlaccountxx.BankStreet.Text;
+                    sqldisclosureaccountxx.BankStreet2.Text = sqlaccountxx.BankStreet2.Text;
+                    sqldisclosureaccountxx.BankZipCode.Text = sqlaccountxx.BankZipCode.Text;
+                    sqldisclosureaccountxx.BankNationCode.Text = sqlaccountxx.BankNationCode.Text;
+                    sqldisclosureaccountxx.CommitteeId.Data = sqlaccountxx.CommitteeId.Data;
+                    sqldisclosureaccountxx.ContactName.Text = sqlaccountxx.ContactName.Text;
+                    sqldisclosureaccountxx.FaxNumber.Text = sqlaccountxx.FaxNumber.Text;
+                    sqldisclosureaccountxx.Inactive.Data = sqlaccountxx.Inactive.Data;
+                    sqldisclosureaccountxx.LastBankStatementBalance.Data = sqlaccountxx.LastBankStatementBalance.Data;
+                    sqldisclosureaccountxx.LastBankStatementDate.Data = sqlaccountxx.LastBankStatementDate.Data;
+                    sqldisclosureaccountxx.NonFederalAccountFlag.Data = sqlaccountxx.NonFederalAccountFlag.Data;
+                    sqldisclosureaccountxx.Notes.Text = sqlaccountxx.Notes.Text;
+                    sqldisclosureaccountxx.PayeeId.Data = sqlaccountxx.PayeeId.Data;
+                    sqldisclosureaccountxx.PayerId.Data = sqlaccountxx.PayerId.Data;
+                    sqldisclosureaccountxx.PhoneNumber.Text = sqlaccountxx.PhoneNumber.Text;
+                    sqldisclosureaccountxx.PresidentialAuthDate.Data = sqlaccountxx.PresidentialAuthDate.Data;
+                    sqldisclosureaccountxx.StartingBalance.Data = sqlaccountxx.StartingBalance.Data;
+                    sqldisclosureaccountxx.StartingBalanceDate.Data = sqlaccountxx.StartingBalanceDate.Data;
+                    sqldisclosureaccountxx.StartingCheckNumber.Text = sqlaccountxx.StartingCheckNumber.Text;
+                    // Every copied account is marked Submitted, with no filtering by Inactive or
+                    // balance.
+                    sqldisclosureaccountxx.Submitted.Data = true;
+                    sqldisclosureaccountxx.TransactionId.Data = sqlaccountxx.TransactionId.Data;
+                    sqldisclosureaccountxx.WebSite.Text = sqlaccountxx.WebSite.Text;
+                    sqldisclosureaccountxx.sqlAccountType.AccountType.Text = sqlaccountxx.sqlAccountType.AccountType.Text;
+                }
+                finally
+                {
+                    // In finally so that a row is added even if a field copy throws; the exception
+                    // still propagates after the row is created.
+                    sqldisclosureaccountxx.CreateDataRow();
+                }
+            }
+
+            return true;
+        }
+        /// <summary>
+        /// Runs the detail step for each submitted staged refund in the given phase. Returns false
+        /// only on cancel.
+        /// </summary>
+        public bool Generate_ContributionRefunds(int intPhase)
+        {
+
+            // The progress range is sized from the source refund table while the loop walks the
+            // staged refund rows.
+            frmProgressxx.Reset(sqlcontributionrefund.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Contribution Refunds, Creating Output...");
+
+            // Each row is loaded into the table's current-record fields before use, so the detail
+            // override reads the row at index i.
+            for (int i = 0; i < sqldisclosure_ctr_refund.dtable.Rows.Count; ++i)
+            {
+                sqldisclosure_ctr_refund.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                // Only rows flagged Submitted during the calculate pass produce output; the rest
+                // are only counted for progress.
+                if (sqldisclosure_ctr_refund.Submitted.Data)
+                    Generate_ContributionRefunds_Detail(intPhase, sqldisclosure_ctr_refund);
+            }
+
+            return true;
+        }
+        /// <summary>
+        /// Builds one staged refund row per source refund and adds in-period, non-zero refunds to
+        /// the running totals. Returns false only on cancel.
+        /// </summary>
+        public virtual bool Generate_ContributionRefunds_Calculate()
+        {
+
+            frmProgressxx.Reset(sqlcontributionrefund.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Contribution Refunds, Calculating...");
+
+            for (int i = 0; i < sqlcontributionrefund.dtable.Rows.Count; ++i)
+            {
+                sqlcontributionrefund.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                try
+                {
+                    sqldisclosure_ctr_refund.SqlInitialize();
+
+                    sqldisclosure_ctr_refund.Include.Data = true;
+
+                    sqldisclosure_ctr_refund.Amount.Data = sqlcontributionrefund.Amount.Data;
+                    sqldisclosure_ctr_refund.PaymentAccountId.Data = sqlcontributionrefund.PaymentAccountId.Data;
+                    sqldisclosure_ctr_refund.CheckNumber.Text = sqlcontributionrefund.CheckNumber.Text;
+                    sqldisclosure_ctr_refund.City.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.City.Text;
+                    sqldisclosure_ctr_refund.ContributionId.Data = sqlcontributionrefund.ContributionId.Data;
+                    sqldisclosure_ctr_refund.ContributionAmount.Data = sqlcontributionrefund.sqlcontribution.Amount.Data;
+                    sqldisclosure_ctr_refund.ContributionDate.Data = sqlcontributionrefund.sqlcontribution.ContributionDate.Data;
+                    sqldisclosure_ctr_refund.ContributionRefundId.Data = sqlcontributionrefund.ContributionRefundId.Data;
+                    // The type id is written as its numeric text form, not a type name.
+                    sqldisclosure_ctr_refund.ContributionType.Text = sqlcontributionrefund.sqlcontribution.ContributionTypeId.Data.ToString() ?? "";
+                    sqldisclosure_ctr_refund.County.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.County.Text;
+                    sqldisclosure_ctr_refund.Date.Data = sqlcontributionrefund.Date.Data;
+                    sqldisclosure_ctr_refund.Description.Text = sqlcontributionrefund.Description.Text;
+                    sqldisclosure_ctr_refund.IsOrganization.Data= IsContributorAnOrganization(sqlcontributionrefund.sqlvoter);
+                    sqldisclosure_ctr_refund.IsCommittee.Data = IsContributorACommittee(sqlcontributionrefund.sqlvoter);
+                    sqldisclosure_ctr_refund.FirstName.Text = sqlcontributionrefund.sqlvoter.FirstName.Text;
+                    sqldisclosure_ctr_refund.LastName.Text = sqlcontributionrefund.sqlvoter.LastName.Text;
+                    sqldisclosure_ctr_refund.MiddleName.Text = sqlcontributionrefund.sqlvoter.MiddleName.Text;
+                    sqldisclosure_ctr_refund.Title.Text = sqlcontributionrefund.sqlvoter.Title.Text;
+                    sqldisclosure_ctr_refund.Suffix.Text = sqlcontributionrefund.sqlvoter.Suffix.Text;
+                    sqldisclosure_ctr_refund.NickName.Text = sqlcontributionrefund.sqlvoter.NickName.Text;
+                    sqldisclosure_ctr_refund.JobTitle.Text = sqlcontributionrefund.sqlvoter.JobTitle.Text;
+                    sqldisclosure_ctr_refund.Employer.Text = sqlcontributionrefund.sqlvoter.Employer.Text;
+                    sqldisclosure_ctr_refund.OccupationString.Text = sqlcontributionrefund.sqlvoter.Occupation.Text;
+                    sqldisclosure_ctr_refund.BirthDate.Data = sqlcontributionrefund.sqlvoter.BirthDate.Data;
+                    sqldisclosure_ctr_refund.Sex.Text = sqlcontributionrefund.sqlvoter.Sex.Text;
+                    sqldisclosure_ctr_refund.EmailAddress.Text = sqlcontributionrefund.sqlvoter.EmailAddress.Text;
+                    sqldisclosure_ctr_refund.NationCode.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.NationCode.Text;
+                    sqldisclosure_ctr_refund.State.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.State.Text;
+                    sqldisclosure_ctr_refund.Street.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.Street.Text;
+                    sqldisclosure_ctr_refund.Street2.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.Street2.Text;
+                    // Organizations report their business phone and individuals their home phone,
+                    // so the flag must be set before this branch.
+                    if(sqldisclosure_ctr_refund.IsOrganization.Data)
+                    {
+                        sqldisclosure_ctr_refund.PhoneNumber.Text = sqlcontributionrefund.sqlvoter.PhoneBus.Text;
+                        sqldisclosure_ctr_refund.PhoneNumberExt.Text = sqlcontributionrefund.sqlvoter.PhoneBusExt.Text;
+                    }
+                    else
+                    {
+                        sqldisclosure_ctr_refund.PhoneNumber.Text = sqlcontributionrefund.sqlvoter.PhoneHome.Text;
+                        sqldisclosure_ctr_refund.PhoneNumberExt.Text = sqlcontributionrefund.sqlvoter.PhoneHomeExt.Text;
+                    }
+                    sqldisclosure_ctr_refund.Suffix.Text = sqlcontributionrefund.sqlvoter.Suffix.Text;
+                    sqldisclosure_ctr_refund.VoterId.Data = sqlcontributionrefund.VoterId.Data;
+                    sqldisclosure_ctr_refund.VoterNumber.Text = sqlcontributionrefund.sqlvoter.VoterNumber.Text;
+                    sqldisclosure_ctr_refund.ZipCode.Text = sqlcontributionrefund.sqlvoter.sqladdressDefaultDisplay.ZipCode.Text;
+
+                    // The nested voter record is keyed by the refund's VoterId rather than by the
+                    // voter's own id field.
+                    sqldisclosure_ctr_refund.sqlvoter.ContactId.Data = sqlcontributionrefund.VoterId.Data;
+                    sqldisclosure_ctr_refund.sqlvoter.FirstName.Text = sqlcontributionrefund.sqlvoter.FirstName.Text;
+                    sqldisclosure_ctr_refund.sqlvoter.LastName.Text = sqlcontributionrefund.sqlvoter.LastName.Text;
+                    sqldisclosure_ctr_refund.sqlvoter.MiddleName.Text = sqlcontributionrefund.sqlvoter.MiddleName.Text;
+                    sqldisclosure_ctr_refund.sqlvoter.Suffix.Text = sqlcontributionrefund.sqlvoter.Suffix.Text;
+
+                    sqldisclosure_ctr_refund.CorporationTypeId.Data = sqlcontributionrefund.sqlvoter.CorporationTypeId.Data;
+                    sqldisclosure_ctr_refund.VoterRelatedCommitteeId.Data = sqlcontributionrefund.sqlvoter.RelatedCommitteeId.Data;
+
+                    // The continue statements below still run the finally block, so a refund dated
+                    // before the period start still gets a row, with Submitted left unset.
+                    if (sqlcontributionrefund.Date.Data < dtBeginPeriod)
+                        continue;
+
+                    // This writes to the source refund row, not the disclosure row, and happens
+                    // before the zero-amount check.
+                    sqlcontributionrefund.Disclosure_Itemized.Data = true;
+
+                    // Zero-amount refunds in the period are still flagged itemized on the source
+                    // row but add nothing to the totals and stay unsubmitted.
+                    if (sqlcontributionrefund.Amount.Data == 0)
+                        continue;
+
+                    // A refund counts both in the refund total and in the period's total
+                    // expenditures.
+                    decContributionRefunds += sqlcontributionrefund.Amount.Data;
+                    decPeriodTotalExpenditures += sqlcontributionrefund.Amount.Data;
+
+                    sqldisclosure_ctr_refund.Submitted.Data = true;
+                }
+                finally
+                {
+                    // Runs on every path out of the try, including the continue statements and any
+                    // exception, so each source refund yields exactly one staged row.
+                    sqldisclosure_ctr_refund.CreateDataRow();
+                }
+
+            }
+
+            return true;
+        }
+
+
+        /// <summary>
+        /// Empty by default so a filing format without refund detail needs no override.
+        /// </summary>
+        public virtual void Generate_ContributionRefunds_Detail(int intPhase, TrlCore_SqlTable_DisclosureContributionRefund sqldisclosurecontributionrefund)
+        {
+        }
+        /// <summary>
+        /// Runs the detail step for each submitted staged contribution in the given phase. Returns
+        /// false only on cancel.
+        /// </summary>
+        public virtual bool Generate_Contributions(int intPhase)
+        {
+
+            frmProgressxx.Reset(sqldisclosurecontributionxx.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Contributions, Generating Output...");
+
+            for (int i = 0; i < sqldisclosurecontributionxx.dtable.Rows.Count; ++i)
+            {
+                sqldisclosurecontributionxx.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                if (sqldisclosurecontributionxx.Submitted.Data)
+                    Generate_Contributions_Detail(intPhase, sqldisclosurecontributionxx);
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using ExtCore;
+using ExtDeskNet;
+using Janus.Windows.UI.Dock;
+using Syncfusion.Windows.Forms.Tools;
+using System;
+using System.Windows.Forms;
+using TrailBlazer;
+using TrlCore;
+using static TrailBlazer.Include;
+
+namespace TrlDeskNet
+{
+    /// <summary>
+    /// Extension for cities; opens the city card as an MDI child titled with the city name.
+    /// </summary>
+    public class TrlDesk_SqlTableExtension_City : ExtCore.ExtCore_SqlTableExtension
+    {
+        public TrlCore.TrlCore_Context context { get { return (TrlCore_Context)base.context; } }
+
+        public TrlDesk_SqlTableExtension_City(TrlCore.TrlCore_Context context, TrlCore.TrlCore_SqlTable_City sqlcity) : base(context, sqlcity)
+        {
+            RegisterLinks();
+        }
+        public TrlCore.TrlCore_SqlTable_City sqlcity { get { return (TrlCore_SqlTable_City)sqltable; } }
+
+        /// <summary>
+        /// Returns null, so there is no search card for cities.
+        /// </summary>
+        public override Object GetSearch()
+        {
+            return null;
+        }
+
+        public override void OpenExisting(int intRow, int intId)
+        {
+            // LaunchAsMDIForm(true) can change the desk window state, so the state is captured
+            // here and restored after the launch.
+            FormWindowState FormWindowStateOriginal = (FormWindowState)context.GlobalDesk().FormWindowState;
+            ExtCore_SqlTable sqltableRoot;
+            sqltableRoot = sqlcity.FindRootSqlTable();
+            // The root table is positioned on the clicked row first, so drow and the City text
+            // describe that record.
+            sqltableRoot.GetDataThruView(intRow);
+            TrlDesk_Card_City CardEditor = new TrlDesk_Card_City(context, (ExtDesk_Panel_Form)sqltableRoot.panelformOwner_Actual);
+            CardEditor.RecordID = intId;
+            CardEditor.CallerDataRow = sqltableRoot.drow;
+            CardEditor.sqltableCaller = ExtCore_SqlTable.GetReference_Static(this.context, sqltableRoot);
+            CardEditor.LaunchTitle = this.sqlcity.City.Text;
+            CardEditor.LaunchAsMDIForm(true);
+            context.GlobalDesk().FormWindowState = FormWindowStateOriginal;
+            return;
+        }
+
+        public override void RegisterLinks()
+        {
+            // The id and name columns both act as links to the card.
+            sqlcity.CityId.RegisterLink();
+            sqlcity.City.RegisterLink();
+        } // RegisterLinks
+    }
+}

@@ -1,0 +1,15 @@
+namespace ExtDeskNet
+{
+  //
+  public class ExtDesk_PrintObject_FontArial12Bold : ExtDesk_PrintObject
+  {
+    public ExtDesk_PrintObject_FontArial12Bold(ExtCore.ExtCore_Context context) : base(context) { }
+    //
+    public override void Print(ExtDesk_i_PrintElement printelement)
+    {
+      SetFont_Arial12Bold(printelement);
+    }
+    //
+  }
+  //
+}
