@@ -96,9 +96,9 @@ namespace FecDisclosure
 			//--SqlForm2.CandidateOfficeCode Generate
 			switch ( context.global.sqlcommitteeMaster.OfficeSought.Data )
 			{
-				case CDE.FecOffice.House: SqlForm2.CandidateOffice.Text = "H"; break;
-				case CDE.FecOffice.Senate: SqlForm2.CandidateOffice.Text = "S"; break;
-				case CDE.FecOffice.President: SqlForm2.CandidateOffice.Text = "P"; break;
+				case (int)TrlCore_Enum_Office.US_Representative: SqlForm2.CandidateOffice.Text = "H"; break;
+				case (int)TrlCore_Enum_Office.US_Senator: SqlForm2.CandidateOffice.Text = "S"; break;
+				case (int)TrlCore_Enum_Office.US_President: SqlForm2.CandidateOffice.Text = "P"; break;
 				default: SqlForm2.CandidateOffice.Text = ""; break;
 			}
 			

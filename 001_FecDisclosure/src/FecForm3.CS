@@ -230,7 +230,7 @@ namespace FecDisclosure
        Create_Report_CheckRequiredFields();
 
        // ----
-       TrlCore_SqlTable_CommitteeMaster sqlcommittee = context.global.sqlcommitteeMaster;   
+       TrlCore_SqlTable_Committee sqlcommittee = context.global.sqlcommitteeMaster;   
 
        GetCompactData();
 

@@ -45,7 +45,7 @@ namespace FecDisclosure
             {
                 if(10518 != context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    FecReport.AddWarning("FM3L", "CD information missing in committee set up.", context.global.sqlcommitteeMaster);
+                    FecReport.AddWarning(ExtCore_Debug.GetSourceLoc(), "FM3L", "CD information missing in committee set up.", context.global.sqlcommitteeMaster);
                 }
                 SqlForm3L.ElectionDistrict.Data=0;
             }

@@ -3,7 +3,7 @@ using TrlCore;
 
 namespace FecDisclosure
 {
-    public class FecForm3P : FecForm
+    public abstract class FecForm3P : FecForm
     {
         public TrlCore_SqlTable_ExpenditureCategory SqlExpenditureCategory { get; set; }
         public TrlCore_SqlTable_ExpenditureType SqlExpenditureType { get; set; }

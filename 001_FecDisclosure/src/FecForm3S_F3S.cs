@@ -66,7 +66,7 @@ namespace FecDisclosure
 
         public override void Generate()
         {
-            TrlCore_SqlTable_CommitteeMaster sqlcommitteeMaster = context.global.sqlcommitteeMaster;
+            TrlCore_SqlTable_Committee sqlcommitteeMaster = context.global.sqlcommitteeMaster;
             // The order of these passes matters. GetCompactData sets dtElection, which every later
             // pass compares against. GetRContribution fills PeriodTotalRecountReceipt, which
             // GetROther uses as its starting value. GetExpenditures resets PeriodTotalExpenditures

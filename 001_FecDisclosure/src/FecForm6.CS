@@ -1,8 +1,5 @@
 using System;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.WinApp;
-using TrailBlazer.Boca;
 using TrlCore;
 using System.Text;
 
@@ -88,13 +85,13 @@ namespace FecDisclosure
             
             switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
             {
-                case (int)FecDisclosureFecOfficeSought.FecOsHouse:
+                case (int)TrlCore_Enum_Office.US_Representative:
                     this.SqlForm6.CandidateOffice.Text = "H";
                     break;
-                case (int)FecDisclosureFecOfficeSought.FecOsSenate:
+                case (int)TrlCore_Enum_Office.US_Senator:
                     this.SqlForm6.CandidateOffice.Text = "S";
                     break;
-                case (int)FecDisclosureFecOfficeSought.FecOsPresidesent:
+                case (int)TrlCore_Enum_Office.US_President:
                     this.SqlForm6.CandidateOffice.Text = "P";
                     break;
                 default:

@@ -8,10 +8,6 @@ using Int32 = System.Int32;
 using UInt32 = System.UInt32;
 using System.Text;
 using System.Data;
-using TrailBlazer.Boxes;
-using ExtCore.Data;
-using ExtCore.WinShell;
-using TrailBlazer;
 using TrlCore;
 using ExtCore;
 

@@ -75,9 +75,9 @@ namespace FecDisclosure
 			line.flgNewFECDelimitor = true;
 			switch ((TrlCore.FecFormatEnum)SqlDisc.FecFormat.Data)
 			{
-				case TrlCore.FecFormatEnum.Fec804:
+				case TrlCore.FecFormatEnum.Version_8_4:
 					throw new ExtCore_Exception("FEC 8.4 code not supported here");
-				case TrlCore.FecFormatEnum.Fec805:
+				case TrlCore.FecFormatEnum.Version_8_5:
 					line.AppendColumn(1, SqlForm99.FormType.Text);
 					line.AppendColumn(2, SqlForm99.FilerCommitteeId.Text);
 					line.AppendColumn(3, SqlForm99.CommitteeName.Text);

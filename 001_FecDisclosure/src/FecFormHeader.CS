@@ -8,7 +8,7 @@ namespace FecDisclosure
 			base(context, fecform) { }
 		public override void Generate()
 		{
-			FecReport.SetProgress_Current("Form Header");
+			FecReport.SetProgress_Current("Form Header", 1);
 
 			string formtype = "";
 			switch (SqlDisc.ReportTypeCode.Text)
@@ -109,10 +109,10 @@ namespace FecDisclosure
 			SqlFormHdr.ElectronicFilingType.Text = "FEC";
 			switch ((TrlCore.FecFormatEnum)SqlDisc.FecFormat.Data)
 			{
-				case TrlCore.FecFormatEnum.Fec804:
+				case TrlCore.FecFormatEnum.Version_8_4:
 					SqlFormHdr.FecVersion.Text = "8.4";
 					break;
-				case TrlCore.FecFormatEnum.Fec805:
+				case TrlCore.FecFormatEnum.Version_8_5:
 					SqlFormHdr.FecVersion.Text = "8.5";
 					break;
 				default:

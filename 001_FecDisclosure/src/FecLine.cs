@@ -323,7 +323,7 @@ namespace FecDisclosure
             return;
         }
 
-        public void AppendColumn(int intColumn, decimal decValue, bool flgValue)
+        public void AppendColumn(int intColumn, decimal decValue, bool keepNumberAsGiven)
         {
             NumberColumns++;
             if (intColumn != NumberColumns)
@@ -332,7 +332,7 @@ namespace FecDisclosure
                                                      "C:\\Users\\builduser\\source\\repos\\Ext.TrailBlazer\\Ext.FecDisclosure\\FecDisclosure\\Source\\FecLine.CS", "AppendColumn", 294);
             }
 
-            Append(decValue, flgValue);
+            Append(decValue, keepNumberAsGiven);
             return;
         }
 
@@ -349,7 +349,7 @@ namespace FecDisclosure
             return;
         }
 
-        public void AppendColumn(int intColumn, int intValue, bool flgValue)
+        public void AppendColumn(int intColumn, int intValue, bool keepNumberAsGiven)
         {
             NumberColumns++;
             if (intColumn != NumberColumns)
@@ -358,7 +358,7 @@ namespace FecDisclosure
                                                      "C:\\Users\\builduser\\source\\repos\\Ext.TrailBlazer\\Ext.FecDisclosure\\FecDisclosure\\Source\\FecLine.CS", "AppendColumn", 312);
             }
 
-            Append(intValue, flgValue);
+            Append(intValue, keepNumberAsGiven);
             return;
         }
 
@@ -393,7 +393,7 @@ namespace FecDisclosure
         /// flgItem is prefixed with "^", and anything else with a space. Nothing is prefixed when
         /// the buffer is empty.
         /// </summary>
-        public void Append_Name(string strItem, bool flgItem)
+        public void Append_Name(string strItem, bool flgItem = true)
         {
             if (stringbuilder.Length > 0)
             {

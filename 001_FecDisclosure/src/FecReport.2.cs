@@ -1,7 +1,6 @@
 using System;
 using ExtCore;
 using TrlCore;
-using TrlCore.Equal;
 
 namespace FecDisclosure
 {

@@ -2,7 +2,6 @@ using ExtCore;
 using System;
 using System.Data;
 using System.IO;
-using ExtCommittees;
 using TrlCore;
 using System.Reflection;
 
@@ -133,7 +132,7 @@ namespace FecDisclosure
 
 
 
-        public FecFormatEnum FecFormat { get; set; } = FecFormatEnum.Version8_05;
+        public FecFormatEnum FecFormat { get; set; } = FecFormatEnum.Version_8_5;
         /// <summary>
         /// This is evaluated when the report is constructed, so it records the assembly that called
         /// into construction.
@@ -411,7 +410,7 @@ namespace FecDisclosure
             strSort = SqlContribution.TransferInId.SqlGridColName;
             // Lists only transfer-in contributions whose payment method is ExpenditureTransfer.
             // The enum is formatted as its integer value for the DataView filter expression.
-            strFilter = SqlContribution.TransferInId.SqlGridColName + " IS NOT NULL" + string.Format(" AND {0} = {1}", SqlContribution.PaymentMethodId.SqlGridColName, (int)PaymentMethodId.ExpenditureTransfer);
+            strFilter = SqlContribution.TransferInId.SqlGridColName + " IS NOT NULL" + string.Format(" AND {0} = {1}", SqlContribution.PaymentMethodId.SqlGridColName, (int)TrlCore_Enum_PaymentMethod.TransferIn);
             ContributionsByTransferInId = new DataView(SqlContribution.dtable, strFilter, strSort, DataViewRowState.CurrentRows);
 
 

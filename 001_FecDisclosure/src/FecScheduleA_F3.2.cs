@@ -1,8 +1,5 @@
 using System;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.WinForms;
-using ExtCore.Data.Report;
 using TrlCore;
 
 namespace FecDisclosure
@@ -243,13 +240,13 @@ namespace FecDisclosure
                 // entry, and the warning below depends on that.
                 switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case TA.OfficeSought.us_house: // congress house
+                    case (int)TrlCore_Enum_Office.US_Representative: // congress house
                         FecCandidateOffice = "H";
                         break;
-                    case TA.OfficeSought.us_senate: // congress senate
+                    case (int)TrlCore_Enum_Office.US_Senator: // congress senate
                         FecCandidateOffice = "S";
                         break;
-                    case TA.OfficeSought.us_president: // us president
+                    case (int)TrlCore_Enum_Office.US_President: // us president
                         FecCandidateOffice = "P";
                         break;
 

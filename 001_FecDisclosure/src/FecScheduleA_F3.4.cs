@@ -2,7 +2,6 @@ using System;
 
 using System.Reflection;
 using ExtCore;
-using ExtCore.Data;
 
 namespace FecDisclosure
 {

@@ -259,6 +259,30 @@ namespace FecDisclosure
         }
 
         /// <summary>
+        /// Same truncate-and-warn rules, applied to the lender of the current loan.
+        /// </summary>
+        public string BuildName_Lender(int intLength, string str, string strColumnName)
+        {
+            TrlCore.TrlCore_SqlTable_Lender sqllender = SqlLoan.sqllender;
+            if (str.Length > intLength)
+            {
+                str = str.Substring(0, intLength - 1);
+                FecReport.AddWarning(ExtCore.ExtCore_Debug.GetSourceLoc("BuildName_Lender"), formTypex,
+                    strColumnName + " for " + sqllender.CompanyName.Text + " " + sqllender.FirstName.Text + " " + sqllender.LastName.Text + " Id=" + sqllender.LenderId.Data + " is too long.", sqllender);
+            }
+
+            if (str.Length == 0 && (sqllender.CompanyName.Text.Length == 0 ||
+                                    sqllender.FirstName.Text.Length == 0 ||
+                                    sqllender.LastName.Text.Length == 0))
+            {
+                FecReport.AddWarning(ExtCore.ExtCore_Debug.GetSourceLoc("BuildName_Lender"), formTypex,
+                    strColumnName + " for lender " + sqllender.CompanyName.Text + " " + sqllender.FirstName.Text + " " + sqllender.LastName.Text + " Id=" + sqllender.LenderId.Data + " is too short.", sqllender);
+            }
+
+            return str;
+        }
+
+        /// <summary>
         /// A non-empty committee name takes precedence. Otherwise the transferer's last name then
         /// first name are used.
         /// </summary>

@@ -168,9 +168,9 @@ namespace FecDisclosure {
 			// on it.
 			sqlcontribution_OriginalRE.strOrder = sqlcontribution_OriginalRE.sqlvoter.LastName.SqlColName + "," + sqlcontribution_OriginalRE.sqlvoter.FirstName.SqlColName
 			  + ",CL010595,CL010568,CL010562";
-			// ignoreResetting keeps the field values from the earlier read while the table loads.
-			// The match test below compares against ContributionIdOriginalRE, not a live field.
-			sqlcontribution_OriginalRE.SqlLoad(ignoreResetting: true);
+			// The table is loaded without clearing it first. The match test below compares
+			// against ContributionIdOriginalRE, not a live field.
+			sqlcontribution_OriginalRE.SqlLoad(null, false);
 			// Reset before the loop, because FindAggregate_OriginalRE adds each row into this
 			// total.
 			AggregateAmountOriginalRe = 0;

@@ -1,8 +1,5 @@
 using System;
-using SybeTro;
-using SybeTro.SQL;
-using SybeTro.ExtCore;
-using SybeTro.PerformanceMode;
+using ExtCore;
 
 namespace FecDisclosure
 {

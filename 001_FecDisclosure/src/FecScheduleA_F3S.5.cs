@@ -1,11 +1,8 @@
 using System;
 
-using static ExtCore.Globals;
 
 using ExtCore;
-using TrailBlazer;
 
-using FinanceLibrary;
 
 namespace FecDisclosure
 {

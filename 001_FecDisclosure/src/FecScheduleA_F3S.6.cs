@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using ExtCore;
-using ExtCore.Data;
 using TrlCore;
 
 namespace FecDisclosure

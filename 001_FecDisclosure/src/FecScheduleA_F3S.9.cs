@@ -3,7 +3,6 @@ namespace FecDisclosure
     using System;
     using System.Data;
     using ExtCore;
-    using TrailBlazer.Boundaries;
 
     public partial class FecScheduleA_F3S : FecScheduleA_Base
     {

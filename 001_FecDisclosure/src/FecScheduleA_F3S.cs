@@ -1,5 +1,4 @@
 using ExtCore;
-using FecDisclosure.Source;
 using System;
 using TrlCore;
 

@@ -4,6 +4,36 @@ namespace FecDisclosure {
 		}
 
 		/// <summary>
+		/// Contributor type ids (the voter's ContributorTypeId) as the disbursement schedules group
+		/// them.
+		/// </summary>
+		public enum CommitteeType {
+			Individual = 1,
+			Cmt_Individual = 2,
+			Corporation = 3,
+			Cmt_FormerFedAdmin = 4,
+			Candidate = 5,
+			Cmt_Exploratory = 6,
+			LaborOrgGov = 7,
+			LaborOrgPac = 8,
+			MCC_MON = 20,
+		}
+
+		/// <summary>
+		/// Transferee type ids of a transfer out: individuals and parties are named by person,
+		/// committees and government by committee name.
+		/// </summary>
+		public enum TRANSEREE {
+			COUNTRY_PARTY = 1,
+			CAMPAIGN_COMMITTEE = 2,
+			POLITICAL_COMMITTEE = 3,
+			INDIVIDUAL = 4,
+			POLITICAL_COMMITTEE_CON_AFFILIC = 5,
+			POLITICAL_COMMITTEE_DETERMINE = 6,
+			GOVERMENT = 7,
+		}
+
+		/// <summary>
 		/// Pass-through earmarks get only "Earmarked by &lt;full name&gt;". Any other earmark also
 		/// gets " and transmitted by committee check", e.g. "Earmarked by Jane Doe and transmitted
 		/// by committee check".

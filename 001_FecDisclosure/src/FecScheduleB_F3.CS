@@ -1473,13 +1473,13 @@ namespace FecDisclosure
               FecCandidateDistrict=context.global.sqlcommitteeMaster.JurisdictionCD.Text;
               switch(context.global.sqlcommitteeMaster.OfficeSought.Data)
               {
-              case (int)SqlOfficeType.ExtCoreKEYS.FederalHouse:
+              case (int)TrlCore_Enum_Office.US_Representative:
                 FecCandidateOffice="H";
                 break;
-              case (int)SqlOfficeType.ExtCoreKEYS.FederalSenate:
+              case (int)TrlCore_Enum_Office.US_Senator:
                 FecCandidateOffice="S";
                 break;
-              case (int)SqlOfficeType.ExtCoreKEYS.Presidential:
+              case (int)TrlCore_Enum_Office.US_President:
                 FecCandidateOffice="P";
                 break;
               }
@@ -2148,13 +2148,13 @@ namespace FecDisclosure
                 FecCandidateDistrict=context.global.sqlcommitteeMaster.JurisdictionCD.Text;
                 switch(context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                case (int)SqlOfficeType.ExtCoreKEYS.FederalHouse:
+                case (int)TrlCore_Enum_Office.US_Representative:
                   FecCandidateOffice="H";
                   break;
-                case (int)SqlOfficeType.ExtCoreKEYS.FederalSenate:
+                case (int)TrlCore_Enum_Office.US_Senator:
                   FecCandidateOffice="S";
                   break;
-                case (int)SqlOfficeType.ExtCoreKEYS.Presidential:
+                case (int)TrlCore_Enum_Office.US_President:
                   FecCandidateOffice="P";
                   break;
                 }

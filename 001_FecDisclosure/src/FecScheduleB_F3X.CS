@@ -1244,7 +1244,7 @@ namespace FecDisclosure
                     SqlContribution.GetData(i);
                     FindAggregate();// Find the Total Amount from this same Voter that has had the same ID asc.  This total is used to decide if we need to itemize or not.
 
-                    if (SqlContribution.PaymentMethodId.Data == (int)PaymentMethod.Non_Monetary
+                    if (SqlContribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary
                         && AggregateAmount > SqlDisc.FECContributionItemizedLevel.Data)
                     {
                         if (SqlContribution.ContributionDate.Data.Date >= SqlDisc.PeriodStartDate.Data)
@@ -1546,17 +1546,17 @@ namespace FecDisclosure
 
                             switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                             {
-                                case ((int)TrlCore_Const.OfficeSoughts.H):
+                                case ((int)TrlCore_Enum_Office.US_Representative):
                                     {
                                         FecCandidateOffice = "H";
                                         break;
                                     }
-                                case ((int)TrlCore_Const.OfficeSoughts.S):
+                                case ((int)TrlCore_Enum_Office.US_Senator):
                                     {
                                         FecCandidateOffice = "S";
                                         break;
                                     }
-                                case ((int)TrlCore_Const.OfficeSoughts.P):
+                                case ((int)TrlCore_Enum_Office.US_President):
                                     {
                                         FecCandidateOffice = "P";
                                         break;
@@ -2270,17 +2270,17 @@ namespace FecDisclosure
                                 FecCandidateDistrict = context.global.sqlcommitteeMaster.JurisdictionCD.Text;
                                 switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                                 {
-                                    case ((int)TrlCore_Const.OfficeSoughts.H):
+                                    case ((int)TrlCore_Enum_Office.US_Representative):
                                         {
                                             FecCandidateOffice = "H";
                                             break;
                                         }
-                                    case ((int)TrlCore_Const.OfficeSoughts.S):
+                                    case ((int)TrlCore_Enum_Office.US_Senator):
                                         {
                                             FecCandidateOffice = "S";
                                             break;
                                         }
-                                    case ((int)TrlCore_Const.OfficeSoughts.P):
+                                    case ((int)TrlCore_Enum_Office.US_President):
                                         {
                                             FecCandidateOffice = "P";
                                             break;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using ExtCore;
 using TrlCore;
-using TrlCore.Enums;
 
 namespace FecDisclosure
 {
@@ -155,7 +154,7 @@ namespace FecDisclosure
 				SqlScheduleC1.AccountState.Text = SqlAccount.sqlzipcode_Account.State.Text;
 				SqlScheduleC1.AccountZipCode.Text = zipcode;
 				// The account authorization date is filled only for presidential committees.
-				if (context.global.sqlcommitteeMaster.OfficeSought.Data == (int)EnumOfficeSought.President)
+				if (context.global.sqlcommitteeMaster.OfficeSought.Data == (int)TrlCore_Enum_Office.US_President)
 					if (SqlAccount.PresidentialAuthDate.Data.ToString("yyyyMMdd") != "")
 						SqlScheduleC1.AccountAuthorizationDate.Data = (int.Parse(SqlAccount.PresidentialAuthDate.Data.ToString("yyyyMMdd")));
 			}

@@ -31,7 +31,7 @@ namespace FecDisclosure
                 // moves every later field three positions.
                 switch ((FecFormatEnum)SqlDisc.FecFormat.Data)
                 {
-                    case FecFormatEnum.Ver804:
+                    case FecFormatEnum.Version_8_4:
                         fl.AppendColumn(1, SqlScheduleC2.FormType.Text);
                         fl.AppendColumn(2, SqlScheduleC2.FecNumber.Text);
                         fl.AppendColumn(3, SqlScheduleC2.TransactionId.Text);
@@ -50,7 +50,7 @@ namespace FecDisclosure
                         fl.AppendColumn(16, SqlScheduleC2.GuarantorOccupation.Text);
                         fl.AppendColumn(17, SqlScheduleC2.GuaranteedAmount.Data);                        
                         break;
-                    case FecFormatEnum.Ver805:
+                    case FecFormatEnum.Version_8_5:
                         fl.AppendColumn(1, SqlScheduleC2.FormType.Text);
                         fl.AppendColumn(2, SqlScheduleC2.FecNumber.Text);
                         fl.AppendColumn(3, SqlScheduleC2.TransactionId.Text);

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using ExtCore = TrailBlazer.ExtCore.ExtCore;
-using TrlCore = TrailBlazer.TrlCore.TrlCore;
 
 namespace FecDisclosure
 {

@@ -1,6 +1,4 @@
 using System.Text;
-using ExtCore = TrailBlazer.ExtCore.ExtCore;
-using TrlCore = TrailBlazer.TrlCore.TrlCore;
 
 namespace FecDisclosure
 {

@@ -1,7 +1,5 @@
 using System;
 using TrlCore;
-using static TrlCore.TrlCore;
-using static TrlCore.TrlDisc;
 
 namespace FecDisclosure
 {

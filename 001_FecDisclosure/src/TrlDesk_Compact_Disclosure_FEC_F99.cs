@@ -1,6 +1,4 @@
 using TrlCore;
-using static TrlCore.TrlCore;
-using static TrlCore.TrlDisc;
 
 namespace FecDisclosure
 {

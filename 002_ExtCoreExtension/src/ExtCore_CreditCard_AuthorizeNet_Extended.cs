@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using System.Xml;
-using ExtCore.Data;
 
 namespace ExtCore.Extension
 {

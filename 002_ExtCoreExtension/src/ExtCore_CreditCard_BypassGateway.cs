@@ -1,4 +1,3 @@
-using ExtCore.Data;
 
 namespace ExtCore.Extension
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Text;
-using ExtCore.Data;
 
 namespace ExtCore.Extension
 {

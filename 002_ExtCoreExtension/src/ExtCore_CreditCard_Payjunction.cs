@@ -1,8 +1,6 @@
-using Extension;
 using System;
 using System.Collections.Specialized;
 using System.Text;
-using Extension.DateTime;
 using Newtonsoft.Json;
 using System.Net;
 using System.Security;

@@ -24,7 +24,7 @@ namespace ExtCore.Extension
     /// give "a=1&amp;b=x+y" with encoding. Only values are encoded, never names. An empty
     /// collection gives an empty string.
     /// </summary>
-    public static String ConstructQueryString(ExtCore_Context context, NameValueCollection namevaluecollectionParameters, Boolean flgUseEncoding)
+    public static String ConstructQueryString(ExtCore_Context context, NameValueCollection namevaluecollectionParameters, Boolean flgUseEncoding = true)
       {
       List<String> list = new List<String>();
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using ExtDeskNet;
 using TrlCore;
-using Syncfusion.Windows.Forms.Grid;
 using System.Linq.Expressions;
 
 namespace TrlDeskNet
@@ -106,7 +105,7 @@ ctlErrorText = layout.CreateTextBox("Error",224,0);
 layout.CloseColumn();
 
 layout.OpenColumn(83);
-ctlProduct = layout.CreateComboBox("Product");
+ctlProduct = layout.CreateComboBox("Product", 150, 0);
     ctlProduct.Add("<ignore>", 0);
     ctlProduct.Add("ClickCarts", 44309);
     ctlProduct.Add("Education System", 42416);
@@ -115,7 +114,7 @@ ctlProduct = layout.CreateComboBox("Product");
     ctlProduct.Add("Trail Blazer", 41935);
     // Preselects a product, so the product filter is on by default.
     ctlProduct.SetIndex_Id(41935);
-ctlAssignedTo = layout.CreateComboBox("Assigned To");
+ctlAssignedTo = layout.CreateComboBox("Assigned To", 150, 0);
     ctlAssignedTo.Add("<ignore>", 0);
     ctlAssignedTo.Add("Avery", 3);
     ctlAssignedTo.Add("Blake", 5);
@@ -126,7 +125,7 @@ ctlAssignedTo = layout.CreateComboBox("Assigned To");
     ctlAssignedTo.Add("Gray", 17);
     // Id 0 selects "<ignore>", so the assignee filter is off by default.
     ctlAssignedTo.SetIndex_Id(0);
-ctlResolved = layout.CreateComboBox("Resolved");
+ctlResolved = layout.CreateComboBox("Resolved", 150, 0);
     ctlResolved.Add("<ignore>", -1);
     ctlResolved.Add("Open", 0);
     ctlResolved.Add("Resolved", 1);

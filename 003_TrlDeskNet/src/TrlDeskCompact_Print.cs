@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Syncfusion.Windows.Forms.Tools;
 
 using ExtDeskNet;
 using ExtCore;
-using ExtCoreExtension;
 
 using TrlCore;
 using System.Data;
@@ -33,7 +31,7 @@ namespace TrlDeskNet
         {
             //Saves settings for New Page on Street Change
             if (ctlNewPageOnStreetChange.Checked != ctlNewPageOnStreetChange.Checkpoint_Checked)
-                ExtCore_User.SetRegistryBool(context, (int)SettingsReg.PrintVoterHistory_StreetChange, ctlNewPageOnStreetChange.Checked);
+                ExtCore_User.SetRegistryBool(context, (int)TrlCore_Enum_Key.Print_VoterList_NewPageOnStreetChange, ctlNewPageOnStreetChange.Checked);
             return DialogResult.OK;
         }
 
@@ -86,7 +84,7 @@ namespace TrlDeskNet
             layout.NewLine();
             ctlNewPageOnStreetChange = layout.CreateCheckBox("New Page on Street Change", 175);
             // Defaults to true when the user has never saved this setting.
-            ctlNewPageOnStreetChange.Checked = ExtCore_User.GetRegistryBool(context, (int)SettingsReg.PrintVoterHistory_StreetChange, true);
+            ctlNewPageOnStreetChange.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_VoterList_NewPageOnStreetChange, true);
             ctlNewPageOnStreetChange.Checkpoint();
 
             layout.CloseColumn();
@@ -103,7 +101,7 @@ namespace TrlDeskNet
             for (int II = 0; II < sqlvtrelections.dtable.Rows.Count; II++)
             {
                 sqlvtrelections.GetData(II);
-                ctlElectionListBox.AddFull(sqlvtrelections.ElectionName.Text, sqlvtrelections.VoterElectionId.Data);
+                ctlElectionListBox.AddFull(sqlvtrelections.ElectionName.Text, sqlvtrelections.VoterElectionId.Data, false);
             }
             ctlElectionListBox.ShowAll();
             // Initializing is cleared only after all items are added. Later check changes then
@@ -137,7 +135,7 @@ namespace TrlDeskNet
         {
             //Saves settings for New Page on Street Change
             if (ctlNewPageOnStreetChange.Checked != ctlNewPageOnStreetChange.Checkpoint_Checked)
-                ExtCore_User.SetRegistryBool(context, (int)SettingsReg.PrintVoterHistory_StreetChange, ctlNewPageOnStreetChange.Checked);
+                ExtCore_User.SetRegistryBool(context, (int)TrlCore_Enum_Key.Print_VoterList_NewPageOnStreetChange, ctlNewPageOnStreetChange.Checked);
             return DialogResult.OK;
         }
         public void OnElectionChecked(object sender, ItemCheckEventArgs itemcheckeventargs)
@@ -184,7 +182,7 @@ namespace TrlDeskNet
             layout.NewLine();
             layout.NewLine();
             ctlNewPageOnStreetChange = layout.CreateCheckBox("New Page on Street Change", 190);
-            ctlNewPageOnStreetChange.Checked = ExtCore_User.GetRegistryBool(context, (int)SettingsReg.PrintVoterHistory_StreetChange, true);
+            ctlNewPageOnStreetChange.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_VoterList_NewPageOnStreetChange, true);
             ctlNewPageOnStreetChange.Checkpoint();
 
             layout.CloseGroupPanel();
@@ -200,7 +198,7 @@ namespace TrlDeskNet
             for (int II = 0; II < sqlvoterelection.dtable.Rows.Count; II++)
             {
                 sqlvoterelection.GetData(II);
-                ctlElectionListBox.AddFull(sqlvoterelection.ElectionName.Text, sqlvoterelection.VoterElectionId.Data);
+                ctlElectionListBox.AddFull(sqlvoterelection.ElectionName.Text, sqlvoterelection.VoterElectionId.Data, false);
             }
             ctlElectionListBox.ShowAll();
             ctlElectionListBox.Initializing = false;
@@ -264,7 +262,7 @@ namespace TrlDeskNet
             ProgressOpen(4);			ProgressMessage("Preparing...");			ProgressStep();
 
             //Save Attribute Settings
-            ctlListPanelGroup.SetUserRegistryBool((int)SettingsReg.WalkListAttribute);
+            ctlListPanelGroup.SetUserRegistryBool((int)TrlCore_Enum_Key.Print_WalkList_List_Attributes);
 
             // The two steps only move the progress bar. The bar was opened with four steps in all.
             ProgressStep();
@@ -334,7 +332,7 @@ namespace TrlDeskNet
             sqlregistry.SqlClear();
             // Load only the rows for this user and the walk-list setting, so each user sees their
             // own saved picks.
-            sqlregistry.LoadRowsForUserAndKey(null, context.global.LogonUserIdFromVoterTable, (int)SettingsReg.WalkListAttribute);
+            sqlregistry.LoadRowsForUserAndKey(null, context.global.LogonUserIdFromVoterTable, (int)TrlCore_Enum_Key.Print_WalkList_List_Attributes);
 
             layout.OpenColumn();
             ctlListPanelGroup = layout.CreateCheckedListPanel(350, 200, true);

@@ -9,12 +9,8 @@ using Microsoft.VisualBasic;
 
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
-using ExtCoreExtension.SqlRelease;
 
 using TrlCore;
-using TrlCoreExtension;
-using TrlCoreExtension.SqlRelease;
 
 namespace TrlDeskNet
 {
@@ -85,10 +81,10 @@ namespace TrlDeskNet
       sqlbackup.EnsureSelected(sqlbackup.SqlBackupId);
       sqlbackup.EnsureSelected(sqlbackup.ExistsOnMSSQL01);
       sqlbackup.EnsureSelected(sqlbackup.ExistsOnMSSQL02);
-      sqlbackup.EnsureSelected(sqlbackup.ExistsOnJGIBSON);
-      sqlbackup.EnsureSelected(sqlbackup.ExistsOnJGIBSON_ExternalDisk1);
-      sqlbackup.EnsureSelected(sqlbackup.ExistsOnJGIBSON_ExternalDisk2);
-      sqlbackup.EnsureSelected(sqlbackup.ExistsOnJGIBSON_ExternalDisk3);
+      sqlbackup.EnsureSelected(sqlbackup.ExistsOnVELRODOR);
+      sqlbackup.EnsureSelected(sqlbackup.ExistsOnVELRODOR_ExternalDisk1);
+      sqlbackup.EnsureSelected(sqlbackup.ExistsOnVELRODOR_ExternalDisk2);
+      sqlbackup.EnsureSelected(sqlbackup.ExistsOnVELRODOR_ExternalDisk3);
       sqlbackup.EnsureDataPresentClose();
       // Nothing is changed if the user cancels the column fetch.
       if (sqlbackup.EnsureDataPresentCancelled)
@@ -155,20 +151,20 @@ namespace TrlDeskNet
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.SqlBackupId);
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnMSSQL01);
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnMSSQL02);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk1);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk2);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk3);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk1);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk2);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk3);
 
                 // Each record is re-read inside its own transaction, so flags changed elsewhere
                 // since the list was loaded are seen before deciding what to write.
                 sqlbackupLocal.SqlRead(sqlconn, sqlbackup.SqlBackupId.Data);
                 if (ctlMSSQL01.Checked) sqlbackupLocal.ExistsOnMSSQL01.AssignIfDifferent(true, ref blnChanged);
                 if (ctlMSSQL02.Checked) sqlbackupLocal.ExistsOnMSSQL02.AssignIfDifferent(true, ref blnChanged);
-                if (ctlJGIBSON.Checked) sqlbackupLocal.ExistsOnJGIBSON.AssignIfDifferent(true, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk1.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk1.AssignIfDifferent(true, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk2.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk2.AssignIfDifferent(true, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk3.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk3.AssignIfDifferent(true, ref blnChanged);
+                if (ctlJGIBSON.Checked) sqlbackupLocal.ExistsOnVELRODOR.AssignIfDifferent(true, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk1.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk1.AssignIfDifferent(true, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk2.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk2.AssignIfDifferent(true, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk3.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk3.AssignIfDifferent(true, ref blnChanged);
 
                 // The update and its audit entry are written only when at least one selected flag
                 // actually differed; records already in the wanted state are counted but left
@@ -187,7 +183,7 @@ namespace TrlDeskNet
                   sqlbackup.SetData();
                   }
 
-                return SqlResult.Ok;
+                return SqlResult.OK;
                 }));
 
             // A cancel from the recovery prompt stops the whole run; records committed before it
@@ -264,18 +260,18 @@ namespace TrlDeskNet
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.SqlBackupId);
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnMSSQL01);
                 sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnMSSQL02);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk1);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk2);
-                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk3);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk1);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk2);
+                sqlbackupLocal.SelectColumn(sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk3);
 
                 sqlbackupLocal.SqlRead(sqlconn, sqlbackup.SqlBackupId.Data);
                 if (ctlMSSQL01.Checked) sqlbackupLocal.ExistsOnMSSQL01.AssignIfDifferent(false, ref blnChanged);
                 if (ctlMSSQL02.Checked) sqlbackupLocal.ExistsOnMSSQL02.AssignIfDifferent(false, ref blnChanged);
-                if (ctlJGIBSON.Checked) sqlbackupLocal.ExistsOnJGIBSON.AssignIfDifferent(false, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk1.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk1.AssignIfDifferent(false, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk2.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk2.AssignIfDifferent(false, ref blnChanged);
-                if (ctlJGIBSON_ExternalDisk3.Checked) sqlbackupLocal.ExistsOnJGIBSON_ExternalDisk3.AssignIfDifferent(false, ref blnChanged);
+                if (ctlJGIBSON.Checked) sqlbackupLocal.ExistsOnVELRODOR.AssignIfDifferent(false, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk1.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk1.AssignIfDifferent(false, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk2.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk2.AssignIfDifferent(false, ref blnChanged);
+                if (ctlJGIBSON_ExternalDisk3.Checked) sqlbackupLocal.ExistsOnVELRODOR_ExternalDisk3.AssignIfDifferent(false, ref blnChanged);
 
                 if (blnChanged)
                   {
@@ -288,7 +284,7 @@ namespace TrlDeskNet
                   sqlbackup.SetData();
                   }
 
-                return SqlResult.Ok;
+                return SqlResult.OK;
                 }));
 
             if (intResult == SqlResult.Cancel)
@@ -422,17 +418,17 @@ namespace TrlDeskNet
 
         // When the backup build option is on, only databases of the backup type are verified.
         if (ExtCore.Include.BackupFunction)
-          if (sqlmetadatabase.DatabaseTypeId.Data != (int) DatabaseTypes.Backup)
+          if (sqlmetadatabase.DatabaseTypeId.Data != (int) TrlCore_Enum_DatabaseType.TrailBlazer)
             continue;
 
         ControlSet_Overall.SetText("Verifying replica for \"" + sqlmetadatabase.DatabaseName.Text + "\"");
 
         try
           {
-          sqldatabaseMain = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.Default, "mssql1.dbhost.example", sqlmetadatabase.DatabaseName.Text);
+          sqldatabaseMain = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, "mssql1.dbhost.example", sqlmetadatabase.DatabaseName.Text);
           // Both sides are opened read-only, so verification cannot alter either database.
           sqldatabaseMain.ReadOnlyOpt = true;
-          sqlconnMain = sqldatabaseMain.OpenConnection(SqlConnectionType.Odbc, SqlConnectionUsage.Background, false, null, false);
+          sqlconnMain = sqldatabaseMain.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, null, false);
           // A failed open records the reason on the row and moves on, so one unreachable database
           // does not stop the run; such rows are not counted as done.
           if (sqlconnMain == null)
@@ -447,9 +443,9 @@ namespace TrlDeskNet
           if (sqldatabaseMain.VerifyExistenceOfTable(sqlconnMain, context.global.TableNameUsedForUpgradeVerification) != 0)
             continue;
 
-          sqldatabaseReplica = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.Default, "mssql2.dbhost.example", sqlmetadatabase.DatabaseName.Text);
+          sqldatabaseReplica = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, "mssql2.dbhost.example", sqlmetadatabase.DatabaseName.Text);
           sqldatabaseReplica.ReadOnlyOpt = true;
-          sqlconnReplica = sqldatabaseReplica.OpenConnection(SqlConnectionType.Odbc, SqlConnectionUsage.Background, false, null, false);
+          sqlconnReplica = sqldatabaseReplica.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, null, false);
           if (sqlconnReplica == null)
             {
             sqlmetadatabase.ErrorMessage.Text = "Unable to open replica database \"" + sqlmetadatabase.DatabaseName.Text + "\" on mssql2.dbhost.example";

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using TrlCore;
-using TrlCoreExtension;
 
 using ExtDeskNet;
 
@@ -41,7 +40,7 @@ namespace TrlDeskNet
 
       public static void Launch(object sender,EventArgs eventargs)
          {
-         TrlCore_Context context = sender.GetContext();
+         TrlCore_Context context = (TrlCore_Context)sender.GetContext();
          Launch(sender, new TrlDesk_PrintDoc_Ctrs_ByEvent(context) ); // Launch with the ToCall
          }
 
@@ -182,7 +181,7 @@ namespace TrlDeskNet
 
       public static void Launch(object sender,EventArgs eventargs)
          {
-         TrlCore_Context context = sender.GetContext();
+         TrlCore_Context context = (TrlCore_Context)sender.GetContext();
          Launch(sender, new TrlDesk_PrintDoc_Ctrs_ByEvent_Consolidated(context) ); // Launch with the ToCall
          }
 
@@ -292,7 +291,7 @@ namespace TrlDeskNet
 
       public static void Launch(object sender,EventArgs eventargs)
          {
-         TrlCore_Context context = sender.GetContext();
+         TrlCore_Context context = (TrlCore_Context)sender.GetContext();
          Launch(sender, new TrlDesk_PrintDoc_Ctrs_ByEvent_One(context) ); // Launch with the ToCall
          }
 

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using TrlCore;
-using static FecDisclosure.FEC_Disclosure;
 
 namespace TrlDeskNet {
 	public class TrlDesk_Card_Calendar : TrlDesk_Panel_Form {

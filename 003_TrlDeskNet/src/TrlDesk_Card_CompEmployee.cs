@@ -7,7 +7,6 @@ using System.Diagnostics.Eventing.Reader;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Drawing;
-using TrlCoreExtension;
 using System.Data.Common;
 using static System.Net.Mime.MediaTypeNames;
 using System.Drawing.Drawing2D;

@@ -833,5 +833,77 @@ namespace TrlDeskNet
 
             return true;
         }
+            /// <summary>
+        /// Empty by default so a filing format without contribution detail needs no override.
+        /// </summary>
+        public virtual void Generate_Contributions_Detail(int intPhase, TrlCore_SqlTable_DisclosureContribution sqldisclosurecontribution)
+        {
+        }
+        /// <summary>
+        /// Runs the detail step for each submitted staged expenditure refund in the given phase.
+        /// Returns false only on cancel.
+        /// </summary>
+        public virtual bool Generate_ExpenditureRefunds(int intPhase)
+        {
+
+            frmProgressxx.Reset(sqldisclosureexpenditurerefund.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Expenditure Refunds, Generating Output...");
+
+            for (int i = 0; i < sqldisclosureexpenditurerefund.dtable.Rows.Count; ++i)
+            {
+                sqldisclosureexpenditurerefund.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                if (sqldisclosureexpenditurerefund.Submitted.Data)
+                    Generate_ExpenditureRefunds_Detail(intPhase, sqldisclosureexpenditurerefund);
+            }
+
+            return true;
+        }
+        /// <summary>
+        /// Empty by default so a filing format without expenditure refund detail needs no override.
+        /// </summary>
+        public virtual void Generate_ExpenditureRefunds_Detail(int intPhase, TrlCore_SqlTable_DisclosureExpenditureRefund sqldisclosureexpenditurerefund)
+        {
+        }
+        /// <summary>
+        /// Runs the detail step for each submitted staged expenditure in the given phase. Returns
+        /// false only on cancel.
+        /// </summary>
+        public virtual bool Generate_Expenditures(int intPhase)
+        {
+
+            frmProgressxx.Reset(sqldisclosureexpenditurexx.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Expenditures, Generating Output...");
+
+            for (int i = 0; i < sqldisclosureexpenditurexx.dtable.Rows.Count; ++i)
+            {
+                sqldisclosureexpenditurexx.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                if (sqldisclosureexpenditurexx.Submitted.Data)
+                    Generate_Expenditures_Detail(intPhase, sqldisclosureexpenditurexx);
+            }
+
+            return true;
+        }
+        /// <summary>
+        /// Empty by default so a filing format without expenditure detail needs no override.
+        /// </summary>
+        public virtual void Generate_Expenditures_Detail(int intPhase, TrlCore_SqlTable_DisclosureExpenditure sqldisclosureexpenditure)
+        {
+        }
     }
 }

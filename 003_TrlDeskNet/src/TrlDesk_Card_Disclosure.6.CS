@@ -1,17 +1,12 @@
 using System.Windows.Forms;
 
 using ExtCore;
-using TrailBlazer.ExtCore;
-using ExtCoreExtension;
+using ExtCore;
 using TrlCore;
-using TrlCoreExtension;
 
 using ExtDeskNet;
-using ExtDeskNetExtension;
-using TrailBlazer.ExtDeskNet;
-using TrlDeskNetExtension;
+using ExtDeskNet;
 
-using FecParser;
 using FecDisclosure;
 using static TrlCore.TrlCore_SqlTable_DisclosureSpec;
 

@@ -334,7 +334,7 @@ namespace TrlDeskNet
 			xmlwritertrl.WriteEndElement(true);
 		}
 
-		public void Generate_ExpenditureRefunds_Detail(TrlCore_SqlTable_DisclosureExpenditureRefund sqldisclosureexpenditurerefund)
+		public override void Generate_ExpenditureRefunds_Detail(int intPhase, TrlCore_SqlTable_DisclosureExpenditureRefund sqldisclosureexpenditurerefund)
 		{
 			TrlCore_XmlTextWriter xmlwritertrl = this.xmlwritertrl;
 			xmlwritertrl.WriteStartElement("expenditureReturn", true);
@@ -523,7 +523,7 @@ namespace TrlDeskNet
 			TrlCore_SqlTable_Expenditure sqlexpenditure = new TrlCore_SqlTable_Expenditure(context);
 			
 			sqlexpenditure.SelectAll();
-			sqlexpenditure.LoadRowsForInvoice(sqlexpenditurerefundxx.InvoiceId.Data);
+			sqlexpenditure.LoadRowsForInvoice(null, sqlexpenditurerefundxx.InvoiceId.Data);
 			// Returns "??" when the refund's invoice has no expenditures; otherwise it uses the
 			// last loaded expenditure for that invoice.
 			if (sqlexpenditure.dtable.Rows.Count == 0) return "??";

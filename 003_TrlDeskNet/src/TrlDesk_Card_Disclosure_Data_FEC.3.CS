@@ -4,7 +4,6 @@ using FecDisclosure;
 using System;
 using TrailBlazer;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 
 namespace TrlDeskNet

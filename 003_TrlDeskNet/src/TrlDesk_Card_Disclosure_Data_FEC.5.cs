@@ -10,25 +10,8 @@ namespace TrlDeskNet
     /// GetSqlExpenditures fills sqlexpenditure. sqlcandidate and sqlelection are not used by that
     /// method.
     /// </summary>
-    public class TrlDesk_Card_Disclosure_Data_FEC     
+    public partial class TrlDesk_Card_Disclosure_Data_FEC     
     {
-        /// <summary>
-        /// Passed to the expenditure table built in GetSqlExpenditures, so it must be set before
-        /// that call.
-        /// </summary>
-        public TrlCore_Context context { get; set; }
-
-        /// <summary>
-        /// Together with dtEndingPeriod, this bounds both the row filter and the
-        /// cycle-through-period derivations. Set both dates before calling GetSqlExpenditures.
-        /// </summary>
-        public DateTime dtBeginCycle { get; set; }
-        public DateTime dtEndingPeriod { get; set; }
-
-        public TrlCore_SqlTable_Candidate sqlcandidate { get; set; } // FEC Filing Candidate
-        public TrlCore_SqlTable_Election sqlelection { get; set; }
-        public TrlCore_SqlTable_Expenditure sqlexpenditure { get; set; }
-
         /// <summary>
         /// Builds a new expenditure table on every call, replacing any earlier one. The joins come
         /// first, then the derivation dates, the selected columns, the filters and the order. The

@@ -7,15 +7,6 @@ namespace TrlDeskNet
 {
     public partial class TrlDesk_Card_Disclosure_Data_FEC
     {
-        public TrlCore_Context context { get; set; } = null;
-        public DateTime dtBeginPeriod { get; set; } 
-        public DateTime dtEndingPeriod { get; set; }
-        public TrlCore_SqlTable_Account sqlaccount { get; set; } = null;
-        public TrlCore_SqlTable_Election sqlelection { get; set; } = null;
-        public TrlCore_SqlTable_Invoice sqlinvoicefor { get; set; } = null;
-        public TrlCore_SqlTable_Lender sqllender { get; set; } = null;
-        public TrlCore_SqlTable_Loan sqlloan { get; set; } = null;
-        public TrlCore_SqlTable_LoanPayment sqlloanpayment { get; set; } = null;
 
         public void GetSqlInvoicesF8(ExtCore_SqlConn sqlconn) {
             // This instance is replaced at once by the next line. Only the second constructor form

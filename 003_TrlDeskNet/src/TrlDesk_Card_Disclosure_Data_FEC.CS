@@ -9,7 +9,6 @@ using System.Web.Security;
 
 using SqlCmd = System.Data.SqlClient.SqlCommand;
 using TrlCore;
-using TrailBlazer.FecDisclosure_App;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using static TrlCore.TrlCore_SqlTable_Contribution;

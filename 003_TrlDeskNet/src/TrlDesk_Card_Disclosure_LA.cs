@@ -11,8 +11,6 @@ using ExtDeskNet;
 
 using TrlCore;
 
-using TrlCoreExtension;
-using static FecDisclosure.TrlDesk_Card_Disclosure_Data_State;
 
 namespace TrlDeskNet
 {

@@ -4,28 +4,9 @@ namespace TrlDeskNet
     using ExtCore;
     using ExtDeskNet;
     using TrlCore;
-    using static TrlCore.TrlCore_GridContent;
 
-    public class TrlDesk_Card_Disclosure_NC : TrlDesk_Card_Disclosure
+    public partial class TrlDesk_Card_Disclosure_NC : TrlDesk_Card_Disclosure
     {
-        protected ExtDesk_TextBox ctlSpecialReportName;
-
-        DateTime dtCycleStart;
-
-        TrlCore_SqlTable_DisclosureReport sqlPriorDisclosureInPeriod;
-        TrlCore_SqlTable_DisclosureReport sqlPriorToAmendment;
-        TrlCore_SqlTable_Expenditure sqlExpenditureForReportCycle;
-        TrlCore_SqlTable_Expenditure sqlExpenditureForRefundData;
-        TrlCore_SqlTable_ExpenditureRefund sqlExpRefundForReportSummary;
-        TrlCore_SqlTable_Loan sqlLoanForReportSummary;
-        TrlCore_SqlTable_LoanPayment sqlLoanPaymentsForReportCycle;
-        TrlCore_SqlTable_Payee sqlPayee;
-        TrlCore_SqlTable_Receipt sqlReceiptForReportSummary;
-
-
-        protected bool isExpenditureTypeID = false;
-
-
         public void GetSqlExpenditureForRefundData(int intInvoiceId,DateTime dtEnd)
         {
             // The table and its column list are built on the first call only. Later calls reuse

@@ -2,9 +2,6 @@ using System.Data.SqlClient;
 using System.Drawing.Imaging;               //ImageFormat
 using System.Windows.Forms;                 //FolderBrowserDialog
 using System.Threading.Tasks;               //Task
-using Syncfusion.DocIO.DLS;                 //WordDocument
-using Syncfusion.DocIO;
-using Syncfusion.XlsIO;                     //ExcelEngine
 using System.Web;
 using System.Net.Http;
 

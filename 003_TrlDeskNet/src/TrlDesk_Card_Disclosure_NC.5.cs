@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

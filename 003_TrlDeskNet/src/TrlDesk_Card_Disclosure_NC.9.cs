@@ -7,9 +7,7 @@ using System.Linq;
 using ExtCore;
 using TrlCore;
 using FecDisclosure;
-using ExtCoreControls;
 using ExtDeskNet;
-using TrlCoreExtension;
 
 
 namespace TrlDeskNet

@@ -5,14 +5,8 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCore.Data;
 using TrlCore;
-using TrlCore.Constants;
-using TrlCore.Interfaces;
-using ExtCoreExtension;
 using ExtDeskNet;
-using Syncfusion.Windows.Forms.Grid;
-using TrlCoreExtension;
 using System.Runtime.CompilerServices;
 
 namespace TrlDeskNet

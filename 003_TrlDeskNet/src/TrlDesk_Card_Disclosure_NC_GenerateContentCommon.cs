@@ -10,8 +10,6 @@ using ExtCore;
 using ExtDeskNet;
 using TrlCore;
 using TrlDeskNet;
-using ExtCoreExtension;
-using TrlCoreExtension;
 using System.Drawing.Printing;
 using System.Web.UI.WebControls;
 using System.CodeDom;

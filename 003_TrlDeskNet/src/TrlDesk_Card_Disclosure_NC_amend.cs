@@ -4,12 +4,9 @@ using System.Data;
 using System.Text.Json;
 using ExtCore;
 using Janus.Windows.CalendarCombo;
-using Syncfusion.Windows.Forms.Grid;
 using TrlCore;
 using System.Runtime.Remoting.Contexts;
-using TrailBlazer.Modules.TrlDeskNetCard.ToolBar;
 using Microsoft.Web.WebView2.Core;
-using TrlRequest;
 
 // ReSharper disable All
 namespace TrlDeskNet

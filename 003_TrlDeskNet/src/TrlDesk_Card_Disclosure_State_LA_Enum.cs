@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using Trail_Blazer;
-using TrlExtCore;
 
 namespace TrlDeskNet
 {

@@ -1,8 +1,6 @@
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.XlsIO;
 using System;
 using System.Text;
 using System.Threading.Tasks;

@@ -488,11 +488,11 @@ namespace TrlDeskNet
             sqlemailcampaign.Status.Data = (int)TrlCore_Enum_CampaignStatus.Scheduled;
             sqlemailcampaign.SqlUpdate(sqlconn, sqlemailcampaign.EmailCampaignId.Data);
             sqlemailcampaign.CommitAuditTran(sqlconn);
-            return SqlResult.ok;
+            return SqlResult.OK;
             }
             ); // ProcessTransaction
 
-         if (sqlresult != SqlResult.ok)
+         if (sqlresult != SqlResult.OK)
             return 0;
 
          DestroyEditor();
@@ -797,11 +797,11 @@ namespace TrlDeskNet
 
             sqlemailcampaignTest.CommitAuditTran(sqlconn);
 
-            return SqlResult.ok;
+            return SqlResult.OK;
             }
             ); // ProcessTransaction
 
-         if (sqlResult != SqlResult.ok)
+         if (sqlResult != SqlResult.OK)
             return -1;
 
          return sqlemailcampaignTest.EmailCampaignId.Data;
@@ -1340,11 +1340,11 @@ namespace TrlDeskNet
 
             sqlemailmessage.CommitAuditTran(sqlconn);
 
-            return SqlResult.ok;
+            return SqlResult.OK;
             }
             ); // ProcessTransaction
 
-         if (sqlresult != SqlResult.ok)
+         if (sqlresult != SqlResult.OK)
             return;
 
          } // OnClick_ResetSent
@@ -1909,7 +1909,7 @@ namespace TrlDeskNet
             }
             ); // ProcessTransaction
 
-         if (sqlresult != SqlResult.ok)
+         if (sqlresult != SqlResult.OK)
             return sqlresult;
 
          HTMLTextBeforeUpdating = strHtml;

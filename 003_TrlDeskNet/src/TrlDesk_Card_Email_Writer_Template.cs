@@ -379,7 +379,7 @@ namespace TrlDeskNet
 
 				// On failure the modified flags are not reset and the related lists are not
 				// refreshed, so the edits stay pending.
-				if (sqlresult != SqlResult.Success)
+				if (sqlresult != SqlResult.OK)
 				{
 					return(0);
 				}
@@ -586,7 +586,7 @@ namespace TrlDeskNet
 			#endregion Create campaign and message headers
 
 			// On failure this returns 0, which OnClick_Test then passes on as the campaign ID.
-			if (sqlresult != SqlResult.Success)
+			if (sqlresult != SqlResult.OK)
 			{
 				return(0);
 			}
@@ -933,7 +933,7 @@ namespace TrlDeskNet
 				{
 					#region Save contents of current template into template copy pre-replacement
 					SqlResult		sqlresult	= await SaveTemplate(51160);
-					if (sqlresult != SqlResult.Success)
+					if (sqlresult != SqlResult.OK)
 					{
 						return(0);
 					}
@@ -1026,7 +1026,7 @@ namespace TrlDeskNet
 			{
 				#region Save contents of current template into template copy pre-replacement
 				SqlResult		sqlresult	= await SaveTemplate(51160);
-				if (sqlresult != SqlResult.Success)
+				if (sqlresult != SqlResult.OK)
 				{
 					return(0);
 				}
@@ -1160,7 +1160,7 @@ namespace TrlDeskNet
 						return(0);
 					});
 
-					if (sqlresult != SqlResult.Success)
+					if (sqlresult != SqlResult.OK)
 					{
 						return(0);
 					}
@@ -1212,7 +1212,7 @@ namespace TrlDeskNet
 					return(0);
 				});
 
-				if (sqlresult != SqlResult.Success)
+				if (sqlresult != SqlResult.OK)
 				{
 					return(0);
 				}
@@ -1292,7 +1292,7 @@ namespace TrlDeskNet
 				if (await UpdatesOccurred() == true)
 				{
 					SqlResult	sqlresult	= await SaveTemplate(51161);
-					if (sqlresult != SqlResult.Success)
+					if (sqlresult != SqlResult.OK)
 					{
 						return(0);
 					}
@@ -1676,7 +1676,7 @@ namespace TrlDeskNet
 			{
 				SqlResult		sqlresult	= await SaveTemplate(51159);
 
-				if (sqlresult != SqlResult.Success)
+				if (sqlresult != SqlResult.OK)
 				{
 					return(0);
 				}
@@ -1825,7 +1825,7 @@ namespace TrlDeskNet
 						return(0);
 					});
 
-                    if (sqlresult != SqlResult.Success)
+                    if (sqlresult != SqlResult.OK)
                     {
                         #region Cleanup
                         // Restores the pre-save copy reference, mapping a zero value to null, so a
@@ -1833,7 +1833,7 @@ namespace TrlDeskNet
                         // rolled back.
                         sqlemailtemplate.EmailTemplateCopyId.AssignNullIfZero(saveEmailTemplateCopyId);
 
-						return(SqlResult.Error);
+						return(SqlResult.Fail);
                         #endregion Cleanup
                     }
 					#endregion Process in a transaction
@@ -1853,7 +1853,7 @@ namespace TrlDeskNet
 				// leaves the flag set.
 				ctlWebBrowserEditor.Modified = false;
 
-				return SqlResult.Success;
+				return SqlResult.OK;
 			}
 			finally
 			{

@@ -4,8 +4,6 @@ using ExtDeskNet;
 using System.Data;
 using System.Windows.Forms;
 
-using Janus.Windows.GridEX;
-using Syncfusion.Maps.Tools.Providers;
 using TrlCore;
 
 namespace TrlDeskNet

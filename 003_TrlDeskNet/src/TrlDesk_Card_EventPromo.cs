@@ -3,8 +3,6 @@ using ExtCore;
 using ExtDeskNet;
 using System.Windows.Forms;
 
-using Janus.Windows.GridEX;
-using Syncfusion.Maps.Tools.Providers;
 using TrlCore;
 
 namespace TrlDeskNet

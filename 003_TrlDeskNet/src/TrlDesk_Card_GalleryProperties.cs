@@ -2,9 +2,9 @@
 
 using System.Windows.Forms;
 using TrailBlazer;
-using TrailBlazer.ExtCore;
-using TrailBlazer.ExtDeskNet;
-using TrailBlazer.TrlCore;
+using ExtCore;
+using ExtDeskNet;
+using TrlCore;
 #endregion
 
 namespace TrlDeskNet

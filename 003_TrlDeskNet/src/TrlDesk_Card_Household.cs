@@ -5,15 +5,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using TrailBlazer.ExtCore;
-using ExtCore = TrailBlazer.ExtCore;
+using ExtCore;
 
-using TrailBlazer.ExtDeskNet;
-using ExtDesk = TrailBlazer.ExtDeskNet;
+using ExtDeskNet;
 
-using TrailBlazer.ExtCoreExtension;
-using TrailBlazer.TrlCore;
-using TrlCore = TrailBlazer.TrlCore;
+using TrlCore;
 #endregion
 
 namespace TrlDeskNet
@@ -307,7 +303,7 @@ namespace TrlDeskNet
          ActionAddVoter (intId);
          }
 
-      protected override void PrepareControls (TrailBlazer.ExtDeskNet.ExtDesk_Panel panel, TrailBlazer.ExtDeskNet.ExtDesk_Layout layout)
+      protected override void PrepareControls (ExtDeskNet.ExtDesk_Panel panel, ExtDeskNet.ExtDesk_Layout layout)
          {
          layout.EventHandler_Activity = new System.EventHandler (ActionActivity);
 

@@ -1,12 +1,7 @@
-using ExtCore = SybeTro.ExtCore;
-using ExtDeskNet = SybeTro.ExtDeskNet;
 using System;
 using System.Windows.Forms;
-using TrlDesk;
+using TrlDeskNet;
 
-using ExtCoreExtension = SybeTro.ExtCoreExtension;
-using TrlCore = SybeTro.TrlCore;
-using TrlCoreExtension = SybeTro.TrlCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -235,10 +230,10 @@ namespace TrlDeskNet
         public ExtCore.SqlResult CreateImportRunRecord()
         {
             ExtCore.SqlResult rc = ProcessTransaction(CreateImportRunRecordTransaction);
-            if (rc != ExtCore.SqlResult.Success)
+            if (rc != ExtCore.SqlResult.OK)
                 return rc;
             gridImportRun.PrepareSummaryGrid_Size();
-            return ExtCore.SqlResult.Success;
+            return ExtCore.SqlResult.OK;
         }
 
         public ExtCore.SqlResult CreateImportRunRecordTransaction(ExtCore.ExtCore_SqlConn sqlconn)
@@ -374,7 +369,7 @@ namespace TrlDeskNet
 
             sqlimportrun.CommitAuditTran(sqlconn);
 
-            return ExtCore.SqlResult.Success;
+            return ExtCore.SqlResult.OK;
         }
 
         public void CreatePage_Mapping()
@@ -1072,7 +1067,7 @@ namespace TrlDeskNet
                 return;
 
             ExtCore.SqlResult rc = ProcessTransaction(Process);
-            if (rc != ExtCore.SqlResult.Success)
+            if (rc != ExtCore.SqlResult.OK)
                 return;
             sqlimportrun.SqlClear();
             gridImportRun.PrepareSummaryGrid_Size();

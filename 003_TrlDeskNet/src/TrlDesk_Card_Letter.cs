@@ -589,7 +589,7 @@ namespace TrlDeskNet
                     // nothing is printed.
                     var code = CreateCommentTransaction(StrTransactionLogDescription);
 
-                    if (code != ExtCore.SqlResult.Success)
+                    if (code != ExtCore.SqlResult.OK)
                         return;
 
                     ctlLetterDupe.Print();
@@ -736,7 +736,7 @@ namespace TrlDeskNet
                 {
                     var code = CreateCommentTransaction(StrTransactionLogDescription);
 
-                    if (code != ExtCore.SqlResult.Success)
+                    if (code != ExtCore.SqlResult.OK)
                         return;
 
                     ctlLetterDupe.Print();

@@ -7,14 +7,8 @@ using System.ComponentModel;
 using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;
-using SybeTro.Report;
 using TrlCore;
 using TrlDeskNet;
-using ExtCoreExtension;
-using SybeTro.Report_Sales;
-using TrlCoreExtension;
-using SybeTro.ReportFEC;
-using Syncfusion.XlsIO;
 
 namespace TrlDeskNet
 {

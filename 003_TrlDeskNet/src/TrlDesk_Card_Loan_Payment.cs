@@ -2,7 +2,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 
 using TrlCore;

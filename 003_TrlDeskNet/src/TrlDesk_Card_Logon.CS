@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
+using GalmeRex;
 
 
 namespace TrlDeskNet
@@ -72,7 +73,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
         // open setup dialog
         try
         {
-            globalDesk.WindowManagementStyle = ExtDesk_Enum_WindowManagementStyle.MdiChild;
+            globalDesk.WindowManagementStyle = ExtDesk_Enum_WindowManagementStyle.MDI;
             var s = new TrlDesk_Compact_Setup(context, this); // var
             s.LaunchAsModalDialog();
             try
@@ -1050,7 +1051,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
                     {
                         flgSkip = true;
                         sqldatabasetrl.RegisterLog(WriteProgress);
-                        sqldatabasetrl.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabasetrl.OpenConnection(SqlConnectionType.Primary, SqlConnectionUsage.UserInteractive, true, null, false);
+                        sqldatabasetrl.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabasetrl.OpenConnection(SqlConnectionType.Primary, SqlConnectionUsage.Interactive, true, null, false);
                         sqldatabasetrl.EventHandler_Log = null;
                         if (sqldatabasetrl.sqlconnPrimary == null)
                             return;
@@ -1058,7 +1059,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
                     else
                     {
                         WriteProgress("Connecting to database...");
-                        sqldatabasetrl.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabasetrl.OpenConnection(SqlConnectionType.Primary, SqlConnectionUsage.UserInteractive, true, null, false);
+                        sqldatabasetrl.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabasetrl.OpenConnection(SqlConnectionType.Primary, SqlConnectionUsage.Interactive, true, null, false);
                         if (sqldatabasetrl.sqlconnPrimary == null)
                             return;
                     }
@@ -1576,7 +1577,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
                 {
                     context.global.sqldatabaseLicense = sqldatabasetrl;
                     context.global.sqldatabaseLicense = context.global.sqldatabaseLicense;
-                    context.global.sqldatabaseProgramSource = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlServerExpress, "mssql.vendor-site.example", 42936, "EditXP");
+                    context.global.sqldatabaseProgramSource = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, "mssql.vendor-site.example", 42936, "EditXP");
                 }
 
                 // open main windows for internal user
@@ -1752,7 +1753,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
             sqluserCheck.SelectColumn(sqluserCheck.EncryptionSalt);
             sqluserCheck.SelectColumn(sqluserCheck.LogonUserId);
             sqluserCheck.SelectColumn(sqluserCheck.LogonPassword);
-            sqluserCheck.SelectColumn(sqluserCheck.SybeTroSupportUser);
+            sqluserCheck.SelectColumn(sqluserCheck.TrailBlazerSupportUser);
             sqluserCheck.AltWhere(sqluserCheck.LogonUserId, "=", ctlLicenseUser.Text);
 
             // check for login id
@@ -1773,7 +1774,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
             }
 
             // check for internal user
-            if (sqluserCheck.SybeTroSupportUser.Data == false)
+            if (sqluserCheck.TrailBlazerSupportUser.Data == false)
             {
                 ExtDesk_Util.DisplayError("User \"" + ctlLicenseUser.Text + "\" not authorized for SybeTro support");
                 ctlLicenseUser.Focus();
@@ -2325,7 +2326,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
         sqlmaster.SelectColumn(sqlmaster.SupportCompactCreateContact);
         sqlmaster.SelectColumn(sqlmaster.SupportTrackingHoursThruRelation);
 
-        sqlmaster.SelectColumn(sqlmaster.SybeTroAppDataFolder);
+        sqlmaster.SelectColumn(sqlmaster.TrailBlazerAppDataFolder);
 
         // read record
         WriteProgress("Reading Primary Record, Post Upgrade...");

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtCoreExtension;
-using ExtDeskNetExtension;
 
 namespace TrlDeskNet
     {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtCoreExtension;
-using ExtDeskNetExtension;
 
 namespace TrlDeskNet
     {

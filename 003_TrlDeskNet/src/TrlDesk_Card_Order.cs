@@ -7,9 +7,7 @@ using System.Threading.Tasks;
 
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -1,6 +1,5 @@
 using ExtDeskNet;
 using ExtCore;
-using ExtCoreExtension;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using TrailBlazer.ExtCore;
-using TrailBlazer.ExtDeskNet;
-using TrailBlazer.TrlCore;
+using ExtCore;
+using ExtDeskNet;
+using TrlCore;
 
 namespace TrlDeskNet {
 /// <summary>

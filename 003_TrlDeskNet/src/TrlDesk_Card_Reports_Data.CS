@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 using static System.Collections.Specialized.BitVector32;
 

@@ -9,6 +9,7 @@ namespace TrlDeskNet
 {
 	public class TrlDesk_Card_SetupStateVotedType : TrlDesk_Form_Card
 	{
+		string HERE { get { return ExtCore_Debug.GetSourceLoc(); } }
 		ExtDesk_Button ctlButtonSetUpAK_VotedTypes;
 		ExtDesk_Button ctlButtonSetUpAR_VotedTypes;
 		ExtDesk_Button ctlButtonSetUpCO_VotedTypes;
@@ -98,7 +99,7 @@ namespace TrlDeskNet
 				sqlconn = null;
 				// Every update and insert runs inside one audit transaction. An exception thrown
 				// by the gap check leaves it uncommitted, with no explicit rollback shown here.
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -227,7 +228,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -382,7 +383,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -581,7 +582,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -687,7 +688,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -845,7 +846,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -963,7 +964,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -1150,7 +1151,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -1266,7 +1267,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );
@@ -1432,7 +1433,7 @@ namespace TrlDeskNet
 			if ( tbtable.dtable.Rows.Count > 0 )
 			{
 				sqlconn = null;
-				tbtable.BeginAuditTran( ref sqlconn, ( long )0, ( int )0, auditDescript );
+				tbtable.BeginAuditTran( ref sqlconn, 0, ( int )0, auditDescript );
 				for ( int x = 0; x < tbtable.dtable.Rows.Count; x++ )
 				{
 					tbtable.GetData( x );

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Function_Can_Return_Null=System.Nullable<int>;
 
-using TrailBlazer.Forms;
 
 using ExtCore;
 using TrlCore;

@@ -1,5 +1,4 @@
 using System;
-using Syncfusion.XlsIO;
 using System.Windows.Forms;
 
 using ExtCore;

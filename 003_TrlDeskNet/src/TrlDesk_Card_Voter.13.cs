@@ -3,12 +3,9 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCore.Data;
-using ExtCoreExtension;
 using ExtDeskNet;
 
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 
 using FecDisclosure;
@@ -17,11 +14,7 @@ using Janus.Windows.Schedule;
 
 using Microsoft.Web.WebView2.Core;
 
-using RapidSuiteCore;
-using RapidSuiteCore.Data;
 
-using Syncfusion.Schedule;
-using Syncfusion.Drawing;
 
 using Excel = Syncfusion.XlsIO;
 

@@ -1,15 +1,8 @@
 namespace TrlDeskNet
 {
    /// <summary>The voter panel.</summary>
-   public class TrlDesk_Card_Voter : TrlDesk_Panel_Card
+   public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card
    {
-      public int MaxPictureBoxHeight { get; set; }
-      public int MaxPictureBoxWidth { get; set; }
-      private TrlCore.TrlCore_SqlTable_Document sqldocument { get; set; }
-      public TrlCore.TrlCore_SqlTable_Voter sqlvoter { get; set; }
-      public TrlCore.TrlCore_SqlTable_Voter sqlvoterPrimaryContact { get; set; }
-      public TrlCore.TrlCore_SqlTable_VoterRelation sqlvoterrelationPrimaryContact { get; set; }
-
       /// <summary>Read the document and create the small photo.</summary>
       public void Read_CreateSmallPhoto()
       {

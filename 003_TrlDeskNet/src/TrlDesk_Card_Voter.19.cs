@@ -1,4 +1,3 @@
-using System.DirectoryServices;
 using System.Web;
 using System.Windows.Forms;
 
@@ -6,12 +5,6 @@ using ExtCore;
 using TrlCore;
 using ExtDeskNet;
 
-using Janus.Windows.EditControls;
-using Janus.Windows.GridEX;
-using ExtCoreExtension;
-using Syncfusion.Schedule.Rules;
-using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Grid;
 using Control = System.Windows.Forms.Control;
 
 namespace TrlDeskNet

@@ -8,8 +8,6 @@ using TrlCore;
 using ExtCore;
 using ExtDeskNet;
 using Janus.Windows.Schedule;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet {
     public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card {

@@ -80,7 +80,7 @@ namespace TrlDeskNet
 					sqlvoter.SqlUpdate(sqlconn, sqlvoter.ContactId.Data);
 					sqlvoter.CommitAuditTran(ref sqlconn);
 
-					return SqlResult.eOkay;
+					return SqlResult.OK;
 				}
 
 				else
@@ -101,7 +101,7 @@ namespace TrlDeskNet
 							// and no partial change; the first dependency found stops the delete.
 							sqlvoter.RollbackTran(sqlconn);
 							ExtDesk_Util.DisplayError("Logon sessions present -- cannot delete "+context.global.VoterTitle+" record.");
-							return SqlResult.eError;
+							return SqlResult.Fail;
 						}
 					}
 
@@ -109,52 +109,52 @@ namespace TrlDeskNet
 					intCount=sqlpayee.GetCount(sqlconn);
 					if (intCount!=0)
 					{
-						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Payee record present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.eError;
+						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Payee record present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.Fail;
 					}
 
 					sqlloanguarantee.AltWhere(sqlloanguarantee.VoterId, "=", sqlvoter.ContactId.Data);
 					intCount = sqlloanguarantee.GetCount(sqlconn);
 					if (intCount != 0)
 					{
-						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Loan Guarantee record present -- cannot delete " + context.global.VoterTitle + " record."); return SqlResult.eError;
+						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Loan Guarantee record present -- cannot delete " + context.global.VoterTitle + " record."); return SqlResult.Fail;
 					}
 
 					sqlcontributionCount=new TrlCore_SqlTable_Contribution(context,sqlvoter.sqldatabase);
 					sqlcontributionCount.AltWhere(sqlcontributionCount.ContactId,"=",sqlvoter.ContactId.Data);
 					intCount=sqlcontributionCount.GetCount(sqlconn);
 					if (intCount!=0)
-						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Contribution(s) present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.eError;}
+						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Contribution(s) present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.Fail;}
 
 					// The same contribution table is reused with a new condition, which counts
 					// contributions where this contact is the bundler rather than the contributor.
 					sqlcontributionCount.AltWhere(sqlcontributionCount.F3LBundlerID_ContactId,"=",sqlvoter.ContactId.Data);
 					intCount=sqlcontributionCount.GetCount(sqlconn);
 					if (intCount!=0)
-						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("This "+context.global.VoterTitle.ToLower()+" is linked as a bundler for "+intCount.ToString()+" contribution(s) -- cannot delete record."); return SqlResult.eError;}
+						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("This "+context.global.VoterTitle.ToLower()+" is linked as a bundler for "+intCount.ToString()+" contribution(s) -- cannot delete record."); return SqlResult.Fail;}
 
 					sqlpledgeheader.AltWhere(sqlpledgeheader.VoterId,"=",sqlvoter.ContactId.Data);
 					intCount=sqlpledgeheader.GetCount(sqlconn);
 					if (intCount!=0)
-						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Pledge(s) present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.eError;}
+						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Pledge(s) present -- cannot delete "+context.global.VoterTitle+" record."); return SqlResult.Fail;}
 
 					TrlCore_SqlTable_ContributionMatch sqlcontributionmatch = new TrlCore_SqlTable_ContributionMatch(context);
 					sqlcontributionmatch.AltWhere(sqlcontributionmatch.MatchContactId, "=", sqlvoter.ContactId.Data);
 					intCount = sqlcontributionmatch.GetCount(sqlconn);
 					if (intCount != 0)
-					{ sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle.ToLower() + " record -- they are providing a match for " + intCount.ToString() + " contribution(s)."); return SqlResult.eError; }
+					{ sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle.ToLower() + " record -- they are providing a match for " + intCount.ToString() + " contribution(s)."); return SqlResult.Fail; }
 
 					sqlsoftcredit=new TrlCore_SqlTable_SoftCredit(context);
 					sqlsoftcredit.AltWhere(sqlsoftcredit.ContactId,"=",sqlvoter.ContactId.Data);
 					intCount=sqlsoftcredit.GetCount(sqlconn);
 					if (intCount!=0)
-						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this "+context.global.VoterTitle+" record -- it is the object of a contribution notification record."); return SqlResult.eError;}
+						{sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this "+context.global.VoterTitle+" record -- it is the object of a contribution notification record."); return SqlResult.Fail;}
 
 					TrlCore_SqlTable_EventVoter sqlvoterevent = new TrlCore_SqlTable_EventVoter(context);
 					sqlvoterevent.AltWhere(sqlvoterevent.GuestOfVoterId, "=", sqlvoter.ContactId.Data);
 					intCount = sqlvoterevent.GetCount(sqlconn);
 					if (intCount != 0)
 					{
-						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- it has guests associated with an event."); return SqlResult.eError;
+						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- it has guests associated with an event."); return SqlResult.Fail;
 					}
 
 
@@ -169,7 +169,7 @@ namespace TrlDeskNet
 					sqlorder.WhereOr(strRel);
 					intCount = sqlorder.GetCount(sqlconn);
 					if (intCount != 0)
-					{ sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- purchase(s) exist."); return SqlResult.eError; }
+					{ sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- purchase(s) exist."); return SqlResult.Fail; }
 
 					TrlCore_SqlTable_EventTicket sqlvotereventticket = new TrlCore_SqlTable_EventTicket(context);
 
@@ -177,7 +177,7 @@ namespace TrlDeskNet
 					intCount = sqlvotereventticket.GetCount(sqlconn);
 					if (intCount != 0)
 					{
-						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- event ticket(s) exist."); return SqlResult.eError;
+						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- event ticket(s) exist."); return SqlResult.Fail;
 					}
 
 					// The five role columns are OR'ed together, so a committee naming this contact
@@ -191,7 +191,7 @@ namespace TrlDeskNet
 					intCount = sqlcommittee.GetCount(sqlconn);
 					if (intCount != 0)
 					{
-						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- a committee record has specified this individual as either a candidate, campaign chair, treasurer, assistant treasurer, or custodian of records."); return SqlResult.eError;
+						sqlvoter.RollbackTran(sqlconn); ExtDesk_Util.DisplayError("Cannot delete this " + context.global.VoterTitle + " record -- a committee record has specified this individual as either a candidate, campaign chair, treasurer, assistant treasurer, or custodian of records."); return SqlResult.Fail;
 					}
 
 					// Only after every check passes is the physical delete handed to
@@ -207,12 +207,12 @@ namespace TrlDeskNet
 					voterdelete.Delete_Exec(sqlconn);
 
 					sqlvoter.CommitAuditTran(ref sqlconn);
-					return SqlResult.eOkay;
+					return SqlResult.OK;
 				}
 			});
 			// Related lists and the parent form are touched only after the transaction succeeded,
 			// so a refused or failed delete keeps the record visible.
-			if (x!=SqlResult.eOkay) return;
+			if (x!=SqlResult.OK) return;
 
 			DeleteRowsInRelatedLists();
 			ReturnToParentForm(DialogResult.OK);

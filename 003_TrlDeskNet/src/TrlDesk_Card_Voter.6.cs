@@ -11,8 +11,6 @@ using System.Data.SqlClient;
 using Microsoft.Web.WebView2.WinForms;
 using System.Xml.Serialization;
 using Janus.Windows.CalendarCombo;
-using static TrailBlazer.Z_TrailBlazer.STranslate_WholeFIPSCounty_FIPSCounty_FIPSMunic;
-using ExtDeskNetExtension;
 
 namespace TrlDeskNet
 {

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

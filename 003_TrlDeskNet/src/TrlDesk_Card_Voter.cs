@@ -1,13 +1,11 @@
 using ExtCore;
 using ExtDeskNet;
-using Syncfusion.Schedule.Windows;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Web;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using TrlCore;
-using TrlCoreExtension;
 using Label = System.Windows.Forms.Label;
 using LinkLabel = System.Windows.Forms.LinkLabel;
 using Microsoft.VisualBasic;

@@ -6,8 +6,6 @@ using ExtCore;
 using TrlCore;
 using ExtDeskNet;
 
-using Janus.Windows.EditControls;
-using Janus.Windows.GridEX;
 using Control = System.Windows.Forms.Control;
 
 namespace TrlDeskNet

@@ -2,7 +2,6 @@ using System;
 
 
 
-using System.DirectoryServices;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
@@ -11,12 +10,6 @@ using ExtCore;
 using TrlCore;
 using ExtDeskNet;
 
-using Janus.Windows.EditControls;
-using Janus.Windows.GridEX;
-using ExtCoreExtension;
-using Syncfusion.Schedule.Rules;
-using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Grid;
 using Control = System.Windows.Forms.Control;
 
 namespace TrlDeskNet

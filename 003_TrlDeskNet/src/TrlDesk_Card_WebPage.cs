@@ -7,7 +7,6 @@ namespace TrlDeskNet
 	using ExtCore;
 	using ExtDeskNet;
 	using TrlCore;
-	using TrlCore.Extension;
 
 	/// <summary>
 	/// Used by the class, <see cref="TrlDesk_Form_WebPage_View"/>, and its descendants to view the data for a requested web page and its variants.

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -7,8 +7,6 @@ using System.Web ; // for HttpUtility functions
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

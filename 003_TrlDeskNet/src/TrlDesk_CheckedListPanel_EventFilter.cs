@@ -3,17 +3,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Web ; // for HttpUtility functions
 	using Janus.Windows.CalendarCombo;
-	using Janus.Windows.Common;
 
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
-using Syncfusion.Schedule.Gregorian ;
-using Syncfusion.Schedule.Windows ;
-using Syncfusion.Schedule.Base ;
 
 
 namespace TrlDeskNet

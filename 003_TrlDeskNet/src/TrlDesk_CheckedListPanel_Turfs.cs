@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using System.Drawing;
 
 namespace TrlDeskNet
@@ -82,7 +81,7 @@ namespace TrlDeskNet
     {
       string sqlturf;
 
-      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "GetSQL entered  ");
+      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "GetSQL entered  ", ExtCore_Debug.GetSourceLoc());
 
       // This code is for the polygon string approach
       bool blnFirst = true;
@@ -98,7 +97,7 @@ namespace TrlDeskNet
       // read as empty. SRID 4326 is the WGS 84 latitude/longitude system.
       sqlturf = @"CL053472.STWithin(geography::STPolyFromText('" + (sqlturf ?? "").Replace("'", "''") + "', 4326))=0";
 
-      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "sqlturf.polygon  " + sqlturf);
+      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "sqlturf.polygon  " + sqlturf, ExtCore_Debug.GetSourceLoc());
 
       return sqlturf;
 
@@ -109,7 +108,7 @@ namespace TrlDeskNet
     /// </summary>
     public string GetSql_FromPolygon(int intTurfID)
     {
-      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "GetSQL entered  ");
+      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "GetSQL entered  ", ExtCore_Debug.GetSourceLoc());
       string sqlturf;
       bool blnFirst = true;
       ExtCore_SqlConn sqlconnection = null;
@@ -120,7 +119,7 @@ namespace TrlDeskNet
       sqlturf = sqlturf2CrossLang.PolygonWellKnownText.Text;
       sqlturf = @"CL053472.STWithin(geography::STPolyFromText('" + (sqlturf ?? "").Replace("'", "''") + "', 4326))=0";
 
-      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "sqlturf.polygon  " + sqlturf);
+      ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "sqlturf.polygon  " + sqlturf, ExtCore_Debug.GetSourceLoc());
 
       return sqlturf;
     }

@@ -1,7 +1,6 @@
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

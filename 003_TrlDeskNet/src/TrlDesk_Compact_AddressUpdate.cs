@@ -56,7 +56,7 @@ namespace TrlDeskNet {
             Button_Process.Enabled = false;
 
             sqladdress = new TrlCore_SqlTable_Address(context);
-            sqlconn = sqladdress.OpenConnection(SqlConnectionType.Source, SqlConnectionUsage.OpenForReaderOnly, false);
+            sqlconn = sqladdress.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             sqladdress.SelectColumn(sqladdress.AddressId);
 
             // Each checked operation adds its columns to the select before the data table is

@@ -48,7 +48,7 @@ namespace TrlDeskNet {
                     // Cancel ends the whole run, and rows already applied are kept.
                     var sqlresult = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, () => {
                         TrlCore_SqlTable_Contribution.ApplyAgainstPledges(context, sqlconn, sqlcontribution.ContributionId.Data, ctlMatchEvents.Checked, false);
-                        return SqlResult.Ok;
+                        return SqlResult.OK;
                     });
 
                     if (sqlresult == SqlResult.Cancel) break;

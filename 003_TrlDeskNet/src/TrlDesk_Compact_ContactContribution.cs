@@ -3,7 +3,6 @@ using ExtDeskNet;
 using System.Drawing;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

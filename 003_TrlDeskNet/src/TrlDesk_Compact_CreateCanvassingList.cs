@@ -109,7 +109,7 @@ namespace TrlDeskNet {
 			ExtCore_ArrayList arrlistRows = null;
 			ExtCore_ArrayList arrlistAddressIds = null;
 			ExtCore_SqlConn sqlconn;
-			SqlResult rc = SqlResult.Success;
+			SqlResult rc = SqlResult.OK;
 
 			if (ctlName.Text.Trim() == "") {
 				ExtDesk_Util.DisplayError("Please supply a list name.");
@@ -215,9 +215,9 @@ namespace TrlDeskNet {
 
 					sqllistheader.CommitAuditTran(sqlconn, sqllistheader.TableId, sqllistheader.ListHeaderId.Data
 						, "Created List Header: " + sqllistheader.GetDescription());
-					return SqlResult.Success;
+					return SqlResult.OK;
 				});
-				if (rc == SqlResult.Failure)
+				if (rc == SqlResult.Fail)
 					return DialogResult.Cancel;
 
 				/////////////////////////////////////////////
@@ -270,9 +270,9 @@ namespace TrlDeskNet {
 										, "Loading List: " + sqllistheader.GetDescription());
 									intRecordsCreated = TrlCore_SqlProc_CreateCanvasAddressRecord.Call(context, sqlconn, sqllistheader.ListHeaderId.Data, intSequenceAddress, sbList.ToString());
 									sqllistheader.CommitAuditTran(sqlconn);
-									return SqlResult.Success;
+									return SqlResult.OK;
 								});
-								if (rc == SqlResult.Failure)
+								if (rc == SqlResult.Fail)
 									break;
 
 								sbList.Clear();
@@ -289,16 +289,16 @@ namespace TrlDeskNet {
 
 					// Flush the last partial batch. The check on rc keeps a failed batch from
 					// being followed by another insert.
-					if (rc != SqlResult.Failure && sbList.Length != 0) {
+					if (rc != SqlResult.Fail && sbList.Length != 0) {
 						rc = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, delegate () {
 							sqllistheader.BeginAuditTran(sqlconn, sqllistheader.TableId, sqllistheader.ListHeaderId.Data
 								, "Loading List: " + sqllistheader.GetDescription());
 							intRecordsCreated = TrlCore_SqlProc_CreateCanvasAddressRecord.Call(context, sqlconn, sqllistheader.ListHeaderId.Data, intSequenceAddress, sbList.ToString());
 							sqllistheader.CommitAuditTran(sqlconn);
-							return SqlResult.Success;
+							return SqlResult.OK;
 						});
 					}
-					if (rc == SqlResult.Failure)
+					if (rc == SqlResult.Fail)
 						return DialogResult.Cancel;
 				}
 
@@ -361,9 +361,9 @@ namespace TrlDeskNet {
 								, "Loading List: " + sqllistheader.GetDescription());
 							intRecordsCreated = TrlCore_SqlProc_CreateCanvasVoterRecord.Call(context, sqlconn, sqllistheader.ListHeaderId.Data, sbList.ToString());
 							sqllistheader.CommitAuditTran(sqlconn);
-							return SqlResult.Success;
+							return SqlResult.OK;
 						});
-						if (rc == SqlResult.Failure) {
+						if (rc == SqlResult.Fail) {
 							break;
 						}
 
@@ -377,16 +377,16 @@ namespace TrlDeskNet {
 				}
 
 				// Send the remaining voter entries that did not fill a full batch.
-				if (rc != SqlResult.Failure && sbList.Length != 0) {
+				if (rc != SqlResult.Fail && sbList.Length != 0) {
 					rc = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, delegate () {
 						sqllistheader.BeginAuditTran(sqlconn, sqllistheader.TableId, sqllistheader.ListHeaderId.Data
 							, "Loading List: " + sqllistheader.GetDescription());
 						intRecordsCreated = TrlCore_SqlProc_CreateCanvasVoterRecord.Call(context, sqlconn, sqllistheader.ListHeaderId.Data, sbList.ToString());
 						sqllistheader.CommitAuditTran(sqlconn);
-						return SqlResult.Success;
+						return SqlResult.OK;
 					});
 				}
-				if (rc == SqlResult.Failure)
+				if (rc == SqlResult.Fail)
 					return DialogResult.Cancel;
 
 				////////////////////////////////////////////////////////////////
@@ -439,9 +439,9 @@ namespace TrlDeskNet {
 					}
 
 					sqllistheader.CommitAuditTran(sqlconn, 0, 0, null);
-					return SqlResult.Success;
+					return SqlResult.OK;
 				});
-				if (rc == SqlResult.Failure)
+				if (rc == SqlResult.Fail)
 					return DialogResult.Cancel;
 			}
 			finally {

@@ -275,7 +275,7 @@
                                                          
                       // Any failed household write stops the whole run. Earlier households stay
                       // committed and intRowsCreated counts only those.
-                      if (sqlrslt != SqlResult.Success) 
+                      if (sqlrslt != SqlResult.OK) 
                         return DialogResult.Cancel;
                     }
                     else
@@ -283,7 +283,7 @@
                       sqlrslt = CreateSharedHousehold(sqlconnBulk, sqlhousehold, 
                                                       sqlvoterHousehold, ref intRowsCreated);
                                                       
-                      if (sqlrslt != SqlResult.Success) 
+                      if (sqlrslt != SqlResult.OK) 
                         return DialogResult.Cancel;
                     }
                     // Empties the group so the next group starts with no rows.
@@ -322,13 +322,13 @@
                 {
                   sqlrslt = CreateSeparateHouseholds(sqlconnBulk, sqlhousehold, 
                                                      sqlvoterHousehold, ref intRowsCreated);
-                  if (sqlrslt != SqlResult.Success) return DialogResult.Cancel;
+                  if (sqlrslt != SqlResult.OK) return DialogResult.Cancel;
                 }
                 else
                 {
                   sqlrslt = CreateSharedHousehold(sqlconnBulk, sqlhousehold, 
                                                   sqlvoterHousehold, ref intRowsCreated);
-                  if (sqlrslt != SqlResult.Success) return DialogResult.Cancel;
+                  if (sqlrslt != SqlResult.OK) return DialogResult.Cancel;
                 }
               }
             }
@@ -575,9 +575,9 @@
                 sqlhousehold.HouseholdId.Data, "Create Household: "
                 + sqlhousehold.HouseholdName.Text);
               
-              return SqlResult.Success;
+              return SqlResult.OK;
             }));
-          if (sqlrslt != SqlResult.Success)
+          if (sqlrslt != SqlResult.OK)
             return sqlrslt;
   
           // Counters move on only after a successful commit. A failed row returns at once and the
@@ -585,7 +585,7 @@
           intRowsCreated = intRowsCreated + 1;
           intRow = intRow + 1;
         }
-        return SqlResult.Success;
+        return SqlResult.OK;
       }
       
       /// <summary>
@@ -622,14 +622,14 @@
               sqlhousehold.HouseholdId.Data, "Create Shared Household: "
               + sqlhousehold.HouseholdName.Text);
             
-            return SqlResult.Success;
+            return SqlResult.OK;
           }));
-        if (sqlrslt != SqlResult.Success)
+        if (sqlrslt != SqlResult.OK)
           return sqlrslt;
   
         // A shared household counts as one record created, however many voters it holds.
         intRowsCreated = intRowsCreated + 1;
-        return SqlResult.Success;
+        return SqlResult.OK;
       }
        
       public static void Launch(object sender, EventArgs evArgs)

@@ -5,7 +5,6 @@ using ExtCore;
 using ExtDeskNet;
 
 // Define.
-using Ctls = ExtDeskNet.ExtDesk_Controls;
 using Layout = ExtDeskNet.ExtDesk_Layout;
 
 namespace TrlDeskNet
@@ -146,8 +145,8 @@ namespace TrlDeskNet
       //
       ExtCore_SqlConn sqlconn = sqlvoter.OpenConnection
       (
-        SqlConnectionType.Client, 
-        SqlConnectionUsage.Transient, 
+        SqlConnectionType.Dynamic, 
+        SqlConnectionUsage.Bulk, 
         false
       );
       //

@@ -22,7 +22,7 @@ namespace TrlDeskNet
 
          ExtCore.ExtCore_SqlConn sqlconn = null;
 
-         var databasetype = ExtCore.ExtCore_SqlTypes.MsSql;
+         var databasetype = ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer;
 
          var sqldatabase = new ExtCore.ExtCore_SqlDatabase(context, databasetype, "sqlserver1.example", 1433, "master");
 
@@ -34,7 +34,7 @@ namespace TrlDeskNet
 
          // The single master connection is closed in the finally block, so an exception from any
          // database ends the run without leaving it open.
-         sqlconn = sqldatabase.OpenConnection(ExtCore.SqlConnectionType.MultiClientConfig, ExtCore.SqlConnectionUsage.System);
+         sqlconn = sqldatabase.OpenConnection(ExtCore.SqlConnectionType.Dynamic, ExtCore.SqlConnectionUsage.Bulk);
 
          try
          {

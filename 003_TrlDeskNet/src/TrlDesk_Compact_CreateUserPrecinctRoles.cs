@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 
 using TrlCore;

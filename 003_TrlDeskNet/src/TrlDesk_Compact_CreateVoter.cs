@@ -315,7 +315,7 @@ namespace TrlDeskNet
                sqllog.LogTypeId.Data = (int)ExtCore_Global_LogType.Contact;
                sqllog.CreateId.Data = context.global.LogonUserIdFromVoterTable;
                sqllog.DateTimeCreated.Data = datetimeNow;
-               sqllog.OwnerType.Data = (int)ExtCore_Global_MemoryBitmask.VoterForm;
+               sqllog.OwnerType.Data = (int)TrlCore_TableClassIds.Voter;
                sqllog.OwnerId.Data = sqlvoter.ContactId.Data;
                sqllog.SqlInsert(sqlconn);
             }

@@ -111,7 +111,7 @@ public void ActionApply()
 
      // The identity of the negative row is read before the buffer is reinitialized, because the
      // positive row stores it in ReattributionContribId to link the pair.
-     ReattributionContribId = sqlcontributionnew.GetIdentity(sqlconn);
+     ReattributionContribId = (int)sqlcontributionnew.GetIdentity(sqlconn);
 
 
 
@@ -183,7 +183,7 @@ public void ActionApply_Nonprofit()
      // Loads the contribution shown at the grid's current row; the update that follows is keyed on
      // its ContributionId.
      sqlcontributionnew.GetDataThruView(DataGridCtr.RowNumber);
-     ReattributionContribId = sqlcontributionnew.GetIdentity(sqlconn);
+     ReattributionContribId = (int)sqlcontributionnew.GetIdentity(sqlconn);
      TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "reattributionContribId " + ReattributionContribId.ToString(), ExtCore_Debug.GetSourceLoc("ActionApply_Nonprofit", @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\TrailBlazer\Source\TrlDesk_Compact\TrlDesk_Compact_CtrReattribution.CS", 181));
      ReattributionContribId = sqlcontributionnew.ContributionId.Data;
      TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "reattributionContribId " + ReattributionContribId.ToString(), ExtCore_Debug.GetSourceLoc("ActionApply_Nonprofit", @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\TrailBlazer\Source\TrlDesk_Compact\TrlDesk_Compact_CtrReattribution.CS", 183));    

@@ -3,11 +3,8 @@ namespace TrlDeskNet
 using System;
 using System.Windows.Forms;
 
-using RtfToHtmlConverter;
 using Microsoft.VisualBasic;
 using ExtCore;
-using ExtCore.Data;
-using ExtCoreDeskNet;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Runtime.Remoting.Messaging;
@@ -19,7 +16,6 @@ using System.Net.Http.Headers;
 using System.Web;
 using System.Diagnostics.Eventing.Reader;
 using Microsoft.Web.WebView2.WinForms;
-using TrailBlazer.Source.TrlCore;
 using System.Security.Policy;
 using System.Net.Http;
 using Microsoft.Web.WebView2.Core;

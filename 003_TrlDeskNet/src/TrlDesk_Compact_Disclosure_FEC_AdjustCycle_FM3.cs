@@ -1,7 +1,5 @@
 using System;
-using Trail_Blazer;
 using TrlCore;
-using TrlGlobal;
 using ExtCore;
 using ExtDeskNet;
 

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using TrlCore;
 using ExtDeskNet;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Schedule;
 using Janus.Windows.CalendarCombo;
 using ExtCore;
-using Syncfusion.Drawing;
 
 namespace TrlDeskNet
 {

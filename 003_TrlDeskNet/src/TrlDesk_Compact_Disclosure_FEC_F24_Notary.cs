@@ -4,12 +4,9 @@ using System.Windows.Forms;
 
 using ExtCore;
 using TrlCore;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Schedule;
 using Janus.Windows.CalendarCombo;
 using ExtDeskNet;
 using TrlDeskNet;
-using Syncfusion.Drawing;
 
 namespace TrlDeskNet
 {

@@ -10,17 +10,13 @@ using Microsoft.Web.WebView2.Core;
 
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using FecDisclosure;
 
 using TrlCore;
 using TrlDeskNet;
-using TrlCoreExtension;
 using System.Drawing.Drawing2D;
-using Syncfusion.Maps.Base;
 using System.Net.Http;
 using System.Text.Json;
-using ExtDeskNet.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace TrlDeskNet

@@ -5,8 +5,7 @@ using System.Web;
 using System.Windows.Forms;
 
 using TrlCore;
-using TrlDesk;
-using TrlDeskNet.Properties;
+using TrlDeskNet;
 
 using ExtDeskNet;
 using ExtCore;

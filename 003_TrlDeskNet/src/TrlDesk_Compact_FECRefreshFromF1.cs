@@ -6,7 +6,6 @@ using TrlCore;
 using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
-using TrlCoreExtension;
 using System.Data;
 using System.Web;
 using System.Net.Http;

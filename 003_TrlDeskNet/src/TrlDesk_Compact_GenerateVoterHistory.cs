@@ -104,8 +104,8 @@ namespace TrlDeskNet
             this.Select();
 
             sqlconnReader = sqlvoter.OpenConnection(
-                ExtCore.SqlConnectionType.Net20_SqlClient,
-                ExtCore.SqlConnectionUsage.Reader,
+                ExtCore.SqlConnectionType.Dynamic,
+                ExtCore.SqlConnectionUsage.Bulk,
                 false);
             // The row count sizes the progress bar for both the validation and update passes.
             intRows = sqlvoter.GetCountNet20(sqlconnReader, out sqlvoter.SPID);

@@ -129,10 +129,10 @@ namespace TrlDeskNet
 
 
             // voter database
-            sqldb = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlServer, sqlorganization.sqldatabase.DataSource, sqlvoter.sqlorg.sqlmetadatabase.DatabaseName.Text);
+            sqldb = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, sqlorganization.sqldatabase.DataSource, sqlvoter.sqlorg.sqlmetadatabase.DatabaseName.Text);
 
             // open voter database
-            sqlconn = sqldb.OpenConnection(SqlConnectionType.Trans, SqlConnectionUsage.Unshared, false, null, false);
+            sqlconn = sqldb.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, null, false);
             try
             {
 

@@ -21,7 +21,7 @@ namespace TrlDeskNet
 
          ExtCore.ExtCore_SqlConn sqlconn = null;
 
-         var databasetype = ExtCore.ExtCore_SqlTypes.MsSql;
+         var databasetype = ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer;
 
          var sqldatabase = new ExtCore.ExtCore_SqlDatabase(context, databasetype, "sqlserver1.example", 1433, "master");
 
@@ -31,7 +31,7 @@ namespace TrlDeskNet
 
          sqldatabase.SetAdminPasswordDefault();
 
-         sqlconn = sqldatabase.OpenConnection(ExtCore.SqlConnectionType.MultiClientConfig, ExtCore.SqlConnectionUsage.System);
+         sqlconn = sqldatabase.OpenConnection(ExtCore.SqlConnectionType.Dynamic, ExtCore.SqlConnectionUsage.Bulk);
 
          try
          {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using ExtCore;
 using TrlCore;
-using TrlCoreExtension;
 using ExtDeskNet;
 
 namespace TrlDeskNet
@@ -37,7 +36,7 @@ namespace TrlDeskNet
             ProgressBar_Overall.Maximum = 17;                                           // Always ~15 tables for Aristotle
             // The FoxPro folder is opened once here and shared by every source table through the
             // sqldatabasedbf field.
-            sqldatabasedbf = new TrlDesk_SqlDatabase(context, "Aristotle", ExtCore_SqlTypes.VALUE_DATABASE_FOXPRO, ctlDirectory.Text, 0, "Aristotle");
+            sqldatabasedbf = new TrlDesk_SqlDatabase(context, "Aristotle", ExtCore_SqlTypes.SqlTypes_DBF, ctlDirectory.Text, 0, "Aristotle");
             sqldatabasedbf.OpenConnectionOLE();
 
             try

@@ -4,7 +4,6 @@ using System.Data;
 
 using Janus.Windows.Schedule;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using TrlCore;
 

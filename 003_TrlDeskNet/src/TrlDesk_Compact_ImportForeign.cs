@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using TrlCore;
 
@@ -59,11 +58,11 @@ namespace TrlDeskNet
                 // Both connections are opened before the try block. If the destination fails to
                 // open, the source is closed here, because the finally block below does not cover
                 // it yet.
-                ExtCore_SqlConn sqlconnSource = sqldatabaseSource.OpenConnection (SqlConnectionType.ReadWrite, SqlConnectionUsage.Bulk, blnAuditTransactions:true);
+                ExtCore_SqlConn sqlconnSource = sqldatabaseSource.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, blnAuditTransactions:true);
                 if (sqlconnSource==null)
                     return DialogResult.Abort;
 
-                ExtCore_SqlConn sqlconnDest = context.global.sqldatabasePrimary.OpenConnection (SqlConnectionType.ReadWrite, SqlConnectionUsage.Bulk, blnAuditTransactions:true, $"Import {context.global.VoterTitlePlural.ToLower ()} from shared database");
+                ExtCore_SqlConn sqlconnDest = context.global.sqldatabasePrimary.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, blnAuditTransactions:true, $"Import {context.global.VoterTitlePlural.ToLower ()} from shared database");
                 if (sqlconnDest==null)
                 {
                     sqlconnSource.Close ();

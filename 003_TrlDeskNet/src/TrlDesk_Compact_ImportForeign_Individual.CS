@@ -62,7 +62,7 @@ namespace TrlDeskNet
 
 				// create database objects we need for this
 				ExtCore_SqlConn connSource = sqlvotersource.sqldatabase.OpenConnection
-					(SqlConnectionType.Odbc,SqlConnectionUsage.Select,true,null,false);
+					(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,true,null,false);
 
 				if (connSource == null)
 				{
@@ -72,7 +72,7 @@ namespace TrlDeskNet
 				}
 
 				ExtCore_SqlConn connDest = context.global.sqldatabasePrimary.OpenConnection
-					(SqlConnectionType.Odbc,SqlConnectionUsage.Select,true,null,false);
+					(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,true,null,false);
 
 				if (connDest == null)
 				{

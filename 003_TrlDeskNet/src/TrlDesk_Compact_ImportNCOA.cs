@@ -75,7 +75,7 @@ public override DialogResult ActionProcess(object sender, EventArgs evArgs)
 	}
 	}
 
-	sqldb = new TrlCore_SqlDatabase(context,ExtCore_SqlTypes.SqlServer_Small,
+	sqldb = new TrlCore_SqlDatabase(context,ExtCore_SqlTypes.SqlTypes_SqlServer,
 		"db1.example",43612,"ImportDataBase");
 
 	sqlncoa = new TrlCore_SqlTable_NCOA(context,sqldb);
@@ -162,7 +162,7 @@ public override DialogResult ActionProcess(object sender, EventArgs evArgs)
 	}
 	sqlvoter.CreateDataTable();
 
-	sqlconn = sqlncoa.OpenConnection(SqlConnectionType.ReadOnly,SqlConnectionUsage.SingleUse,false);
+	sqlconn = sqlncoa.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,false);
 	sqlncoa.SetOrder(sqlncoa.LastName,sqlncoa.FirstName,sqlncoa.MiddleName,sqlncoa.VoterId);
 	count = sqlncoa.GetCountNet20(sqlconn,out tableid);
 	Reset(count);
@@ -309,7 +309,7 @@ public override DialogResult ActionProcess(object sender, EventArgs evArgs)
 	sqladdress.CreateDataTable();
 	}
 
-	sqlconn = sqlncoa.OpenConnection(SqlConnectionType.ReadOnly,SqlConnectionUsage.SingleUse,false);
+	sqlconn = sqlncoa.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,false);
 	count = sqlncoa.GetCountNet20(sqlconn,out tableid);
 	Reset(count);
 	sqlncoa.OpenReader(sqlconn);

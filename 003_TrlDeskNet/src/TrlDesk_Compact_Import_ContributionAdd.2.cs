@@ -52,11 +52,11 @@ using TrlCore;
             // SQL Server CE is read through an ExtCore_SqlConn. Every other source type goes
             // through the shared OLE connection. The same branch is repeated for opening, reading
             // and closing the reader, so all three places must stay in step.
-            if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServerCE)
+            if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
              {
               try
                {
-                sqlconn_source = sqldatabase_source.OpenConnection(SqlConnectionType.Exclusive, SqlConnectionUsage.ReadOnlyCursor, false, null, false);
+                sqlconn_source = sqldatabase_source.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, null, false);
                 // The where clause is cleared so that the count and the reader later cover the
                 // whole table.
                 sqlvoterimport.strWhere = "";
@@ -91,10 +91,10 @@ using TrlCore;
                }
               catch  (Exception)
                {
-                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.ADOSQLO)
+                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_DBF)
                   StrError = "Unable to open table \"" + sqlvoterimport.TableName + "\" in DBF database \"" + StrPath + "\"";
                 else
-                  if (sqldatabase_source.sqltype == ExtCore_SqlTypes.ADOMSA)
+                  if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_Access)
                     StrError =  "Unable to open table \"" + sqlvoterimport.TableName + "\" in MS-Access database \"" + StrPath + "\"";
                   else
                     StrError = "Unable to open table \"" + sqlvoterimport.TableName +  "\" in database \"" + StrPath + "\"";
@@ -147,10 +147,10 @@ using TrlCore;
               // before any row is read, and the finally blocks still close both connections.
               SqlResult ResultStatus = CreateColumnMappingLogNote(sqlconn);
 
-              if (ResultStatus == SqlResult.Failure) return;
+              if (ResultStatus == SqlResult.Fail) return;
 
 
-              if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServerCE)
+              if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 sqlvoterimport.OpenReader(sqlconn_source);
               else
                 sqlvoterimport.OpenReaderOLE();
@@ -188,7 +188,7 @@ using TrlCore;
 
                 while (true)
                  {
-                  if  (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServerCE)
+                  if  (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                     {if  (!sqlvoterimport.ReadNext(sqlconn_source)) {break;}}
                   else
                     {if  (!sqlvoterimport.ReadNext()               ) {break;}};
@@ -216,7 +216,7 @@ using TrlCore;
                    };
 
                   SqlResult ResultStatusLine = Import_Detail(  sqlconn,   sqlvoter,   sqlvoterimport, logbuilder, StrLine, null, null);
-                  if (ResultStatusLine == SqlResult.Failure)
+                  if (ResultStatusLine == SqlResult.Fail)
                     { break; }
 
                   // IntOk counts rows that were passed to Import_Detail and did not fail,
@@ -231,7 +231,7 @@ using TrlCore;
                {
                 // The reader is closed before the progress window, on every exit from the loop
                 // including an exception.
-                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServerCE)
+                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                    sqlvoterimport.CloseReader(sqlconn_source);
                  else
                    sqlvoterimport.CloseReaderOLE();
@@ -377,7 +377,7 @@ using TrlCore;
 
               SqlResult ResultStatus = CreateColumnMappingLogNote(  sqlconn);
 
-              if (ResultStatus == SqlResult.Failure) return;
+              if (ResultStatus == SqlResult.Fail) return;
 
 
               if (sqlvoterimport.MultiCommittee_String != null)
@@ -454,7 +454,7 @@ using TrlCore;
                     if (sqlvoterimport.MultiCommittee_String.Text.Trim() != "")
                      {
                       SqlResult ResultAdd = CheckforCampaigns_AddCampaign(  sqlconn, ref CommitteeLast);
-                      if (ResultAdd == SqlResult.Failure) return;
+                      if (ResultAdd == SqlResult.Fail) return;
                      };
                    }
 
@@ -577,7 +577,7 @@ using TrlCore;
                      };
 
                     SqlResult ResultDetail = Import_Detail(  sqlconn,   sqlvoter,   sqlvoterimport, logbuilder, StrLine, null, null);
-                    if (ResultDetail == SqlResult.Failure)
+                    if (ResultDetail == SqlResult.Fail)
                       break;
                    };
                  };

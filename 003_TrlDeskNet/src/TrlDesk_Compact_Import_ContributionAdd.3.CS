@@ -134,10 +134,10 @@ namespace TrlDeskNet
                             sqlimportrun.SqlInsert(sqlconn);
 
                             sqlimportrun.CommitTran(sqlconn);
-                            return SqlResult.Ok;
+                            return SqlResult.OK;
                         }
                         );
-                        if (rcx != SqlResult.Ok)
+                        if (rcx != SqlResult.OK)
                         {
                             return;
                         }
@@ -146,7 +146,7 @@ namespace TrlDeskNet
                         strTotalRows = ExtCore_Int32.GetFormatted(context, IntVoters + 1);
 
                         SqlResult rcxNote = CreateColumnMappingLogNote(sqlconn);
-                        if (rcxNote == SqlResult.Failure)
+                        if (rcxNote == SqlResult.Fail)
                         {
                             return;
                         }
@@ -219,7 +219,7 @@ namespace TrlDeskNet
                                         if (sqlvoterimport.MultiCommittee_String.Text.Trim() != "")
                                         {
                                             SqlResult rcx2 = CheckforCampaigns_AddCampaign(sqlconn, ref strLastCampaignName);
-                                            if (rcx2 == SqlResult.Failure)
+                                            if (rcx2 == SqlResult.Fail)
                                             {
                                                 return;
                                             }
@@ -317,7 +317,7 @@ namespace TrlDeskNet
                                 }
 
                                 SqlResult rcx2 = Import_Detail(sqlconn, sqlvoter, sqlvoterimport, logbuilder, strTemp, sqlimportrun, sqlimportline);
-                                if (rcx2 == SqlResult.Failure)
+                                if (rcx2 == SqlResult.Fail)
                                 {                     // SQL failure
                                     break;
                                 }
@@ -338,10 +338,10 @@ namespace TrlDeskNet
                             sqlimportrun.SqlUpdate(sqlconn, sqlimportrun.ImportRunId.Data);
 
                             sqlimportrun.CommitTran(sqlconn);
-                            return SqlResult.Ok;
+                            return SqlResult.OK;
                         }
                         );
-                        if (rcx2x != SqlResult.Ok)
+                        if (rcx2x != SqlResult.OK)
                         {
                             return;
                         }
@@ -370,7 +370,7 @@ namespace TrlDeskNet
             strMultiCommitteeName = sqlvoterimport.MultiCommittee_String.Text.Trim();
             if (strLastGroupName == strMultiCommitteeName)
             {      // same group name, exit fast
-                return SqlResult.Ok;
+                return SqlResult.OK;
             }
 
             intMultiCommitteeFind = context.global.sqldatabasePrimary.FindCommittee(strMultiCommitteeName);
@@ -394,12 +394,12 @@ namespace TrlDeskNet
                     {
                         throw new ExtCore_Exception("Committee \"" + strMultiCommitteeName + "\" not found.");
                     }
-                    return SqlResult.Ok;
+                    return SqlResult.OK;
                 }
                 );
-                if (rc == SqlResult.Failure) return SqlResult.Failure;
+                if (rc == SqlResult.Fail) return SqlResult.Fail;
             }
-            return SqlResult.Ok;
+            return SqlResult.OK;
         }
         public void CreateColumnControl_New(ExtCore_ArrayList arraylistColumnNames, int intId)
         {
@@ -492,12 +492,12 @@ namespace TrlDeskNet
                 sqllog.Content.Assign_Trim_Truncate(SbMessage.ToString());
                 sqllog.SqlInsert(sqlconn);
                 sqllog.CommitAuditTran(sqlconn);
-                return SqlResult.Ok;
+                return SqlResult.OK;
             }
               );
 
-            if (rc == SqlResult.Failure) return SqlResult.Failure;
-            return SqlResult.Ok;
+            if (rc == SqlResult.Fail) return SqlResult.Fail;
+            return SqlResult.OK;
         }
         public void CreateImportError(TrlCore_SqlTable_Voter_Import sqlvoterimport, ExtCore_LogBuilder logbuilder, string strLine, string strMessage)
         {

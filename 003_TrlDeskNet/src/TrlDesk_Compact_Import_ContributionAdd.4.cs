@@ -3,7 +3,6 @@ using ExtDeskNet;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TrailBlazer.Source.TrlDesk_Compact;
 using TrlCore;
 
 namespace TrlDeskNet
@@ -12,14 +11,8 @@ namespace TrlDeskNet
 	/// Import form that matches each incoming contribution to an existing contributor and warns
 	/// before adding a likely duplicate.
 	/// </summary>
-	public class TrlDesk_Compact_Import_ContributionAdd : TrlDesk_Panel_Form
+	public partial class TrlDesk_Compact_Import_ContributionAdd : TrlDesk_Panel_Form
 	{
-		private ExtDesk_CheckBox ctlIgnoreDuplicate;
-		public ExtDesk_ComboBox ctlPrecision;
-
-		public TrlCore_SqlTable_Voter_Import sqlvoterimport;
-		public TrlCore_SqlTable_Voter sqlvoter;
-
 		/// <summary>
 		/// Returns true to add the contribution, false when the user declined at the warning
 		/// prompt. Only existing rows for this contributor and committee with exactly the same

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using ExtCore;
 using TrlCore;
-using ExtDesk;
+using ExtDeskNet;
 using ExtDeskNet;
 
 namespace TrlDeskNet

@@ -10,10 +10,8 @@ using System.Threading.Tasks;
 
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 
-using Syncfusion.XlsIO;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using System;
 using System.Data;
@@ -301,8 +300,8 @@ namespace TrlDeskNet
             string tabSelect = "SELECT TOP 1 * FROM [" + (StrTable ?? "").Replace("]", "]]") + "]";
             ExtCore_SqlConnection tabsqlconn =
                 (ExtCore_SqlConnection)sqldatabase_source.OpenConnection(
-                    SqlConnectionType._CLIENT,
-                    SqlConnectionUsage._VOTER, 
+                    SqlConnectionType.Dynamic,
+                    SqlConnectionUsage.Interactive, 
                     false,
                     null,
                     false);
@@ -427,7 +426,7 @@ namespace TrlDeskNet
             // The table list is read through a separate OLE DB connection to the same server and
             // database. Only the SqlClient source registers the logon credential callback.
             TrlCore_SqlDatabase tabsqldatabase
-                = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.MSSQLServer, sqldatabase_source.DataSource, sqldatabase_source.DatabaseNameProperty);
+                = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, sqldatabase_source.DataSource, sqldatabase_source.DatabaseNameProperty);
             int i = 0;
             string ValueYouWantToExport = "";
             Object[] tabobj;
@@ -510,7 +509,7 @@ namespace TrlDeskNet
             if (StrPath == null)
                 return;
 
-            sqldatabase_source = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.MSAccess, StrPath, StrPath);
+            sqldatabase_source = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Access, StrPath, StrPath);
             GetTableName();
         } // Import_DataType_Access()
 
@@ -523,13 +522,13 @@ namespace TrlDeskNet
             if (ctlTable.Items.Count != 0)
                 ctlTable.SelectedIndex = 0;
 
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.CSV, tabs, tabs);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Other, tabs, tabs);
         } // Import_DataType_CSV()
 
         public void Import_DataType_SQLGeneral()
         {
             sqldatabase_source = new ExtCore_SqlDatabase(context
-                , ExtCore_SqlTypes.MSSQLServer
+                , ExtCore_SqlTypes.SqlTypes_SqlServer
                 , FormSelectImport.ctlFileSource.Text
                 , FormSelectImport.ctlDBName.Text
                 );

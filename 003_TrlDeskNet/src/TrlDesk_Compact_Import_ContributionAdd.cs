@@ -17,11 +17,6 @@ namespace TrlDeskNet
   using Microsoft.Web.WebView2.WinForms;
 
 
-  using Janus.Windows.TimeLine.v2;
-  using Syncfusion.Schedule.Windows;
-  using Syncfusion.Schedule.Base;
-  using Syncfusion.Data;
-  using Syncfusion.Schedule;
 
 
 

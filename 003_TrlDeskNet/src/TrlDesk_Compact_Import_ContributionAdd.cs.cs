@@ -1,21 +1,13 @@
 using System;
 using System.Windows.Forms;
-using TrailBlazer.ExtCore;
-using TrailBlazer.TrlCore;
-using TrailBlazer.ExtDeskNet;
+using ExtCore;
+using TrlCore;
+using ExtDeskNet;
 
 namespace TrlDeskNet
 {
-    public class TrlDesk_Compact_Import_ContributionAdd : TrlDesk_Panel_Form
+    public partial class TrlDesk_Compact_Import_ContributionAdd : TrlDesk_Panel_Form
     {
-        public ExtDesk_ComboBox ctlAddNew;
-        private int IntSource { get; set; }
-        public int IntCountCreateVoter;
-        public int IntCountContributionAdd;
-        public TrlCore_SqlTable_Voter_Import sqlvoterimport;
-        public TrlCore_SqlTable_Voter sqlvoter;
-        public TrlDesk_VoterImport VoterImportAddress;
-
         public SqlResult Import_Detail(ExtCore_SqlConn sqlconn, TrlCore_SqlTable_Voter sqlvoter, TrlCore_SqlTable_Voter_Import sqlvoterimport, ExtCore_LogBuilder logbuilder, string strLine, TrlCore_SqlTable_ImportRun sqlimportrun = null, TrlCore_SqlTable_ImportLine sqlimportline = null)
         {
             int rc;
@@ -184,8 +176,8 @@ namespace TrlDeskNet
                 return SqlResult.Fail;
             });
 
-            if (s == SqlResult.Pass)
-                return SqlResult.Pass;
+            if (s == SqlResult.OK)
+                return SqlResult.OK;
             return SqlResult.Fail;
         }
 

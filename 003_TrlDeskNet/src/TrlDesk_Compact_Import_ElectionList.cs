@@ -85,10 +85,10 @@ ExtCore_SqlConn SqlconnDestination = null
 int    IntRecordCount     = 0;
 
   try {
-  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServerClient) {
+  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer) {
     try {
-      SqlconnSource = sqldatabasesource.OpenConnection(SqlConnectionType.Native
-                                                      ,SqlConnectionUsage.ReadOnly
+      SqlconnSource = sqldatabasesource.OpenConnection(SqlConnectionType.Dynamic
+                                                      ,SqlConnectionUsage.Bulk
                                                       ,false
                                                       ,null
                                                       ,false);
@@ -113,13 +113,13 @@ int    IntRecordCount     = 0;
       sqldatabasesource.GetOleConn().Close();
     }
     catch (Exception ) {
-      if (sqldatabasesource.sqltype == ExtCore_SqlTypes.Dbase)
+      if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_DBF)
         StrError = "Unable to open table \""
                       + sqlimport.TableName
                       + "\" in DBF database \""
                       + StrPath
                       + "\"";
-      else if (sqldatabasesource.sqltype == ExtCore_SqlTypes.Access)
+      else if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_Access)
         StrError = "Unable to open table \""
                  + sqlimport.TableName
                  + "\" in MS-Access database \""
@@ -140,7 +140,7 @@ int    IntRecordCount     = 0;
   ProgressMessage(
     IntRecordCount.ToString()
     + " Records to Import");
-  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServerClient) 
+  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer) 
     sqlimport.OpenReader(SqlconnSource); 
   else
     sqlimport.OpenReaderOLE();
@@ -157,7 +157,7 @@ int    IntRecordCount     = 0;
     IntCountCreateVoter = 0;                       // number of records to create
     IntCountUpdateVoter = 0;                       // number of records to update
     while (true) {                                    // for each matching record      
-      if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServerClient) { 
+      if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer) { 
         if (!sqlimport.ReadNext(SqlconnSource))   {       // read the next record
           break;
         }
@@ -185,7 +185,7 @@ int    IntRecordCount     = 0;
     sqlvoterelection.CommitAuditTran(ref SqlconnDestination);          // commit the work  
   }
   finally {
-    if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServerClient) 
+    if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer) 
       sqlimport.CloseReader(SqlconnSource);
     else
       sqlimport.CloseReaderOLE();
@@ -198,7 +198,7 @@ int    IntRecordCount     = 0;
       SqlconnSource.Close();
   }
   //--------------------------
-  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServerClient) 
+  if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer) 
     MessageBox.Show("Import complete");
   else
     MessageBox.Show(sqlimport.GetCountOLE().ToString()
@@ -451,8 +451,8 @@ public void GetColumnNamesSQL_General() {
 string StrSQLconn = "SELECT TOP 1 * FROM " + QuoteTableName(StrTable);
 ExtCore_SqlConnection sqlconnectionTemp = 
   (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(
-                                              SqlConnectionType.Native
-                                             ,SqlConnectionUsage.ReadWrite
+                                              SqlConnectionType.Dynamic
+                                             ,SqlConnectionUsage.Bulk
                                              ,false
                                              ,null
                                              ,false);
@@ -481,8 +481,8 @@ public void GetColumnNamesSQL_MN() {
 string StrSQLconn = "SELECT TOP 1 * FROM " + QuoteTableName(StrTable);
 ExtCore_SqlConnection sqlconnectionTemp = 
   (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(
-                                              SqlConnectionType.Native
-                                             ,SqlConnectionUsage.ReadWrite
+                                              SqlConnectionType.Dynamic
+                                             ,SqlConnectionUsage.Bulk
                                              ,false
                                              ,null
                                              ,false);
@@ -539,7 +539,7 @@ string StrTableName = "";
 
 public void GetTableNameSQL_General(ExtCore_SqlDatabase sqldatabasesource) {
 ExtCore_SqlDatabase sqldatabaseTemp = new TrlDesk_SqlDatabase(context
-                                            ,ExtCore_SqlTypes.SqlServerClient
+                                            ,ExtCore_SqlTypes.SqlTypes_SqlServer
                                             ,sqldatabasesource.DataSource
                                             ,sqldatabasesource.DatabaseNameProperty);
 int     IntCount    = 0;
@@ -573,7 +573,7 @@ DataTable datatableTemp;
 
 public void GetTableNameSQL_MN() {
   sqldatabasesource = new ExtCore_SqlDatabase(context
-                                            ,ExtCore_SqlTypes.SqlServerClient
+                                            ,ExtCore_SqlTypes.SqlTypes_SqlServer
                                             ,FormSelectImport.ctlFileSource.Text
                                             ,FormSelectImport.ctlDBName.Text);
   GetTableNameSQL_General(sqldatabasesource);
@@ -624,7 +624,7 @@ public void Import_DataType_Access() {
     return;
   //----------
   sqldatabasesource = new ExtCore_SqlDatabase(context                       
-                                      ,ExtCore_SqlTypes.Access                      
+                                      ,ExtCore_SqlTypes.SqlTypes_Access                      
                                       ,StrPath                              
                                       ,StrPath);                            
   GetTableName();
@@ -639,7 +639,7 @@ public void Import_DataType_MNSOS() {
 
 public void Import_DataType_SQLGeneral() {
   sqldatabasesource = new ExtCore_SqlDatabase(context
-                                      ,ExtCore_SqlTypes.SqlServerClient
+                                      ,ExtCore_SqlTypes.SqlTypes_SqlServer
                                       ,FormSelectImport.ctlFileSource.Text
                                       ,FormSelectImport.ctlDBName.Text);
   GetTableNameSQL_General(sqldatabasesource);

@@ -113,12 +113,12 @@ namespace TrlDeskNet
 
             try
             {
-                if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServer)
+                if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 {
                     //We need to open new connections to each database in order to pull the records from the source database and create Trail Blazer records
                     try
                     {
-                        sqlconnx = sqldatabasesource.OpenConnection(SqlConnectionType.Native, SqlConnectionUsage.SecondaryConn, false, null, false);
+                        sqlconnx = sqldatabasesource.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
 
                         if (ctlOrder.Text.Trim() != "")
                             sqlpayee_importxx.strOrder = ctlOrder.Text;
@@ -151,9 +151,9 @@ namespace TrlDeskNet
                     }
                     catch (Exception)
                     {
-                        if (sqldatabasesource.sqltype == ExtCore_SqlTypes.DBase4)
+                        if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_DBF)
                             strError = "Unable to open table" + " \"" + sqlpayee_importxx.TableName + "\"" + " in DBF database " + "\"" + StrPath + "\"";
-                        else if (sqldatabasesource.sqltype == ExtCore_SqlTypes.Access)
+                        else if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_Access)
                             strError = "Unable to open table" + " \"" + sqlpayee_importxx.TableName + "\"" + " in MS-Access database " + "\"" + StrPath + "\"";
                         else
                             strError = "Unable to open table" + " \"" + sqlpayee_importxx.TableName + "\"" + " in database " + "\"" + StrPath + "\"";
@@ -169,7 +169,7 @@ namespace TrlDeskNet
                     return;
                 }
 
-                if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServer)
+                if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                     sqlpayee_importxx.OpenReader(sqlconnx);
                 else
                     sqlpayee_importxx.OpenReaderOLE();
@@ -189,7 +189,7 @@ namespace TrlDeskNet
 
                     while (true)
                     {
-                        if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServer)
+                        if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             if (!sqlpayee_importxx.ReadNext(sqlconnx)) //Pull a NEXT source record
                             {
@@ -232,7 +232,7 @@ namespace TrlDeskNet
                 }
                 finally
                 {
-                    if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServer)
+                    if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         sqlpayee_importxx.CloseReader(sqlconnx);
                     else
                         sqlpayee_importxx.CloseReaderOLE();
@@ -245,7 +245,7 @@ namespace TrlDeskNet
                     sqlconnx.Close();
             }
 
-            if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlServer)
+            if (sqldatabasesource.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 MessageBox.Show("Import complete");
             else
                 MessageBox.Show(sqlpayee_importxx.GetCountOLE().ToString() + " Records to import, " + IntCountCreate.ToString() + " Created, " + IntCountUpdate.ToString() + " Updated");
@@ -1071,7 +1071,7 @@ namespace TrlDeskNet
         public void GetColumnNamesSQL_General()
         {
             string strSQL = "SELECT TOP 1 * FROM " + QuoteTableName(StrTable);
-            ExtCore_SqlConnection sqlconn = (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(SqlConnectionType.Native, SqlConnectionUsage.PrimaryConn, false, null, false);
+            ExtCore_SqlConnection sqlconn = (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
             try
             {
                 System.Data.SqlClient.SqlDataAdapter myCommand = new System.Data.SqlClient.SqlDataAdapter(strSQL, sqlconn.sqlconnectionNative);
@@ -1094,7 +1094,7 @@ namespace TrlDeskNet
         public void GetColumnNamesSQL_MN()
         {
             string strSQL = "SELECT TOP 1 * FROM " + QuoteTableName(StrTable);
-            ExtCore_SqlConnection sqlconn = (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(SqlConnectionType.Native, SqlConnectionUsage.PrimaryConn, false, null, false);
+            ExtCore_SqlConnection sqlconn = (ExtCore_SqlConnection)sqldatabasesource.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
             try
             {
                 System.Data.SqlClient.SqlDataAdapter myCommand = new System.Data.SqlClient.SqlDataAdapter(strSQL, sqlconn.sqlconnectionNative);
@@ -1147,7 +1147,7 @@ namespace TrlDeskNet
 
         public void GetTableNameSQL_General(ExtCore_SqlDatabase sqldatabasesource)
         {
-            TrlCore_SqlDatabase sqlDatabase = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlServer, sqldatabasesource.DataSource, sqldatabasesource.DatabaseNameProperty);
+            TrlCore_SqlDatabase sqlDatabase = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, sqldatabasesource.DataSource, sqldatabasesource.DatabaseNameProperty);
             int RecordCount = 0;
             string s = "";
             object[] selection = new Object[] { null, null, null, "TABLE" };
@@ -1228,7 +1228,7 @@ namespace TrlDeskNet
             if (StrPath == null)
                 return;
 
-            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.Access, StrPath, StrPath);
+            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Access, StrPath, StrPath);
             GetTableName();
         }
 
@@ -1239,7 +1239,7 @@ namespace TrlDeskNet
             ctlTable.Add(s, 1);
             if (ctlTable.Items.Count != 0) ctlTable.SelectedIndex = 0;
             path = System.IO.Path.GetDirectoryName(s);
-            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.CSV, s, s);
+            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Other, s, s);
         }
 
         public void Import_DataType_MNSOS()
@@ -1250,7 +1250,7 @@ namespace TrlDeskNet
 
         public void Import_DataType_SQLGeneral()
         {
-            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlServer, FormSelectImport.ctlFileSource.Text, FormSelectImport.ctlDBName.Text);
+            sqldatabasesource = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, FormSelectImport.ctlFileSource.Text, FormSelectImport.ctlDBName.Text);
             GetTableNameSQL_General(sqldatabasesource);
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using TrlCore;
 using ExtCore;
-using TrlCoreExtension;
 using System.Windows.Forms;
 using System.Drawing;
 using ExtDeskNet;

@@ -188,7 +188,7 @@ namespace TrlDeskNet
 		
 #			region Read table schema
 			
-			sqlconnection=(ExtCore_SqlConnection)sqldatabase_source.OpenConnection(SqlConnectionType.Standard,SqlConnectionUsage.Transaction,false,null,false);
+			sqlconnection=(ExtCore_SqlConnection)sqldatabase_source.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Interactive,false,null,false);
 			
 			try
 				{
@@ -230,7 +230,7 @@ namespace TrlDeskNet
 		
 #			region Read table schema
 			
-			sqlconnection=(ExtCore_SqlConnection)sqldatabase_source.OpenConnection(SqlConnectionType.Standard,SqlConnectionUsage.Transaction,false,null,false);
+			sqlconnection=(ExtCore_SqlConnection)sqldatabase_source.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Interactive,false,null,false);
 			
 			try
 				{
@@ -312,7 +312,7 @@ namespace TrlDeskNet
 
 			// A separate database object is built from the source server and name, so the OLE
 			// connection it opens is its own.
-			ExtCore_SqlDatabase db=new TrlDesk_SqlDatabase(context,ExtCore_SqlTypes.SqlServer,sqldatabase_source.DataSource,sqldatabase_source.DatabaseNameProperty);
+			ExtCore_SqlDatabase db=new TrlDesk_SqlDatabase(context,ExtCore_SqlTypes.SqlTypes_SqlServer,sqldatabase_source.DataSource,sqldatabase_source.DatabaseNameProperty);
 #			region Get tables
 
 			db.OpenConnectionOLE();
@@ -564,7 +564,7 @@ namespace TrlDeskNet
 
 #				endregion
 
-				return SqlResult.Ok;
+				return SqlResult.OK;
 				});
 
 			if (sqlresult==SqlResult.Fail)

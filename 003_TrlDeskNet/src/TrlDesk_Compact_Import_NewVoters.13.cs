@@ -154,7 +154,7 @@ namespace TrlDeskNet
 					if (sqlvoter.Party.Text.Trim() != "")
 						StrLogLine = StrLogLine + "\nOld Party =" + sqlvoter.Party.Text + " changed on " + System.DateTime.Now.ToString("d");
 
-					sqlvoter.Party.AssignIfDifferent(ImportDetail_Party(sqlvoter_import.Party.Text));
+					sqlvoter.Party.AssignIfDifferent(TrlCore_VoterImport.ImportDetail_Party(ArrayParty, sqlvoter_import.Party.Text, true));
 				}
 			}
 
@@ -704,7 +704,7 @@ namespace TrlDeskNet
 			// The contributor type is assigned straight from the mapped number every time the
 			// column exists.
 			if (sqlvoter_import.ContributorType_number_string is not null)
-				sqlvoter.ContributorTypeId.Data = ImportDetail_EntityType(sqlvoter_import.ContributorType_number_string.Text);
+				sqlvoter.ContributorTypeId.Data = TrlCore_VoterImport.ImportDetail_EntityType(sqlvoter_import.ContributorType_number_string.Text);
 
 			if (sqlvoter_import.DateAdded_Created is not null)
 				sqlvoter.CreateDate.AssignIfDifferent(sqlvoter_import.DateAdded_Created.Data);

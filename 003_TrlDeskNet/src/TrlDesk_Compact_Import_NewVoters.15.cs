@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtData;
 using ExtDeskNet;
-using TrailBlazer.Forms;
 
-using VoterSubnet;
 namespace TrlDeskNet
 {
     public partial class TrlDesk_Compact_Import_NewVoters : TrlDesk_Panel_Process

@@ -185,9 +185,9 @@ namespace TrlDeskNet
                 // SQL Server sources use their own connection and honour the Order, Where and (for
                 // developers) Distinct fields; other sources are counted over the OLE connection,
                 // which is closed again straight after.
-                if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer )
+                if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer )
                 {
-                    sqlconn_import = sqldatabase_source.OpenConnection(SqlConnectionType.GeneralImport, SqlConnectionUsage.Other, false, null, false);
+                    sqlconn_import = sqldatabase_source.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
                     sqlvoterimport.strWhere = "";
                     if (ctlOrder.Text.Trim() != "")
                     {
@@ -232,7 +232,7 @@ namespace TrlDeskNet
                         return;
                     }
                 }
-                if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer )
+                if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer )
                 {
                     sqlvoterimport.OpenReader(sqlconn_import);
                 }
@@ -263,7 +263,7 @@ namespace TrlDeskNet
                     IntCountUpdateVoter = 0;
                     while ( true )
                     {
-                        if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer )
+                        if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer )
                         {
                             if ( ( ! sqlvoterimport.ReadNext(sqlconn_import) ) )
                             {
@@ -301,7 +301,7 @@ namespace TrlDeskNet
                 }
                 finally
                 {
-                    if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer )
+                    if ( sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer )
                     {
                         sqlvoterimport.CloseReader(sqlconn_import);
                     }
@@ -518,7 +518,7 @@ namespace TrlDeskNet
             {
                 return;
             }
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.AccessOleDb, StrPathDB, StrPathDB);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Access, StrPathDB, StrPathDB);
             sqldatabase_source.RegisterGetLogonCredentials(sqldatabase_source.GetLogonCredentials_Null);
             GetTableName();
         }
@@ -539,7 +539,7 @@ namespace TrlDeskNet
             {
                 return;
             }
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.AccessAceOleDb, StrPathDB, StrPathDB);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Access2007, StrPathDB, StrPathDB);
             sqldatabase_source.RegisterGetLogonCredentials(sqldatabase_source.GetLogonCredentials_Null);
             GetTableName();
         }
@@ -547,7 +547,7 @@ namespace TrlDeskNet
         {
             // CSV needs no path or credentials here; its columns are read when Match Columns is
             // pressed.
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.CSV, (String)null, (String)null);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Other, (String)null, (String)null);
             sqldatabase_source.RegisterGetLogonCredentials(sqldatabase_source.GetLogonCredentials_Null);
         }
         /// <summary>
@@ -567,7 +567,7 @@ namespace TrlDeskNet
             {
                 return;
             }
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.Paradox, StrPathDB, StrPathDB);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_DBF, StrPathDB, StrPathDB);
             sqldatabase_source.RegisterGetLogonCredentials(sqldatabase_source.GetLogonCredentials_Null);
             GetTableName();
         }
@@ -581,7 +581,7 @@ namespace TrlDeskNet
         }
         public void PrepareControls_DataType_SQLGeneral()
         {
-            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlServer, FormSelectImport.ctlFileSource.Text, FormSelectImport.ctlDBName.Text);
+            sqldatabase_source = new ExtCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, FormSelectImport.ctlFileSource.Text, FormSelectImport.ctlDBName.Text);
             sqldatabase_source.RegisterGetLogonCredentials(TrlCore_SqlDatabase.GetLogonCredentials_Static_Old);
             GetTableNameSQL_General(sqldatabase_source);
         }

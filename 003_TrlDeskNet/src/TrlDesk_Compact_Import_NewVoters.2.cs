@@ -370,7 +370,7 @@ namespace TrlDeskNet
 								}
 								else if (impsO.IsPartyCol(lgdropbox))
 								{
-									var strparty = ImportDetail_Party(strvalue, false);
+									var strparty = TrlCore_VoterImport.ImportDetail_Party(ArrayParty, strvalue, false);
 								}
 								else if (impsO.IsDescStrCol(lgdropbox, out lgstrlen))
 								{

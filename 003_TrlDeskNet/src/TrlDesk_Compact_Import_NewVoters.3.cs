@@ -75,7 +75,7 @@ namespace TrlDeskNet
             try
             {
                 // Load appropriate voter records
-                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 {
                     // A failure to open or count the SQL Server table ends the method here, before
                     // any progress window, reader or destination connection exists. No cleanup
@@ -83,7 +83,7 @@ namespace TrlDeskNet
                     try
                     {
                         // Open source connection
-                        sqlconnSource = sqldatabase_source.OpenConnection(SqlConnectionType.ReadUncommitted, SqlConnectionUsage.SourceData);
+                        sqlconnSource = sqldatabase_source.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk);
 
                         // Order and which filters
                         if (ctlOrder.Text.Trim() != "")
@@ -135,9 +135,9 @@ namespace TrlDeskNet
                     {
                         // The error text names the file type so the user can tell which kind of
                         // database path failed.
-                        if (sqldatabase_source.sqltype == ExtCore_SqlTypes.dBase)
+                        if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_DBF)
                             strMessage = "Unable to open table \"" + sqlvoterimport.TableName + "\" in DBF database \"" + StrPathDB + "\"";
-                        else if (sqldatabase_source.sqltype == ExtCore_SqlTypes.Access)
+                        else if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_Access)
                             strMessage = "Unable to open table \"" + sqlvoterimport.TableName + "\" in MS-Access database \"" + StrPathDB + "\"";
                         else
                             strMessage = "Unable to open table \"" + sqlvoterimport.TableName + "\" in database \"" + StrPathDB + "\"";
@@ -204,7 +204,7 @@ namespace TrlDeskNet
                 base.NewProgressMessage("Opening reader for SQL data source...");
                 // The reader is opened again from the first row. Any reader used by the attribute
                 // pass has already been closed in that method's finally block.
-                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                     sqlvoterimport.OpenReader(sqlconnSource);
                 else
                     sqlvoterimport.OpenReaderOLE();
@@ -306,7 +306,7 @@ namespace TrlDeskNet
                             try
                             {
                                 // Read the next record
-                                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                                 {
                                     if (!sqlvoterimport.ReadNext(sqlconnSource))
                                     {
@@ -475,7 +475,7 @@ namespace TrlDeskNet
                 finally
                 {
                     // Close source SQL table
-                    if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                    if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         sqlvoterimport.CloseReader(sqlconnSource);
                     else
                         sqlvoterimport.CloseReaderOLE();
@@ -578,7 +578,7 @@ namespace TrlDeskNet
             int x = 0;
 
             // Prepare to read source database
-            if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+            if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 sqlvoterimport.OpenReader(sqlconnSource);
             else
                 sqlvoterimport.OpenReaderOLE();
@@ -616,7 +616,7 @@ namespace TrlDeskNet
                 {
                     // Attribute definitions are collected inside a single audit transaction that
                     // commits only after every row has been read.
-                    if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                    if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                     {
                         if (!sqlvoterimport.ReadNext(sqlconnSource))
                         {
@@ -670,7 +670,7 @@ namespace TrlDeskNet
             finally
             {
                 // Close source SQL table
-                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlServer)
+                if (sqldatabase_source.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                     sqlvoterimport.CloseReader(sqlconnSource);
                 else
                     sqlvoterimport.CloseReaderOLE();

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text.Json;
 using System.Windows.Forms;
 
-using Syncfusion.Windows.Forms;
 
 
 using ExtCore;

@@ -3,11 +3,9 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using FecDisclosure;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 
 namespace TrlDeskNet

@@ -206,7 +206,7 @@ namespace TrlDeskNet
                         // The start delegate runs before any line is read. If it fails, no lines
                         // are imported.
                         var rslt1 = ExtDesk_SqlRecovery.Execute(this.context, this, sqlconn, new ExtCore_Delegate_SqlTransaction_Nested(bws));
-                        if (rslt1 != SqlResult.Success) {return;}
+                        if (rslt1 != SqlResult.OK) {return;}
                        
                         IntCountCreateVoter = 0 ;
                         IntCountUpdateVoter = 0 ;
@@ -341,7 +341,7 @@ namespace TrlDeskNet
                                     // succeed, the loop stops instead of writing more lines onto a
                                     // connection in an unknown state.
                                     var rslt = ExtDesk_SqlRecovery.Execute(this.context, this, sqlconn, new ExtCore_Delegate_SqlTransaction_Nested(bwu));
-                                    if (rslt != SqlResult.Success) {break;}
+                                    if (rslt != SqlResult.OK) {break;}
                                 }
 							}
                     		catch (ExtCore_FatalImportException) {
@@ -373,7 +373,7 @@ namespace TrlDeskNet
                                 // recovery ends the loop, and the closing delegate below still
                                 // runs.
                                 var rslt = ExtDesk_SqlRecovery.Execute(this.context, this, sqlconn, new ExtCore_Delegate_SqlTransaction_Nested(bwu));
-                                if (rslt != SqlResult.Success) {break;}
+                                if (rslt != SqlResult.OK) {break;}
                             }
                         }
                         
@@ -382,7 +382,7 @@ namespace TrlDeskNet
                         // goes through the same finish step. If it fails, the method returns and
                         // the summary and email prompt are not shown.
                         var rslt2 = ExtDesk_SqlRecovery.Execute(this.context, this, sqlconn, new ExtCore_Delegate_SqlTransaction_Nested(bwt));
-                        if (rslt2 != SqlResult.Success) {return;}
+                        if (rslt2 != SqlResult.OK) {return;}
 
                         
                     } finally {

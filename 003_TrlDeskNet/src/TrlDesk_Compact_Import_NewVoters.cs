@@ -8,7 +8,7 @@ using ExtDeskNet;
 
 namespace TrlDeskNet
 {
-    public class TrlDesk_Compact_Import_NewVoters : TrlDesk_Panel_Process
+    public partial class TrlDesk_Compact_Import_NewVoters : TrlDesk_Panel_Process
     {
         const int FileTypeCSV = 2;
         const int FileTypeTBImport = 13;

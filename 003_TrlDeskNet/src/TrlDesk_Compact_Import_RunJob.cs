@@ -155,7 +155,7 @@ namespace TrlDeskNet
 		/// Explicit members route the importer's cancel and step calls to this panel's own progress
 		/// handling.
 		/// </summary>
-		bool TrlCore_IJobControl.CancelFlag								{ set { CancelFlag = value; } }
+		bool TrlCore_IJobControl.CancelFlag								{ get { return CancelFlag; } set { CancelFlag = value; } }
 		void TrlCore_IJobControl.Step (int intStep)						{ Step(intStep); }
 		}
 	}

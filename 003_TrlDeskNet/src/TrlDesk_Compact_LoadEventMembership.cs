@@ -60,7 +60,7 @@ namespace TrlDeskNet
             sqleventproduct.AltWhereAnd(
                 sqleventproduct.sqlproduct.ProductTypeId,
                 "=",
-                  (int)ProductTypeId.Membership);
+                  (int)TrlCore_Enum_ProductType.Membership);
 
             // sqleventproduct must be assigned by the caller. Everything set above applies to this
             // load.

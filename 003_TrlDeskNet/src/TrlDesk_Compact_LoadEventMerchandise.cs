@@ -58,7 +58,7 @@ namespace TrlDeskNet
             sqleventnotion.AltWhereAnd(
                 sqleventnotion.sqlproduct.ProductTypeId,
                 "=",
-                  (int)ProductTypeId.Swag);
+                  (int)TrlCore_Enum_ProductType.Merchandise);
 
             // sqleventnotion must be assigned by the caller, or this throws
             // NullReferenceException.

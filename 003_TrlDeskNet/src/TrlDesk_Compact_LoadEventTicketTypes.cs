@@ -60,7 +60,7 @@ namespace TrlDeskNet
             sqleventproduct.AltWhereAnd(
                 sqleventproduct.sqlproduct.ProductTypeId,
                 "=",
-                  (int)ProductTypeId.Ticket);
+                  (int)TrlCore_Enum_ProductType.Ticket);
 
             // sqleventproduct must be assigned by the caller before LoadData.
             sqleventproduct.SqlLoad(

@@ -372,12 +372,12 @@ namespace TrlDeskNet
 					// The commit comes last so that an exception at any earlier step leaves no
 					// partial committee.
 					sqlvoter.CommitAuditTran(sqlconn);
-					return SqlResult.Success;
+					return SqlResult.OK;
 				}
 				);
 
 			//SqlRecovery
-			if (sqlresult == SqlResult.Rerun) return 1;
+			if (sqlresult == SqlResult.DeadlockDetection) return 1;
 			return 0;
 		}   //ActionProcess_Detail
 

@@ -30,7 +30,7 @@ namespace TrlDeskNet
 			sqlorderline.SqlLoad ();
 
 			strMutableWhere = sqlorderline.AltWhere (sqlorderline.sqlorder.EventId, "=", EventID);
-			TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly (context, "strwhere:  " + strMutableWhere);
+			TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly (context, "strwhere:  " + strMutableWhere, ExtCore_Debug.GetSourceLoc());
 			}
 		}
 	}

@@ -5,7 +5,6 @@ using TrlCore;
 using ExtCore;
 using ExtDeskNet;
 using System.Drawing;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -119,7 +118,7 @@ namespace TrlDeskNet
         try
         {
           sqldatabase.RegisterLog(this.WriteProgress);
-          sqldatabase.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabase.OpenConnection(ExtCore.SqlConnectionType.Primary, ExtCore.SqlConnectionUsage.Ingest, false);
+          sqldatabase.sqlconnPrimary = (ExtCore_SqlConnection)sqldatabase.OpenConnection(ExtCore.SqlConnectionType.Primary, ExtCore.SqlConnectionUsage.Interactive, false);
         }
         catch (Exception)
         {

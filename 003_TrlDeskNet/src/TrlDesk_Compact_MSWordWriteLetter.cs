@@ -305,7 +305,7 @@ namespace TrlDeskNet
             string strComment = string.Format("{0} merge file created -- record count: {1}", sqltable.DisplayName, datagridunit.Rows.Count);
 
             SqlResult rc = CreateCommentTransaction(strComment);
-            if (rc != SqlResult.SUCCESS) return;
+            if (rc != SqlResult.OK) return;
         }
 
         ////////////////////////////////////////////////////////////////////////

@@ -12,7 +12,7 @@ namespace TrlDeskNet
   {
     #region Properties
     private ExtDesk_Button ctlCancel;
-    private ExtDesk_SpinProgress ctlSpin;
+    private ExtDesk_Ctl_SpinProgress ctlSpin;
     public ExtDesk_Form FrmParent;
     private ExtDesk_Label ctlProgressLabel;
 

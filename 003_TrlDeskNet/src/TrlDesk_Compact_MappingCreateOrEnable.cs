@@ -7,10 +7,7 @@ using System.Data;
 using System.Drawing;
 using ExtCore;
 using ExtDeskNet;
-using TrailBlazer.Tbz;
-using TrailBlazer.ExtNetSearch;
 using TrlCore;
-using TrlCoreExtension;
 using System.Threading;
 using System.Net.Mail;
 
@@ -27,7 +24,7 @@ namespace TrlDeskNet
 		ExtDesk_CheckBox ctlGeocodeMailing;
 		ExtDesk_CheckBox ctlGeocodeDevelopment;
 		ExtDesk_Compact_Progress Compactprogress;
-		ExtDesk_SpinProgress ctlSpin;
+		ExtDesk_Ctl_SpinProgress ctlSpin;
 		TrlDesk_Compact_MappingCreateOrEnable ThreadFrmPar;
 		ExtDesk_Label ctlCalculationProgressLabel;
 		ExtDesk_RichTextBox ctlExplanation;

@@ -161,11 +161,11 @@ namespace TrlDeskNet {
           // The address is re-read from the database by id rather than taken from the table. An
           // earlier merge in this run may already have changed or removed it.
           SqlResult rrr = sqladdress_dest.SqlRecoverableReadConditional ( this, sqlconn, sqladdress.AddressId.Data );
-          // Fail aborts the whole scan. IgnorableFail skips only this address.
+          // Fail aborts the whole scan. NotFound skips only this address.
           if ( rrr == SqlResult.Fail )
             break;
 
-          if ( rrr == SqlResult.IgnorableFail )
+          if ( rrr == SqlResult.NotFound )
             continue;
 
           // An address marked valid is never used as a merge source. It can still be chosen as a
@@ -266,13 +266,13 @@ namespace TrlDeskNet {
       bool flgMerged = false;
 
       if ( sqladdressSource.State.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       if ( sqladdressSource.ZipCode.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       if ( sqladdressSource.City.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqladdress_dest = new TrlCore.TrlCore_SqlTable_Address ( context );
       sqladdress_dest.SelectColumn ( sqladdress_dest.AddressId );
@@ -286,12 +286,12 @@ namespace TrlDeskNet {
 
       SqlResult sqlr = sqladdress_dest.SqlRecoverableLoad ( this, sqlconn );
       if ( sqlr == SqlResult.Fail )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       // Unlike the other conditions, this one accepts several matches instead of requiring exactly
       // one.
       if ( sqladdress_dest.dtable.Rows.Count < 1 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqlr = ExtDesk_SqlRecovery.Execute ( context, this, sqlconn,
         () => {
@@ -300,13 +300,13 @@ namespace TrlDeskNet {
           // is folded into the matching record.
           flgMerged = addressmerge.Merge_ById ( sqlconn, sqladdress_dest.AddressId.Data, sqladdressSource.AddressId.Data );
      
-          return SqlResult.Valid;
+          return SqlResult.OK;
         } );
 
       if ( sqlr == SqlResult.Fail )
         return ( SqlResult.Fail, false );
 
-      return ( SqlResult.Valid, flgMerged );
+      return ( SqlResult.OK, flgMerged );
     } // ActionProcess_CityStateZipMissing
 
 
@@ -332,7 +332,7 @@ namespace TrlDeskNet {
       bool flgMerged = false;
 
       if ( sqladdressSource.NationCode.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqladdress_dest = new TrlCore.TrlCore_SqlTable_Address ( context );
       sqladdress_dest.SelectColumn ( sqladdress_dest.AddressId );
@@ -351,20 +351,20 @@ namespace TrlDeskNet {
       // Zero or several candidates leave the address untouched, so an ambiguous match is never
       // merged.
       if ( sqladdress_dest.dtable.Rows.Count != 1 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqlr = ExtDesk_SqlRecovery.Execute ( context, this, sqlconn,
         () => {
           addressmerge = new TrlCore.TrlCore_AddressMerge ( context );
           flgMerged = addressmerge.Merge_ById ( sqlconn, sqladdress_dest.AddressId.Data, sqladdressSource.AddressId.Data );
 
-          return SqlResult.Valid;
+          return SqlResult.OK;
         } );
 
       if ( sqlr == SqlResult.Fail )
         return ( SqlResult.Fail, false );
 
-      return ( SqlResult.Valid, flgMerged );
+      return ( SqlResult.OK, flgMerged );
     } // ActionProcess_NationMissing
 
 
@@ -392,7 +392,7 @@ namespace TrlDeskNet {
       bool flgMerged = false;
 
       if ( sqladdressSource.State.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqladdress_dest = new TrlCore.TrlCore_SqlTable_Address ( context );
       sqladdress_dest.SelectColumn ( sqladdress_dest.AddressId );
@@ -406,23 +406,23 @@ namespace TrlDeskNet {
 
       SqlResult sqlr = sqladdress_dest.SqlRecoverableLoad ( this, sqlconn );
       if ( sqlr == SqlResult.Fail )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       if ( sqladdress_dest.dtable.Rows.Count != 1 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqlr = ExtDesk_SqlRecovery.Execute ( context, this, sqlconn,
         () => {
           addressmerge = new TrlCore.TrlCore_AddressMerge ( context );
           flgMerged = addressmerge.Merge_ById ( sqlconn, sqladdress_dest.AddressId.Data, sqladdressSource.AddressId.Data );
 
-          return SqlResult.Valid;
+          return SqlResult.OK;
         } );
 
       if ( sqlr == SqlResult.Fail )
         return ( SqlResult.Fail, false );
 
-      return ( SqlResult.Valid, flgMerged );
+      return ( SqlResult.OK, flgMerged );
     } // ActionProcess_StateMissing
 
 
@@ -450,7 +450,7 @@ namespace TrlDeskNet {
 
       // we only want the less restrictive zip code here
       if ( sqladdressSource.ZipCode.Text.Length != 5 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqladdress_dest = new TrlCore.TrlCore_SqlTable_Address ( context );
       sqladdress_dest.SelectColumn ( sqladdress_dest.AddressId );
@@ -470,12 +470,12 @@ namespace TrlDeskNet {
         return ( SqlResult.Fail, false ) ;
 
       if ( sqladdress_dest.dtable.Rows.Count != 1 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       // Requires the 10-character form, 5 digits plus a dash plus 4, so a match like "12345-" or
       // one with extra characters is rejected.
       if ( sqladdress_dest.ZipCode.Text.Length != 10 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       addressmerge = new TrlCore.TrlCore_AddressMerge ( context );
 
@@ -489,13 +489,13 @@ namespace TrlDeskNet {
         () => {
           flgMerged = addressmerge.Merge_ById ( sqlconn, sqladdress_dest.AddressId.Data, sqladdressSource.AddressId.Data );
 
-          return SqlResult.Valid;
+          return SqlResult.OK;
         } );
 
       if ( sqlr == SqlResult.Fail )
         return ( SqlResult.Fail, false );
 
-      return ( SqlResult.Valid, flgMerged );
+      return ( SqlResult.OK, flgMerged );
     } // ActionProcess_Zip4Missing
 
 
@@ -522,7 +522,7 @@ namespace TrlDeskNet {
       bool flgMerged = false;
 
       if ( sqladdressSource.ZipCode.Text.Length > 0 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqladdress_dest = new TrlCore.TrlCore_SqlTable_Address ( context );
       sqladdress_dest.SelectColumn ( sqladdress_dest.AddressId );
@@ -542,13 +542,13 @@ namespace TrlDeskNet {
         return ( SqlResult.Fail, false );
 
       if ( sqladdress_dest.dtable.Rows.Count != 1 )
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       // Only 5- or 10-character zips are accepted as destinations. Any other length leaves the
       // source as it is.
       if ( sqladdress_dest.ZipCode.Text.Length == 5 || sqladdress_dest.ZipCode.Text.Length == 10 ) {}
       else
-        return ( SqlResult.Valid, false );
+        return ( SqlResult.OK, false );
 
       sqlr = ExtDesk_SqlRecovery.Execute ( context, this, sqlconn,
         () => {
@@ -556,13 +556,13 @@ namespace TrlDeskNet {
           addressmerge = new TrlCore.TrlCore_AddressMerge ( context );
           flgMerged = addressmerge.Merge_ById ( sqlconn, sqladdress_dest.AddressId.Data, sqladdressSource.AddressId.Data );
 
-          return SqlResult.Valid;
+          return SqlResult.OK;
         } );
 
       if ( sqlr == SqlResult.Fail )
         return ( SqlResult.Fail, false );
 
-      return ( SqlResult.Valid, flgMerged );
+      return ( SqlResult.OK, flgMerged );
     } // ActionProcess_ZipMissing
 
 

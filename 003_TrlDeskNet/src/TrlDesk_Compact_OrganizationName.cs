@@ -6,10 +6,6 @@ using ExtDeskNet;
 using ExtCore;
 using FecDisclosure;
 using TrlCore;
-using Janus.Windows.Common;
-using Janus.Windows.GridEX;
-using Janus.Windows.GridEX.EditControls;
-using Janus.Windows.UI.Common.Collections;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace TrlDeskNet

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 using TrlCore;
 
 using ExtDeskNet;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 using TrlCore;
 
 using ExtDeskNet;

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using TrlCore;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {

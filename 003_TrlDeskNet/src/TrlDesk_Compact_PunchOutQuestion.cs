@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using System;
 using System.Windows.Forms;

@@ -12,8 +12,6 @@ using ExtCore;
 using ExtDeskNet;
 using TrlDeskNet;
 
-using TrlCoreExtension;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -55,7 +53,7 @@ namespace TrlDeskNet
             // The source database name is the work copy name with the "_copy" suffix removed. Rows
             // are read from there and written to the primary connection.
             string strPrimaryName = ExtCore_String.Pop(context, strSource, "_copy");
-            sqldatabaseReader = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.eSqlTypeSqlClient, context.global.DBSource, 0, strPrimaryName);
+            sqldatabaseReader = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, context.global.DBSource, 0, strPrimaryName);
 
             string strQuestion = "This routine will delete the voter table and a number of related tables, and then reload active records from the original client database.  Do you wish to proceed?";
             DialogResult e = ExtDesk_MessageBox.VerifyIntent(this, strQuestion);
@@ -347,7 +345,7 @@ namespace TrlDeskNet
             whereTemp = ExtCore_SqlTable.StringFromRelationAnd(context, whereTemp, sqlvoteraddress.AddressId, "=", sqlAddressReader.AddressId);
             sqlAddressReader.strWhere = sqlvoteraddress.WhereExists(whereTemp);
 
-            sqlconnReader = sqlAddressReader.OpenConnection(SqlConnectionType.eSqlConnectionSqlReader, SqlConnectionUsage.eSqlConnectionUsageRead, false);
+            sqlconnReader = sqlAddressReader.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             try
             {
                 ((ExtDesk_Label)Label_Overall).Text = "Loading address records...";
@@ -429,7 +427,7 @@ namespace TrlDeskNet
             int cnt = 0;
             sqllogReader.strWhere = GetVoterWhere(sqllogReader.sqlvoter);
 
-            sqlconnReader = sqllogReader.OpenConnection(SqlConnectionType.eSqlConnectionSqlReader, SqlConnectionUsage.eSqlConnectionUsageRead, false);
+            sqlconnReader = sqllogReader.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             try
             {
                 ((ExtDesk_Label)Label_Overall).Text = "Loading log records...";
@@ -505,7 +503,7 @@ namespace TrlDeskNet
             // Copy selected voter addresses
             int cnt = 0;
             sqlvaReader.strWhere = GetVoterWhere(sqlvaReader.sqlvoter);
-            sqlconnReader = sqlvaReader.OpenConnection(SqlConnectionType.eSqlConnectionSqlReader, SqlConnectionUsage.eSqlConnectionUsageRead, false);
+            sqlconnReader = sqlvaReader.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             try
             {
                 ((ExtDesk_Label)Label_Overall).Text = "Loading voter address records...";
@@ -577,7 +575,7 @@ namespace TrlDeskNet
             int cnt = 0;
             sqlvoterRetrieve.strWhere = GetVoterWhere(sqlvoterRetrieve);
 
-            sqlconnRetrieve = sqlvoterRetrieve.OpenConnection(SqlConnectionType.eSqlConnectionSqlReader, SqlConnectionUsage.eSqlConnectionUsageRead, false);
+            sqlconnRetrieve = sqlvoterRetrieve.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             try
             {
                 ((ExtDesk_Label)Label_Overall).Text = "Loading voters...";

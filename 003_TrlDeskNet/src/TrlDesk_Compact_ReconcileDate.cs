@@ -13,8 +13,6 @@ using TrlDeskNet;
 
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

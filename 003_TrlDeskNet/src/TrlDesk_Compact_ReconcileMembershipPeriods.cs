@@ -97,19 +97,19 @@ namespace TrlDeskNet
 
 								if (intReturnSql != 0)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 								// Only lines whose product type is 52512 are reconciled; all
 								// others are left untouched.
 								if (sqlorderline.sqlproduct.ProductTypeId.Data != 52512)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 								// Lines already marked reconciled are skipped, so running the
 								// routine twice never adjusts the same period twice.
 								if (sqlorderline.MembershipPeriodReconciled.Data)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 
 								TrlCore_Membership	tmemb = new TrlCore_Membership(context);
@@ -120,7 +120,7 @@ namespace TrlDeskNet
 								// line is not counted.
 								if (!blnUpdated)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 
 								sqlorderline.BeginAuditTran(sqlconn,
@@ -142,12 +142,12 @@ namespace TrlDeskNet
 
 								intUpdates++;
 
-								return SqlResult.Ok;
+								return SqlResult.OK;
 							}
 						);
 						// A failed or abandoned recovery stops the whole batch; updates already
 						// committed stay in place and no result count is shown.
-						if (sqlresult != SqlResult.Ok)
+						if (sqlresult != SqlResult.OK)
 						{
 							return System.Windows.Forms.DialogResult.Cancel;
 						}

@@ -44,7 +44,7 @@ namespace TrlDeskNet
 
             // One read connection is shared by every per-voter lookup in the loop. The finally
             // block closes it even when processing throws or is cancelled.
-            sqlconn = sqladhocimport.OpenConnection(SqlConnectionType.REGULAR, SqlConnectionUsage.READ, false);
+            sqlconn = sqladhocimport.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             ProgressBar_Overall.Maximum = sqlvoter.dtable.Rows.Count;
 
             try

@@ -4,7 +4,6 @@ using ExtCore;
 using TrlCore;
 using ExtDeskNet;
 using System.Windows.Forms;
-using ExtCoreExtension;
 using System.Data;
 
 namespace TrlDeskNet
@@ -267,7 +266,7 @@ namespace TrlDeskNet
 
       
 
-            sqlconnsqlselect = sqladdressselect.OpenConnection();
+            sqlconnsqlselect = sqladdressselect.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             try
             {
 

@@ -42,7 +42,7 @@ namespace TrlDeskNet
             Process_PrepareTable_VoterCentral();
             // get a connection to the list.
 
-            sqlconn = sqlvotercentral.OpenConnection(SqlConnectionType.DataOnly, SqlConnectionUsage.BulkReadSequential);
+            sqlconn = sqlvotercentral.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // figure out which columns we need, and open a data table
             // using those columns.  also, open a connection to the database.

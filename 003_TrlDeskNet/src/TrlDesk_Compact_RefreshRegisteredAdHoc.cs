@@ -57,7 +57,7 @@ namespace TrlDeskNet
 
             // Create Central Connection
             //
-            sqlconn = sqlvotercentral.OpenConnection(SqlConnectionType.LongRunning, SqlConnectionUsage.ReadOnly, false);
+            sqlconn = sqlvotercentral.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // Prepare the file for reading
             //

@@ -1939,7 +1939,7 @@ namespace TrlDeskNet
       }
       // The central connection is opened read-only. All writes in this class go through client
       // tables.
-      sqlconn_central = sqldatabase_central.OpenConnection(SqlConnectionType.ReadOnly, SqlConnectionUsage.Passive);
+      sqlconn_central = sqldatabase_central.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk);
     }
 
     /// <summary>

@@ -8,7 +8,6 @@ using ExtDeskNet;
 using TrlCore;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.Windows.Forms.Grid;
 namespace TrlDeskNet {
 /// <summary>
 /// Dialog that searches voters and returns the chosen one in VoterID; "New" instead creates a voter

@@ -72,7 +72,7 @@ public class TrlDesk_Compact_SetAttribute : TrlDesk_Panel_Process
     { int intCount = 0;
       int intBatchCount = 0;
       int intRowId;
-      SqlResult sqlresult = SqlResult.Success;
+      SqlResult sqlresult = SqlResult.OK;
       string strDescription;
       StringBuilder sbVoterList;
       ExtCore_SqlConn sqlconn;
@@ -94,7 +94,7 @@ public class TrlDesk_Compact_SetAttribute : TrlDesk_Panel_Process
                 { sqlvoter.BeginAuditTran(sqlconnTran, 0, 0, strDescription);
                   TrlCore_SqlProc_SetAttributes.Call(context, sqlconnTran, sbVoterList.ToString(), strAttributeList);
                   sqlvoter.CommitAuditTran(sqlconnTran);
-                  return SqlResult.Success;
+                  return SqlResult.OK;
                 };
               for (intRowId = 0; intRowId < sqlvoter.ViewRowCount; intRowId++)
                 { if (ProgressForm.Cancel) break;
@@ -170,7 +170,7 @@ public class TrlDesk_Compact_SetAttribute : TrlDesk_Panel_Process
     { int intCount = 0;
       int intBatchCount = 0;
       int intRowId;
-      SqlResult sqlresult = SqlResult.Success;
+      SqlResult sqlresult = SqlResult.OK;
       string strDescription;
       StringBuilder sbVoterList;
       ExtCore_SqlConn sqlconn;
@@ -188,7 +188,7 @@ public class TrlDesk_Compact_SetAttribute : TrlDesk_Panel_Process
                 { sqlvoter.BeginAuditTran(sqlconnTran, 0, 0, strDescription);
                   TrlCore_SqlProc_ClearAttributes.Call(context, sqlconnTran, sbVoterList.ToString(), strAttributeList);
                   sqlvoter.CommitAuditTran(sqlconnTran);
-                  return SqlResult.Success;
+                  return SqlResult.OK;
                 };
               for (intRowId = 0; intRowId < sqlvoter.ViewRowCount; intRowId++)
                 { if (ProgressForm.Cancel) break;

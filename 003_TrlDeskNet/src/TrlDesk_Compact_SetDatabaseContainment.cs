@@ -38,7 +38,7 @@ ExtCore_SqlConn				sqlconnPrimary=null;
 ExtCore_SqlTypes sqltype;
 ExtCore_SqlDatabase sqldatabase_master;
 
-sqltype=ExtCore_SqlTypes.AzureSql	;
+sqltype=ExtCore_SqlTypes.SqlTypes_SqlServer	;
 // Containment is altered through the server's master database, so the connection is opened there
 // rather than in each customer database.
 sqldatabase_master=new ExtCore_SqlDatabase (context,sqltype,"mssql1.dbserver.example",0,"master");
@@ -48,7 +48,7 @@ ProgressBar_Overall.Maximum=sqlmetadatabase.dtable.Rows.Count;
 
 sqldatabase_master.SetAdminPasswordDefault ();
 
-sqlconnPrimary=sqldatabase_master.OpenConnection (SqlConnectionType.Azure1,SqlConnectionUsage.UpgradeReadWrite,false,null,false);
+sqlconnPrimary=sqldatabase_master.OpenConnection (SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,false,null,false);
 
 try {
 

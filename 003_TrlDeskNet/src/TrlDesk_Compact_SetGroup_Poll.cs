@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

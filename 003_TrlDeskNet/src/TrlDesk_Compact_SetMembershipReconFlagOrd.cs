@@ -101,11 +101,11 @@ namespace TrlDeskNet
 
 							if (intReturnSql != 0)
 							{
-								return SqlResult.Ok;
+								return SqlResult.OK;
 							}
 							if (sqlorderline.sqlproduct.ProductTypeId.Data != 52512)
 							{
-								return SqlResult.Ok;
+								return SqlResult.OK;
 							}
 							if (ctlClear.Checked)
 							{
@@ -113,7 +113,7 @@ namespace TrlDeskNet
 								// and the line is not counted.
 								if (!sqlorderline.MembershipPeriodReconciled.Data)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 
 								sqlorderline.BeginAuditTran(sqlconn,
@@ -132,7 +132,7 @@ namespace TrlDeskNet
 								// to the lines actually changed.
 								if (sqlorderline.MembershipPeriodReconciled.Data)
 								{
-									return SqlResult.Ok;
+									return SqlResult.OK;
 								}
 
 								sqlorderline.BeginAuditTran(sqlconn,
@@ -157,10 +157,10 @@ namespace TrlDeskNet
 
 							intUpdates++;
 
-							return SqlResult.Ok;
+							return SqlResult.OK;
 						}
 					);
-					if (sqlresult != SqlResult.Ok)
+					if (sqlresult != SqlResult.OK)
 					{
 						return System.Windows.Forms.DialogResult.Cancel;
 					}

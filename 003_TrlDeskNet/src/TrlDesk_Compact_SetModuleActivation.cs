@@ -121,7 +121,7 @@ namespace TrlDeskNet
 							sqlvoter.CommitAuditTran(sqlconn);
 							return 0;
 						});
-						if (sqlresUpdate == SqlResult.SQLRESULT_CANCEL)
+						if (sqlresUpdate == SqlResult.Cancel)
 							break;
 						ProgressStep("Processing...");
 
@@ -198,7 +198,7 @@ namespace TrlDeskNet
 							sqlvoter.CommitAuditTran(sqlconn);
 							return 0;
 						});
-						if (sqlresUpdate == SqlResult.SQLRESULT_CANCEL)
+						if (sqlresUpdate == SqlResult.Cancel)
 							break;
 						ProgressStep("Processing...");
 

@@ -38,13 +38,13 @@ ExtCore_SqlConn				sqlconnPrimary=null;
 ExtCore_SqlTypes sqltype;
 ExtCore_SqlDatabase sqldatabase_master;
 
-sqltype=ExtCore_SqlTypes.AzureSql	;
+sqltype=ExtCore_SqlTypes.SqlTypes_SqlServer	;
 sqldatabase_master=new ExtCore_SqlDatabase (context,sqltype,"mssql1.dbserver.example",0,"master");
 
 ProgressBar_Overall.Maximum=sqlmetadatabase.dtable.Rows.Count;
 // The master connection uses the default admin password, not a per-database one.
 sqldatabase_master.SetAdminPasswordDefault ();
-sqlconnPrimary=sqldatabase_master.OpenConnection (SqlConnectionType.Azure1,SqlConnectionUsage.UpgradeReadWrite,false,null,false);
+sqlconnPrimary=sqldatabase_master.OpenConnection (SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk,false,null,false);
 
 try {
 

@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TrailBlazer.ExtDeskNet;
-using TrailBlazer.ExtCore;
+using ExtDeskNet;
+using ExtCore;
 
-using TrailBlazer.TrlCore;
+using TrlCore;
 
 namespace TrlDeskNet {
     public class TrlDesk_Compact_SetSqlBackupDeleteFlag : TrlDesk_Panel_Process {
@@ -51,7 +51,7 @@ namespace TrlDeskNet {
         public DialogResult ActionProcess_Set () {
             int intRow;
             int intProcessed = 0;
-            SqlResult sqlresult = SqlResult.Ok;
+            SqlResult sqlresult = SqlResult.OK;
             ProgressOpen (sqlbackup.dtable.Rows.Count);
             ProgressStep ("Processing...");
             try {
@@ -92,7 +92,7 @@ namespace TrlDeskNet {
                                 sqlbackup.CopySelectedIfDifferent (snapPriorSqlBackup, true, ref Changed);
                                 sqlbackup.SetData ();
                             }
-                            return SqlResult.Ok;
+                            return SqlResult.OK;
                         });
                         if (sqlresult == SqlResult.Cancel)
                             break;
@@ -116,7 +116,7 @@ namespace TrlDeskNet {
         public DialogResult ActionProcess_Clear () {
             int intRow;
             int intProcessed = 0;
-            SqlResult sqlresult = SqlResult.Ok;
+            SqlResult sqlresult = SqlResult.OK;
             ProgressOpen (sqlbackup.dtable.Rows.Count);
             ProgressStep ("Processing...");
             try {
@@ -152,7 +152,7 @@ namespace TrlDeskNet {
                                 sqlbackup.CopySelectedIfDifferent (snapPriorSqlBackup, true, ref Changed);
                                 sqlbackup.SetData ();
                             }
-                            return SqlResult.Ok;
+                            return SqlResult.OK;
                         });
                         if (sqlresult == SqlResult.Cancel)
                             break;

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using TrailBlazer.ExtDeskNet;
-using TrailBlazer.ExtCore;
+using ExtDeskNet;
+using ExtCore;
 
-using TrailBlazer.TrlCore;
+using TrlCore;
 
 namespace TrlDeskNet {
     public class TrlDesk_Compact_SetSqlBackupLinks : TrlDesk_Panel_Process {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
+using GalmeRex;
 
 namespace TrlDeskNet
 {

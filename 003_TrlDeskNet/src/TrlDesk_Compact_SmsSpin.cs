@@ -14,7 +14,7 @@ namespace TrlDeskNet
     {
         ExtDesk_Button ctlCancel;
         public ExtDesk_Form FrmParent;
-        ExtDesk_SpinProgress ctlSpin;
+        ExtDesk_Ctl_SpinProgress ctlSpin;
         ExtDesk_Label ctlProgressLabel;
 
         public int CampaignID;

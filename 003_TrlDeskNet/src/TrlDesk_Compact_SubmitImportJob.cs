@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.Grid;
-using Syncfusion.Schedule;
-using Syncfusion.Schedule.Utility;
 using TrlCore;
 using System.Net.Http;
 using System.Text.Json;
-using Syncfusion.Pdf.Security;
 using FecDisclosure;
-using Syncfusion.Diagram.Layout;
 
 namespace TrlDeskNet
 {
@@ -78,7 +73,7 @@ namespace TrlDeskNet
 			cardimportjob.ActionApply();
 			
 			SqlResult rc = cardimportjob.CreateImportRunRecord();
-			if (rc != SqlResult.Ok)
+			if (rc != SqlResult.OK)
 				return DialogResult.Abort;
 
 			// NumberRuns holds the newest run number, taken from the run just created.

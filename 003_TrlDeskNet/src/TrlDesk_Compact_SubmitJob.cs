@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.Grid;
-using Syncfusion.Schedule;
-using Syncfusion.Schedule.Utility;
 using TrlCore;
 using System.Net.Http;
 using System.Text.Json;
-using Syncfusion.Pdf.Security;
 using FecDisclosure;
-using Syncfusion.Diagram.Layout;
 
 namespace TrlDeskNet
 {

@@ -9,11 +9,9 @@ using ExtCore;
 
 using ExtDeskNet;
 
-using ExtCoreExtension;
 
 using TrlCore;
 
-using TrlCoreExtension;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using System.Drawing;

@@ -4,7 +4,6 @@ using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

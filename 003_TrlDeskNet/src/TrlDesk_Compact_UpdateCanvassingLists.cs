@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using Microsoft.Web.WebView2.Core;
-using Syncfusion.Grid;
-using Syncfusion.Schedule;
-using Syncfusion.Schedule.Utility;
 using TrlCore;
 using System.Net.Http;
 using System.Text.Json;
-using Syncfusion.Pdf.Security;
 using FecDisclosure;
-using Syncfusion.Diagram.Layout;
 
 namespace TrlDeskNet
 {
@@ -66,7 +61,7 @@ namespace TrlDeskNet
 
 			int _i_updated = 0;
 
-			SqlResult result_SqlOp = SqlResult.Ok;
+			SqlResult result_SqlOp = SqlResult.OK;
 
 			/* Perform the update */
 
@@ -124,7 +119,7 @@ namespace TrlDeskNet
 
 							sqllistheader.CommitAuditTran(sqlconnTran);
 
-							return SqlResult.Ok;
+							return SqlResult.OK;
 						});
 
 						// IndependentRetry ends the whole batch; lists already changed stay

@@ -5,7 +5,6 @@ using ExtCore;
 using ExtDeskNet;
 using TrlCore;
 using TrlDeskNet;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -75,7 +75,7 @@ namespace TrlDeskNet
 
             Button_Process.Enabled = false;
             sqlvoter = new TrlCore_SqlTable_Voter(context);
-            sqlconnSelect = sqlvoter.OpenConnection(SqlConnectionType.Sql, SqlConnectionUsage.OpenClose, false);
+            sqlconnSelect = sqlvoter.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false);
 
             sqlvoter.SelectColumn(sqlvoter.ContactId);
 
@@ -161,7 +161,7 @@ namespace TrlDeskNet
 
             Button_Process.Enabled = false;
             sqllog = new TrlCore_SqlTable_Log(context);
-            sqlconnSelect = sqllog.OpenConnection(SqlConnectionType.Sql, SqlConnectionUsage.OpenClose, false);
+            sqlconnSelect = sqllog.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false);
 
             // Go through checked box database select startup
             for (int i = 0; i < ctlOperation.Items.Count; i++)

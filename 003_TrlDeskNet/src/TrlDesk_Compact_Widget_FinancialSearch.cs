@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
 using System.Windows.Forms;
-using TrailBlazer.BusinessLogic;
-using TrailBlazerWrappers;
 using ExtDeskNet;
 using TrlDeskNet;
-using TrlCoreExtension;
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using System.Globalization;
 
 namespace TrlDeskNet

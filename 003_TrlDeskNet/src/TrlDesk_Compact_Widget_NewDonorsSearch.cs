@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using System;
 using System.Collections.Generic;
@@ -7,10 +6,7 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
 using System.Windows.Forms;
-using TrailBlazer.BusinessLogic;
-using TrailBlazerWrappers;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 
 namespace TrlDeskNet

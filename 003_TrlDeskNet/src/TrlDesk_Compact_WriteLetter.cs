@@ -4,8 +4,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
 using System.Windows.Forms;
-using TrailBlazer.BusinessLogic;
-using TrailBlazerWrappers;
 using TrlCore;
 
 namespace TrlDeskNet

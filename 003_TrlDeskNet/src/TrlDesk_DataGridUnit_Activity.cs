@@ -3,11 +3,9 @@ using ExtDeskNet;
 using System;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 using System.Diagnostics.Eventing.Reader;
 using System.Data.SqlClient;
-using Syncfusion.XlsIO;
 
 namespace TrlDeskNet
 {

@@ -4,11 +4,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 using TrlDeskNet;
 using System.Diagnostics.Eventing.Reader;
 using System.Data.SqlClient;
-using Syncfusion.XlsIO;
 
 namespace TrlDeskNet
 {

@@ -107,7 +107,7 @@ namespace TrlDeskNet {
                 // InheritReadOnlyState disables the New button. Throwing stops a new record from
                 // being created anyway.
                 if (this.FlgReadOnly)
-                    throw new ExtCore_Exception(nGetCurrentLineNumber);
+                    throw new ExtCore_Exception();
 
                 FormCard.sqltableCaller = this.sqlcontribution;
                 FormCard.RegisterRecordCreated(OnRecordCreated);
@@ -125,7 +125,7 @@ namespace TrlDeskNet {
                     FormCard.LaunchAsModelessDialog();
                     return;
                 }
-                if (globalDesk.FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MDIChild) {
+                if (globalDesk.FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MDI) {
                     // The window state is saved before launching the MDI child and restored after
                     // it, so opening the card does not change the state used for later forms.
                     FormWindowState fws = globalDesk.FormWindowState;
@@ -134,7 +134,7 @@ namespace TrlDeskNet {
                     return;
                 }
                 // Any form type other than the three handled above is treated as an error.
-                throw new ExtCore_Exception(nGetCurrentLineNumber);
+                throw new ExtCore_Exception();
             }
 
             // The card stays modal here. The code after it reads the card's controls and tables,
@@ -172,7 +172,7 @@ namespace TrlDeskNet {
                         // blank description.
                         sqlmemorialtype.FindRow(sqlcontribution.MemorialTypeId.Data);
                         if (sqlmemorialtype.drow == null)
-                            throw new ExtCore_Exception(nGetCurrentLineNumber);
+                            throw new ExtCore_Exception();
                         sqlcontribution.sqlmemorialtype.Description.Text = sqlmemorialtype.Description.Text;
                     }
                 }
@@ -402,7 +402,7 @@ namespace TrlDeskNet {
                     FormCard.LaunchAsModelessDialog();
                     return;
                 }
-                if (globalDesk.FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MDIChild) {
+                if (globalDesk.FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MDI) {
                     FormWindowState fws = globalDesk.FormWindowState;
                     // The MDI card is owned by the voter card and not by the panel form, unlike
                     // the modal and modeless branches.
@@ -423,7 +423,7 @@ namespace TrlDeskNet {
                     globalDesk.FormWindowState = fws;
                     return;
                 }
-                throw new ExtCore_Exception(nGetCurrentLineNumber);
+                throw new ExtCore_Exception();
             }
 
             FormCard = new TrlDesk_Card_Contribution(context, this.panelformOwner, sqlcontribution.sqldatabase, null, null);
@@ -483,7 +483,7 @@ namespace TrlDeskNet {
                     else {
                         sqlmemorialtype.FindRow(sqlcontribution.MemorialTypeId.Data);
                         if (sqlmemorialtype.drow == null)
-                            throw new ExtCore_Exception(nGetCurrentLineNumber);
+                            throw new ExtCore_Exception();
                         sqlcontribution.sqlmemorialtype.Description.Text = sqlmemorialtype.Description.Text;
                     }
                 }
@@ -558,7 +558,7 @@ namespace TrlDeskNet {
             // an error. This includes id 0, unless the list holds a row with that id.
             context.global.sqlpaymentmethod.FindRow(this.sqlcontribution.PaymentMethodId.Data);
             if (context.global.sqlpaymentmethod.drow == null)
-                throw new ExtCore_Exception(String.Format("Payment method {0} not found", this.sqlcontribution.PaymentMethodId.Data), nGetCurrentLineNumber);
+                throw new ExtCore_Exception(String.Format("Payment method {0} not found", this.sqlcontribution.PaymentMethodId.Data));
             this.sqlcontribution.sqlpaymentmethod.Description.Text = context.global.sqlpaymentmethod.Description.Text;
             
 
@@ -575,7 +575,7 @@ namespace TrlDeskNet {
                 TrlCore_SqlTable_Committee sqlcommittee = context.global.sqldatabasePrimary.sqlcommittees;
                 sqlcommittee.FindRow(this.sqlcontribution.CommitteeId.Data);
                 if (sqlcommittee.drow == null)
-                    throw new ExtCore_Exception(String.Format("Committee id {0} not found", this.sqlcontribution.CommitteeId.Data), nGetCurrentLineNumber);
+                    throw new ExtCore_Exception(String.Format("Committee id {0} not found", this.sqlcontribution.CommitteeId.Data));
                 this.sqlcontribution.sqlcommittee.CommitteeName.Text = sqlcommittee.CommitteeName.Text;
             }
             this.sqlcontribution.CreateDataRow();
@@ -599,7 +599,7 @@ namespace TrlDeskNet {
 
             // Prepare needs the table, which Prepare_CreateTable creates and assigns.
             if (this.sqlcontribution == null)
-                throw new ExtCore_Exception(nGetCurrentLineNumber);
+                throw new ExtCore_Exception();
 
             Prepare_Format(sqlcontribution);
             SetCaption();

@@ -28,11 +28,11 @@ public TrlDesk_DataGridUnit_EmailMessageAttachment(TrlCore_Context context):base
 public override void ActionNew()
           {
            OpenFileDialog openfiledialog=new OpenFileDialog();
-           openfiledialog.InitialDirectory=ExtCore_User.GetRegistry(this.context,RegistryP1.TDOCUMENT,RegistryP2.PATH);
+           openfiledialog.InitialDirectory=ExtCore_User.GetRegistry(this.context,(int)ExtCore_Enum_Key.Directory_Attachment,"");
            if (openfiledialog.InitialDirectory=="")
               {
                openfiledialog.InitialDirectory=System.IO.Directory.GetCurrentDirectory();
-               ExtCore_User.SetRegistry(this.context,RegistryP1.TDOCUMENT,RegistryP2.PATH,openfiledialog.InitialDirectory);
+               ExtCore_User.SetRegistry(this.context,(int)ExtCore_Enum_Key.Directory_Attachment,openfiledialog.InitialDirectory);
               }
            openfiledialog.Filter="pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
            openfiledialog.FilterIndex=2;
@@ -52,7 +52,7 @@ public override void ActionNew()
 
            string strPath=System.IO.Path.GetDirectoryName(openfiledialog.FileName);
            if (strPath!=openfiledialog.InitialDirectory)
-               ExtCore_User.SetRegistry(this.context,RegistryP1.TDOCUMENT,RegistryP2.PATH,strPath);                 
+               ExtCore_User.SetRegistry(this.context,(int)ExtCore_Enum_Key.Directory_Attachment,strPath);                 
           }
 
 //---Prepare----------------------------------------------------------------

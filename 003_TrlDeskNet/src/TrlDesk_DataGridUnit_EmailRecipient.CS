@@ -136,9 +136,9 @@ public void             OnClickNew(object sender,EventArgs eventargs)
                    this.sqlemailrecipient.SqlInitialize();
                    switch (this.DefaultRecipientType)
                       {
-                       case EmailRecipient.TO : this.sqlemailrecipient.SendTo.Data=true;
+                       case (int)TrlCore_Enum_EmailRecipientType.To : this.sqlemailrecipient.SendTo.Data=true;
                           break;
-                       case EmailRecipient.CC : this.sqlemailrecipient.SendCc.Data=true;
+                       case (int)TrlCore_Enum_EmailRecipientType.Cc : this.sqlemailrecipient.SendCc.Data=true;
                           break;
                        default : throw new ExtCore_Exception();
                       }

@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet {
     // ------- (class.header) -------

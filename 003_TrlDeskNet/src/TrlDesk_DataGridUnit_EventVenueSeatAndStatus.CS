@@ -1,8 +1,6 @@
 using FecDisclosure;
 using ExtCore;
-using ExtCoreExtension;
 using TrlCore;
-using TrlCoreExtension;
 using ExtDeskNet;
 using System.Text.Json;
 using System.Web;

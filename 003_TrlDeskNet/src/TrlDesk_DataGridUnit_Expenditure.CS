@@ -62,13 +62,13 @@ namespace TrlDeskNet
 
     public void OnRecordUpdated(ExtCore_SqlConn sqlconn, ExtCore.ExtCore_SqlTable sqltable, ExtCore.ExtCore_SqlTable sqltableAddedParm)
       {
-      bool include;
+      bool include = false;
       if (sqltable==sqlexpenditure)
         throw new ExtCore_Exception();
 
       TrlCore_SqlTable_Expenditure sqlexpenditurenew = (TrlCore_SqlTable_Expenditure)sqltable;
 
-      sqlexpenditure.CopySelectedIfDifferent(sqltable, true, out include);
+      sqlexpenditure.CopySelectedIfDifferent(sqltable, true, ref include);
       sqlexpenditure.SetData();
       PrepareSummaryGrid_Refresh();
 

@@ -176,7 +176,7 @@ namespace TrlDeskNet
             if (flow != DialogResult.OK)
                 return;
 
-            sqlconn = context.global.sqldatabasePrimary.OpenConnection(SqlConnectionType.SINGLE, SqlConnectionUsage.BULK, true, "Checkin corrected import file \"" + strPath + "\"");
+            sqlconn = context.global.sqldatabasePrimary.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, true, "Checkin corrected import file \"" + strPath + "\"");
             if (sqlconn == null)
             {
                 ExtDesk_MessageBox.DisplayError(this, "Unable to create bulk connection to database");

@@ -4,7 +4,6 @@ using System;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using TrlDeskUtil;
 
 using System.Windows.Forms;
 using System.Reflection;
@@ -118,7 +117,7 @@ namespace TrlDeskNet
 
         // OnCreate
 
-        public void OnRecordCreated(TrlCore_SqlConn sqlconn, TrlCore_SqlTable sqltable, TrlCore_SqlTable sqltableAddedParm)
+        public void OnRecordCreated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable, ExtCore_SqlTable sqltableAddedParm)
         {
             Boolean bDiff = false;
             int intIndex;
@@ -174,7 +173,7 @@ namespace TrlDeskNet
 
         // OnDelete
 
-        public void OnRecordDeleted(TrlCore_SqlConn sqlconn, TrlCore_SqlTable sqltable, TrlCore_SqlTable sqltableAddedParm)
+        public void OnRecordDeleted(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable, ExtCore_SqlTable sqltableAddedParm)
         {
             if (sqltable.TableId != sqlinvoice.TableId)
                 throw new ExtCore_Exception();
@@ -197,7 +196,7 @@ namespace TrlDeskNet
 
         // OnUpdate
 
-        public void OnRecordUpdated(TrlCore_SqlConn sqlconn, TrlCore_SqlTable sqltable, TrlCore_SqlTable sqltableAddedParm)
+        public void OnRecordUpdated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable, ExtCore_SqlTable sqltableAddedParm)
         {
             Boolean bDiff = false;
 

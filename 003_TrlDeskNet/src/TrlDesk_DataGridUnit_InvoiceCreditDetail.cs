@@ -233,7 +233,7 @@ namespace TrlDeskNet
         {
             // Each unit may build its table only once. A second Prepare throws rather than
             // replacing the table that listeners already hold.
-            if (sqlexpenditurecredit != null) { throw new ExtCore_Exception("redundant Prepare Table request", null); }
+            if (sqlexpenditurecredit != null) { throw new ExtCore_Exception("redundant Prepare Table request"); }
             sqlexpenditurecredit = new TrlDesk_TrlCore_SqlTable_Expenditure_CreditDetailView(context);
             if (CardInvoicexx == null) { throw new ExtCore_Exception(null); }
             if (sqlinvoiceowner == null) { throw new ExtCore_Exception(null); }

@@ -202,7 +202,7 @@ namespace TrlDeskNet
         //----------------------------------------------------------
         public override ExtCore_SqlTable Prepare_CreateTable()
         {
-            if (sqlinvoicededuction != null) { throw new ExtCore_Exception("redundant Prepare Table request", null); }
+            if (sqlinvoicededuction != null) { throw new ExtCore_Exception("redundant Prepare Table request"); }
             sqlinvoicededuction = new TrlCore_SqlTable_InvoiceDeduction(context);
             // Clicking an ID cell calls OpenExisting with that row's deduction ID.
             sqlinvoicededuction.InvoiceDeductionId.RegisterLink(OpenExisting, sqlinvoicededuction.InvoiceDeductionId);

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrailBlazerResources;
 using TrlCore;
 
 namespace TrlDeskNet

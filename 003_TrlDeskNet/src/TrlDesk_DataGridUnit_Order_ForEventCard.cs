@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.ComponentModel;
 using TrlDeskNet;
-using Syncfusion.XlsIO;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -1,9 +1,7 @@
 using System;
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using TrlCore;
-using TrlCoreExtension;
 using System.Windows.Forms;
 
 namespace TrlDeskNet

@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

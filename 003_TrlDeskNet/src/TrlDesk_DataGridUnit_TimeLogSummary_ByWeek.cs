@@ -1,10 +1,8 @@
 using ExtCore;
 using ExtDeskNet;
-using Syncfusion.Windows.Forms.Tools;
 using System.Windows;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -1,7 +1,5 @@
 using ExtCore;
 using ExtDeskNet;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms;
 using TrlCore;
 

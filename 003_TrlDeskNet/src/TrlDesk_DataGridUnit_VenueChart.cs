@@ -1,8 +1,5 @@
 using ExtCore;
 using ExtDeskNet;
-using Syncfusion.Schedule.Windows;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Windows.Forms;
 using TrlCore;

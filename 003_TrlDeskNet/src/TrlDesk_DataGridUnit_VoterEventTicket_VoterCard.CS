@@ -8,7 +8,6 @@ using System.Windows.Forms.VisualStyles;
 
 namespace TrlDeskNet
 {
-    using Syncfusion.XlsIO;
     using System.Data.SqlClient;
 
     public class TrlDesk_DataGridUnit_VoterEventTicket_VoterCard : TrlDesk_DataGridUnit

@@ -62,7 +62,7 @@ namespace TrlDeskNet
 				return;
 			}
 
-			var cardVoterEventFromEvent = new TrlDesk_Card_VoterEventFromEvent( context );
+			var cardVoterEventFromEvent = new TrlDesk_Card_VoterEventFromEvent( context, panelformOwner );
 			cardVoterEventFromEvent.formCreator = formContainer;
 			cardVoterEventFromEvent.RecordID = 0;
 			cardVoterEventFromEvent.EventId = EventId;
@@ -391,7 +391,7 @@ namespace TrlDeskNet
 		public void OpenExisting( int intRow, int intId )
 		{
 			// launch card at current row position
-			var cardVoterEvent = new TrlDesk_Card_VoterEventFromEvent( context );
+			var cardVoterEvent = new TrlDesk_Card_VoterEventFromEvent( context, panelformOwner );
 			cardVoterEvent.formCreator = formContainer;
 
 			cardVoterEvent.RecordID = intId;

@@ -55,7 +55,7 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 		filter.AddFilterItem("csv files (*.csv)", "*.csv*", ".csv");
 		filter.SetFilterIndex();
 		filter.AddFilterItem("text files (*.txt)", "*.txt*", ".txt");
-		filter.AddFilterItem("All files (*.*)", "*.*");
+		filter.AddFilterItem("All files (*.*)", "*.*", null);
 		dlg.SetDialogFilter(filter);
 
 		result		= dlg.ShowDialog();
@@ -173,13 +173,11 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 		// With an empty delimiter the fields abut, so each field's width sets the column positions
 		// in the fixed-width line.
 		discline.strColumnDelimitor	="";        
-		// Individual, landlord and solicitor contacts use the layout with the name split into
+		// Individual contacts use the layout with the name split into
 		// parts. Every other type puts FirstName into a single 70-character name field.
 		switch (sqlvoter.ContributorTypeId.Data)
 		{
-		case TrlCore_References.ContactType_PersonIndividual:
-		case TrlCore_References.ContactType_PersonLandlord:
-		case TrlCore_References.ContactType_PersonSolicitor:
+		case TrlCore_Enum_ContributorType.Individual:
 			WriteRow_Ind(ref discline);
 			break;
 		default:
@@ -215,27 +213,21 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 			sqlvoter.sqladdressHome.State.Text,2);
 		discline.AppendString_ZeroFillRight(12,
 			sqlvoter.sqladdressHome.ZipCode.Text,9);
-		// This switch is reached only for the three person types that WriteRow routes here, so
-		// only "S" or "I" can be produced. The other cases are never hit from WriteRow.
+		// This switch is reached only for the individual type that WriteRow routes here, so
+		// only "I" can be produced. The other cases are never hit from WriteRow.
 		switch (sqlvoter.ContributorTypeId.Data)
 		{
-		case TrlCore_References.ContactType_PersonSolicitor://"S", //Cash - used when the amount is > $50
-			discline.AppendString_FixedLengthRight(13,"S",1);
-			break;
-		case TrlCore_References.ContactType_PersonIndividual:
-		case TrlCore_References.ContactType_PersonLandlord:
+		case TrlCore_Enum_ContributorType.Individual:
 			discline.AppendString_FixedLengthRight(13,"I",1);
 			break;
-		case TrlCore_References.ContactType_Business:
-		case TrlCore_References.ContactType_BusinessVendor:
-		case TrlCore_References.ContactType_BusinessAdvocacy:
+		case TrlCore_Enum_ContributorType.Corporation:
 			discline.AppendString_FixedLengthRight(13,"C",1);
 			break;
-		case TrlCore_References.ContactType_OrganizationPac://"P", //Political Committee, Continuing Political Committee, or Political Party as defined by Chapter 106, F.S.)
+		case TrlCore_Enum_ContributorType.PAC://"P", //Political Committee, Continuing Political Committee, or Political Party as defined by Chapter 106, F.S.)
 			discline.AppendString_FixedLengthRight(13,"P",1);
 			break;
-		case TrlCore_References.ContactType_OrganizationParty:
-		case TrlCore_References.ContactType_Candidate:
+		case TrlCore_Enum_ContributorType.Party:
+		case TrlCore_Enum_ContributorType.Candidate:
 			discline.AppendString_FixedLengthRight(13,"B",1);
 			break;
 		default:
@@ -249,7 +241,7 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 		// id falls through to DUE.
 		switch(sqlcontribution.PaymentMethodId.Data)
 		{
-		case TrlCore_References.PaymentMethodType_InKind:
+		case (int)TrlCore_Enum_PaymentMethod.NonMonetary:
 			discline.AppendString_FixedLengthRight(15,"INK",3);
 			break;
 		case 1:
@@ -268,7 +260,7 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 		}
 		// The description is written only for in-kind contributions. Otherwise 22 blanks keep the
 		// following fields in position.
-		if (sqlcontribution.PaymentMethodId.Data==TrlCore_References.PaymentMethodType_InKind)
+		if (sqlcontribution.PaymentMethodId.Data==(int)TrlCore_Enum_PaymentMethod.NonMonetary)
 			discline.AppendString_FixedLengthRight(16,
 				sqlcontribution.NonMonetaryDescription.Text,22);
 		else
@@ -306,23 +298,17 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 			sqlvoter.sqladdressHome.ZipCode.Text,9);
 		switch (sqlvoter.ContributorTypeId.Data)
 		{
-			case TrlCore_References.ContactType_PersonSolicitor://"S", //Cash - used when the amount is > $50
-				discline.AppendString_FixedLengthRight(10,"S",1);
-				break;
-			case TrlCore_References.ContactType_PersonIndividual:
-			case TrlCore_References.ContactType_PersonLandlord:
+			case TrlCore_Enum_ContributorType.Individual:
 				discline.AppendString_FixedLengthRight(10,"I",1);
 				break;
-			case TrlCore_References.ContactType_Business:
-			case TrlCore_References.ContactType_BusinessVendor:
-			case TrlCore_References.ContactType_BusinessAdvocacy:
+			case TrlCore_Enum_ContributorType.Corporation:
 				discline.AppendString_FixedLengthRight(10,"C",1);
 				break;
-			case TrlCore_References.ContactType_OrganizationPac://"P", //Political Committee, Continuing Political Committee, or Political Party as defined by Chapter 106, F.S.)
+			case TrlCore_Enum_ContributorType.PAC://"P", //Political Committee, Continuing Political Committee, or Political Party as defined by Chapter 106, F.S.)
 				discline.AppendString_FixedLengthRight(10,"P",1);
 				break;
-			case TrlCore_References.ContactType_OrganizationParty:
-			case TrlCore_References.ContactType_Candidate:
+			case TrlCore_Enum_ContributorType.Party:
+			case TrlCore_Enum_ContributorType.Candidate:
 				discline.AppendString_FixedLengthRight(10,"B",1);
 				break;
 			default:
@@ -335,7 +321,7 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 			sqlvoter.Occupation.Text,20);
 		switch(sqlcontribution.PaymentMethodId.Data)
 		{
-			case TrlCore_References.PaymentMethodType_InKind:
+			case (int)TrlCore_Enum_PaymentMethod.NonMonetary:
 				discline.AppendString_FixedLengthRight(12,"INK",3);
 				break;
 			case 1:
@@ -354,7 +340,7 @@ public class TrlDesk_Export_Contribution_FloridaFinance
 		}
 		// This follows the same rule as the individual layout: the description is written only for
 		// in-kind contributions, and otherwise blanks keep the line width.
-		if (sqlcontribution.PaymentMethodId.Data==TrlCore_References.PaymentMethodType_InKind)
+		if (sqlcontribution.PaymentMethodId.Data==(int)TrlCore_Enum_PaymentMethod.NonMonetary)
 			discline.AppendString_FixedLengthRight(13,
 				sqlcontribution.NonMonetaryDescription.Text,22);
 		else

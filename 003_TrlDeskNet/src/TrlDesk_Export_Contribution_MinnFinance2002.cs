@@ -46,7 +46,7 @@ public void Launch()
 	fdfilter.AddFilterItem("csv files (*.csv)", "*.csv*", ".csv");
 	fdfilter.SetFilterIndex();
 	fdfilter.AddFilterItem("text files (*.txt)", "*.txt*", ".txt");
-	fdfilter.AddFilterItem("All files (*.*)", "*.*");
+	fdfilter.AddFilterItem("All files (*.*)", "*.*", null);
 	sfdialog.SetDialogFilter(fdfilter);
 	DialogResult dr;
 	dr = sfdialog.ShowDialog();

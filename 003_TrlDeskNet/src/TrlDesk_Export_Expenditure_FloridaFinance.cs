@@ -35,7 +35,7 @@ public void Launch()
 	fdfilter.AddFilterItem("prn files (*.prn)", "*.prn*", ".prn");
 	fdfilter.SetFilterIndex();
 	fdfilter.AddFilterItem("text files (*.txt)", "*.txt*", ".txt");
-	fdfilter.AddFilterItem("All files (*.*)", "*.*");
+	fdfilter.AddFilterItem("All files (*.*)", "*.*", null);
 	sfdialog.SetDialogFilter(fdfilter);
 	DialogResult dr;
 	dr = sfdialog.ShowDialog();

@@ -33,9 +33,9 @@ namespace TrlDeskNet {
                 InitialDirectory = @"C:\Work"
             };
             ExtDesk_FileDialogFilter filter = new ExtDesk_FileDialogFilter();
-            _ = filter.AddFilterItem("text files (*.txt)", "*.txt*", ".txt");
+            filter.AddFilterItem("text files (*.txt)", "*.txt*", ".txt");
             filter.SetFilterIndex();
-            _ = filter.AddFilterItem("All files (*.*)", "*.*");
+            filter.AddFilterItem("All files (*.*)", "*.*", null);
             saveFileDialog.SetDialogFilter(filter);
             DialogResult dialogRes = saveFileDialog.ShowDialog();
             if (dialogRes != DialogResult.OK)

@@ -8,6 +8,7 @@ using Security.WinTrust;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
+using GalmeRex;
 
 namespace TrlDeskNet {
 	public class TrlDesk_Form : ExtDesk_Form {

@@ -27,7 +27,7 @@ namespace TrlDeskNet {
 			ExtDesk_Form form=(ExtDesk_Form)objForm;
 
 			switch(globalDesk.WindowManagementStyle) {
-			case ExtDesk_Enum_WindowManagementStyle.SingleInstance:
+			case ExtDesk_Enum_WindowManagementStyle.Original:
 				form.Initializing=false;
 				form.Modeless=false;
 				form.ShowDlg();
@@ -36,7 +36,7 @@ namespace TrlDeskNet {
 					Close();
 				break;
 
-			case ExtDesk_Enum_WindowManagementStyle.MultipleInstance:
+			case ExtDesk_Enum_WindowManagementStyle.MDI:
 				if(globalDesk.MdiParent.ShowMenuTabControlx == true) {
 					WindowList_AddTab(form);
 				}
@@ -52,7 +52,7 @@ namespace TrlDeskNet {
 				form.Initializing=false;
 				break;
 
-			case ExtDesk_Enum_WindowManagementStyle.MultipleInstanceWithMouseCapture:
+			case ExtDesk_Enum_WindowManagementStyle.Modeless:
 				form.Modeless=true;
 				form.TopLevel=false;
 				globalDesk.panelChildForms.Controls.Add(form);
@@ -129,15 +129,15 @@ namespace TrlDeskNet {
 		}	//OnClick_FecReportClientSide_SetOff()
 
         private void OnClick_UseMdiContributionCardForm(object sender, EventArgs args) {
-			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.MDIContributionForm;
+			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.MDI;
 		} //OnClick_UseMdiContributionCardForm()
 
         private void OnClick_UseModalContributionCardForm(object sender, EventArgs args) {
-			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.ModalContributionForm;
+			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.Modal;
 		} //OnClick_UseModalContributionCardForm()
 
         private void OnClick_UseModelessContributionCardForm(object sender, EventArgs args) {
-			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.ModelessContributionForm;
+			globalDesk.FormTypeToUseForContributionCard=ExtDesk_Enum_FormType.Modeless;
 		} //OnClick_UseModelessContributionCardForm()
 
         private void OnClick_UseMSWordEditor_SetOn(object sender, EventArgs args) {

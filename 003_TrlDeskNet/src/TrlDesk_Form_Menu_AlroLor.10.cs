@@ -49,7 +49,7 @@ namespace TrlDeskNet
         //==========================================================================================
         //==========================================================================================
 
-        public async void OnLoad(object? sender, EventArgs evArgs)
+        public override async void OnLoad(object? sender, EventArgs evArgs)
         {
             ExtDesk_Form_Menu objWork = base.globalDesk.formMain;
             TrlDesk_Panel_Widget_StartPage? panelStartPage = null;
@@ -172,18 +172,18 @@ namespace TrlDeskNet
 
                 if (eventargs.Button == MouseButtons.Left)
                 {
-                    // A node in Open status has no live window yet, so launching it creates the
-                    // form and marks it Active.
-                    if (node.Status == ExtDesk_WindowTreeNodeStatus.Open)
+                    // A placeholder node has no live window yet, so launching it creates the
+                    // form and marks it FormCreated.
+                    if (node.Status == ExtDesk_WindowTreeNodeStatus.Placeholder)
                     {
                         OpenWindows.SelectedNode = node;
                         await node.LaunchEventHandler(node, new EventArgs());
 
                         // A launch handler that leaves WindowForm null is treated as an error
-                        // rather than marking the node Active.
+                        // rather than marking the node FormCreated.
                         if (node.WindowForm == null) throw new ExtCore_Exception($"Error: WindowForm is null after launching form for {node.Text}");
 
-                        node.Status = ExtDesk_WindowTreeNodeStatus.Active;
+                        node.Status = ExtDesk_WindowTreeNodeStatus.FormCreated;
                     }
                     else
                     {

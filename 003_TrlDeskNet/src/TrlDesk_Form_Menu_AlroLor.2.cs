@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExt;
 using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;

@@ -99,7 +99,7 @@ namespace TrlDeskNet
                 {
                 TrlDesk_List_Log formlistlog = new TrlDesk_List_Log(context);
                 formlistlog.formCreator = (ExtDesk_Form)base.globalDesk.formMain;
-                formlistlog.Searchlog.InitialDateRangeSelection = TrlCore_Enum_ReportDate.Today;
+                formlistlog.Searchlog.InitialDateRangeSelection = (int)ExtCore_Enum_DateFilter.Today;
                 formlistlog.LaunchAsMDIForm(node);
 
                 bool s = false;

@@ -451,9 +451,6 @@ namespace TrlDeskNet
             }
 		}
 
-		public override async void OnLoad(object sender, EventArgs evArgs)// Sample  
-		{}
-
         public void OnKeyPress_TreeView(object sender, KeyPressEventArgs keypresseventargs)// Source
         {
             ExtDeskNet.ExtDesk_Form formMain = this.globalDesk.MdiParent;
@@ -508,13 +505,13 @@ namespace TrlDeskNet
                 ExtDeskNet.ExtDesk_WindowTreeNode treenode = (ExtDeskNet.ExtDesk_WindowTreeNode)this.ctlOpenWindows.SelectedNode;
                 if (treenode == null) return;
 
-                // A node in Menu status has no window yet. Its handler is run once to create one,
-                // and the node is then switched to Window status so later selections activate that
+                // A placeholder node has no window yet. Its handler is run once to create one,
+                // and the node is then switched to FormCreated so later selections activate that
                 // window instead of launching another.
-                if (treenode.Status == ExtDeskNet.ExtDesk_WindowTreeNodeStatus.Menu)
+                if (treenode.Status == ExtDeskNet.ExtDesk_WindowTreeNodeStatus.Placeholder)
                 {
                     await treenode.LaunchEventHandler(treenode, new EventArgs());
-                    treenode.Status = ExtDeskNet.ExtDesk_WindowTreeNodeStatus.Window;
+                    treenode.Status = ExtDeskNet.ExtDesk_WindowTreeNodeStatus.FormCreated;
                     // Focus is returned to the open-window tree so arrow-key browsing can continue
                     // after a window is launched or activated.
                     this.ctlOpenWindows.Focus();
@@ -542,36 +539,7 @@ namespace TrlDeskNet
         }
 
 
-        //- - - OpenWindow events
-        public async void OnTreeNodeMouseClick_OpenWindows(object sender, TreeNodeMouseClickEventArgs eventargs)// Source
-        {
-            //-- Current method being used //-
-            ExtDeskNet.ExtDesk_WindowTreeNode treenode = (ExtDeskNet.ExtDesk_WindowTreeNode)this.ctlOpenWindows.SelectedNode;
-            // A click that leaves no selected node re-enables the forms timer instead of opening
-            // anything.
-            if (treenode == null)
-            {
-                this.formTimer.Enabled = true;
-                return;
-            }
-
-            //-- Capture the menu resources
-            if (treenode.Status == ExtDeskNet.ExtDesk_WindowTreeNodeStatus.Menu)
-            {
-                // This is the same Menu-to-Window transition as the key-up handler. The status
-                // must be set after the awaited launch so a failed launch keeps the node in Menu
-                // status.
-                await treenode.LaunchEventHandler(treenode, new EventArgs());
-                treenode.Status = ExtDeskNet.ExtDesk_WindowTreeNodeStatus.Window;
-                this.ctlOpenWindows.Focus();
-            }
-            else
-            {
-                ExtDeskNet.ExtDesk_Form formContainer = treenode.WindowForm;
-                OnClickWindow(formContainer);
-                this.ctlOpenWindows.Focus();
-            }
-        }
+        //- - - OpenWindow events: OnTreeNodeMouseClick_OpenWindows is in TrlDesk_Form_Menu_AlroLor.10.cs
 
         protected  void PaintClientBG(object sender, PaintEventArgs painteventargs)// Source
         {

@@ -1,30 +1,21 @@
 using System;
-using Syncfusion.Maps.Windows;
 using System.Diagnostics;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
-using Syncfusion.Shared.Base;
-using Syncfusion.Schedule.Base;
 
 using ExtCore;
 using TrlCore;
-using TrlCoreExtension;
 using ExtDeskNet;
 
 
-using TrailBlazer.Source.DesktopForms;
 
-using System.Device.Location;
 
-using ExtCoreExtension;
 using Microsoft.VisualBasic;
-using JaxWeb.Models;
 using Microsoft.Web.WebView2.Core;
 using System.Text.Json;
 using Janus.Windows.CalendarCombo;
 
-using ExtDeskNetWebView2;
 
 
 namespace TrlDeskNet

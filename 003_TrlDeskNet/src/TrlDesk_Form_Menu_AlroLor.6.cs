@@ -5,8 +5,6 @@ namespace TrlDeskNet
 	using System.Windows.Forms;
 
 	using ExtDeskNet;
-	using ExtCoreExtension;
-	using TrlCoreExtension;
 
     using ExtDeskNet = ExtDeskNet;
 
@@ -72,14 +70,14 @@ namespace TrlDeskNet
             for (int rows = 0; rows < context.global.sqldatabasePrimary.sqldashboard.dtable.Rows.Count; ++rows)
             {
                 // GetData loads the given row into the sqldashboard field accessors. IsTemplate,
-                // TableBuildType, Name and DashboardId all read that current row, so they must be
+                // TableType, Name and DashboardId all read that current row, so they must be
                 // read after this call and before the next one.
                 context.global.sqldatabasePrimary.sqldashboard.GetData(rows);
                 // 09/22/23 Exclude TEMPLATE type dashboards
                 if (context.global.sqldatabasePrimary.sqldashboard.IsTemplate.Data)
                     continue;
 				// 09/22/23 Exclude DEFAULT dashboards
-				if (context.global.sqldatabasePrimary.sqldashboard.TableBuildType != ExtCore.TableBuildType.Custom)
+				if (context.global.sqldatabasePrimary.sqldashboard.TableType.Data != 0)
 					continue;
                 // The dashboard id goes with the node so the click handler can open that saved
                 // dashboard. Only custom, non-template rows reach this point, so template and
@@ -94,7 +92,7 @@ namespace TrlDeskNet
             // Each accessory receives treenodeBase, not nodeAccessories, so the dashboard it opens
             // is tied to the dashboard branch.
             nodeAccessories.Create("Notepad",           new ExtDesk_Delegate_GetDashboardInstance(  ExtDeskNet.ExtDesk_RichTextPanel.GetDashboardInstance),              treenodeBase, ExtDesk_Icon.notepad16);
-            nodeAccessories.Create("Trail Blazer IQ",   new ExtDesk_Delegate_GetDashboardInstance(  ExtDesk_WebBrowserPanel.GetDashboardInstance_TrailBlazerIQ),  treenodeBase, ExtDesk_Icon.web_search16);
+            nodeAccessories.Create("Trail Blazer IQ",   new ExtDesk_Delegate_GetDashboardInstance(  ExtDesk_WebBrowserPanel.GetDashboardInstance_SybeTroIQ),  treenodeBase, ExtDesk_Icon.web_search16);
             nodeAccessories.Create("Web Browser",       new ExtDesk_Delegate_GetDashboardInstance(  ExtDesk_WebBrowserPanel.GetDashboardInstance),                treenodeBase, ExtDesk_Icon.web_search16);
 
             if (context.global.Developer)

@@ -24,29 +24,29 @@ namespace TrlDeskNet
             }
             if (context.global.FecFilingModuleActive)
             {
-                // Candidates needs both the FEC filing module and one of the two FEC form modes.
+                // Candidates needs both the FEC filing module and the campaign or PAC mode.
                 // Either condition alone is not enough.
-                if (context.global.ApplMode == AccApplMode.FecForm105 || context.global.ApplMode == AccApplMode.FecForm106) treenodeGroup_List.Create("Candidates", TrlDesk_List_Candidate.Launch, ExtDesk_Icon.pricelist16);
+                if (context.global.ApplMode == 43957 || context.global.ApplMode == 44182) treenodeGroup_List.Create("Candidates", TrlDesk_List_Candidate.Launch, ExtDesk_Icon.pricelist16);
             }
 
-            // The city giving mode has no use for geographic or political subdivisions, so Cities,
+            // The non-profit mode has no use for geographic or political subdivisions, so Cities,
             // Counties, Office Types, Precincts and Wards are all hidden in that mode. A new list
             // of that kind should use the same check.
-            if (context.global.ApplMode != AccApplMode.ZaldaVio_CityGiving) treenodeGroup_List.Create("Cities", TrlDesk_List_City.Launch, ExtDesk_Icon.pricelist16);
+            if (context.global.ApplMode != 43958) treenodeGroup_List.Create("Cities", TrlDesk_List_City.Launch, ExtDesk_Icon.pricelist16);
 
             // The committee and election labels are read from global settings, so these entries
             // can be renamed per installation. They always appear, with no module check.
             treenodeGroup_List.Create(context.global.GetCommitteeLabel(), TrlDesk_List_Committee.Launch, ExtDesk_Icon.pricelist16);
             
-            if (context.global.ApplMode != AccApplMode.ZaldaVio_CityGiving) treenodeGroup_List.Create("Counties", TrlDesk_List_County.Launch, ExtDesk_Icon.pricelist16);
+            if (context.global.ApplMode != 43958) treenodeGroup_List.Create("Counties", TrlDesk_List_County.Launch, ExtDesk_Icon.pricelist16);
 
             treenodeGroup_List.Create(context.global.GetElectionLabel(), TrlDesk_List_Election.Launch, ExtDesk_Icon.pricelist16);
 
             if (context.global.VoteHistoryModuleActive)
             {
-                // Vote history lists are shown only in the FEC form modes, even when the vote
+                // Vote history lists are shown only in the campaign and PAC modes, even when the vote
                 // history module is active.
-                if (context.global.ApplMode == AccApplMode.FecForm105 || context.global.ApplMode == AccApplMode.FecForm106)
+                if (context.global.ApplMode == 43957 || context.global.ApplMode == 44182)
                 {
                     treenodeGroup_List.Create("Elections, Voter History", TrlDesk_List_VoterElection.Launch, ExtDesk_Icon.pricelist16);
                     treenodeGroup_List.Create("Elections, Voting Types", TrlDesk_List_VotedType.Launch, ExtDesk_Icon.pricelist16);
@@ -112,11 +112,11 @@ namespace TrlDeskNet
 
             if (context.global.FecFilingModuleActive) treenodeGroup_List.Create("Non-Monetary Types", TrlDesk_List_NonMonetaryType.Launch, ExtDesk_Icon.pricelist16);
 
-            if (context.global.ApplMode != AccApplMode.ZaldaVio_CityGiving) treenodeGroup_List.Create("Office Types", TrlDesk_List_OfficeType.Launch, ExtDesk_Icon.pricelist16);
+            if (context.global.ApplMode != 43958) treenodeGroup_List.Create("Office Types", TrlDesk_List_OfficeType.Launch, ExtDesk_Icon.pricelist16);
 
             if (context.global.FinancialModuleActive || context.global.DonationManagementModuleActive) treenodeGroup_List.Create("Payment Types", ExtDesk_List_PaymentType.Launch, ExtDesk_Icon.pricelist16);
 
-            if (context.global.ApplMode != AccApplMode.ZaldaVio_CityGiving) treenodeGroup_List.Create("Precincts", TrlDesk_List_Precinct.Launch, ExtDesk_Icon.pricelist16);
+            if (context.global.ApplMode != 43958) treenodeGroup_List.Create("Precincts", TrlDesk_List_Precinct.Launch, ExtDesk_Icon.pricelist16);
 
             if (context.global.TaskManagementModuleActive)
             {
@@ -160,7 +160,7 @@ namespace TrlDeskNet
 
             if (context.global.CanvassingModuleActive) treenodeGroup_List.Create("List Disposition", TrlDesk_List_ListDisposition.Launch, ExtDesk_Icon.sync_databases16);
 
-            if (context.global.ApplMode != AccApplMode.ZaldaVio_CityGiving) treenodeGroup_List.Create("Wards", TrlDesk_List_Ward.Launch, ExtDesk_Icon.pricelist16);
+            if (context.global.ApplMode != 43958) treenodeGroup_List.Create("Wards", TrlDesk_List_Ward.Launch, ExtDesk_Icon.pricelist16);
 
             treenodeGroup_List.Create("Zip Codes", TrlDesk_List_ZipCode.Launch, ExtDesk_Icon.pricelist16);
         }

@@ -8,7 +8,6 @@ using ExtCore;
 using ExtDeskNet;
 using TrlCore;
 using System.Text.Json;
-using ExtCoreExtension;
 using System.IO;
 
 namespace TrlDeskNet

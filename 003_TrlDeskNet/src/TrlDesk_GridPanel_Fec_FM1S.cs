@@ -58,7 +58,7 @@ namespace TrlDeskNet
                     ActionNew_SqlTable_CommitteeRelated();
                     break;
                 default:
-                    throw new ExtCore_Exception(null, ExtCore_Debug.GetSourceFile(), "ActionNew_SqlTable", ExtCore_Debug.GetSourceLine());
+                    throw new ExtCore_Exception((string)null);
             }
         }
 

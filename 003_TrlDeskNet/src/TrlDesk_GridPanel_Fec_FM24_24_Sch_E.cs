@@ -223,7 +223,7 @@ namespace TrlDeskNet
                                     // of each run.
                                     if (flgFirstTimeThrough)
                                         {
-                                        formNotary = new TrlDesk_Compact_Disclosure_FEC_F24_Notary(context);
+                                        formNotary = new TrlDesk_Compact_Disclosure_FEC_F24_Notary(context, this);
                                         formNotary.LaunchAsModalDialog();
 
                                     }

@@ -2,7 +2,6 @@ using System;
 using ExtCore;
 using System.Windows.Forms;
 using TrlCore;
-using Syncfusion.Windows.Forms.Grid;
 
 namespace TrlDeskNet
 {
@@ -101,17 +100,17 @@ namespace TrlDeskNet
 			// Relies on Get_Expenditures having loaded the candidate for this row just before
 			// ActionNew runs.
 			sqlsche.CandidateFecNumber.Text = FECData.sqlcandidate.CandidateFilerId.Text;
-			sqlsche.CandidateLastName.Text = context.Assign_Truncate(FECData.sqlcandidate.LastName.Text);
-			sqlsche.CandidateFirstName.Text = context.Assign_Truncate(FECData.sqlcandidate.FirstName.Text);
-			sqlsche.CandidateMiddleName.Text = context.Assign_Truncate(FECData.sqlcandidate.MiddleName.Text);
-			sqlsche.CandidatePrefix.Text = context.Assign_Truncate(FECData.sqlcandidate.Title.Text);
-			sqlsche.CandidateSuffix.Text = context.Assign_Truncate(FECData.sqlcandidate.Suffix.Text);
+			sqlsche.CandidateLastName.Assign_Truncate(FECData.sqlcandidate.LastName.Text);
+			sqlsche.CandidateFirstName.Assign_Truncate(FECData.sqlcandidate.FirstName.Text);
+			sqlsche.CandidateMiddleName.Assign_Truncate(FECData.sqlcandidate.MiddleName.Text);
+			sqlsche.CandidatePrefix.Assign_Truncate(FECData.sqlcandidate.Title.Text);
+			sqlsche.CandidateSuffix.Assign_Truncate(FECData.sqlcandidate.Suffix.Text);
 
-			sqlsche.CompletingLastName.Text = context.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.LastName.Text);
-			sqlsche.CompletingFirstName.Text = context.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.FirstName.Text);
-			sqlsche.CompletingMiddleName.Text = context.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.MiddleName.Text);
-			sqlsche.CompletingPrefix.Text = context.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.Title.Text);
-			sqlsche.CompletingSuffix.Text = context.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.Suffix.Text);
+			sqlsche.CompletingLastName.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.LastName.Text);
+			sqlsche.CompletingFirstName.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.FirstName.Text);
+			sqlsche.CompletingMiddleName.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.MiddleName.Text);
+			sqlsche.CompletingPrefix.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.Title.Text);
+			sqlsche.CompletingSuffix.Assign_Truncate(formCompact.sqlcommitteexxx.sqlvoterTreasurer.Suffix.Text);
 
 			sqlsche.CandidateOffice.Text = FECData.sqlcandidate.CandidateOfficeTypeCode.Text;
 			sqlsche.CandidateState.Text = FECData.sqlcandidate.CandidateOfficeState.Text;

@@ -1,7 +1,6 @@
 using ExtCore;
 using System.Windows.Forms;
 using TrlCore;
-using Syncfusion.Windows.Forms.Grid;
 
 namespace TrlDeskNet
 {
@@ -50,7 +49,7 @@ namespace TrlDeskNet
 			sqlform2S.AuthCommitteeStreet2.Text = Data.sqlcommitteerelated.sqlcommitteeChild.Address2.Text;
 			sqlform2S.AuthCommitteeCity.Text = Data.sqlcommitteerelated.sqlcommitteeChild.City.Text;
 			sqlform2S.AuthCommitteeState.Text = Data.sqlcommitteerelated.sqlcommitteeChild.State.Text;
-			sqlform2S.AuthCommitteeZipCode.Text = context.Substring(Data.sqlcommitteerelated.sqlcommitteeChild.ZipCode.Text, 0, 5);
+			sqlform2S.AuthCommitteeZipCode.Text = ExtCore_String.Substring(context, Data.sqlcommitteerelated.sqlcommitteeChild.ZipCode.Text, 0, 5);
 		}
 
 		/// <summary>

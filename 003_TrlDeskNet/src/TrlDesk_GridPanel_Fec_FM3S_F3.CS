@@ -8,8 +8,6 @@ using System.Data.SqlClient;
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using ExtCoreExtension;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

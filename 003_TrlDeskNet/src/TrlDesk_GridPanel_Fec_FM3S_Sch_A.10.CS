@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using TrlCoreExtension;
 using TrlCore;
 
 

@@ -4,28 +4,8 @@ using System.Net.Http.Headers;
 
 namespace TrlDeskNet
 {
-    public class TrlDesk_GridPanel_Fec_FM3S_Sch_A : TrlDesk_GridPanel_Fec
+    public partial class TrlDesk_GridPanel_Fec_FM3S_Sch_A : TrlDesk_GridPanel_Fec
     {
-        // Local Variables
-        private decimal AggregateAmount;
-        private decimal OffsetAmount; 
-        private DateTime OffsetDate;
-        private string EntityType;
-        private string FecCandidateOffice;
-        private string formType;
-        private string OffsetMemo;
-        private string strcity;
-        private string strstate;
-        private string TranID;
-        private string zipcode;
-
-        // Global Variables
-        public TrlDesk_Card_Disclosure_Data_FEC FECData;
-        public TrlDesk_Card_Disclosure_FEC formDisclosure;
-        public TrlCore.TrlCore_SqlTable_FEC_Disclosure_Report sqldisclosurereport;
-        public TrlCore.TrlCore_SqlTable_FEC_ScheduleA sqlscha;
-
-
         public void ActionNew_SqlTable_Offsets_E()
         {
             string strElectionCode = "";
@@ -101,13 +81,13 @@ namespace TrlDeskNet
 
                 switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.President:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_President:
                         FecCandidateOffice = "P";
                         break;
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.Representative:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Representative:
                         FecCandidateOffice = "H";
                         break;
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.Senator:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Senator:
                         FecCandidateOffice = "S";
                         break;
                 }
@@ -246,13 +226,13 @@ namespace TrlDeskNet
 
                 switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.President:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_President:
                         FecCandidateOffice = "P";
                         break;
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.Representative:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Representative:
                         FecCandidateOffice = "H";
                         break;
-                    case (int)TrlCore.TrlCore_SqlStatic_Values.Office.Senator:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Senator:
                         FecCandidateOffice = "S";
                         break;
                 }

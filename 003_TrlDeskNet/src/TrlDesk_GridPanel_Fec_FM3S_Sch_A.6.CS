@@ -5,7 +5,6 @@ using Trl = TrlCore;
 using TrlCore;
 
 using ExtCore;
-using ExtCore.Data;
 
 namespace TrlDeskNet
 {

@@ -6,10 +6,7 @@ namespace TrlDeskNet {
     using TrailBlazer;
     using TrlCore;
     using ExtDeskNet;
-    using Syncfusion.DocIO.DLS;
-    using Syncfusion.XlsIO;
     using System.Net.Http;
-    using TrailBlazer.Model.Data;
 
     public partial class TrlDesk_GridPanel_Fec_FM3S_Sch_A : TrlDesk_GridPanel_Fec {
         private bool flgPreGeneral;
@@ -73,7 +70,6 @@ namespace TrlDeskNet {
             context.global.GetLogonCommittee();
         }
 
-        private string TransactionCode { get; set; }
         /// <summary>
         /// This always returns 0, because no interactive edit step exists for this grid.
         /// </summary>

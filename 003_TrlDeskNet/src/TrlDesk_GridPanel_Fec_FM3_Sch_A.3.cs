@@ -217,13 +217,13 @@ namespace TrlDeskNet
                 // still empty.
                 switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case TrlCore.TrlCore_Enum_Core.TypeOfOfficeSought_President:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_President:
                         FecCandidateOffice = "P";
                         break;
-                    case TrlCore.TrlCore_Enum_Core.TypeOfOfficeSought_USHouseofRepresentatives:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Representative:
                         FecCandidateOffice = "H";
                         break;
-                    case TrlCore.TrlCore_Enum_Core.TypeOfOfficeSought_USSenate:
+                    case (int)TrlCore.TrlCore_Enum_Office.US_Senator:
                         FecCandidateOffice = "S";
                         break;
 

@@ -12,23 +12,15 @@ namespace TrlDeskNet
     /// Grid panel for the Schedule A receipts of FEC Form 3. It shows the form text beside the grid
     /// and keeps the disclosure report in use.
     /// </summary>
-    public class TrlDesk_GridPanel_Fec_FM3_Sch_A : TrlDesk_GridPanel_Fec
+    public partial class TrlDesk_GridPanel_Fec_FM3_Sch_A : TrlDesk_GridPanel_Fec
     {
-        public ExtDesk_Layout layout;
-        public TrlDesk_Card_Disclosure_FEC formDisclosure = new TrlDesk_Card_Disclosure_FEC();
-
-        private TrlCore_SqlTable_Contribution sqlcontribution_Partnership;
-
-        public TrlCore_SqlTable_FEC_Disclosure_Report sqldisclosurereport;
-        public TrlCore_SqlTable_FEC_ScheduleA sqlscha;
-
         public override void PreparePanel()
         {
             this.layout = Layout_Ext_GridPanel;
 
             // This reads sqlscha, which only PrepareTable sets, so PrepareTable must run before
             // this method or the call fails with a null reference.
-            TrlDesk_Panel_Fec_FormText_New formtemp = new TrlDesk_Panel_Fec_FormText_New(context: this.context, formcarddisclosure: formDisclosure, formtype: this.sqlscha.FormType, transactionid: this.sqlscha.TransactionId);
+            TrlDesk_Panel_Fec_FormText_New formtemp = new TrlDesk_Panel_Fec_FormText_New(this.context, formDisclosure, this.sqlscha.FormType, this.sqlscha.TransactionId);
             layout.CtrlsCurrent.Add(formtemp);
 
             // The width is in the units used by SetPanelWidth.

@@ -2,7 +2,6 @@ using ExtCore;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TrlCore.Tables;
 using TrlCore;
 using System.Windows.Forms;
 using ExtDeskNet;

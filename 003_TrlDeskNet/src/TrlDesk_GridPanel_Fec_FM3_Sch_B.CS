@@ -705,11 +705,11 @@ namespace TrlDeskNet
             string strLast = "";
             ExtCore_Util.ExtractNameParts(base.context, strTemp, ref strPrefix, ref strSuffix, ref strFirst, ref strMiddle, ref strLast);
             TrlDesk_Card_Disclosure_Line line = new TrlDesk_Card_Disclosure_Line(base.context);
-            line.Append_Name(strMiddle);
-            line.Append_Name(strSuffix);
+            line.Append_Name(strMiddle, true);
+            line.Append_Name(strSuffix, true);
             line.Append_Name(strFirst, false);
-            line.Append_Name(strPrefix);
-            line.Append_Name(strLast);
+            line.Append_Name(strPrefix, true);
+            line.Append_Name(strLast, true);
             return line.ToString();
         }
 
@@ -789,11 +789,11 @@ namespace TrlDeskNet
             string strLast = "";
             ExtCore_Util.ExtractNameParts(base.context, strTemp, ref strPrefix, ref strSuffix, ref strFirst, ref strMiddle, ref strLast);
             TrlDesk_Card_Disclosure_Line line = new TrlDesk_Card_Disclosure_Line(base.context);
-            line.Append_Name(strMiddle);
-            line.Append_Name(strSuffix);
+            line.Append_Name(strMiddle, true);
+            line.Append_Name(strSuffix, true);
             line.Append_Name(strFirst, false);
-            line.Append_Name(strPrefix);
-            line.Append_Name(strLast);
+            line.Append_Name(strPrefix, true);
+            line.Append_Name(strLast, true);
             return line.ToString();
         }
 
@@ -1181,7 +1181,7 @@ namespace TrlDeskNet
                         strElectionOtherDescription = FECData.sqlcontribution.sqlelection.ElectionName.Text;
                     }
                     
-                    if (FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                    if (FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                         strElectionOtherDescription = FECData.sqlcontribution.sqlelection.ElectionName.Text;
 
                     if (FECData.sqlcontribution.ContributionDate.Data >= this.dtBeginningPeriod)
@@ -1274,7 +1274,7 @@ namespace TrlDeskNet
                                 strElectionOtherDescription = FECData.sqlcontribution.sqlelection.ElectionName.Text;
                             }
 
-                            if (FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                            if (FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && FECData.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                                 strElectionOtherDescription = FECData.sqlcontribution.sqlelection.ElectionName.Text;
 
                             if (FECData.sqlcontribution.ContributionDate.Data >= this.dtBeginningPeriod)
@@ -1498,7 +1498,7 @@ namespace TrlDeskNet
                         if (FECData.sqlloanpayment.sqlloan.sqlelection.IsRecountCycleFund.Data)
                             strElectionOtherDescription = FECData.sqlloanpayment.sqlloan.sqlelection.ElectionName.Text;
 
-                        if (FECData.sqlloanpayment.sqlloan.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && FECData.sqlloanpayment.sqlloan.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                        if (FECData.sqlloanpayment.sqlloan.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && FECData.sqlloanpayment.sqlloan.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                             strElectionOtherDescription = FECData.sqlloanpayment.sqlloan.sqlelection.ElectionName.Text;
 
                         BuildName_Lender();
@@ -1789,7 +1789,7 @@ namespace TrlDeskNet
                         else
                             zipcode = FECData.sqlexpenditure.sqlpayeeMemo.ZipCode.Text;
                         ElectionID = FECData.sqlexpenditure.ElectionId.Data;
-                        if (FECData.sqlexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && FECData.sqlexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                        if (FECData.sqlexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && FECData.sqlexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                             strElectionOtherDescription = FECData.sqlexpenditure.sqlinvoice.sqlelection.ElectionName.Text;
 
                         if (ElectionID == 0)
@@ -2057,7 +2057,7 @@ namespace TrlDeskNet
                     if (this.sqlCCexpenditure.sqlinvoice.sqlelection.IsRecountCycleFund.Data)
                         strElectionOtherDescription = this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionName.Text;
 
-                    if (this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                    if (this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                         strElectionOtherDescription = this.sqlCCexpenditure.sqlinvoice.sqlelection.ElectionName.Text;
 
                     if (ElectionID == 0)
@@ -2262,7 +2262,7 @@ namespace TrlDeskNet
                         if (FECData.sqlcontributionrefund.sqlcontribution.sqlelection.IsRecountCycleFund.Data)
                             strElectionOtherDescription = FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionName.Text;
 
-                        if (FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.General && FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)Enums.ElectionType.Primary)
+                        if (FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.General && FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionTypeId.Data != (int)TrlCore_Enum_ElectionType.Primary)
                             strElectionOtherDescription = FECData.sqlcontributionrefund.sqlcontribution.sqlelection.ElectionName.Text;
 
                         CreateRecord();

@@ -1,11 +1,9 @@
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskNetExtension;
 using System;
 using System.Windows.Forms;
 using TrailBlazer;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

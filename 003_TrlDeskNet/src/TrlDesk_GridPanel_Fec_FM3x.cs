@@ -7,6 +7,7 @@ namespace TrlDeskNet
 	using TrlCore;
 	using ExtCore;
 	using ExtDeskNet;
+	using FecDisclosure;
 	public class TrlDesk_GridPanel_Fec_FM3x : TrlDesk_GridPanel
 	{
 		#region Variables
@@ -262,12 +263,8 @@ namespace TrlDeskNet
 			sqlform3x.Line24_ColB_IndependentExpenditures.Data = decCycleTotalExpIndependent + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline24);
 			sqlform3x.Line25_ColB_CoordinatedExpendituresMadeByPartyCommittees.Data = decCycleTotalExpPrtyCoordinated + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline25);
 			sqlform3x.Line26_ColB_LoanRepaymentsMade.Data = decCycleTotalExpLoanPaymentOTH + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline26);
-			// This column B field is named for line 206 but reads the line 27 key and fills the
-			// line 27 grid column. Field names are kept as the form record defines them.
-			sqlform3x.Line206_ColB_LoansMade.Data = 0m + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline27);
-			// The field named Line27 holds the 28(a) refunds to individuals. The grid column shows
-			// it as 28(a).
-			sqlform3x.Line27_ColB_ContributionRefundsToIndividuals.Data = decCycleTotalrefundIND + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28ai);
+			sqlform3x.Line27_ColB_LoansMade.Data = 0m + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline27);
+			sqlform3x.Line28a_ColB_ContributionRefundsToIndividuals.Data = decCycleTotalrefundIND + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28ai);
 			sqlform3x.Line28b_ColB_ContributionRefundsToPoliticalPartyCommittees.Data = decCycleTotalrefundPPC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28aii);
 			sqlform3x.Line28c_ColB_ContributionRefundsToOtherPoliticalCommittees.Data = decCycleTotalrefundPAC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28aiii);
 			sqlform3x.Line28d_ColB_TotalContributionRefunds.Data = decCycleTotalrefund + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28b);
@@ -1569,8 +1566,8 @@ namespace TrlDeskNet
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line24_ColB_IndependentExpenditures, "24. Cycle Independent Expenditures [Col=103]", 80);
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line25_ColB_CoordinatedExpendituresMadeByPartyCommittees, "25. Cycle Coordinated Expenditures Made by Party Committees [Col=104]", 80);
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line26_ColB_LoanRepaymentsMade, "26. Cycle Loan Repayments Made [Col=105]", 80);
-			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line206_ColB_LoansMade, "27. Cycle Loans Made [Col=106]", 80);
-			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line27_ColB_ContributionRefundsToIndividuals, "28(a) Cycle Individuals/Persons [Col=107]", 80);
+			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line27_ColB_LoansMade, "27. Cycle Loans Made [Col=106]", 80);
+			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line28a_ColB_ContributionRefundsToIndividuals, "28(a) Cycle Individuals/Persons [Col=107]", 80);
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line28b_ColB_ContributionRefundsToPoliticalPartyCommittees, "28(b) Cycle Political Party Committees [Col=108]", 80);
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line28c_ColB_ContributionRefundsToOtherPoliticalCommittees, "28(c) Cycle Other Political Committees [Col=109]", 80);
 			Datagridunit.CreateTextBoxColumn_Format2(sqlform3x.Line28d_ColB_TotalContributionRefunds, "28(d) Cycle Total Contributions Refunds [Col=110]", 80);

@@ -3,7 +3,6 @@ using System.Data;
 using ExtCore;
 using System.Windows.Forms;
 using TrlCore;
-using ExtFec;
 
 namespace TrlDeskNet
 {

@@ -140,30 +140,30 @@ namespace TrlDeskNet
             switch (this.FECData.sqlexpenditure.sqlpayeeMemo.CreditorTypeCode.Text)
             {
                 case "OTH":
-                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text);
-                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text);
+                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text, true);
+                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text, true);
                     if (line.ToString() == "")
-                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text);
+                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text, true);
                     break;
                 case "CAN":
                 case "EMP":
-                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text);
-                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text);
+                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text, true);
+                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text, true);
                     if (line.ToString() == "")
-                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text);
+                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text, true);
                     break;
                 case "ICV":
-                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text);
+                    line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text, true);
                     break;
                 case "UCV":
                     if (this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text.Length > 0)
                     {
-                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text);
+                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.CompanyName.Text, true);
                     }
                     else
                     {
-                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text);
-                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text);
+                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.LastName.Text, true);
+                        line.Append_Name(this.FECData.sqlexpenditure.sqlpayeeMemo.FirstName.Text, true);
                     }
                     break;
 

@@ -44,7 +44,7 @@ namespace TrlDeskNet
             // notice, which is marked F6N.
             if (formCompact.ctlAmendment.Checked) // -----------------AMENDMENT
             {
-                sqlform6.newV8_01_oldF6_01.Text = "F6A";
+                sqlform6.FormType.Text = "F6A";
 
                 TrlDesk_Compact_Disclosure_FEC_Form6_AmendDate formAmendDate = new TrlDesk_Compact_Disclosure_FEC_Form6_AmendDate(context, formDisclosure);
                 formAmendDate.LaunchAsModalDialog();
@@ -52,25 +52,25 @@ namespace TrlDeskNet
                 {
                     // The amendment date is stored as a yyyyMMdd integer, e.g. 14 March 2024
                     // becomes 20240314. The dialog is freed even if parsing throws.
-                    sqlform6.newV8_03_oldnotus.Data = Int32.Parse(formAmendDate.ctlDate.Value.ToString("yyyyMMdd"));
+                    sqlform6.OriginalAmendmentDate.Data = Int32.Parse(formAmendDate.ctlDate.Value.ToString("yyyyMMdd"));
                 }
                 finally
                 {
                     formAmendDate.FreeResources();
                 }
             }
-            else sqlform6.newV8_01_oldF6_01.Text = "F6N";
-            sqlform6.newV8_02_oldF6_02.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
+            else sqlform6.FormType.Text = "F6N";
+            sqlform6.FecNumber.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
 
-            sqlform6.newV8_04_oldF6_03.Assign_Truncate(context.global.sqlcommitteeMaster.CommitteeName.Text);
-            sqlform6.newV8_05_oldF6_04.Assign_Truncate(context.global.sqlcommitteeMaster.Address1.Text);
-            sqlform6.newV8_06_oldF6_05.Assign_Truncate(context.global.sqlcommitteeMaster.Address2.Text);
-            sqlform6.newV8_07_oldF6_06.Assign_Truncate(context.global.sqlcommitteeMaster.City.Text);
-            sqlform6.newV8_08_oldF6_07.Assign_Truncate(context.global.sqlcommitteeMaster.State.Text);
+            sqlform6.CommitteeName.Assign_Truncate(context.global.sqlcommitteeMaster.CommitteeName.Text);
+            sqlform6.Street1.Assign_Truncate(context.global.sqlcommitteeMaster.Address1.Text);
+            sqlform6.Street2.Assign_Truncate(context.global.sqlcommitteeMaster.Address2.Text);
+            sqlform6.City.Assign_Truncate(context.global.sqlcommitteeMaster.City.Text);
+            sqlform6.State.Assign_Truncate(context.global.sqlcommitteeMaster.State.Text);
             // Hyphens are stripped before truncation, so a ZIP+4 such as 12345-6789 keeps all nine
             // digits.
-            sqlform6.newV8_09_oldF6_08.Assign_Truncate(context.global.sqlcommitteeMaster.ZipCode.Text.Replace("-", ""));
-            sqlform6.newV8_10_oldF6_09.Text = context.global.sqlcommitteeMaster.CandidateFECNumber.Text;
+            sqlform6.ZipCode.Assign_Truncate(context.global.sqlcommitteeMaster.ZipCode.Text.Replace("-", ""));
+            sqlform6.CandidateFecNumber.Text = context.global.sqlcommitteeMaster.CandidateFECNumber.Text;
             sqlform6.newUnuse_oldF6_10.Assign_Truncate(context.global.sqlcommitteeMaster.CandidateName.Text);
 
             // CANDIDATE NAME
@@ -87,13 +87,13 @@ namespace TrlDeskNet
             // The condition is built by concatenating the numeric contact id.
             sqlst.strWhere = sqlst.ContactId.SqlColName + "=" + context.global.sqlcommitteeMaster.CandidateContactId.Data;
             sqlst.Conditional = true;
-            if (sqlst.SqlRead() == SqlCode.OK)
+            if (sqlst.SqlRead() == (int)SqlResult.OK)
             {
-                sqlform6.newV8_11_oldF6_10.Assign_Truncate(sqlst.LastName.Text);
-                sqlform6.newV8_12_oldF6_11.Assign_Truncate(sqlst.FirstName.Text);
-                sqlform6.newV8_13_oldF6_12.Assign_Truncate(sqlst.MiddleName.Text);
-                sqlform6.newV8_14_oldF6_13.Assign_Truncate(sqlst.Title.Text);
-                sqlform6.newV8_15_oldF6_14.Assign_Truncate(sqlst.Suffix.Text);
+                sqlform6.CandidateLastName.Assign_Truncate(sqlst.LastName.Text);
+                sqlform6.CandidateFirstName.Assign_Truncate(sqlst.FirstName.Text);
+                sqlform6.CandidateMiddleName.Assign_Truncate(sqlst.MiddleName.Text);
+                sqlform6.CandidatePrefix.Assign_Truncate(sqlst.Title.Text);
+                sqlform6.CandidateSuffix.Assign_Truncate(sqlst.Suffix.Text);
             }
             else
             {
@@ -107,34 +107,34 @@ namespace TrlDeskNet
                 // title, first, middle, last and suffix instead. The parts start empty so that any
                 // part the split leaves alone is stored as an empty string.
                 ExtCore_Util.ExtractNameParts(context, context.global.sqlcommitteeMaster.CandidateName.Text, ref strTitle, ref strFirstName, ref strMiddleName, ref strLastName, ref strSuffix);
-                sqlform6.newV8_11_oldF6_10.Assign_Truncate(strLastName);
-                sqlform6.newV8_12_oldF6_11.Assign_Truncate(strFirstName);
-                sqlform6.newV8_13_oldF6_12.Assign_Truncate(strMiddleName);
-                sqlform6.newV8_14_oldF6_13.Assign_Truncate(strTitle);
-                sqlform6.newV8_15_oldF6_14.Assign_Truncate(strSuffix);
+                sqlform6.CandidateLastName.Assign_Truncate(strLastName);
+                sqlform6.CandidateFirstName.Assign_Truncate(strFirstName);
+                sqlform6.CandidateMiddleName.Assign_Truncate(strMiddleName);
+                sqlform6.CandidatePrefix.Assign_Truncate(strTitle);
+                sqlform6.CandidateSuffix.Assign_Truncate(strSuffix);
             }
             // Office sought is stored as a code and mapped to the one-letter office used on the
             // form: P, H or S. Any other code leaves the field empty.
             switch (context.global.sqlcommitteeMaster.OfficeSought.Data)
             {
-                case 10526: sqlform6.newV8_16_oldF6_15.Text = "P"; break;
-                case 10519: sqlform6.newV8_16_oldF6_15.Text = "H"; break;
-                case 10518: sqlform6.newV8_16_oldF6_15.Text = "S"; break;
-                default: sqlform6.newV8_16_oldF6_15.Text = ""; break;
+                case 10526: sqlform6.CandidateOffice.Text = "P"; break;
+                case 10519: sqlform6.CandidateOffice.Text = "H"; break;
+                case 10518: sqlform6.CandidateOffice.Text = "S"; break;
+                default: sqlform6.CandidateOffice.Text = ""; break;
             }
-            sqlform6.newV8_17_oldF6_16.Text = context.global.sqlcommitteeMaster.JurisdictionState.Text;
+            sqlform6.CandidateState.Text = context.global.sqlcommitteeMaster.JurisdictionState.Text;
             // A blank district is stored as 0 and the disclosure form gets a warning instead of
             // stopping. A value that is not blank must parse as an integer, otherwise Int32.Parse
             // throws.
             if (context.global.sqlcommitteeMaster.JurisdictionCD.Text == "")
             {
                 formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc(), "", "CD information missing in committee set up.", context.global.sqlcommitteeMaster);
-                sqlform6.newV8_18_oldF6_17.Data = 0;
+                sqlform6.CandidateDistrict.Data = 0;
             }
-            else sqlform6.newV8_18_oldF6_17.Data = Int32.Parse(context.global.sqlcommitteeMaster.JurisdictionCD.Text);
+            else sqlform6.CandidateDistrict.Data = Int32.Parse(context.global.sqlcommitteeMaster.JurisdictionCD.Text);
 
             // The signing date is today's local date, also written as a yyyyMMdd integer.
-            sqlform6.newV8_24_oldF6_23.Data = Int32.Parse(DateTime.Now.ToString("yyyyMMdd"));
+            sqlform6.DateSigned.Data = Int32.Parse(DateTime.Now.ToString("yyyyMMdd"));
 
             // The treasurer goes through the same lookup as the candidate: first the contact
             // record, and failing that, the parsed TreasurerName text.
@@ -146,13 +146,13 @@ namespace TrlDeskNet
             sqlst.SelectColumn(sqlst.Suffix);
             sqlst.strWhere = sqlst.ContactId.SqlColName + "=" + context.global.sqlcommitteeMaster.TreasurerContactId.Data;
             sqlst.Conditional = true;
-            if (sqlst.SqlRead() == SqlCode.OK)
+            if (sqlst.SqlRead() == (int)SqlResult.OK)
             {
-                sqlform6.newV8_19_oldF6_18.Assign_Truncate(sqlst.LastName.Text);
-                sqlform6.newV8_20_oldF6_19.Assign_Truncate(sqlst.FirstName.Text);
-                sqlform6.newV8_21_oldF6_20.Assign_Truncate(sqlst.MiddleName.Text);
-                sqlform6.newV8_22_oldF6_21.Assign_Truncate(sqlst.Title.Text);
-                sqlform6.newV8_23_oldF6_22.Assign_Truncate(sqlst.Suffix.Text);
+                sqlform6.SignerLastName.Assign_Truncate(sqlst.LastName.Text);
+                sqlform6.SignerFirstName.Assign_Truncate(sqlst.FirstName.Text);
+                sqlform6.SignerMiddleName.Assign_Truncate(sqlst.MiddleName.Text);
+                sqlform6.SignerPrefix.Assign_Truncate(sqlst.Title.Text);
+                sqlform6.SignerSuffix.Assign_Truncate(sqlst.Suffix.Text);
             }
             else
             {
@@ -163,11 +163,11 @@ namespace TrlDeskNet
                 strSuffix = "";
 
                 ExtCore_Util.ExtractNameParts(context, context.global.sqlcommitteeMaster.TreasurerName.Text, ref strTitle, ref strFirstName, ref strMiddleName, ref strLastName, ref strSuffix);
-                sqlform6.newV8_19_oldF6_18.Assign_Truncate(strLastName);
-                sqlform6.newV8_20_oldF6_19.Assign_Truncate(strFirstName);
-                sqlform6.newV8_21_oldF6_20.Assign_Truncate(strMiddleName);
-                sqlform6.newV8_22_oldF6_21.Assign_Truncate(strTitle);
-                sqlform6.newV8_23_oldF6_22.Assign_Truncate(strSuffix);
+                sqlform6.SignerLastName.Assign_Truncate(strLastName);
+                sqlform6.SignerFirstName.Assign_Truncate(strFirstName);
+                sqlform6.SignerMiddleName.Assign_Truncate(strMiddleName);
+                sqlform6.SignerPrefix.Assign_Truncate(strTitle);
+                sqlform6.SignerSuffix.Assign_Truncate(strSuffix);
             }
         }
 
@@ -190,22 +190,22 @@ namespace TrlDeskNet
             // Freezing after the two id columns keeps them in view when the grid scrolls sideways.
             Datagridunit.Freeze();
 
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_01_oldF6_01, "F6_001", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_02_oldF6_02, "F6_002", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_03_oldnotus, "F6_003", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_04_oldF6_03, "F6_004", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_05_oldF6_04, "F6_005", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_06_oldF6_05, "F6_006", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_07_oldF6_06, "F6_007", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_08_oldF6_07, "F6_008", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_09_oldF6_08, "F6_009", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_10_oldF6_09, "F6_010", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_16_oldF6_15, "F6_016", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_17_oldF6_16, "F6_017", 60);
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_18_oldF6_17, "F6_018", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.FormType, "F6_001", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.FecNumber, "F6_002", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.OriginalAmendmentDate, "F6_003", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.CommitteeName, "F6_004", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.Street1, "F6_005", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.Street2, "F6_006", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.City, "F6_007", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.State, "F6_008", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.ZipCode, "F6_009", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.CandidateFecNumber, "F6_010", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.CandidateOffice, "F6_016", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.CandidateState, "F6_017", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.CandidateDistrict, "F6_018", 60);
             // The signing-date column is labeled F6_044 rather than following the field's index
             // like the other columns.
-            Datagridunit.CreateTextBoxColumn(sqlform6.newV8_24_oldF6_23, "F6_044", 60);
+            Datagridunit.CreateTextBoxColumn(sqlform6.DateSigned, "F6_044", 60);
 
             // The width is sized to fit the two frozen 30-pixel columns plus the fourteen 60-pixel
             // columns.

@@ -88,24 +88,24 @@ namespace TrlDeskNet
             this.sqlform65.Include.Data = true;
             this.sqlform65.F65_RptId.Data = this.sqldisclosurereport.RecordID;
 
-            this.sqlform65.NewF65_01_oldF65_01.Text = "F65";
-            this.sqlform65.NewF65_02_oldF65_02.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
-            this.sqlform65.NewF65_04_oldF65_03.Text = this.strEntityType;
+            this.sqlform65.FormType.Text = "F65";
+            this.sqlform65.FecNumber.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
+            this.sqlform65.EntityType.Text = this.strEntityType;
 
             // Contribution rows use Assign_Truncate, while the two loan fillers assign Text
             // directly, so over-length loan values are not cut here.
             this.sqlform65.NewUnused_oldF65_04.Assign_Truncate(this.strName);
-            this.sqlform65.NewF65_05_oldF65_04_derived.Assign_Truncate(this.strNameOrganization);
-            this.sqlform65.NewF65_06_oldF65_04_derived.Assign_Truncate(this.strNameLast);
-            this.sqlform65.NewF65_07_oldF65_04_derived.Assign_Truncate(this.strNameFirst);
-            this.sqlform65.NewF65_08_oldF65_04_derived.Assign_Truncate(this.strNameMiddle);
-            this.sqlform65.NewF65_09_oldF65_04_derived.Assign_Truncate(this.strNamePrefix);
-            this.sqlform65.NewF65_10_oldF65_04_derived.Assign_Truncate(this.strNameSuffix);
+            this.sqlform65.OrganizationName.Assign_Truncate(this.strNameOrganization);
+            this.sqlform65.LastName.Assign_Truncate(this.strNameLast);
+            this.sqlform65.FirstName.Assign_Truncate(this.strNameFirst);
+            this.sqlform65.MiddleName.Assign_Truncate(this.strNameMiddle);
+            this.sqlform65.Prefix.Assign_Truncate(this.strNamePrefix);
+            this.sqlform65.Suffix.Assign_Truncate(this.strNameSuffix);
 
-            this.sqlform65.NewF65_11_oldF65_05.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.Street);
-            this.sqlform65.NewF65_12_oldF65_06.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.Street2);
-            this.sqlform65.NewF65_13_oldF65_07.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.City);
-            this.sqlform65.NewF65_14_oldF65_08.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.State);
+            this.sqlform65.Street.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.Street);
+            this.sqlform65.Street2.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.Street2);
+            this.sqlform65.City.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.City);
+            this.sqlform65.State.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.sqladdressHome.State);
 
             string g_ZipCode;
             // Only the first five zip characters are kept, so "12345-6789" becomes "12345".
@@ -119,19 +119,19 @@ namespace TrlDeskNet
                 g_ZipCode = this.FECData.sqlcontribution.sqlvoter.sqladdressHome.ZipCode.Text;
             }
 
-            this.sqlform65.NewF65_15_oldF65_09.Assign_Truncate(g_ZipCode);
-            this.sqlform65.NewF65_19_oldF65_10.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.Employer);
-            this.sqlform65.NewF65_20_oldF65_11.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.Occupation);
+            this.sqlform65.ZipCode.Assign_Truncate(g_ZipCode);
+            this.sqlform65.Employer.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.Employer);
+            this.sqlform65.Occupation.Assign_Truncate(this.FECData.sqlcontribution.sqlvoter.Occupation);
 
             // The date is stored as an integer in yyyyMMdd form, so 7 March 2024 becomes 20240307.
             // The format uses the current culture's calendar.
-            this.sqlform65.NewF65_17_oldF65_12.Data = int.Parse(this.FECData.sqlcontribution.ContributionDate.Data.ToString("yyyyMMdd"));
-            this.sqlform65.NewF65_18_oldF65_13.Data = this.FECData.sqlcontribution.Amount.Data;
+            this.sqlform65.ContributionDate.Data = int.Parse(this.FECData.sqlcontribution.ContributionDate.Data.ToString("yyyyMMdd"));
+            this.sqlform65.Amount.Data = this.FECData.sqlcontribution.Amount.Data;
 
             // The filer id is copied only for CCM and PAC entity types. Other types leave the
             // field as it was.
             if (this.strEntityType == "CCM" || this.strEntityType == "PAC")
-                this.sqlform65.NewF65_16_oldF65_14.Text = this.FECData.sqlcontribution.sqlvoter.EntityFilerId.Text;
+                this.sqlform65.ContributorFecID.Text = this.FECData.sqlcontribution.sqlvoter.EntityFilerId.Text;
 
             if (this.strEntityType == "CCM")
             {
@@ -158,15 +158,15 @@ namespace TrlDeskNet
                 // Office codes map to P, H or S. Any other office leaves an empty code.
                 switch (this.context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.PRESIDENT:
+                    case (int)TrlCore_Enum_Office.US_President:
                         this.sqlform65.NewUnused_oldF65_17.Text = "P";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.HOUSE:
+                    case (int)TrlCore_Enum_Office.US_Representative:
                         this.sqlform65.NewUnused_oldF65_17.Text = "H";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.SENATE:
+                    case (int)TrlCore_Enum_Office.US_Senator:
                         this.sqlform65.NewUnused_oldF65_17.Text = "S";
                         break;
 
@@ -186,7 +186,7 @@ namespace TrlDeskNet
             // The transaction id built in Get_Contributions or Get_Loans becomes column 3. It is
             // "F65-CN", "SA11B-CN", "F65-LN" or "F65-LNG" followed by the record id, for example
             // "F65-CN42".
-            this.sqlform65.NewF65_03_oldF65_27.Text = this.strTranID;
+            this.sqlform65.TransactionID.Text = this.strTranID;
         }
 
         public void ActionNew_SqlTable_Loans_Gaurantee()
@@ -194,24 +194,24 @@ namespace TrlDeskNet
             this.sqlform65.Include.Data = true;
             this.sqlform65.F65_RptId.Data = this.sqldisclosurereport.RecordID;
 
-            this.sqlform65.NewF65_01_oldF65_01.Text = "F65";
-            this.sqlform65.NewF65_02_oldF65_02.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
-            this.sqlform65.NewF65_04_oldF65_03.Text = this.strEntityType;
+            this.sqlform65.FormType.Text = "F65";
+            this.sqlform65.FecNumber.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
+            this.sqlform65.EntityType.Text = this.strEntityType;
 
             this.sqlform65.NewUnused_oldF65_04.Text = this.strName;
-            this.sqlform65.NewF65_05_oldF65_04_derived.Text = this.strNameOrganization;
-            this.sqlform65.NewF65_06_oldF65_04_derived.Text = this.strNameLast;
-            this.sqlform65.NewF65_07_oldF65_04_derived.Text = this.strNameFirst;
-            this.sqlform65.NewF65_08_oldF65_04_derived.Text = this.strNameMiddle;
-            this.sqlform65.NewF65_09_oldF65_04_derived.Text = this.strNamePrefix;
-            this.sqlform65.NewF65_10_oldF65_04_derived.Text = this.strNameSuffix;
+            this.sqlform65.OrganizationName.Text = this.strNameOrganization;
+            this.sqlform65.LastName.Text = this.strNameLast;
+            this.sqlform65.FirstName.Text = this.strNameFirst;
+            this.sqlform65.MiddleName.Text = this.strNameMiddle;
+            this.sqlform65.Prefix.Text = this.strNamePrefix;
+            this.sqlform65.Suffix.Text = this.strNameSuffix;
 
-            this.sqlform65.NewF65_11_oldF65_05.Text = this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.Street.Text;
-            this.sqlform65.NewF65_12_oldF65_06.Text = this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.Street2.Text;
+            this.sqlform65.Street.Text = this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.Street.Text;
+            this.sqlform65.Street2.Text = this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.Street2.Text;
             // City and state come from strCity and strState, which Get_Loans sets from the
             // guarantor's home address before calling ActionNew.
-            this.sqlform65.NewF65_13_oldF65_07.Text = this.strCity;
-            this.sqlform65.NewF65_14_oldF65_08.Text = this.strState;
+            this.sqlform65.City.Text = this.strCity;
+            this.sqlform65.State.Text = this.strState;
 
             string g_ZipCode;
             if (this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.ZipCode.Text.Length > 5)
@@ -222,16 +222,16 @@ namespace TrlDeskNet
             {
                 g_ZipCode = this.FECData.sqlloanguarantee.sqlvoter.sqladdressHome.ZipCode.Text;
             }
-            this.sqlform65.NewF65_15_oldF65_09.Text = g_ZipCode;
+            this.sqlform65.ZipCode.Text = g_ZipCode;
 
-            this.sqlform65.NewF65_19_oldF65_10.Text = this.FECData.sqlloanguarantee.sqlvoter.Employer.Text;
-            this.sqlform65.NewF65_20_oldF65_11.Text = this.FECData.sqlloanguarantee.sqlvoter.Occupation.Text;
+            this.sqlform65.Employer.Text = this.FECData.sqlloanguarantee.sqlvoter.Employer.Text;
+            this.sqlform65.Occupation.Text = this.FECData.sqlloanguarantee.sqlvoter.Occupation.Text;
 
-            this.sqlform65.NewF65_17_oldF65_12.Data = int.Parse(this.FECData.sqlloan.Date.Data.ToString("yyyyMMdd"));
-            this.sqlform65.NewF65_18_oldF65_13.Data = this.FECData.sqlloan.Amount.Data;
+            this.sqlform65.ContributionDate.Data = int.Parse(this.FECData.sqlloan.Date.Data.ToString("yyyyMMdd"));
+            this.sqlform65.Amount.Data = this.FECData.sqlloan.Amount.Data;
 
             if (this.strEntityType == "CCM" || this.strEntityType == "PAC")
-                this.sqlform65.NewF65_16_oldF65_14.Text = this.FECData.sqlloanguarantee.sqlvoter.EntityFilerId.Text;
+                this.sqlform65.ContributorFecID.Text = this.FECData.sqlloanguarantee.sqlvoter.EntityFilerId.Text;
 
             if (this.strEntityType == "CAN")
             {
@@ -240,15 +240,15 @@ namespace TrlDeskNet
 
                 switch (this.context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.PRESIDENT:
+                    case (int)TrlCore_Enum_Office.US_President:
                         this.sqlform65.NewUnused_oldF65_17.Text = "P";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.HOUSE:
+                    case (int)TrlCore_Enum_Office.US_Representative:
                         this.sqlform65.NewUnused_oldF65_17.Text = "H";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.SENATE:
+                    case (int)TrlCore_Enum_Office.US_Senator:
                         this.sqlform65.NewUnused_oldF65_17.Text = "S";
                         break;
 
@@ -263,7 +263,7 @@ namespace TrlDeskNet
                     this.sqlform65.NewUnused_oldF65_19.Data = int.Parse(this.context.global.sqlcommitteeMaster.JurisdictionCD.Text);
             }
 
-            this.sqlform65.NewF65_03_oldF65_27.Text = this.strTranID;
+            this.sqlform65.TransactionID.Text = this.strTranID;
         }
 
         public void ActionNew_SqlTable_Loans_Lender()
@@ -271,24 +271,24 @@ namespace TrlDeskNet
             this.sqlform65.Include.Data = true;
             this.sqlform65.F65_RptId.Data = this.sqldisclosurereport.RecordID;
 
-            this.sqlform65.NewF65_01_oldF65_01.Text = "F65";
-            this.sqlform65.NewF65_02_oldF65_02.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
-            this.sqlform65.NewF65_04_oldF65_03.Text = this.strEntityType;
+            this.sqlform65.FormType.Text = "F65";
+            this.sqlform65.FecNumber.Text = this.context.global.sqlcommitteeMaster.FECNumber.Text;
+            this.sqlform65.EntityType.Text = this.strEntityType;
 
             this.sqlform65.NewUnused_oldF65_04.Text = this.strName;
-            this.sqlform65.NewF65_05_oldF65_04_derived.Text = this.strNameOrganization;
-            this.sqlform65.NewF65_06_oldF65_04_derived.Text = this.strNameLast;
-            this.sqlform65.NewF65_07_oldF65_04_derived.Text = this.strNameFirst;
-            this.sqlform65.NewF65_08_oldF65_04_derived.Text = this.strNameMiddle;
-            this.sqlform65.NewF65_09_oldF65_04_derived.Text = this.strNamePrefix;
-            this.sqlform65.NewF65_10_oldF65_04_derived.Text = this.strNameSuffix;
+            this.sqlform65.OrganizationName.Text = this.strNameOrganization;
+            this.sqlform65.LastName.Text = this.strNameLast;
+            this.sqlform65.FirstName.Text = this.strNameFirst;
+            this.sqlform65.MiddleName.Text = this.strNameMiddle;
+            this.sqlform65.Prefix.Text = this.strNamePrefix;
+            this.sqlform65.Suffix.Text = this.strNameSuffix;
 
-            this.sqlform65.NewF65_11_oldF65_05.Text = this.FECData.sqlloan.sqllender.Street.Text;
-            this.sqlform65.NewF65_12_oldF65_06.Text = this.FECData.sqlloan.sqllender.Street2.Text;
+            this.sqlform65.Street.Text = this.FECData.sqlloan.sqllender.Street.Text;
+            this.sqlform65.Street2.Text = this.FECData.sqlloan.sqllender.Street2.Text;
             // City and state come from the lender's zip code record, set in Get_Loans, not from
             // the lender's own address fields.
-            this.sqlform65.NewF65_13_oldF65_07.Text = this.strCity;
-            this.sqlform65.NewF65_14_oldF65_08.Text = this.strState;
+            this.sqlform65.City.Text = this.strCity;
+            this.sqlform65.State.Text = this.strState;
 
             string g_ZipCode;
             if (this.FECData.sqlloan.sqllender.ZipCode.Text.Length > 5)
@@ -299,16 +299,16 @@ namespace TrlDeskNet
             {
                 g_ZipCode = this.FECData.sqlloan.sqllender.ZipCode.Text;
             }
-            this.sqlform65.NewF65_15_oldF65_09.Text = g_ZipCode;
+            this.sqlform65.ZipCode.Text = g_ZipCode;
 
-            this.sqlform65.NewF65_19_oldF65_10.Text = this.FECData.sqlloan.sqllender.Employer.Text;
-            this.sqlform65.NewF65_20_oldF65_11.Text = this.FECData.sqlloan.sqllender.Occupation.Text;
+            this.sqlform65.Employer.Text = this.FECData.sqlloan.sqllender.Employer.Text;
+            this.sqlform65.Occupation.Text = this.FECData.sqlloan.sqllender.Occupation.Text;
 
-            this.sqlform65.NewF65_17_oldF65_12.Data = int.Parse(this.FECData.sqlloan.Date.Data.ToString("yyyyMMdd"));
-            this.sqlform65.NewF65_18_oldF65_13.Data = this.FECData.sqlloan.Amount.Data;
+            this.sqlform65.ContributionDate.Data = int.Parse(this.FECData.sqlloan.Date.Data.ToString("yyyyMMdd"));
+            this.sqlform65.Amount.Data = this.FECData.sqlloan.Amount.Data;
 
             if (this.strEntityType == "CCM" || this.strEntityType == "PAC")
-                this.sqlform65.NewF65_16_oldF65_14.Text = this.FECData.sqlloan.sqllender.EntityFilerId.Text;
+                this.sqlform65.ContributorFecID.Text = this.FECData.sqlloan.sqllender.EntityFilerId.Text;
 
             if (this.strEntityType == "CAN")
             {
@@ -317,15 +317,15 @@ namespace TrlDeskNet
 
                 switch (this.context.global.sqlcommitteeMaster.OfficeSought.Data)
                 {
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.PRESIDENT:
+                    case (int)TrlCore_Enum_Office.US_President:
                         this.sqlform65.NewUnused_oldF65_17.Text = "P";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.HOUSE:
+                    case (int)TrlCore_Enum_Office.US_Representative:
                         this.sqlform65.NewUnused_oldF65_17.Text = "H";
                         break;
 
-                    case (int)Custom_HDDE.COMMITTEE_OFFICE_SOUGHT.SENATE:
+                    case (int)TrlCore_Enum_Office.US_Senator:
                         this.sqlform65.NewUnused_oldF65_17.Text = "S";
                         break;
 
@@ -340,7 +340,7 @@ namespace TrlDeskNet
                     this.sqlform65.NewUnused_oldF65_19.Data = int.Parse(this.context.global.sqlcommitteeMaster.JurisdictionCD.Text);
             }
 
-            this.sqlform65.NewF65_03_oldF65_27.Text = this.strTranID;
+            this.sqlform65.TransactionID.Text = this.strTranID;
         }
 
         public string BuildName_Contributions()
@@ -797,38 +797,38 @@ namespace TrlDeskNet
             this.Datagridunit.CreateTextBoxColumn(this.sqlform65.F65_Identity, "ID", 30);
             this.Datagridunit.CreateTextBoxColumn(this.sqlform65.F65_RptId, "Rpt ID", 30);
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_01_oldF65_01, "Form Type [Col=1]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_02_oldF65_02, "Fec Cmte Id [Col=2]", 70);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_03_oldF65_27, "Tran ID [Col=3]", 90);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.FormType, "Form Type [Col=1]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.FecNumber, "Fec Cmte Id [Col=2]", 70);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.TransactionID, "Tran ID [Col=3]", 90);
 
             // Columns added up to this point stay frozen while the grid scrolls sideways.
             this.Datagridunit.Freeze();
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_04_oldF65_03, "Entity Type [Col=4]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_05_oldF65_04_derived, "Org Name [Col=5]", 100);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_06_oldF65_04_derived, "Last Name [Col=6]", 80);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_07_oldF65_04_derived, "First Name [Col=7]", 80);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_08_oldF65_04_derived, "Middle Name [Col=8]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_09_oldF65_04_derived, "Prefix [Col=9]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_10_oldF65_04_derived, "Sufix [Col=10]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.EntityType, "Entity Type [Col=4]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.OrganizationName, "Org Name [Col=5]", 100);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.LastName, "Last Name [Col=6]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.FirstName, "First Name [Col=7]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.MiddleName, "Middle Name [Col=8]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Prefix, "Prefix [Col=9]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Suffix, "Sufix [Col=10]", 50);
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_11_oldF65_05, "Street 1 [Col=11]", 120);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_12_oldF65_06, "Street 2 [Col=12]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_13_oldF65_07, "City [Col=13]", 80);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_14_oldF65_08, "State [Col=14]", 50);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_15_oldF65_09, "Zip Code [Col=15]", 70);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Street, "Street 1 [Col=11]", 120);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Street2, "Street 2 [Col=12]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.City, "City [Col=13]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.State, "State [Col=14]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.ZipCode, "Zip Code [Col=15]", 70);
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_16_oldF65_14, "Fec Cmte ID Num [Col=16]", 50);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.ContributorFecID, "Fec Cmte ID Num [Col=16]", 50);
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_17_oldF65_12, "Date Received [Col=17]", 60);
-            this.Datagridunit.CreateTextBoxColumn_Format2(this.sqlform65.NewF65_18_oldF65_13, "Amount Received [Col=18]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.ContributionDate, "Date Received [Col=17]", 60);
+            this.Datagridunit.CreateTextBoxColumn_Format2(this.sqlform65.Amount, "Amount Received [Col=18]", 80);
 
             // Summary totals are enabled after the amount column, so the total covers Amount
             // Received.
             this.Datagridunit.ActivateSummary_Total();
 
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_19_oldF65_10, "Employer [Col=19]", 80);
-            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.NewF65_20_oldF65_11, "Occupation [Col=20]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Employer, "Employer [Col=19]", 80);
+            this.Datagridunit.CreateTextBoxColumn(this.sqlform65.Occupation, "Occupation [Col=20]", 80);
 
             this.Datagridunit.Width = 515;
         }
@@ -842,8 +842,8 @@ namespace TrlDeskNet
             TrlDesk_Panel_Fec_FormText_New newform =
                 new TrlDesk_Panel_Fec_FormText_New(this.context,
                 this.formDisclosure,
-                this.sqlform65.NewF65_01_oldF65_01,
-                this.sqlform65.NewF65_03_oldF65_27);
+                this.sqlform65.FormType,
+                this.sqlform65.TransactionID);
             this.layout.CtrlsCurrent.Add(newform);
             base.SetPanelWidth(250);
         }

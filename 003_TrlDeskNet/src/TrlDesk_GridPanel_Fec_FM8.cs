@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using static TrlCore.TrlCore_SqlTable_Invoice_Disclosure_Debt;
 using static TrlCore.TrlCore_SqlTable_FEC_Disclosure_Report;
 
 namespace TrlDeskNet

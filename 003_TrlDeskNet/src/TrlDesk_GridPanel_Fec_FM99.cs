@@ -61,20 +61,20 @@ namespace TrlDeskNet
             {
             // Links the Form 99 row to the disclosure report, so SpecifyAdditionalTables must have
             // been called before ActionNew runs.
-            sqlFM99.F99_RptId.Data   = sqldisclosurereport.RecordID;
+            sqlFM99.ReportId.Data   = sqldisclosurereport.RecordID;
 
             //---------this is the "GENERATE XML" ----------------------------
 
-            sqlFM99.F99_001.Text = "F99";
+            sqlFM99.FormType.Text = "F99";
             // Committee fields are copied from the global committee master as they stand; only
             // State, Zip and the retired treasurer name are trimmed.
-            sqlFM99.F99_002.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
-            sqlFM99.F99_003.Text = context.global.sqlcommitteeMaster.CommitteeName.Text;
-            sqlFM99.F99_004.Text = context.global.sqlcommitteeMaster.Address1.Text;
-            sqlFM99.F99_005.Text = context.global.sqlcommitteeMaster.Address2.Text;
-            sqlFM99.F99_006.Text = context.global.sqlcommitteeMaster.City.Text;
-            sqlFM99.F99_007.Text = context.global.sqlcommitteeMaster.State.Text.Trim();
-            sqlFM99.F99_008.Text = context.global.sqlcommitteeMaster.ZipCode.Text.Trim();
+            sqlFM99.FilerCommitteeId.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
+            sqlFM99.CommitteeName.Text = context.global.sqlcommitteeMaster.CommitteeName.Text;
+            sqlFM99.Street1.Text = context.global.sqlcommitteeMaster.Address1.Text;
+            sqlFM99.Street2.Text = context.global.sqlcommitteeMaster.Address2.Text;
+            sqlFM99.City.Text = context.global.sqlcommitteeMaster.City.Text;
+            sqlFM99.State.Text = context.global.sqlcommitteeMaster.State.Text.Trim();
+            sqlFM99.ZipCode.Text = context.global.sqlcommitteeMaster.ZipCode.Text.Trim();
             sqlFM99.F99_009_Retired_v6_0.Text = context.global.sqlcommitteeMaster.TreasurerName.Text.Trim();
 
             // Looks up the treasurer by contact id to fill the split name fields; when the read
@@ -96,11 +96,11 @@ namespace TrlDeskNet
                 {
                 // Contact fields are assigned directly, while the parsed parts below use
                 // Assign_Truncate so they fit the column width.
-                sqlFM99.F99_009.Text = SqlTreasurer.LastName.Text;
-                sqlFM99.F99_010.Text = SqlTreasurer.FirstName.Text;
-                sqlFM99.F99_011.Text = SqlTreasurer.MiddleName.Text;
-                sqlFM99.F99_012.Text = SqlTreasurer.Title.Text;
-                sqlFM99.F99_013.Text = SqlTreasurer.Suffix.Text;
+                sqlFM99.TreasurerLastName.Text = SqlTreasurer.LastName.Text;
+                sqlFM99.TreasurerFirstName.Text = SqlTreasurer.FirstName.Text;
+                sqlFM99.TreasurerMiddleName.Text = SqlTreasurer.MiddleName.Text;
+                sqlFM99.TreasurerPrefix.Text = SqlTreasurer.Title.Text;
+                sqlFM99.TreasurerSuffix.Text = SqlTreasurer.Suffix.Text;
 
                 }
             else
@@ -121,21 +121,21 @@ namespace TrlDeskNet
                     ref strLastName,
                     ref strSuffix);  // needed for FEC
 
-                sqlFM99.F99_009.Assign_Truncate(strLastName);
-                sqlFM99.F99_010.Assign_Truncate(strFirstName);
-                sqlFM99.F99_011.Assign_Truncate(strMiddleName);
-                sqlFM99.F99_012.Assign_Truncate(strTitle);
-                sqlFM99.F99_013.Assign_Truncate(strSuffix);
+                sqlFM99.TreasurerLastName.Assign_Truncate(strLastName);
+                sqlFM99.TreasurerFirstName.Assign_Truncate(strFirstName);
+                sqlFM99.TreasurerMiddleName.Assign_Truncate(strMiddleName);
+                sqlFM99.TreasurerPrefix.Assign_Truncate(strTitle);
+                sqlFM99.TreasurerSuffix.Assign_Truncate(strSuffix);
 
                 }
 
 
             // ---------------------- EMULATION OF AN XML FORM 99 -------------------------------
-            sqlFM99.F99_014.Data = formCompact.ctlSignatureDate.Value;
+            sqlFM99.DateSigned.Data = formCompact.ctlSignatureDate.Value;
             // The misc type code and the text come from the compact form's Form 99 controls, so
             // that form must be built before this runs.
-            sqlFM99.F99_015.Text = formCompact.frmForm99.ctlMiscType.GetCode();
-            sqlFM99.F99_016.Text = formCompact.frmForm99.ctlTextCode.Text;
+            sqlFM99.TextCode.Text = formCompact.frmForm99.ctlMiscType.GetCode();
+            sqlFM99.Content.Text = formCompact.frmForm99.ctlTextCode.Text;
 
             }
         //------------------------------------------------------------------------
@@ -160,28 +160,28 @@ namespace TrlDeskNet
 
             // Column order follows the record layout; the identity and report id columns come
             // first so they stay visible after the freeze.
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_Identity, "ID", 30);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_RptId, "RptID", 30);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_001, "Form", 50);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_002, "FEC Number", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.IdentityKey, "ID", 30);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.ReportId, "RptID", 30);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.FormType, "Form", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.FilerCommitteeId, "FEC Number", 50);
             //---
             Datagridunit.Freeze();
             //---
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_003, "CommitteeName", 100);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_004, "Address1", 120);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_005, "Address2", 50);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_006, "City", 80);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_007, "State", 50);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_008, "Zip Code", 70);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_009, "Treas Last Name", 80);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_010, "Treas First Name", 80);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_011, "Treas Middle Name", 50);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_012, "Treas Title", 50);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_013, "Treas Suffix", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.CommitteeName, "CommitteeName", 100);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.Street1, "Address1", 120);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.Street2, "Address2", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.City, "City", 80);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.State, "State", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.ZipCode, "Zip Code", 70);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TreasurerLastName, "Treas Last Name", 80);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TreasurerFirstName, "Treas First Name", 80);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TreasurerMiddleName, "Treas Middle Name", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TreasurerPrefix, "Treas Title", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TreasurerSuffix, "Treas Suffix", 50);
 
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_014, "Date", 68);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_015, "Code", 25);
-            Datagridunit.CreateTextBoxColumn(this.sqlFM99.F99_016, "Text", 200);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.DateSigned, "Date", 68);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.TextCode, "Code", 25);
+            Datagridunit.CreateTextBoxColumn(this.sqlFM99.Content, "Text", 200);
 
 
             // Fixed grid width that leaves room beside it for the 400-wide text panel.
@@ -205,7 +205,7 @@ namespace TrlDeskNet
             layout.NewLine();
             // Binds the rich text box to F99_016, so edits in the panel change the same text shown
             // in the Text column.
-            ctlForm99TextView = layout.CreateRichTextBox(400, 600, sqlFM99.F99_016);
+            ctlForm99TextView = layout.CreateRichTextBox(400, 600, sqlFM99.Content);
 
             layout.CloseGroup();
             layout.CloseColumn();

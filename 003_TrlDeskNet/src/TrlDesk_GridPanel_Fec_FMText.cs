@@ -110,14 +110,14 @@ namespace TrlDeskNet
             {
             sqlformtext.FMTXT_RptId.Data = this.sqldisclosurereport.RecordID;
 
-            sqlformtext.newFMTXT01_oldFMTXT01.Text = "TEXT";
-            sqlformtext.newFMTXT02_oldUNusedd.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
+            sqlformtext.RecordType.Text = "TEXT";
+            sqlformtext.FecCommitteeID.Text = context.global.sqlcommitteeMaster.FECNumber.Text;
             // Gives each text record an id of the form TEXT-1, TEXT-2 and so on, in the order the
             // rows are created.
-            sqlformtext.newFMTXT03_oldUNusedd.Text = "TEXT-" + intTextTransactionID.ToString();
-            sqlformtext.newFMTXT04_oldFMTXT03.Text = strBackRefTranID;    // FM key back to disclosure report
-            sqlformtext.newFMTXT05_oldFMTXT02.Text = strFormType;    // ctlFormType "SB17(b)";
-            sqlformtext.newFMTXT06_oldFMTXT04.Text = strText4000;
+            sqlformtext.TranID.Text = "TEXT-" + intTextTransactionID.ToString();
+            sqlformtext.BackRefTranID.Text = strBackRefTranID;    // FM key back to disclosure report
+            sqlformtext.BackRefFormName.Text = strFormType;    // ctlFormType "SB17(b)";
+            sqlformtext.Content.Text = strText4000;
 
             // The record type is left blank because this column holds only 50 characters.
             sqlformtext.newUNusedd_oldFMTXT05.Text = "";    // * strRecType (text field is only 50)
@@ -159,16 +159,16 @@ namespace TrlDeskNet
 
             Datagridunit.CreateTextBoxColumn(this.sqlformtext.FMTXT_Identity, "ID", 20);
             Datagridunit.CreateTextBoxColumn(this.sqlformtext.FMTXT_RptId, "RptID", 25);
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT01_oldFMTXT01, "Rec Type [Col=1]", 40);
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT02_oldUNusedd, "Committee ID [Col=2]", 60);
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT03_oldUNusedd, "Transaction ID [Col=3]", 90);
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT04_oldFMTXT03, "Back Ref Tran ID [Col=4]", 90);
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT05_oldFMTXT02, "Back Ref Form Type [Col=5]", 50);
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.RecordType, "Rec Type [Col=1]", 40);
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.FecCommitteeID, "Committee ID [Col=2]", 60);
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.TranID, "Transaction ID [Col=3]", 90);
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.BackRefTranID, "Back Ref Tran ID [Col=4]", 90);
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.BackRefFormName, "Back Ref Form Type [Col=5]", 50);
 
             //------------
             Datagridunit.Freeze();
             //------------
-            Datagridunit.CreateTextBoxColumn(this.sqlformtext.newFMTXT06_oldFMTXT04, "Text [Col=6]", 300);    // ctlRichFormText
+            Datagridunit.CreateTextBoxColumn(this.sqlformtext.Content, "Text [Col=6]", 300);    // ctlRichFormText
 
 
             this.Datagridunit.Width = 420;
@@ -198,11 +198,11 @@ namespace TrlDeskNet
             layout.y += 5;
 
             // Milestone 3.1 - Panel Check v Update
-            ctlFormType = layout.CreateTextBox("Form Type", 100, sqlformtext.newFMTXT05_oldFMTXT02, true, 0, 0);
-            ctlBackRefId = layout.CreateTextBox("Back Reference", 100, sqlformtext.newFMTXT04_oldFMTXT03, true, 0, 0);    // FM key to data
+            ctlFormType = layout.CreateTextBox("Form Type", 100, sqlformtext.BackRefFormName, true, 0, 0);
+            ctlBackRefId = layout.CreateTextBox("Back Reference", 100, sqlformtext.BackRefTranID, true, 0, 0);    // FM key to data
             layout.CreateLabel("Memo Entry / FormText", PanelEdit.Width - 40, true);
             layout.y += 3;
-            ctlRichFormText = layout.CreateRichTextBox(PanelEdit.Width - 40, 100, sqlformtext.newFMTXT06_oldFMTXT04);
+            ctlRichFormText = layout.CreateRichTextBox(PanelEdit.Width - 40, 100, sqlformtext.Content);
             // Limits typing to 4000 characters, the same limit the counter counts down from.
             ctlRichFormText.MaxLength = 4000;
             ctlRichFormText.RegisterKeyUp(OnFormTextKeyUp);

@@ -1,15 +1,10 @@
 #region Using directives
 using System;
 using System.Windows.Forms;
-using EncoreTables;
 using ExtDeskNet;
 using ExtCore;
 using TrailBlazer;
 using System.Data;
-using TrailBlazer.Application;
-using TrifleCtlUnit;
-using TrailBlazer.Database;
-using Macro;
 using TrlCore;
 #endregion
 

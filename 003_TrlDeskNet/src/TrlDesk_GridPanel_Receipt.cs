@@ -8,7 +8,6 @@ using FecDisclosure;
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using Syncfusion.XlsIO;
 #endregion
 
 namespace TrlDeskNet

@@ -368,7 +368,7 @@ namespace TrlDeskNet
 			else ctlButtonRefund.Enabled = false;
 
 			Layout.BindDisplay();
-			SetPanelWidth();	// width = Layout size ;
+			SetPanelWidth(0);	// width = Layout size ;
 
 			// Users without financial update rights get a read-only panel with no New and no
 			// Refund. This runs after BindDisplay so it overrides the enabled states set earlier.

@@ -28,8 +28,45 @@ namespace TrlDeskNet
 
         public TrlCore_SqlTable_VoterAddress sqlvoteraddress;
 
+        /// <summary>
+        /// The window the grid reports through; set by the caller before Prepare.
+        /// </summary>
+        public ExtDesk_Form formParent { get; set; }
+
         public TrlDesk_GroupPanel_VoterAddress_Voter(TrlCore_Context context) : base(context, ExtDesk_Icon.users24)
         {
+        }
+
+        /// <summary>
+        /// Builds the residents grid once; Load fills it for an address.
+        /// </summary>
+        public void Prepare()
+        {
+            Text = "Other " + context.global.VoterTitlePlural;
+
+            sqlvoteraddress = new TrlCore_SqlTable_VoterAddress(context);
+            sqlvoteraddress.Join_Voter();
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.AddressId);
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.ContactId);
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.sqlvoter.ContactId);
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.sqlvoter.LastName);
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.sqlvoter.FirstName);
+            sqlvoteraddress.SelectColumn(sqlvoteraddress.sqlvoter.MiddleName);
+            sqlvoteraddress.CreateDataTable();
+            sqlvoteraddress.SetOwner(panelformParent);
+
+            ExtDesk_Layout layout = OpenLayout();
+            Datagridunit = layout.CreateDataGridUnit(500, 150);
+            Datagridunit.frmParent = formParent;
+            Datagridunit.PrepareBase();
+            Datagridunit.SetDataSource(sqlvoteraddress);
+            Datagridunit.CreateLinkColumn(sqlvoteraddress.sqlvoter.ContactId, context.global.VoterTitle + " ID", 60);
+            Datagridunit.CreateLinkColumn(sqlvoteraddress.sqlvoter.LastName, "Last Name", 120);
+            Datagridunit.CreateTextBoxColumn(sqlvoteraddress.sqlvoter.FirstName, "First Name", 120);
+            Datagridunit.CreateTextBoxColumn(sqlvoteraddress.sqlvoter.MiddleName, "Middle Name", 80);
+            Datagridunit.ReadOnly = true;
+            Datagridunit.PrepareHandlers();
+            CloseLayout();
         }
 
         public void Load(int intAddressId)

@@ -1,6 +1,5 @@
 using ExtCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 using TrlCore;
 using FecDisclosure;
 

@@ -49,7 +49,7 @@ namespace TrlDeskNet
 			ShowCancelButton = true;
 			// Must run after the flags above, since it takes over from the parent form with the
 			// settings as set.
-			TakeControl(frmPar);
+			TakeControl(frmPar, null, 0);
 		}
 
 		/// <summary>

@@ -8,7 +8,6 @@ using System.Linq;
 using SysDataVis = System.Windows.Forms.DataVisualization;
 using TrlCore;
 using ExtCore;
-using ExtCore.Extension;
 using ExtDeskNet;
 
 namespace TrlDeskNet

@@ -1,7 +1,6 @@
 using TrlCore;
 using ExtCore;
 using ExtDeskNet;
-using TrailBlazer.TrlCoreExtension;
 
 namespace TrlDeskNet
 {

@@ -4,7 +4,6 @@ using System;
 using TrlCore;
 using ExtCore;
 using ExtDeskNet;
-using TrailBlazer.TrlCoreExtension;
 
 namespace TrlDeskNet
 {

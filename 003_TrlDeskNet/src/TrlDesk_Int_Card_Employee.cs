@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using TrlCore;
-using TrlCoreExtension;
 using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;

@@ -9,7 +9,6 @@ using Microsoft.VisualBasic;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using TrlCore;
-using TrlCoreExtension;
 using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;

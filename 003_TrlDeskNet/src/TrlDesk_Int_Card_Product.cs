@@ -324,7 +324,7 @@ namespace TrlDeskNet
 
             SqlGroupRead(sqlproduct,sqlproduct.SelectID_New(parm_product));
 
-            SqlGroupRead(sqlrelease,sqlrelease.SelectRowsForProduct(parm_product));
+            SqlGroupRead(sqlrelease,sqlrelease.SelectRowsForProduct(parm_product, true));
             SqlGroupClose();
 
             // RecordID comes from the loaded row, not from intId, so later apply and update calls

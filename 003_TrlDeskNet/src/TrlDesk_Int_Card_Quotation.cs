@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet {
     public class TrlDesk_Int_Card_Quotation

@@ -56,7 +56,7 @@ namespace TrlDeskNet
 			sqlrelease = new TrlCore_SqlTable_ProductRelease(context);
 			sqltask = new TrlCore_SqlTable_Task(context);
 			
-			WindowId = (int)TrlCore_WindowId.Int_Card_Release;
+			WindowId = (int)TrlCore_Enum_Int_CardWin.Release;
 			WindowPreferenceVersion = 1;
 
 			IncludeTabControl = true;
@@ -356,7 +356,7 @@ namespace TrlDeskNet
 			
 			// The ClickOnce and RDP boxes exist only for TrailBlazer releases; for other products
 			// these fields stay null.
-			if (sqlrelease.ProductId.Data == (int)TrlCore_ProductNumber_Voter_Helper.TrailBlazer)
+			if (sqlrelease.ProductId.Data == (int)ExtCore_Enum_ApplId.Appl_TrailBlazer)
 			{
 				ctlClickOnceRelease = layout.CreateCheckBox("ClickOnce desktop release", 250, sqlrelease.ClickOnceDesktopRelease);
 				ctlRdpRelease = layout.CreateCheckBox("RDP desktop release", 250, sqlrelease.RdpDesktopRelease);
@@ -414,7 +414,7 @@ namespace TrlDeskNet
 			for (int i = 0; i < sqltask.dtable.Rows.Count; i++)
 			{
 				sqltask.GetData(i);
-				if (sqltask.TaskStatusId.Data == (int)TrlCore_ProductTaskStatus.Closed)
+				if (sqltask.TaskStatusId.Data == (int)TrlCore_Enum_TaskStatus.Completed)
 					continue;
 				decTotalTaskHour += sqltask.ProjectedHours.Data;
 			}

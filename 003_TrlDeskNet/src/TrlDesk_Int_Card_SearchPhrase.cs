@@ -25,7 +25,7 @@ namespace TrlDeskNet
 		{			
 			sqlsearchphrase = new TrlCore_SqlTable_SearchPhrase(context);
 			
-			WindowId = (int)TrlCore_WindowId.Int_Card_SearchPhrase;
+			WindowId = (int)TrlCore_Enum_Int_CardWin.SearchPhrase;
 			WindowPreferenceVersion = 1;
 
 			// Save is hidden, so this card does not offer a Save button.

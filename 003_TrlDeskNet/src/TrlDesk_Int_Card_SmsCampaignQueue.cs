@@ -31,7 +31,7 @@ namespace TrlDeskNet
         {
             sqlsmscampaignqueue = new TrlCore_SqlTable_SmsCampaignQueue(context);
 
-            WindowId = (int)TrlCore_WindowId.Int_Card_SmsCampaignQueue;
+            WindowId = (int)TrlCore_Enum_Int_CardWin.SmsCampaignQueue;
             WindowPreferenceVersion = 1;
             Text = "SMS Campaign Queue Record";
 

@@ -299,12 +299,12 @@ namespace TrlDeskNet
 
             this.CreateLinkColumn(ExtCore_NetType._ID_FullName, ExtCore_NetType._CL_FullName, "Class Name", 400);
             this.DataGridUnit.RegisterOpenExisting(ExtCore_NetType._CL_Type,
-                ActionOpenExistingClass);
+                new ExtCore_Delegate_OpenExisting_Object(ActionOpenExistingClass));
             this.CreateTextBoxColumn(ExtCore_NetType._ID_BaseType, ExtCore_NetType._CL_BaseType, "BaseType", 0);
             this.CreateLinkColumn(ExtCore_NetType._ID_BaseName, ExtCore_NetType._CL_BaseName, "Base Class", 350);
 
             this.DataGridUnit.RegisterOpenExisting(ExtCore_NetType._CL_BaseType,
-                ActionOpenExistingClass);
+                new ExtCore_Delegate_OpenExisting_Object(ActionOpenExistingClass));
         }
 
         // ---------------------

@@ -29,8 +29,8 @@ namespace TrlDeskNet
 
             ShowNewButton = false;
             // The New button is hidden by default and only shown when the application runs in
-            // system mode.
-            if (context.global.ApplMode == ExtCore_Global.ApplModeEnum.SYSTEM) ShowNewButton = true;
+            // internal marketing mode.
+            if (context.global.IsInternalMarketingMode) ShowNewButton = true;
             AllowExport = context.global.AllowExport;
             LoadDataGridAtStartup = true;
             ShowSummary_All = true;

@@ -45,7 +45,7 @@ namespace TrlDeskNet
 		
 		public static void Launch(object sender, EventArgs eventargs)
 		{
-			TrlCore_Context context = ((ExtDesk_Form)sender).GetContext();
+			TrlCore_Context context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
 
 			TrlDesk_Int_List_EmailCampaignQueue panellist = new TrlDesk_Int_List_EmailCampaignQueue(context, (ExtDesk_Form)sender);
 			panellist.LaunchAsMDIForm(true);

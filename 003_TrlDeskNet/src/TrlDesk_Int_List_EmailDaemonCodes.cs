@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
-using ExtDeskNet.Classes;
 
 using TrlCore;
-using TrlCore.Lookups;
-using TrlCore.Defines;
 
 
 
@@ -60,7 +56,7 @@ namespace TrlDeskNet
 		
 		public static void Launch(object sender, EventArgs eventargs)
 		{
-			TrlCore_Context context = ((ExtDesk_Form)sender).GetContext();
+			TrlCore_Context context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
 
 			TrlDesk_Int_List_EmailDaemonCodes panellist = new TrlDesk_Int_List_EmailDaemonCodes(context);
 			panellist.formCreator = (ExtDesk_Form)sender;

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
-using ExtDeskNet.Classes;
 
 using TrlCore;
-using TrlCore.Lookups;
-using TrlCore.Defines;
 
 
 
@@ -56,7 +52,7 @@ namespace TrlDeskNet
 		}
 		
 		public static void Launch(object sender, EventArgs eventargs) {
-			TrlCore_Context context = ((ExtDesk_Form)sender).GetContext();
+			TrlCore_Context context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
 
 			TrlDesk_Int_List_EmailDomains panellist = new TrlDesk_Int_List_EmailDomains(context);
 			panellist.formCreator = (ExtDesk_Form)sender;

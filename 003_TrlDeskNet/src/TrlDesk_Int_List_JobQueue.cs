@@ -165,6 +165,54 @@ namespace TrlDeskNet
 
 		}
 		//---------
+		public override void SetHeading()
+		{
+			// One grid column per column selected in SetSqlSelect, in the same order.
+			DeleteAllColumns();
+			CreateIncludeColumn();
+			CreateLinkColumn(sqljobqueue.JobQueueId, "Id", 50);
+			CreateTextBoxColumn(sqljobqueue.sqljobqueuetype.Description, "Type", 120);
+			CreateTextBoxColumn(sqljobqueue.ImportJobId, "Import Job", 60);
+			CreateTextBoxColumn(sqljobqueue.JobName, "Job Name", 160);
+			CreateTextBoxColumn(sqljobqueue.ImportRunNumber, "Run", 40);
+			CreateTextBoxColumn(sqlvoter.FirstName, "Organization", 140);
+			CreateTextBoxColumn(sqljobqueue.sqljobqueuerequest.Request, "Request", 100);
+			CreateTextBoxColumn(sqljobqueue.sqljobqueuestatus.Status, "Status", 80);
+			CreateTextBoxColumn_DateTime(sqljobqueue.TimeQueued, "Queued");
+			CreateTextBoxColumn_DateTime(sqljobqueue.TimeStarted, "Started");
+			CreateTextBoxColumn_DateTime(sqljobqueue.TimeCompleted, "Completed");
+			CreateTextBoxColumn(sqljobqueue.ImportLines, "Import Lines", 60);
+			CreateTextBoxColumn(sqljobqueue.LinesImported, "Lines Imported", 60);
+			CreateTextBoxColumn(sqljobqueue.ErrorCount, "Errors", 50);
+			CreateTextBoxColumn(sqljobqueue.RecordsProcessed, "Records Processed", 70);
+			CreateTextBoxColumn(sqljobqueue.RecordsProcessedAtCheckpoint, "Records at Checkpoint", 70);
+			CreateTextBoxColumn_DateTime(sqljobqueue.TimeCheckpointed, "Checkpointed");
+			CreateTextBoxColumn_DateTime(sqljobqueue.TimePauseStarted, "Pause Started");
+			CreateTextBoxColumn(sqljobqueue.SecondsTranspiredWhilePaused, "Seconds Paused", 60);
+			CreateDecimalColumn_Format2(sqljobqueue.RecordsProcessedPerSecond, "Records/Sec", 60);
+			CreateDecimalColumn_Format2(sqljobqueue.RecordsProcessedPerSecondSinceCheckpoint, "Records/Sec since Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.HoursToComplete, "Hours to Complete", 60);
+			CreateTextBoxColumn(sqljobqueue.Pacing, "Pacing", 50);
+			if (Include.BackgroundServicesUpdate)
+			{
+				CreateCheckBoxColumn(sqljobqueue.PacingEnabled, "Pacing Enabled", 50);
+			} // if
+			CreateTextBoxColumn(sqljobqueue.TransactionsProcessed, "Transactions", 70);
+			CreateTextBoxColumn(sqljobqueue.TransactionsProcessedAtCheckpoint, "Transactions at Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.TransactionsProcessedPerSecond, "Transactions/Sec", 60);
+			CreateDecimalColumn_Format2(sqljobqueue.TransactionsProcessedPerSecondSinceCheckpoint, "Transactions/Sec since Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsConsumed, "Resource Units", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsConsumedAtCheckpoint, "Resource Units at Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsConsumedPerSecond, "Resource Units/Sec", 60);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsConsumedSinceCheckpoint, "Resource Units since Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsConsumedSinceCheckpointPerSecond, "Resource Units/Sec since Checkpoint", 70);
+			CreateDecimalColumn_Format2(sqljobqueue.ResourceUnitsPacing, "Resource Units Pacing", 60);
+			if (Include.BackgroundServicesUpdate)
+			{
+				CreateTextBoxColumn(sqljobqueue.Server, "Server", 100);
+			} // if
+		}
+		//---------
 		public override void UpdateVirtualColumns()
 		{
 			//Call The Override

@@ -7,9 +7,6 @@ using ExtCore;
 using ExtDeskNet;
 
 using TrlCore;
-using TrlCore.Lookups;
-using TrlCore.Defines;
-using TrlCore.Tasks;
 
 
 
@@ -129,7 +126,7 @@ namespace TrlDeskNet
 
 		public static void Launch(object sender, EventArgs eventargs)
 		{
-			TrlCore_Context context = ((ExtDesk_Form)sender).GetContext();
+			TrlCore_Context context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
 
 			ExtDesk_Panel_List panellist = new TrlDesk_Int_List_MetaDatabase(context);
 			panellist.formCreator = (ExtDesk_Form)sender;

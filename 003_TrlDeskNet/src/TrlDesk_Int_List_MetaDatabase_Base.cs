@@ -7,11 +7,9 @@ namespace TrlDeskNet
   using System.Drawing;
   using System.IO;
   using System.Text;
-  using TrailBlazer.ExtCore;
-  using TrailBlazer.ExtCoreExtension;
-  using TrailBlazer.ExtDeskNet;
-  using TrailBlazer.TrlCore;
-  using TrailBlazer.TrlCoreExtension;
+  using ExtCore;
+  using ExtDeskNet;
+  using TrlCore;
   using System.Windows.Forms;
   #region Development Data-> Generation Log
   // Development Data -> Generation Log
@@ -40,7 +38,7 @@ namespace TrlDeskNet
     /// <summary>
     /// Get and set the active SQL meta table object for the list.
     /// </summary>
-    public TrailBlazer.TrlCore.TrlCore_SqlTable_MetaDatabase sqlmetadatabase
+    public TrlCore.TrlCore_SqlTable_MetaDatabase sqlmetadatabase
     {
       get;
       set;
@@ -53,7 +51,7 @@ namespace TrlDeskNet
     /// <summary>
     /// Construct an instance on the user list session interface for the  table.
     /// </summary>
-    public TrlDesk_Int_List_MetaDatabase_Base(TrailBlazer.TrlCore.TrlCore_Context context)
+    public TrlDesk_Int_List_MetaDatabase_Base(TrlCore.TrlCore_Context context)
     //----------------------------------------------------------------------
     : base(context)
     {
@@ -644,9 +642,8 @@ namespace TrlDeskNet
       ////////////////////////////////
       if (this.context.global.Developer)
       {
-        ExtDesk_ToolStripMenuItem menuitem6 = strip.CreateMenuItem("[Internal] DataGridView Properties...");
+        ExtDesk_ToolStripMenuItem menuitem6 = strip.CreateMenuItem("[Internal] DataGridView Properties...", null, new System.EventHandler(this.DataGridUnit.datagridview.OnControlProperties));
         menuitem6.Image = ExtDesk_Icon.properties16;
-        menuitem6.Click += new System.EventHandler(this.DataGridUnit.datagridview.OnControlProperties);
       }
 
       // Copy the text of the cell to the clipboard
@@ -818,13 +815,13 @@ namespace TrlDeskNet
       // never loaded.
       if (Include.BackupFunction)
       {
-        this.CreateTextBoxColumn(sqlmetadatabase.DatabaseTypeId, "Type Id");
+        this.CreateTextBoxColumn(sqlmetadatabase.DatabaseTypeId, "Type Id", 40);
         this.CreateTextBoxColumn(sqlmetadatabase.sqldatabasetype.Description, "Type", 80);
       }
       this.CreateLinkColumn(sqlmetadatabase.DatabaseName, "Database Name", 150);
       // Columns up to and including the database name stay in view when the grid scrolls sideways.
       this.FreezeColumn();
-      this.CreateTextBoxColumn(sqlmetadatabase.StatusId, "Status ID");
+      this.CreateTextBoxColumn(sqlmetadatabase.StatusId, "Status ID", 40);
       this.CreateTextBoxColumn(sqlmetadatabase.sqlmetadatabasestatus.StatusDescription, "Status", 60);
       this.CreateLinkColumn(sqlmetadatabase.sqlorganization.sqlvoter.ContactId, "Client Id", 60);
       this.CreateLinkColumn(sqlmetadatabase.sqlorganization.sqlvoter.FirstName, "Client", 200);
@@ -833,12 +830,12 @@ namespace TrlDeskNet
       this.CreateTextBoxColumn_Date(sqlmetadatabase.sqlorganization.DateDatabaseEnd, "Logon End");
       if (Include.BackupFunction)
       {
-        this.CreateTextBoxColumn(sqlmetadatabase.SqlBackupScheduleId, "Backup Schedule Id");
+        this.CreateTextBoxColumn(sqlmetadatabase.SqlBackupScheduleId, "Backup Schedule Id", 40);
         this.CreateTextBoxColumn(sqlmetadatabase.sqlbackupschedule.Description, "Backup Schedule", 80);
         this.CreateTextBoxColumn_Date(sqlmetadatabase.sqlbackupLastFull.DateUsedInPathName, "Last Full Backup");
         this.CreateTextBoxColumn_Date(sqlmetadatabase.sqlbackupLastDifferential.DateUsedInPathName, "Last Differential Backup");
-        this.CreateCheckBoxColumn(sqlmetadatabase.ForceFullBackup, "Force Full Backup");
-        this.CreateCheckBoxColumn(sqlmetadatabase.ForceDifferentialBackup, "Force Differential Backup");
+        this.CreateCheckBoxColumn(sqlmetadatabase.ForceFullBackup, "Force Full Backup", 50);
+        this.CreateCheckBoxColumn(sqlmetadatabase.ForceDifferentialBackup, "Force Differential Backup", 50);
       }
       this.CreateTextBoxColumn(sqlmetadatabase.Level, "Database Level", 100);
       this.CreateTextBoxColumn(sqlmetadatabase.MinimumApplLevelAllowed, "Min Appl Level Allowed", 100);

@@ -4,7 +4,6 @@ using ExtCore;
 using ExtDeskNet;
 
 using TrlCore;
-using TrlCore.Defines;
 
 namespace TrlDeskNet
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 // Enable definition 'AFFECTS_OPTIONS' on this page to enable code unique to Options
 #if AFFECTS_OPTIONS
-using Syncfusion.Windows.Forms.Tools;
 #endif
 using ExtCore;
 using TrlCore;

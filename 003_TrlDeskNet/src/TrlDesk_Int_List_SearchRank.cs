@@ -4,7 +4,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections.Generic;
 // Enable definition 'AFFECTS_OPTIONS' on this page to enable code unique to Options
 #if AFFECTS_OPTIONS
-using Syncfusion.Windows.Forms.Tools;
 #endif
 using ExtCore;
 using TrlCore;

@@ -11,7 +11,7 @@ namespace TrlDeskNet
     /// Prints open tasks grouped by the assigned employee, one block per person with a subtotal,
     /// and a grand total after the last row.
     /// </summary>
-    public class TrlDesk_Int_Print_Product_Simple_Task_Assigned : ExtDesk_Print
+    public class TrlDesk_Int_Print_Product_Simple_Task_Assigned : TrlDesk_Print
     {
 
         public new TrlCore_Context context

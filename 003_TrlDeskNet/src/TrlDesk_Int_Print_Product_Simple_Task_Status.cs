@@ -11,7 +11,7 @@ namespace TrlDeskNet
     /// Prints tasks grouped by status, with a subtotal per status and a grand total after the last
     /// row.
     /// </summary>
-    public class TrlDesk_Int_Print_Product_Simple_Task_Status : ExtDesk_Print
+    public class TrlDesk_Int_Print_Product_Simple_Task_Status : TrlDesk_Print
     {
 
         public new TrlCore_Context context

@@ -15,7 +15,7 @@ namespace TrlDeskNet
     /// by assignee, because a group ends at the first row whose assignee differs from the previous
     /// one.
     /// </summary>
-    public class TrlDesk_Int_Print_Release_Simple_Assigned : ExtDesk_Print
+    public class TrlDesk_Int_Print_Release_Simple_Assigned : TrlDesk_Print
         {
         #region Data Members
 

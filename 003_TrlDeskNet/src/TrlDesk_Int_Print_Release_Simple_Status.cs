@@ -15,7 +15,7 @@ namespace TrlDeskNet
     /// sorted by status so each status forms one run. Notes are wrapped, so rows can have different
     /// heights.
     /// </summary>
-    public class TrlDesk_Int_Print_Release_Simple_Status : ExtDesk_Print
+    public class TrlDesk_Int_Print_Release_Simple_Status : TrlDesk_Print
         {
         #region Data Members
 

@@ -1,7 +1,7 @@
 using ExtCore;
 using ExtDeskNet;
 using System;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -2,7 +2,7 @@ using ExtCore;
 using ExtDeskNet;
 using System;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

@@ -2,7 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using System.Collections.Generic;
 using TrlCore;
-using TrlDeskNet.My.Resources;
 
 namespace TrlDeskNet
 {
@@ -54,7 +53,7 @@ namespace TrlDeskNet
         /// </summary>
         public static void Launch(object sender, System.EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             TrlDesk_List_AriFiling panel = new TrlDesk_List_AriFiling(context);
             panel.formCreator = (TrlDesk_Form)sender;
             panel.LaunchAsMDIForm();

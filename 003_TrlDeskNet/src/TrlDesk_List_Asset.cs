@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TrlCore;
-using TrlDeskNet.My.Resources;
 
 namespace TrlDeskNet
 {
@@ -45,7 +44,7 @@ namespace TrlDeskNet
 
         public static void Launch(object sender, EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             TrlDesk_List_Asset panel = new TrlDesk_List_Asset(context);
             panel.formCreator = (TrlDesk_Form)sender;
             panel.LaunchAsMDIForm();

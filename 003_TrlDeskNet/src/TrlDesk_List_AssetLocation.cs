@@ -2,7 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using System.Collections.Generic;
 using TrlCore;
-using TrlDeskNet.My.Resources;
 
 namespace TrlDeskNet
 {
@@ -51,7 +50,7 @@ namespace TrlDeskNet
 
         public static void Launch(object sender, System.EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             // The sender is cast to TrlDesk_Form and passed to the base constructor rather than
             // set on formCreator afterwards.
             TrlDesk_List_AssetLocation panel = new TrlDesk_List_AssetLocation(context, (TrlDesk_Form)sender);

@@ -2,7 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using System.Collections.Generic;
 using TrlCore;
-using TrlDeskNet.My.Resources;
 
 namespace TrlDeskNet
 {
@@ -52,7 +51,7 @@ namespace TrlDeskNet
 
         public static void Launch(object sender, System.EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             // The sender must be a TrlDesk_Form, or the cast throws before the list is shown.
             TrlDesk_List_AssetNetwork panel = new TrlDesk_List_AssetNetwork(context, (TrlDesk_Form)sender);
             panel.LaunchAsMDIForm();

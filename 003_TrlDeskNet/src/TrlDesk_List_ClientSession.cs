@@ -72,7 +72,7 @@ namespace TrlDeskNet
       DateTime now = DateTime.Now;
       int rc;
       int op;
-      bool allowdetected = true;
+      ExtCore_SqlConn allowdetected = null;
 
       // With an empty view there is nothing to link, so the user is told and no tables are
       // prepared.
@@ -322,7 +322,7 @@ namespace TrlDeskNet
           // the session.
           sqlvotermatch.WhereAnd (
             sqlvotermatch.ContributorTypeId, "=",
-            (int) TrlDataDict_ContributorType.Person);
+            (int) TrlCore_Enum_ContributorType.Individual);
           }
         else
           {
@@ -338,7 +338,7 @@ namespace TrlDeskNet
             sqlclientsession.sqlorganization.VoterId.Data);
           sqlvotermatch.WhereAnd (
             sqlvotermatch.ContributorTypeId, "=",
-            (int) TrlDataDict_ContributorType.Person);
+            (int) TrlCore_Enum_ContributorType.Individual);
           }
 
         sqlvotermatch.SqlLoad (allowdetected);
@@ -436,7 +436,7 @@ namespace TrlDeskNet
 
           sqlvotermatch.SqlInitialize ();
           sqlvotermatch.ContributorTypeId.Data = 
-            (int) TrlDataDict_ContributorType.Person;
+            (int) TrlCore_Enum_ContributorType.Individual;
           sqlvotermatch.LastName.AssignIfDifferent 
             (sqlclientsession.LastName);
           sqlvotermatch.FirstName.AssignIfDifferent 

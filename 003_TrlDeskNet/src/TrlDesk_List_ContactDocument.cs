@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TrailBlazer;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -126,7 +124,7 @@ namespace TrlDeskNet
                                     // not the document it points to.
                                     sqlvoterdocument.SqlDelete(sqlconn, sqlvoterdocument.DocumentReferenceId.Data);
                                     sqlvoterdocument.CommitAuditTran(sqlconn);
-                                    return SqlResult.SUCCESS; }) == SqlResult.FAILURE)
+                                    return SqlResult.OK; }) == SqlResult.Fail)
                             {
                                 break;
                             }

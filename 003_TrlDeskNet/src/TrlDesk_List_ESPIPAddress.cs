@@ -118,7 +118,7 @@ namespace TrlDeskNet
     /// </summary>
     public static void Launch(object sender, EventArgs eventargs)
     {
-      TrlCore_Context context = sender.GetContext();
+      TrlCore_Context context = (TrlCore_Context)sender.GetContext();
       ExtDesk_Panel_List forminstance;
 
       //Prepare object

@@ -152,7 +152,7 @@ namespace TrlDeskNet
 			TrlDesk_List_EmailCampaign panel = new TrlDesk_List_EmailCampaign(context);
 
 			panel.formCreator = (ExtDesk_Form)sender;
-			panel.LaunchAsMDIForm(processstate: true);
+			panel.LaunchAsMDIForm(true);
 		}
 
 		#endregion

@@ -51,7 +51,7 @@ namespace TrlDeskNet
 			TrlDesk_List_EmailClickedLink panel = new TrlDesk_List_EmailClickedLink(context);
 
 			panel.formCreator = (ExtDesk_Form)sender;
-			panel.LaunchAsMDIForm(processstate: true);
+			panel.LaunchAsMDIForm(true);
 		}
 
 		#endregion

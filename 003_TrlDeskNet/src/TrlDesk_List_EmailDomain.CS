@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 using ExtCore;
 using ExtDeskNet;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 using ExtCore;
 using ExtDeskNet;
 

@@ -97,7 +97,7 @@ namespace TrlDeskNet
       if (dialogresult != DialogResult.OK) return;
 
       //Rebuild table so new template will appear in grid
-      if (compactemailtemplate.sqlemailtemplate.EmailTemplateId.Data == 0) throw ExtExceptionManager.GenerateExceptionInvalidState();
+      if (compactemailtemplate.sqlemailtemplate.EmailTemplateId.Data == 0) throw new ExtCore_Exception("Invalid state");
       // A template id of 0 after an OK result counts as an invalid state. Otherwise the returned
       // row is copied into a reset table and added, so the new template shows without a full
       // reload.
@@ -136,7 +136,7 @@ namespace TrlDeskNet
     /// </summary>
     public static void Launch(object sender, EventArgs eventargs)
     {
-      TrlCore_Context context = sender.GetContext();
+      TrlCore_Context context = (TrlCore_Context)sender.GetContext();
       TrlDesk_List_EmailTemplate forminstance;
 
       //Prepare object

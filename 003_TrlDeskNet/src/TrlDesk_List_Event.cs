@@ -7,7 +7,6 @@ using ExtCore;
 using ExtDeskNet;
 
 using Do = ExtCore.ExtCore_Debug;  // Debug output
-using Cn = TrlCore.TrlCore_Hardcoded;  // Configuration 
 
 namespace TrlDeskNet
 {
@@ -177,7 +176,7 @@ namespace TrlDeskNet
          {
          }
 
-         ExtDesk_Util.DisplayError ( this, count.GetFormatted ( context ) + " events deleted." );
+         ExtDesk_Util.DisplayError ( this, ExtCore_Int32.GetFormatted(context, count) + " events deleted." );
       }
 
       /// <summary>

@@ -7,7 +7,6 @@ using ExtCore;
 using ExtDeskNet;
 
 using Do = ExtCore.ExtCore_Debug;  // Debug output
-using Cn = TrlCore.TrlCore_Hardcoded;  // Configuration 
 
 namespace TrlDeskNet
 {

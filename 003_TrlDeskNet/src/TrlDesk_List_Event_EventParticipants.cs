@@ -7,7 +7,6 @@ using ExtCore;
 using ExtDeskNet;
 
 using Do = ExtCore.ExtCore_Debug;  // Debug output
-using Cn = TrlCore.TrlCore_Hardcoded;  // Configuration 
 
 namespace TrlDeskNet
 {
@@ -183,7 +182,7 @@ namespace TrlDeskNet
          {
          }
 
-         ExtDesk_Util.DisplayError ( this, count.GetFormatted ( context ) + " events deleted." );
+         ExtDesk_Util.DisplayError ( this, ExtCore_Int32.GetFormatted(context, count) + " events deleted." );
       }
 
       protected override void PrepareControls ( ExtDesk_Panel panel, ExtDesk_Layout layout )

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
-using Syncfusion.Windows.Forms.Grid;
 using System.IO.Compression;
 using TrlCore;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Syncfusion.Grid.Windows;
 using ExtDeskNet;
 using TrlCore;
 using ExtCore;
-using Utility = ExtDeskNet.ExtDesk_Utility;
 
 namespace TrlDeskNet
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Syncfusion.Grid.Windows;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using Utility = ExtDeskNet.ExtDesk_Utility;
 
 namespace TrlDeskNet
 {
@@ -96,6 +94,31 @@ namespace TrlDeskNet
     {
       menufile.Add("Update FEC files...", OnClickUpdateFecFiles);
     }//PrepareMenu_File
+
+    //==============================================================
+    //SetHeading
+    //==============================================================
+    public override void SetHeading()
+    {
+      DeleteAllColumns();
+      CreateIncludeColumn();
+      CreateLinkColumn(sqlfecfile.FecFileId, "FEC File ID", 60);
+      CreateLinkColumn(sqlvoter.ContactId, "Contact ID", 50);
+      CreateTextBoxColumn(sqlvoter.FirstName, "Name", 150);
+      CreateTextBoxColumn(sqlorg.FECNumber, "FEC Number", 80);
+      CreateTextBoxColumn(sqlfecfile.ReportType, "Report Type", 60);
+      CreateTextBoxColumn_Date(sqlfecfile.PeriodStartDate, "Period From");
+      CreateTextBoxColumn_Date(sqlfecfile.PeriodEndDate, "Period To");
+      CreateTextBoxColumn_Date(sqlfecfile.SubmissionDate, "Submitted");
+      CreateCheckBoxColumn(sqlfecfile.Amended, "Amended", 45);
+      CreateTextBoxColumn(sqlfecfile.AmendmentNumber, "Amend -ment #", 40);
+      CreateTextBoxColumn_Format2(sqlfecfile.CashOnHandBeginning, "Cash on Hand Beginning", 80);
+      CreateTextBoxColumn_Format2(sqlfecfile.Receipts, "Receipts", 80);
+      CreateTextBoxColumn_Format2(sqlfecfile.Disbursements, "Disburse- ments", 80);
+      CreateTextBoxColumn_Format2(sqlfecfile.CashOnHandEnding, "Cash on Hand Ending", 80);
+      CreateTextBoxColumn(sqlfecfile.sqlsoftware.SoftwareTitle, "Software", 100);
+      CreateTextBoxColumn(sqlfecfile.SoftwareVersion, "Version", 50);
+    }//SetHeading
 
     //==============================================================
     //SetSqlSelect

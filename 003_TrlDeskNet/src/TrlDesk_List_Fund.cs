@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using ExtCore= TrailBlazer.ExtCore;
-using ExtCoreExtension = TrailBlazer.ExtCoreExtension;
-using ExtDesk = TrailBlazer.ExtDeskNet;
-using TrlCore = TrailBlazer.TrlCore;
-using TrlExtension = TrailBlazer.TrlCoreExtension;  
+using ExtDesk = ExtDeskNet;
+using static ExtDeskNet.ExtDesk_Object_ExtensionMethods;
 
 namespace TrlDeskNet
 {

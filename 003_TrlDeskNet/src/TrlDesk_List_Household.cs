@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ExtCore = TrailBlazer.ExtCore;
-using ExtCoreExtension = TrailBlazer.ExtCoreExtension;
-using ExtDesk = TrailBlazer.ExtDeskNet;
-using ExtReporting = TrailBlazer.ExtDeskNet.Reporting;
-using TrlCore = TrailBlazer.TrlCore;
-using TrlExtension = TrailBlazer.TrlCoreExtension;  
+using ExtDesk = ExtDeskNet;
+using static ExtDeskNet.ExtDesk_Object_ExtensionMethods;
 
 namespace TrlDeskNet
 {

@@ -1,3 +1,4 @@
+using ExtCore;
 using ExtDeskNet;
 using System;
 using System.Windows.Forms;

@@ -77,7 +77,7 @@ namespace TrlDeskNet {
             helpinfo1.URL = str1;
 
             // Logged only in developer mode.
-            if (context.global.Developer) context.WriteLine(ExtCore_Debug.GetSourceLoc() + ">> KB ID>> " + int1.ToString());
+            if (context.global.Developer) ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + ">> KB ID>> " + int1.ToString());
             // The help window is given the top-level form, not this panel, as its owner.
             control1 = TopLevelControl;
             ExtDesk_WebBrowserPanel.LaunchHelpWindow(context, control1, helpinfo1);

@@ -69,7 +69,7 @@ namespace TrlDeskNet {
             helpinfo1.URL = str1;
 
             // Logged on every click, not only in developer mode.
-            context.WriteLine(ExtCore_Debug.GetSourceLoc() + ">> KB ID>> " + int1.ToString());
+            ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + ">> KB ID>> " + int1.ToString());
             control1 = TopLevelControl;
             ExtDesk_WebBrowserPanel.LaunchHelpWindow(context, control1, helpinfo1);
         } //O1SNJ

@@ -62,7 +62,7 @@ namespace TrlDeskNet
       var context = (TrlCore.TrlCore_Context) sender.GetContext();
 
       ExtDeskNet.ExtDesk_Panel_List panel = new TrlDesk_List_Nation(context: context, formCreator: (ExtDeskNet.ExtDesk_Form)sender);
-      panel.LaunchAsMDIForm(blnCanMinimize: true);
+      panel.LaunchAsMDIForm(true);
     }
     protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout)
     {
@@ -88,20 +88,20 @@ namespace TrlDeskNet
       // plain text plus the currency columns.
       if (this.sqlnation.IsMaster)
       {
-        base.CreateLinkColumn(this.sqlnation.NationId, strHeading: "ID", intColumnWidth: 50);
-        base.CreateLinkColumn(this.sqlnation.NationCode, strHeading: "Nation Code", intColumnWidth: 50);
-        base.CreateLinkColumn(this.sqlnation.NationName, strHeading: "Nation Name", intColumnWidth: 250);
+        base.CreateLinkColumn(this.sqlnation.NationId, strHeading: "ID", intWidth: 50);
+        base.CreateLinkColumn(this.sqlnation.NationCode, strHeading: "Nation Code", intWidth: 50);
+        base.CreateLinkColumn(this.sqlnation.NationName, strHeading: "Nation Name", intWidth: 250);
       }
       else
       { 
-        base.CreateTextBoxColumn(this.sqlnation.NationId, strHeading: "ID", intColumnWidth: 50);
-        base.CreateTextBoxColumn(this.sqlnation.NationCode, strHeading: "Nation Code", intColumnWidth: 50);
-        base.CreateTextBoxColumn(this.sqlnation.NationName, strHeading: "Nation Name", intColumnWidth: 250);
-        base.CreateTextBoxColumn(this.sqlnation.CurrencyName, strHeading: "Currency Name", intColumnWidth: 65);
-        base.CreateTextBoxColumn(this.sqlnation.CurrencyCode, strHeading: "Currency Code", intColumnWidth: 65);
-        base.CreateTextBoxColumn(this.sqlnation.CurrencyUnicodeHex, strHeading: "Currency Unicode Hex", intColumnWidth: 65);
+        base.CreateTextBoxColumn(this.sqlnation.NationId, strHeading: "ID", intWidth: 50);
+        base.CreateTextBoxColumn(this.sqlnation.NationCode, strHeading: "Nation Code", intWidth: 50);
+        base.CreateTextBoxColumn(this.sqlnation.NationName, strHeading: "Nation Name", intWidth: 250);
+        base.CreateTextBoxColumn(this.sqlnation.CurrencyName, strHeading: "Currency Name", intWidth: 65);
+        base.CreateTextBoxColumn(this.sqlnation.CurrencyCode, strHeading: "Currency Code", intWidth: 65);
+        base.CreateTextBoxColumn(this.sqlnation.CurrencyUnicodeHex, strHeading: "Currency Unicode Hex", intWidth: 65);
       }
-      base.CreateCheckBoxColumn(this.sqlnation.Active, strHeading: "Active", intColumnWidth: 50);
+      base.CreateCheckBoxColumn(this.sqlnation.Active, strHeading: "Active", intWidth: 50);
     }
     public override void SetSqlSelect()
     {

@@ -50,7 +50,7 @@ namespace TrlDeskNet
 
       TrlDesk_Panel_List panel = new TrlDesk_List_NonMonetaryType(context);
       panel.formCreator = (ExtDesk_Form)sender;
-      panel.LaunchAsMDIForm(blnCanMinimize: true);
+      panel.LaunchAsMDIForm(true);
     }
     public void OnClick_Load(System.Object sender, EventArgs eventargs)
     {
@@ -89,10 +89,10 @@ namespace TrlDeskNet
       base.DeleteAllColumns();
 
       base.CreateIncludeColumn();
-      base.CreateLinkColumn(this.sqlnonmonetarytype.NonMonetaryTypeId, strHeading: "ID", intColumnWidth: 30);
-      base.CreateLinkColumn(this.sqlnonmonetarytype.Description, strHeading: "Description", intColumnWidth: 170);
-      base.CreateTextBoxColumn(this.sqlnonmonetarytype.UnitOfMeasure, strHeading: "Unit Of Measure", intColumnWidth: 70);
-      base.CreateTextBoxColumn(this.sqlnonmonetarytype.ValuePerUnitOfMeasure, strHeading: "Value Per Unit", intColumnWidth: 70);
+      base.CreateLinkColumn(this.sqlnonmonetarytype.NonMonetaryTypeId, strHeading: "ID", intWidth: 30);
+      base.CreateLinkColumn(this.sqlnonmonetarytype.Description, strHeading: "Description", intWidth: 170);
+      base.CreateTextBoxColumn(this.sqlnonmonetarytype.UnitOfMeasure, strHeading: "Unit Of Measure", intWidth: 70);
+      base.CreateTextBoxColumn(this.sqlnonmonetarytype.ValuePerUnitOfMeasure, strHeading: "Value Per Unit", intWidth: 70);
     }
     public override void SetSqlSelect()
     {

@@ -57,7 +57,7 @@ namespace TrlDeskNet
       var context = (TrlCore.TrlCore_Context) sender.GetContext();
 
       ExtDeskNet.ExtDesk_Panel_List panel = new TrlDesk_List_OfficeType(context: context, formCreator: (ExtDeskNet.ExtDesk_Form)sender);
-      panel.LaunchAsMDIForm(blnCanMinimize: true);
+      panel.LaunchAsMDIForm(true);
     }
     protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout)
     {
@@ -79,14 +79,14 @@ namespace TrlDeskNet
       base.CreateIncludeColumn();
       // On master tables the ID and description open the record as links; elsewhere they are plain
       // text.
-      if (this.sqlofficetype.IsMaster) base.CreateLinkColumn(this.sqlofficetype.OfficeTypeId, strHeading: "ID", intColumnWidth: 50);
-      else base.CreateTextBoxColumn(this.sqlofficetype.OfficeTypeId, strHeading: "ID", intColumnWidth: 50);
+      if (this.sqlofficetype.IsMaster) base.CreateLinkColumn(this.sqlofficetype.OfficeTypeId, strHeading: "ID", intWidth: 50);
+      else base.CreateTextBoxColumn(this.sqlofficetype.OfficeTypeId, strHeading: "ID", intWidth: 50);
       // Nation name comes from the joined nation table and is never a link.
-      base.CreateTextBoxColumn(this.sqlofficetype.sqlnation.NationName, strHeading: "Nation", intColumnWidth: 150);
-      if (this.sqlofficetype.IsMaster) base.CreateLinkColumn(this.sqlofficetype.OfficeDescription, strHeading: "Office Description", intColumnWidth: 250);
-      else base.CreateTextBoxColumn(this.sqlofficetype.OfficeDescription, strHeading: "Office Description", intColumnWidth: 250);
-      base.CreateCheckBoxColumn(this.sqlofficetype.Federal, strHeading: "Federal", intColumnWidth: 50);
-      base.CreateTextBoxColumn(this.sqlofficetype.FederalOfficeTypeCode, strHeading: "Office Type Code", intColumnWidth: 50);
+      base.CreateTextBoxColumn(this.sqlofficetype.sqlnation.NationName, strHeading: "Nation", intWidth: 150);
+      if (this.sqlofficetype.IsMaster) base.CreateLinkColumn(this.sqlofficetype.OfficeDescription, strHeading: "Office Description", intWidth: 250);
+      else base.CreateTextBoxColumn(this.sqlofficetype.OfficeDescription, strHeading: "Office Description", intWidth: 250);
+      base.CreateCheckBoxColumn(this.sqlofficetype.Federal, strHeading: "Federal", intWidth: 50);
+      base.CreateTextBoxColumn(this.sqlofficetype.FederalOfficeTypeCode, strHeading: "Office Type Code", intWidth: 50);
     }
     public override void SetSqlSelect()
     {

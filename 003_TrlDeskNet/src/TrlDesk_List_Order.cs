@@ -4,7 +4,6 @@ using FecDisclosure;
 using System;
 using System.Windows.Forms;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -170,27 +169,27 @@ namespace TrlDeskNet
       base.DeleteAllColumns();
 
       base.CreateIncludeColumn();
-      base.CreateLinkColumn(this.sqlorder.OrderId, strHeading: "Order ID", intColumnWidth: 50);
+      base.CreateLinkColumn(this.sqlorder.OrderId, strHeading: "Order ID", intWidth: 50);
       // A width of 0 is passed for the ID columns, which are linked by ID and named beside it.
-      base.CreateLinkColumn(this.sqlorder.sqlvoter.ContactId, strHeading: "Purchaser " + this.context.global.VoterTitle + " ID", intColumnWidth: 0);
+      base.CreateLinkColumn(this.sqlorder.sqlvoter.ContactId, strHeading: "Purchaser " + this.context.global.VoterTitle + " ID", intWidth: 0);
       base.CreateTextBoxColumn_Date(this.sqlorder.OrderDate, strHeading: "Date Ordered");
-      base.CreateLinkColumn(this.sqlorder.sqlvoter.LastName, strHeading: "Purchaser Last Name", intColumnWidth: 80);
-      base.CreateLinkColumn(this.sqlorder.sqlvoter.FirstName, strHeading: "Purchaser First Name", intColumnWidth: 80);
-      base.CreateLinkColumn(this.sqlorder.sqlvoter.MiddleName, strHeading: "Purchaser Middle Name", intColumnWidth: 60);
+      base.CreateLinkColumn(this.sqlorder.sqlvoter.LastName, strHeading: "Purchaser Last Name", intWidth: 80);
+      base.CreateLinkColumn(this.sqlorder.sqlvoter.FirstName, strHeading: "Purchaser First Name", intWidth: 80);
+      base.CreateLinkColumn(this.sqlorder.sqlvoter.MiddleName, strHeading: "Purchaser Middle Name", intWidth: 60);
       // Columns up to the purchaser's name are frozen and stay in view while the user scrolls
       // sideways.
       base.FreezeColumn();
-      base.CreateTextBoxColumn(this.sqlorder.sqlorderstatus.OrderStatusId, strHeading: "Order Status ID", intColumnWidth: 0);
-      base.CreateTextBoxColumn(this.sqlorder.sqlorderstatus.OrderStatus, strHeading: "Order Status", intColumnWidth: 60);
-      base.CreateLinkColumn(this.sqlorder.sqlevent.EventId, strHeading: "Event ID", intColumnWidth: 0);
-      base.CreateLinkColumn(this.sqlorder.sqlevent.EventName, strHeading: "Event Name", intColumnWidth: 150);
-      base.CreateTextBoxColumn_Format2(this.sqlorder.Amount, strHeading: "Amount", intColumnWidth: 60);
+      base.CreateTextBoxColumn(this.sqlorder.sqlorderstatus.OrderStatusId, strHeading: "Order Status ID", intWidth: 0);
+      base.CreateTextBoxColumn(this.sqlorder.sqlorderstatus.OrderStatus, strHeading: "Order Status", intWidth: 60);
+      base.CreateLinkColumn(this.sqlorder.sqlevent.EventId, strHeading: "Event ID", intWidth: 0);
+      base.CreateLinkColumn(this.sqlorder.sqlevent.EventName, strHeading: "Event Name", intWidth: 150);
+      base.CreateTextBoxColumn_Format2(this.sqlorder.Amount, strHeading: "Amount", intWidth: 60);
       // Each summary call applies to the column created just before it.
       base.ActivateSummary_Total();
-      base.CreateTextBoxColumn(this.sqlorder.sqlpaymenttype.Description, strHeading: "Payment Type", intColumnWidth: 150);
-      base.CreateDecimalColumn(this.sqlorder.AmountPaid, strHeading: "Amount Paid", intColumnWidth: 60);
+      base.CreateTextBoxColumn(this.sqlorder.sqlpaymenttype.Description, strHeading: "Payment Type", intWidth: 150);
+      base.CreateDecimalColumn(this.sqlorder.AmountPaid, strHeading: "Amount Paid", intWidth: 60);
       base.ActivateSummary_Total();
-      base.CreateDecimalColumn(this.sqlorder.AmountOpen, strHeading: "Amount Open", intColumnWidth: 60);
+      base.CreateDecimalColumn(this.sqlorder.AmountOpen, strHeading: "Amount Open", intWidth: 60);
       base.ActivateSummary_Total();
     }
     public override void SetSqlSelect()

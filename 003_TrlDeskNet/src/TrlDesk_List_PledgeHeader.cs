@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;

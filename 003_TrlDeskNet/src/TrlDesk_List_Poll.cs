@@ -105,7 +105,7 @@ namespace TrlDeskNet
         /// </summary>
         public static void Launch(System.Object sender, System.EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
 
             // Without polling access a message is shown and no panel is built, so nothing is
             // queried.

@@ -123,7 +123,7 @@ namespace TrlDeskNet
         /// </summary>
         public static void Launch(System.Object sender, System.EventArgs eventargs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
 
             if (!context.global.ShowVoterPage_Poll)
             {

@@ -126,7 +126,7 @@ namespace TrlDeskNet
 
                     if (district.Length == 1)
                     {
-                        if (this.context.IsNumeric( district))
+                        if (ExtCore_String.IsNumeric(this.context, district))
                         {
                             district = "0" + district;
                         }
@@ -142,7 +142,7 @@ namespace TrlDeskNet
 
                     if (neighborhood.Length == 1)
                     {
-                        if (this.context.IsNumeric( neighborhood))
+                        if (ExtCore_String.IsNumeric(this.context, neighborhood))
                         {
                             neighborhood = "0" + neighborhood;
                         }
@@ -150,7 +150,7 @@ namespace TrlDeskNet
 
                     if (district.Length == 1)
                     {
-                        if (this.context.IsNumeric( district))
+                        if (ExtCore_String.IsNumeric(this.context, district))
                         {
                             district = "0" + district;
                         }
@@ -169,7 +169,7 @@ namespace TrlDeskNet
 
                     if (neighborhood.Length == 1)
                     {
-                        if (this.context.IsNumeric( neighborhood))
+                        if (ExtCore_String.IsNumeric(this.context, neighborhood))
                         {
                             neighborhood = "0" + neighborhood;
                         }
@@ -177,7 +177,7 @@ namespace TrlDeskNet
 
                     if (district.Length == 1)
                     {
-                        if (this.context.IsNumeric( district))
+                        if (ExtCore_String.IsNumeric(this.context, district))
                         {
                             district = "0" + district;
                         }
@@ -345,7 +345,7 @@ namespace TrlDeskNet
             // With no active rows, an error is shown instead of opening the bulk-update dialog.
             if (this.sqlprecinct.dtable.ActiveRowCount == 0)
             {
-                context.DisplayEmptyAddressListError();
+                TrlCore_Util.DisplayEmptyAddressListError(context);
                 return;
             }
 

@@ -2,8 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using System.Windows.Forms;
 using System;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Windows.Forms.Tools;
 using TrlCore;
 using System.Collections.Generic;
 using System.Text.Json;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using TrlCore;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace TrlDeskNet
 {

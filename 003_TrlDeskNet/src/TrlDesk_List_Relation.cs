@@ -3,7 +3,6 @@ using ExtDeskNet;
 using System.Data;
 using System.Windows.Forms;
 using System;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 using TrlCore;
 

@@ -49,8 +49,8 @@ namespace TrlDeskNet
 
             // Prepare and open the panel
             panel.formCreator = (ExtDesk_Form)sender;
-            // The launch result is discarded; the panel runs as an MDI child of the sender's form.
-            _ = panel.LaunchAsMDIForm(true);
+            // The panel runs as an MDI child of the sender's form.
+            panel.LaunchAsMDIForm(true);
         }
 
         protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout)

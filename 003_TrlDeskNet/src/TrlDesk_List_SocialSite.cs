@@ -47,9 +47,8 @@ namespace TrlDeskNet
 
             // Prepare and open the panel
             panel.formCreator = (ExtDesk_Form)sender;
-            // The launch result is discarded; the panel opens as an MDI child and Launch returns
-            // at once.
-            _ = panel.LaunchAsMDIForm(true);
+            // The panel opens as an MDI child and Launch returns at once.
+            panel.LaunchAsMDIForm(true);
         }
 
         protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout)

@@ -49,8 +49,8 @@ namespace TrlDeskNet
 
             // Prepare and open the panel
             panel.formCreator = (ExtDesk_Form)sender;
-            // The launch result is discarded; the MDI form stays open on its own.
-            _ = panel.LaunchAsMDIForm(true);
+            // The MDI form stays open on its own.
+            panel.LaunchAsMDIForm(true);
         }
 
         protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout)

@@ -62,7 +62,7 @@ namespace TrlDeskNet
 
             // Prepare and open the panel
             panel.formCreator = (ExtDesk_Form)sender;
-            _ = panel.LaunchAsMDIForm(true);
+            panel.LaunchAsMDIForm(true);
         }
 
         // Called programmatically as a response to a click on a link column cell (View.HyperLinks)

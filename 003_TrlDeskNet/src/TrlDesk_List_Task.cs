@@ -65,7 +65,7 @@ namespace TrlDeskNet
             ExtDesk_Panel_List list;
             context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
             list = new TrlDesk_List_Task(context,(ExtDesk_Form)sender);
-            list.LaunchAsMDIForm(launchInMdiForm:true,callingNode:null);
+            list.LaunchAsMDIForm(true,null);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace TrlDeskNet
             sqltaskWork.SelectColumn(sqltaskWork.TaskStatusId);
             // A nonzero result means the read failed, which here is treated as the task having
             // been deleted since the list loaded.
-            var sqlResult = sqltaskWork.SqlRead(conn: null, sqltask.TaskId.Data);
+            var sqlResult = sqltaskWork.SqlRead(null, sqltask.TaskId.Data);
             if (sqlResult != 0)
             {
                 ExtDesk_Util.DisplayError("Task " + sqltask.TaskId.Data.ToString() + " not found -- must have been deleted since this list was displayed");
@@ -102,7 +102,7 @@ namespace TrlDeskNet
                 // Audit transaction wraps the status change; the message records the status held
                 // before the update.
                 sqltaskWork.BeginAuditTran(ref conn, sqltaskWork.TableId, sqltaskWork.TaskStatusId.Data,
-                    avsMessage: "Task Started: " + sqltaskWork.TaskStatusId.Data.ToString());
+                    "Task Started: " + sqltaskWork.TaskStatusId.Data.ToString());
                 // Moves the task from the never-started status to the started status and stamps
                 // today's date without a time part.
                 sqltaskWork.TaskStatusId.Data = 21673;

@@ -68,7 +68,7 @@ namespace TrlDeskNet
             ExtDesk_Panel_List list;
             context = (TrlCore_Context)((ExtDesk_Form)sender).GetContext();
             list = new TrlDesk_List_TimeAward(context,(ExtDesk_Form)sender);
-            list.LaunchAsMDIForm(launchInMdiForm:true,callingNode:null);
+            list.LaunchAsMDIForm(true,null);
         }
 
         public void OnClick_CreateTimeAwardRecords(object sender, EventArgs evArgs)

@@ -115,7 +115,7 @@ public class TrlDesk_List_TimeLog : TrlDesk_Panel_List
 
     context = (TrlCore_Context)sender.GetContext();
     var panel = new TrlDesk_List_TimeLog(context, (ExtDesk_Form)sender);
-    panel.LaunchAsMDIForm(subMenu: true);
+    panel.LaunchAsMDIForm(true);
   } // Launch
 
   //

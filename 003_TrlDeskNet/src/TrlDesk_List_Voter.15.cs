@@ -12,11 +12,8 @@ namespace TrlDeskNet
     /// a command on the Panel class menu.
     /// </summary>
 
-    public class TrlDesk_List_Voter : TrlDesk_Panel_List
+    public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
     {
-        public TrlCore_SqlTable_Voter sqlvoter;
-        public TrlCore_SqlDatabase sqldatabase { get; set; }
-
         /// <summary>
         /// Set NC registered voter ID for all voters in the current list.
         /// </summary>

@@ -12,12 +12,8 @@ namespace TrlDeskNet
 	/// assignment dialog and recompute unopened e-mail counts for the rows included in the current
 	/// list.
 	/// </summary>
-	public class TrlDesk_List_Voter : TrlDesk_Panel_List
+	public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
 	{
-		public TrlCore_SqlTable_Voter sqlvoter;
-
-		public TrlCore_SqlDatabase sqldatabase{get; set;}
-
 		/// <summary>
 		/// Fills blank voter numbers from the Ohio voter file by matching name and home address.
 		/// The result shows how many people were updated.

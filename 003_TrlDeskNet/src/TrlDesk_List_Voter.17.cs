@@ -122,7 +122,7 @@ namespace TrlDeskNet
 			try
 
 				{
-				ecounta = sqlvoter.dtable.Rows.Count.GetFormatted(context);
+				ecounta = ExtCore_Int32.GetFormatted(context, sqlvoter.dtable.Rows.Count);
 				// One audit transaction covers the whole loop and is committed after it. A cancel
 				// breaks out of the loop and still reaches the commit, so voters already updated
 				// keep their new percent.
@@ -146,7 +146,7 @@ namespace TrlDeskNet
 					  // seconds shows 15.38.
 					  vpc = ExtCore_Decimal.Divide(context, (decimal)cur, time, 2);
 					  sb.Length = 0;
-					  sb.AppendFormat("Updating {0} of {1} {2}{3}", cur.GetFormatted(context), ecounta, context.global.VoterTitlePlural, "\n");
+					  sb.AppendFormat("Updating {0} of {1} {2}{3}", ExtCore_Int32.GetFormatted(context, cur), ecounta, context.global.VoterTitlePlural, "\n");
 					  sb.AppendFormat("Time elapsed = {0}, Records per second = {1}", ts.ToString(@"%d\.hh\:mm\:ss"), vpc.ToString());
 					  NewProgressMessage(sb.ToString());
 					  }

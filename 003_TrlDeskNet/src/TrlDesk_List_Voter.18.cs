@@ -3,22 +3,15 @@ namespace TrlDeskNet {
 	using System.ComponentModel;
 	using System.Windows.Forms; 
 	using System.Data;
-	using Syncfusion.Windows.Forms.Tools;
-	using TrailBlazer.Boundary;
 	using ExtCore;
 	using ExtDeskNet;
 	using TrlCore;
 
-	public	class	TrlDesk_List_Voter : TrlDesk_Panel_List {
+	public	partial class	TrlDesk_List_Voter : TrlDesk_Panel_List {
 
 		//	PROPERTIES ..................................................
 
 //	None
-
-		//	INSTANCE VARIABLES ......................................
-
-		public	TrlCore.TrlCore_SqlTable_Voter	sqlvoter;
-		public	TrlCore.TrlCore_SqlDatabase		sqldatabase {get; set;}
 
 		//	LIST METHODS -- HANDLERS --------------------------------
 
@@ -558,7 +551,7 @@ namespace TrlDeskNet {
 				// One audit entry covers the whole batch, with table and row id 0 because no
 				// single row owns it; per-row audit transactions as in the split handlers would be
 				// far slower for a full list.
-				sqlvoter.BeginAuditTran(audittype: 100, /* ref */ ref xconn, sqltableid: 0, sqltablerowid: 0, x: "Unsubscribe " + context.global.VoterTitlePlural + " from Newsletter");
+				sqlvoter.BeginAuditTran(100, /* ref */ ref xconn, 0, 0, "Unsubscribe " + context.global.VoterTitlePlural + " from Newsletter");
 
 				for (int xx = 0; xx < sqlvoter.ViewRowCount; xx++) {
 
@@ -673,7 +666,7 @@ namespace TrlDeskNet {
 			this.ProgressOpen(sqlvoter.dtable.Rows.Count);
 
 			try {
-				sqlvoter.BeginAuditTran(audittype: 100, /* ref */ ref xconn, sqltableid: 0, sqltablerowid: 0, x: "Mass ad-hoc update");
+				sqlvoter.BeginAuditTran(100, /* ref */ ref xconn, 0, 0, "Mass ad-hoc update");
 
 
 				// Walks the underlying table rather than the view, so the progress total and row

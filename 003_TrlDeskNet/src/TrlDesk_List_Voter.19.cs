@@ -1,16 +1,11 @@
 using ExtCore;
-using ExtCore.data;
 using TrlCore;
 using ExtDeskNet;
 using TrlDeskNet;
-using TrlCore.databaseobjects;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TrailBlazer.Applications.Contact;
-using TrlCore.Api;
-using Trl.Api;
 
 
 

@@ -52,7 +52,7 @@ public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
 
 	// Printing only goes ahead once the comment transaction reports Ok. Any other result stops
 	// before a report starts.
-	if (CreateCommentTransaction(s) != SqlResult.Ok) return;
+	if (CreateCommentTransaction(s) != SqlResult.OK) return;
 
 	switch (type)
 		 {

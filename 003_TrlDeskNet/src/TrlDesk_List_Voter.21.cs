@@ -1,12 +1,7 @@
 using System;
 
-using ExtCore = global::ExtCore.Data;
-using ExtDesk = global::ExtDeskNet.ExtDesk;
-using ExtExt = global::ExtCoreExtension.Data;
-using ExtGui = global::ExtCoreExtension.Gui;
-using Syncfusion.Windows.Forms.Grid;
-using Trl = global::TrailBlazer.Data;
-using TrlBuild = global::TrailBlazerBuild;
+using ExtDesk = global::ExtDeskNet;
+using Trl = global::TrlCore;
 
 namespace TrlDeskNet
 { public partial class TrlDesk_List_Voter:TrlDesk_Panel_List

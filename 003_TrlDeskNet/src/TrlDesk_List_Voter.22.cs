@@ -8,10 +8,6 @@ namespace TrlDeskNet
 {
     public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
     {
-        public TrlCore_SqlTable_Voter sqlvoter;
-
-        public TrlCore_SqlDatabase sqldatabase { get; set; }
-
         #region Business
 
         /// <summary>

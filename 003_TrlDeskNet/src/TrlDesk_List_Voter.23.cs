@@ -224,7 +224,7 @@ namespace TrlDeskNet
             else
             {
                 // fix all records with requested filter
-                sqlconn.Begin();
+                sqlconn.BeginTran();
 
                 sqlvoter.ShowProgressBarDuringLoad = false;
                 // This overwrites the list's strWhere, so the batch ignores the user's search text
@@ -238,11 +238,10 @@ namespace TrlDeskNet
                 while (sqlvoter.ReadExt() == SqlResult.ExecuteReaderOk)
                     sqlresult();
 
-                sqlconn.Commit();
+                sqlconn.CommitTran();
                 context.DebugMes("Records Updated: " + intRecordsUpdated);
             } //else
 
-            sqlvoterSingle.Dispose();
             sqlconn.Close();
             return intRecordsUpdated;
         } //method

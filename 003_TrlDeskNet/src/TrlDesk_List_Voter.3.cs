@@ -6,12 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
-using Syncfusion;
-using Syncfusion.Drawing;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.XlsIO;
 
 
 using ExtCore;

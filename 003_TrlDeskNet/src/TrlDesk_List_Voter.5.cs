@@ -16,7 +16,7 @@ namespace TrlDeskNet
             // eg, when a birth date had been set to 06/06/2079, this function will clear it.
             // clears the date.
 
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             ExtCore_SqlConn sqlconn = null;
             string sz = "";
             bool flgUpdate;
@@ -96,7 +96,7 @@ namespace TrlDeskNet
         }
         public void OnClickFixEmailAddresses(System.Object sender, System.EventArgs evArgs)
         {
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             ExtCore_SqlConn sqlconn = null;
             string sz = "";
             int idxRow;
@@ -265,7 +265,7 @@ namespace TrlDeskNet
             // attempts to infer-set gender for all voters in the current list where gender is not currently set
 
 
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             ExtCore_SqlConn sqlconn = null;
             string szGender;
             string sz = "";
@@ -327,7 +327,7 @@ namespace TrlDeskNet
             // for all included rows
             // where no valid home phone can be extracted, replace it with the alt phone and clear the alt phone
 
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             ExtCore_SqlConn sqlconn = null;
             string sz = "";
             bool flgUpdate;
@@ -410,7 +410,7 @@ namespace TrlDeskNet
         {
             // for all included rows
 
-            TrlCore_Context context = sender.GetContext();
+            TrlCore_Context context = (TrlCore_Context)sender.GetContext();
             int numUpdates = 0;
             string sz,szAudit;
             bool flgReturn;

@@ -32,7 +32,7 @@ namespace TrlDeskNet
 						+ " in the current list, the first name will be the voter's title, middle name will become the"
 						+ " first name, and the middle name will become blank.";
 
-				DialogResult dlgrslt = this.VerifyIntent(strmessage);
+				DialogResult dlgrslt = ExtDesk_MessageBox.VerifyIntent(this, strmessage);
 
 				if (dlgrslt == DialogResult.Cancel)
 					return;
@@ -118,7 +118,7 @@ namespace TrlDeskNet
 			string strmessage = "This function will correct the phone format for all included " + context.global.VoterTitlePlural.ToLower() + " in the current list.";
 			strmessage += "  Where it is impossible to extract a valid phone number, the phone field will be cleared.  Do you wish to proceed?";
 
-			DialogResult dlgrslt = this.VerifyIntent(strmessage);
+			DialogResult dlgrslt = ExtDesk_MessageBox.VerifyIntent(this, strmessage);
 
 			if (dlgrslt == DialogResult.Cancel)
 				return;
@@ -486,7 +486,7 @@ namespace TrlDeskNet
 				strmessage.AppendFormat("Voting history records will be imported from database {0}.  Do you wish to proceed?"
 								, sqldatabaseSource.DatabaseNameProperty);
 
-				DialogResult dlgrslt = this.VerifyIntent(strmessage.ToString());
+				DialogResult dlgrslt = ExtDesk_MessageBox.VerifyIntent(this, strmessage.ToString());
 
 				if (dlgrslt == DialogResult.Cancel)
 					return;

@@ -567,7 +567,7 @@ namespace TrlDeskNet
           switch (strcolumn.SubType)
           {
             
-            case ExtCore_Enum_DescSubType.PhoneNumber:
+            case (int)ExtCore_Enum_DescSubType.Phone:
             {
               str = ExtCore_Phone.GetStoredFromUnknownFormat(context,str);
               break;

@@ -222,11 +222,11 @@ namespace TrlDeskNet {
 							sqlvoter.SqlUpdate(sqlconn, sqlvoter.ContactId.Data);
 							sqlvoter.CommitAuditTran(sqlconn);
 							sqlvoter.SetData();
-							return SqlResult.SUCCESS;
+							return SqlResult.OK;
 						});
 
 						//	The only thing left is canceled or out-of-disk-space problem
-						if (sqlresult == SqlResult.FAILURE) {
+						if (sqlresult == SqlResult.Fail) {
 							break;
 						} //	if sqlresult
 

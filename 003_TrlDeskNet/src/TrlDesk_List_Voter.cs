@@ -125,10 +125,10 @@ namespace TrlDeskNet
                     if (context.global.IsInternalMarketingGroup)
                         OnClickLaunch_Custom_Format(context, formCreator, 41);
                     else
-                        OnClickLaunch_Basic(formCreator);
+                        OnClickLaunch_Basic(formCreator, EventArgs.Empty);
                 }
                 else
-                    OnClickLaunch_Basic(formCreator);
+                    OnClickLaunch_Basic(formCreator, EventArgs.Empty);
             }
             else
             {
@@ -406,7 +406,7 @@ namespace TrlDeskNet
                             int intstatusSql = sqlvoterSingle.SqlReadConditional(sqlconn, sqlvoter.ContactId.Data);
                             if (intstatusSql != 0)
                             {
-                                return SqlResult.SUCCESS;
+                                return SqlResult.OK;
                             }
 
                             // Process
@@ -422,7 +422,7 @@ namespace TrlDeskNet
                             // flgupdate only becomes true when some name actually changed, so
                             // unchanged records get no write, no audit entry and no count.
                             if (!flgupdate)
-                                return SqlResult.SUCCESS;
+                                return SqlResult.OK;
 
                             sqlvoterSingle.UpdateDate.Data = System.DateTime.Now;
                             sqlvoterSingle.UpdateContactId.Data = context.global.LogonUserIdFromVoterTable;
@@ -436,9 +436,9 @@ namespace TrlDeskNet
                             sqlvoter.CopySelected(sqlvoterSingle, true, false);
                             sqlvoter.SetData();
                             intRecordsUpdated++;
-                            return SqlResult.SUCCESS;
+                            return SqlResult.OK;
                         });
-                        if (sqlresult != SqlResult.SUCCESS)
+                        if (sqlresult != SqlResult.OK)
                             return;
                     }
                 }

@@ -270,7 +270,7 @@ namespace TrlDeskNet
 
                         bool blnupdating = false;
 
-                        bool blnFound = panelvoterelection.sqlvoterelection.FindRow(item.ID);
+                        panelvoterelection.sqlvoterelection.FindRow(item.ID);
                         // Every checked item is expected to exist in the dialog's source table; a
                         // missing row stops the import with an exception, and nothing is
                         // committed.

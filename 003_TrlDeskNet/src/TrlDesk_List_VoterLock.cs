@@ -84,7 +84,7 @@ namespace TrlDeskNet
             ExtDesk_ToolStripMenuItem menuitem = (ExtDesk_ToolStripMenuItem)sender;
             int intId = (int)menuitem.Tag;
 
-            bool blnFound = sqlvoterlock.FindRow(intId);
+            sqlvoterlock.FindRow(intId);
             // If the id from the menu no longer matches a loaded row, the click does nothing.
             if (sqlvoterlock.drow == null) return;
 

@@ -158,7 +158,7 @@ namespace TrlDeskNet
                 strSql = ExtCore_SqlTable.StringFromAnd(context, strSql, str);
             }
             sqlvoterrelation.strWhere = strSql;
-            ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "strWhere  " + strSql);
+            ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "strWhere  " + strSql, ExtCore_Debug.GetSourceLoc());
         }
     }
 }

@@ -13,12 +13,6 @@ namespace TrlDeskNet
 	public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
 		{
 		/// <summary>
-		/// Database the list reads from. Each launcher below sets it to the chosen state's global
-		/// database before the form is launched.
-		/// </summary>
-		public TrlCore.TrlCore_SqlDatabase sqldatabase { get; set; }
-
-		/// <summary>
 		/// Activate the form by pressing the button on the ribbon or toolbar.
 		/// </summary>
 		public static void OnClickLaunch_TBUSAAlaska (object sender, EventArgs eventargs)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using ExtCore;
 using TrlCore;
-using TrlCoreExtension;
+using GalmeRex;
 using ExtDeskNet;
 using System.Text.Json;
 

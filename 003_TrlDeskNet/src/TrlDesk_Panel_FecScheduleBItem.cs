@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using FecDisclosure;
 using TrlCore;
 using ExtCore;
-using ExtDeskNet.Common;
 using ExtDeskNet;
 
 namespace TrlDeskNet

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskNet.Common;
 
 using TrlCore;
 

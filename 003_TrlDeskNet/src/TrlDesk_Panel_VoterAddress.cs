@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {

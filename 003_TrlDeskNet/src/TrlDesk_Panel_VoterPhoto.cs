@@ -6,7 +6,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using TrlDraw;
-using ExtCoreExtension;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -57,21 +57,21 @@ namespace TrlDeskNet
             // dashboard sees the same dbname however the name is cased locally.
             url = url + "dbname=" + this.context.global.sqldatabasePrimary.DatabaseNameProperty.ToLower();
 
-            // Both filer modes report FecFiler only while the filing module is active and
+            // The campaign and PAC modes report FecFiler only while the filing module is active and
             // otherwise fall back to Political, the same value as the default case.
             switch (this.context.global.ApplMode)
             {
-                case Cs.ApplMode.FecFiler:
-                case Cs.ApplMode.PoliticalFecFiler:
+                case (int)TrlCore_Enum_ApplMode.CampaignManager:
+                case (int)TrlCore_Enum_ApplMode.PACManager:
                     if (this.context.global.FecFilingModuleActive)
                         url += "&apptype=FecFiler";
                     else
                         url += "&apptype=Political";
                     break;
-                case Cs.ApplMode.Professional:
+                case (int)TrlCore_Enum_ApplMode.ProfessionalEdition:
                     url += "&apptype=Professional";
                     break;
-                case Cs.ApplMode.Nonprofit:
+                case (int)TrlCore_Enum_ApplMode.NonProfit:
                     url += "&apptype=Nonprofit";
                     break;
                 default:
@@ -102,7 +102,7 @@ namespace TrlDeskNet
                     // once and the box always shows the selected URL.
                     if (iIndex == -1)
                     {
-                        this.ctlToolUrl.Items.Add(new ExtDesk_ListBoxItem(context, strUrl));
+                        this.ctlToolUrl.Items.Add(new ExtDesk_ListBoxItem(context, strUrl, strUrl));
                         this.ctlToolUrl.SelectedIndex = this.ctlToolUrl.FindStringExact(strUrl);
                     }
                     else

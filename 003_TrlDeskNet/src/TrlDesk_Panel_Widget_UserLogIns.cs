@@ -60,7 +60,7 @@ namespace TrlDeskNet
 
 			if (context.global.Developer)
 			{
-				if (context.global.User.ToLower() == "internal/devuser") TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, "strRel:   " + StrRel);
+				if (context.global.User.ToLower() == "internal/devuser") TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, "strRel:   " + StrRel, ExtCore_Debug.GetSourceLoc());
 			}
 
 			// Also puts the filter on the query as its ad hoc where, so it applies without being

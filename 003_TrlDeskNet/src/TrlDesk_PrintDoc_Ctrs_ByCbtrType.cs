@@ -6,10 +6,8 @@ using System.Net.Http;
 using System.Text.Json;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 using TrlCore;
-using TrlCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -52,7 +50,7 @@ namespace TrlDeskNet
 
 		public static void Launch(object sender, EventArgs eventargs)
 		{
-			var context = sender.GetContext<TrlCore_Context>();
+			var context = (TrlCore_Context)sender.GetContext();
 			Launch(sender, new TrlDesk_PrintDoc_Ctrs_ByCbtrType(context));
 		}
 
@@ -62,7 +60,7 @@ namespace TrlDeskNet
 		/// </summary>
 		public override bool Run()
 		{
-			var Date_StartStop = new TrlDesk_Compact_Report_DateStartStop(context);
+			var Date_StartStop = new TrlDesk_Compact_Report_DateStartStop(context, null);
 
 			Date_StartStop.LaunchAsModalDialog();
 

@@ -61,7 +61,7 @@ namespace TrlDeskNet
         /// </summary>
         public override bool Run()
         {
-            TrlDesk_Compact_Report_DateStartStop dlg = new TrlDesk_Compact_Report_DateStartStop(context);
+            TrlDesk_Compact_Report_DateStartStop dlg = new TrlDesk_Compact_Report_DateStartStop(context, null);
 
             dlg.LaunchAsModalDialog();
             try

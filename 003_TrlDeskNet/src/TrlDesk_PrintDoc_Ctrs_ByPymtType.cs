@@ -65,7 +65,7 @@ namespace TrlDeskNet
         /// </summary>
         public override bool Run()
         {
-            TrlDesk_Compact_Report_DateStartStop dlg = new TrlDesk_Compact_Report_DateStartStop(context);
+            TrlDesk_Compact_Report_DateStartStop dlg = new TrlDesk_Compact_Report_DateStartStop(context, null);
 
             dlg.LaunchAsModalDialog();
             try
@@ -134,7 +134,7 @@ namespace TrlDeskNet
                         printobj.date = card.sqlcontribution.ContributionDate.Data.Date;
                         // In Event mode the column shows the event name. Otherwise it shows the
                         // election name.
-                        if (context.global.ApplMode == (int)Enum_TrlCore_Appl_Mode.Event)
+                        if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.NonProfit)
                             printobj.election = card.sqlcontribution.sqlevent.EventName.Text;
                         else
                             printobj.election = card.sqlelection.ElectionName.Text;

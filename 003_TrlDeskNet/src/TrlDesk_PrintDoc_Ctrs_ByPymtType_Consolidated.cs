@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TrailBlazer.Context;
-using TrailBlazer.DataBase;
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
@@ -31,7 +29,7 @@ namespace TrlDeskNet {
       // ===============================================================================================================================
       public TrlDesk_PrintDoc_Ctrs_ByPymtType_Consolidated(TrlCore_Context context) : base(context) { // constructor
 
-         ReportId = (int)TrlCore_Context.ReportPreference.TrlDesk_PrintDoc_Ctrs_ByPymtType_Consolidated;
+         ReportId = (int)TrlCore_Enum_Report.Ctrs_ByPymtType_Consolidated;
          ReportPreferenceVersion = 1;
 
          // --- Override Defaults with Report Preferences ---
@@ -53,7 +51,7 @@ namespace TrlDeskNet {
 
          // The date dialog is shown before the try so that the finally can always release it,
          // including on cancel.
-         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context);
+         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context, null);
          f.LaunchAsModalDialog();
          try {
 

@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TrailBlazer.Context;
-using TrailBlazer.DataBase;
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
@@ -33,7 +31,7 @@ namespace TrlDeskNet {
       // ===============================================================================================================================
       public TrlDesk_PrintDoc_Ctrs_ByWeek(TrlCore_Context context) : base(context) { // constructor
 
-         ReportId = (int)TrlCore_Context.ReportPreference.TrlDesk_PrintDoc_Ctrs_ByWeek;
+         ReportId = (int)TrlCore_Enum_Report.Ctrs_ByWeek;
          ReportPreferenceVersion = 1;
 
          // --- Override Defaults with Report Preferences ---
@@ -52,7 +50,7 @@ namespace TrlDeskNet {
 
       public override bool Run() {
 
-         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context);
+         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context, null);
          f.LaunchAsModalDialog();
          try {
 

@@ -6,8 +6,6 @@ using System.Net.Http;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TrailBlazer.Context;
-using TrailBlazer.DataBase;
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
@@ -32,7 +30,7 @@ namespace TrlDeskNet {
       // ===============================================================================================================================
       public TrlDesk_PrintDoc_Customer_Empty(TrlCore_Context context) : base(context) { // constructor
 
-         ReportId = (int)TrlCore_Context.ReportPreference.TrlDesk_PrintDoc_Customer_Empty;
+         ReportId = (int)TrlCore_Enum_Report.Customer_Empty;
          ReportPreferenceVersion = 1;
 
          // --- Override Defaults with Report Preferences ---

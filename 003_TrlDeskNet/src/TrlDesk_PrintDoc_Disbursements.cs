@@ -6,8 +6,6 @@ using System.Net.Http;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TrailBlazer.Context;
-using TrailBlazer.DataBase;
 using ExtDeskNet;
 using ExtCore;
 using TrlCore;
@@ -40,7 +38,7 @@ namespace TrlDeskNet {
       // ===============================================================================================================================
       public TrlDesk_PrintDoc_Disbursements(TrlCore_Context context) : base(context) { // constructor
 
-         ReportId = (int)TrlCore_Context.ReportPreference.TrlDesk_PrintDoc_Disbursements;
+         ReportId = (int)TrlCore_Enum_Report.Disbursements;
          ReportPreferenceVersion = 1;
 
          // --- Override Defaults with Report Preferences ---
@@ -59,7 +57,7 @@ namespace TrlDeskNet {
 
       public override bool Run() {
 
-         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context);
+         TrlDesk_Compact_Report_DateStartStop f = new TrlDesk_Compact_Report_DateStartStop(context, null);
          f.LaunchAsModalDialog();
          try {
 

@@ -40,7 +40,7 @@ public class TrlDesk_PrintDoc_Expense_byEvent_One : TrlDesk_PrintDocument
 
 	public static void Launch(object sender, EventArgs eventargs)
 	{
-		TrlCore.TrlCore_Context context = sender.GetContext();
+		TrlCore.TrlCore_Context context = (TrlCore.TrlCore_Context)sender.GetContext();
 		Launch(sender, new TrlDesk_PrintDoc_Expense_byEvent_One(context));
 	}
 

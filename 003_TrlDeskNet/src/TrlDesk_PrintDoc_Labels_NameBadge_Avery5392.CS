@@ -106,7 +106,7 @@ namespace TrlDeskNet
 			printobjects.bodystyle = "body";
 			for (ix = 0; ix <= sqlvoter.dataview.Count; )
 			{
-				context.DoEvents();
+				ExtCore_Application.DoEvents(context);
 				if (ix == sqlvoter.dtable.Rows.Count)
 				{
 					if ((labelcnt % 2) != 0)

@@ -120,7 +120,7 @@ namespace TrlDeskNet
 
 			for (int ix = 0; ix < arraylistVoters.Count; ix++)
 			{
-				context.DoEvents();
+				ExtCore_Application.DoEvents(context);
 				tup = (ExtCore.ExtCore_Tuple)arraylistVoters[ix];
 				datarow = (System.Data.DataRow)tup.Object1;
 				if (flgNickName == true)

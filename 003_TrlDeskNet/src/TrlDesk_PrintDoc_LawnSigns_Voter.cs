@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
-using SybeTro.ExtCore;
-using SybeTro.ExtDeskNet;
-using SybeTro.TrlCore;
+using ExtCore;
+using ExtDeskNet;
+using TrlCore;
 
 namespace TrlDeskNet
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing.Printing;
-using SybeTro.ExtCore;
-using SybeTro.ExtDeskNet;
-using SybeTro.TrlCore;
+using ExtCore;
+using ExtDeskNet;
+using TrlCore;
 
 namespace TrlDeskNet
 {

@@ -2,9 +2,9 @@ using System;
 using System.Drawing.Printing;
 using System.Data;
 using System.Windows.Forms;
-using SybeTro.ExtCore;
-using SybeTro.ExtDeskNet;
-using SybeTro.TrlCore;
+using ExtCore;
+using ExtDeskNet;
+using TrlCore;
 
 namespace TrlDeskNet
 {

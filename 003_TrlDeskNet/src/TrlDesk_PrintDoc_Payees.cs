@@ -12,14 +12,9 @@ using System.Drawing.Printing;
 using System.Data;
 
 using ExtCore;
-using ExtCoreControls;
 using ExtDeskNet;
-using ExtendedDateControl;
-using TrailBlazer.Reports;
 using TrlDeskNet;
-using ExtCoreSqlTable;
 using TrlCore;
-using VotersCoreSqlTable;
 
 
 namespace TrlDeskNet

@@ -1,4 +1,3 @@
-using Syncfusion.Data.Extensions;
 using System.Drawing;
 using System;
 using TrlCore;
@@ -6,12 +5,8 @@ using System.Data;
 using ExtDeskNet;
 using ExtCore;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Chart;
 using System.Drawing.Printing;
-using Syncfusion.Compression.Zip;
 using System.Collections;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
 using System.Runtime.CompilerServices;
 using FecDisclosure;
 using Newtonsoft.Json;

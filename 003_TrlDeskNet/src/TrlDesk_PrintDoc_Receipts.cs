@@ -1,15 +1,10 @@
-using Syncfusion.Data.Extensions;
 using System;
 using TrlCore;
 using System.Data;
 using ExtDeskNet;
 using ExtCore;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Chart;
 using System.Drawing.Printing;
-using Syncfusion.Compression.Zip;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
 using System.Runtime.CompilerServices;
 
 namespace TrlDeskNet

@@ -1295,7 +1295,7 @@ namespace TrlDeskNet
             sqllog.Clear();
             // The order must be set before LoadRowsForVoter for it to affect the loaded rows.
             if (PrintMostRecentLogNotesFirst)
-                sqllog.SetOrder(sqllog.DateTimeCreated, EnuSqlOrderCondition.Descending);
+                sqllog.SetOrder(sqllog.DateTimeCreated, (int)ExtCore_Enum_SortOrder.Desc);
             else
                 sqllog.SetOrder(sqllog.DateTimeCreated);
 

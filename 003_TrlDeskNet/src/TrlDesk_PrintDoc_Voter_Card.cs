@@ -175,7 +175,7 @@ namespace TrlDeskNet
 
 				// Joins history to the election table so ElectionName can be read for each history
 				// row in Run.
-				rpt.sqlvoterhistory.Join(rpt.sqlvoterelection,rpt.sqlvoterhistory.ElectionCode, rpt.sqlvoterelection.ElectionCode);
+				rpt.sqlvoterhistory.Join(rpt.sqlvoterelection,rpt.sqlvoterhistory.VoterElectionId, rpt.sqlvoterelection.VoterElectionId);
 				rpt.sqlvoterhistory.SelectColumn(rpt.sqlvoterhistory.sqlvoterelection.ElectionName); 
 
       	  // A true result from Run stops before preview or print. The dialog's resources are still
@@ -259,7 +259,7 @@ namespace TrlDeskNet
 				rpt.ctlLogNote_Type = f.ctlLogNote_Type;
 				rpt.flgLogNote_Private  = f.ctlLogNote_Private.Checked;
 
-				rpt.sqlvoterhistory.Join(rpt.sqlvoterelection,rpt.sqlvoterhistory.ElectionCode, rpt.sqlvoterelection.ElectionCode);
+				rpt.sqlvoterhistory.Join(rpt.sqlvoterelection,rpt.sqlvoterhistory.VoterElectionId, rpt.sqlvoterelection.VoterElectionId);
 				rpt.sqlvoterhistory.SelectColumn(rpt.sqlvoterhistory.sqlvoterelection.ElectionName); 
 
 				// A true result from Run ends the whole batch, not just this person.

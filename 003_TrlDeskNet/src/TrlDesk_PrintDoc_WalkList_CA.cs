@@ -39,7 +39,7 @@ namespace TrlDeskNet
         public int FontSize = 0;
 
         public TrlDesk_PrintDoc_WalkList_CA(TrlCore_Context context)
-            : base((ExtCore_Context)context)
+            : base(context)
 		{
             ReportId = 53229;
             ReportPreferenceVersion = 1;

@@ -9,7 +9,6 @@ namespace TrlDeskNet
  using ExtCore;
  using ExtDeskNet;
  using TrlCore;
- using ExtCoreExtension;
 
  public class TrlDesk_PrintDoc_WalkList_Formattable : TrlDesk_PrintDocument
  {

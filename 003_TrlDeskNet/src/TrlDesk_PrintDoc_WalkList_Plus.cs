@@ -7,7 +7,6 @@ using System.Data;
 using TrlCore;
 using TrlDeskNet;
 using ExtCore;
-using FecMain;
 using ExtDeskNet;
 
 

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskNet.Schedule;
-using ExtDeskNet.Grid;
-using ExtDeskNet.Grid.Schedule;
 
 using TrlCore;
 using TrlDeskNet;
@@ -73,27 +70,27 @@ namespace TrlDeskNet
 		 				electiontype = electiontype.Substring(2, 2);
 		 				switch(sqlvoterelection.ElectionType.Data)
 		 				{
-		 					case((int)TrlCore_Enum_VoterElectionType.General):
+		 					case((int)TrlCore_Enum_ElectionType.General):
 		 						line = line + "G" + electiontype;
 		 						break;
 		
-		 					case((int)TrlCore_Enum_VoterElectionType.Primary):
+		 					case((int)TrlCore_Enum_ElectionType.Primary):
 		 						line = line + "P" + electiontype;
 		 						break;
 
-		 					case((int)TrlCore_Enum_VoterElectionType.Runoff):
+		 					case((int)TrlCore_Enum_ElectionType.Runoff):
 		 						line = line + "R" + electiontype;
 		 						break;
 		
-		 					case((int)TrlCore_Enum_VoterElectionType.Special):
+		 					case((int)TrlCore_Enum_ElectionType.Special):
 		 						line = line + "S" + electiontype;
 		 						break;
 
-		 					case((int)TrlCore_Enum_VoterElectionType.Constitutional):
+		 					case((int)TrlCore_Enum_ElectionType.Convention):
 		 						line = line + "C" + electiontype;
 		 						break;
 
-		 					case((int)TrlCore_Enum_VoterElectionType.Other):
+		 					case((int)TrlCore_Enum_ElectionType.Other):
 		 						line = line + "O" + electiontype;
 		 						break;
 

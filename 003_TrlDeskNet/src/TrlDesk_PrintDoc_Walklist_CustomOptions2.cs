@@ -21,9 +21,7 @@ namespace TrlDeskNet {
 
     using ExtCore;
     using ExtDeskNet;
-    using ExtCoreExtension;
     using TrlCore;
-    using TrlCoreExtension;
 
 
     //======================================================================================================================================

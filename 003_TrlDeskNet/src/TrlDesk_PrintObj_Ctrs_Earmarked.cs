@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtDeskUser;
 
 namespace TrlDeskNet
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtDeskUser;
 
 namespace TrlDeskNet
 {
@@ -53,7 +52,7 @@ namespace TrlDeskNet
                     // In BattleRoom mode the sixth heading reads "Event". Otherwise it takes the
                     // election label from the global context, so the header needs a context whose
                     // global is set.
-                    if (context.global.ApplMode == GlobalApplMode.BattleRoom)
+                    if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.NonProfit)
                     {
                         printelement.AddColumnText("Event", 100);
                     }

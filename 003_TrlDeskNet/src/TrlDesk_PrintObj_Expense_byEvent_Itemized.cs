@@ -3,10 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using ExtDeskNet;
-using ExtendTrailBlazer;
 using TrlCore;
-using TrlDeskNet.DB;
-using TrlDeskNet.Designer.General;
 
 namespace TrlDeskNet
 {

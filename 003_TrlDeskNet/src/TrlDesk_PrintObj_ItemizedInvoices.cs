@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ExtDeskNet;
-using ExtendTrailBlazer;
 using TrlCore;
-using TrlDeskNet.DB;
-using TrlDeskNet.Designer.General;
 
 namespace TrlDeskNet
 {

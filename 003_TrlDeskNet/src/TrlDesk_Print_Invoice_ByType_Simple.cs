@@ -28,7 +28,7 @@ using TrlCore;
 namespace TrlDeskNet
 
 {
-	public class TrlDesk_Print_Invoice_ByType_Simple : ExtDesk_Print
+	public class TrlDesk_Print_Invoice_ByType_Simple : TrlDesk_Print
 
 	{
 
@@ -88,7 +88,7 @@ namespace TrlDeskNet
 
 		public TrlDesk_Print_Invoice_ByType_Simple(TrlCore_Context context)
 
-			: base((ExtCore_Context)context)
+			: base(context)
 
 		{
 

@@ -107,7 +107,8 @@ namespace TrlDeskNet
 				+ sqlvoter.sqladdressHome.StreetNumber.SqlColName + "," + sqlvoter.sqladdressHome.Street2.SqlColName + "," + sqlvoter.sqladdressHome.City.SqlColName;
 			// Distinct is turned off so that every person at an address is returned, even when two
 			// voters have identical selected columns.
-			sqlvoter2.SqlLoad(bDistinct: false);
+			sqlvoter2.Distinct = false;
+			sqlvoter2.SqlLoad();
 			if (sqlvoter2.dtable.Rows.Count == 0)
 			{
 				MessageBox.Show("no records found");

@@ -12,11 +12,8 @@ using TrlCore;
 using TrlDeskNet;
 
 using ExtCore;
-using ExtCore.Data;
-using ExtCoreControls;
 using ExtDeskNet;
 using fDebug = ExtCore.ExtCore_Debug;
-using Encoding = ExtCore.Encoding;
 
 
 namespace TrlDeskNet

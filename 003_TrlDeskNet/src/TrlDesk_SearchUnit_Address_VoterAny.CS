@@ -11,8 +11,6 @@ using TrlCore;
 using TrlDeskNet;
 
 using ExtCore;
-using ExtCore.Data;
-using ExtCoreControls;
 using ExtDeskNet;
 
 

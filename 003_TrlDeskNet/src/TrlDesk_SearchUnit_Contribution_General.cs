@@ -8,7 +8,6 @@ using System.Drawing;
 using Microsoft.Win32;
 
 using ExtCore;
-using Tables = ExtCore.ExtCore_Db_Tables;
 using ExtDeskNet;
 using TrlCore;
 
@@ -83,7 +82,7 @@ namespace TrlDeskNet
       {
       this.sqlcontribution = sqlcontribution;
       this.sqlvoter        = sqlcontribution.sqlvoter;
-      SearchPanelTypeId = Tables.SYSTEMENUM_SEARCHUNIT_TYPE_CONTRIBUTION_GENERAL;
+      SearchPanelTypeId = (int)SearchUnitClass.Contribution_General;
       DeferPrepare = false;
       SetWidth(960);
       // Extra width makes room for the committee list, shown only when there are several
@@ -422,6 +421,89 @@ namespace TrlDeskNet
         }
       }
 
+
+    public override void Prepare()
+      {
+      TrlCore_SqlDatabase sqldatabase = sqlcontribution.sqldatabase;
+
+      ExtDesk_Layout layout = Prepare_Prolog("General", ExtDesk_Icon.cash_24);
+
+      // The committee picker appears only when the database has several unaffiliated committees
+      // and the user is not tied to one; otherwise GetSql applies the logon's committee.
+      if (sqldatabase.MultipleNonAffiliatedCommittees && context.global.sqluserLogon.CommitteeId.NullValue)
+        {
+        layout.OpenColumn();
+        ctlCommittee = layout.CreateCheckedListPanel_Or("Committees", 220, 130, true);
+        ctlCommittee.LoadSqlTable(sqldatabase.sqlcommittees, sqldatabase.sqlcommittees.CommitteeName, sqldatabase.sqlcommittees.CommitteeId);
+        ctlCommittee.ShowAll();
+        layout.CloseColumn();
+        }
+
+      layout.OpenColumn(83);
+        ctlContributionDate = layout.CreateDateRangeSelector("Date Range", DateTimeKind.Local);
+        // The caller's date selection (set before Prepare) replaces the control's default.
+        if (InitialDateSelection != 0) ctlContributionDate.ctlDateSelection.SetIndex_Id(InitialDateSelection);
+        layout.y += 2;
+
+        ctlElection = layout.CreateCheckedListDropDown(context.global.GetElectionLabel(), 224, true, null);
+        ctlElection.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Election);
+
+        ctlEvent = layout.CreateCheckedListDropDown("Event", 224, true, null);
+        ctlEvent.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Event);
+
+        ctlAmountFrom = layout.CreateComboBox("Amount Range", 102, 10, false);
+        ctlAmountFrom.AllowEdit();
+        ctlAmountFrom.RegisterKeyPress(OnKeyPress_AmountFrom);
+        layout.CreateLabel("to", 15);
+        ctlAmountTo = layout.CreateComboBox(null, 102, 10, true);
+        ctlAmountTo.AllowEdit();
+        ctlAmountTo.RegisterKeyPress(OnKeyPress_AmountTo);
+        ctlAmountTo.ShareLabel(ctlAmountFrom);
+      layout.CloseColumn();
+
+      // GetSql reads the amount text, never the id, so these labels must match the strings it
+      // tests.
+      ctlAmountFrom.Add("0 (none)", 0);
+      ctlAmountFrom.Add("minimum", 0);
+      LoadAmounts(ctlAmountFrom);
+      ctlAmountFrom.Text = "minimum";
+      ctlAmountTo.Add("0 (none)", 0);
+      LoadAmounts(ctlAmountTo);
+      ctlAmountTo.Add("maximum", 0);
+      ctlAmountTo.Text = "maximum";
+
+      layout.OpenColumn(83);
+        ctlBatchCode = layout.CreateTextBox("Batch Code", 224, 255);
+
+        // Item positions are the SystemEnum.Extent.QuickSearchMarketingNotion values GetSql tests.
+        ctlMarketingNotion = layout.CreateComboBox("Marketing", 224, 0);
+        ctlMarketingNotion.Add("Either", (int)SystemEnum.Extent.QuickSearchMarketingNotion.Either);
+        ctlMarketingNotion.Add("Donations only", (int)SystemEnum.Extent.QuickSearchMarketingNotion.DonationsOnly);
+        ctlMarketingNotion.Add("Marketing only", (int)SystemEnum.Extent.QuickSearchMarketingNotion.MarketingOnly);
+        ctlMarketingNotion.SelectedIndex = 0;
+
+        ctlTaxDeductible = layout.CreateComboBox("Tax Deductible", 224, 0);
+        ctlTaxDeductible.Add("<ignore>", -1);
+        ctlTaxDeductible.Add("Fully tax deductible", SystemEnum.Extent.IDTRUE);
+        ctlTaxDeductible.Add("Not tax deductible", SystemEnum.Extent.IDFALSE);
+        ctlTaxDeductible.Add("Partially tax deductible", SystemEnum.Extent.IDMIXED);
+        ctlTaxDeductible.SelectedIndex = 0;
+
+        if (context.global.ApplMode == SystemEnum.Mode.MODE_VOL2)
+          {
+          ctlFund = layout.CreateCheckedListDropDown("Fund", 224, true, null);
+          ctlFund.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Fund);
+          }
+
+        // In the thank-you generator the contacts carrying the committee's no-thank-you
+        // attribute are left out from the start.
+        ctlDontThank = layout.CreateCheckBox("Exclude '" + DONTTHANK + "' contacts", 224);
+        ctlDontThank.Checked = IsThankYouGenerator;
+        ContextMenu_DontThank();
+      layout.CloseColumn();
+
+      Prepare_Epilog();
+      }
 
     public override void Prepare_After()
       {

@@ -1,7 +1,6 @@
 using System;
 
 using ExtCore;
-using Tables = ExtCore.ExtCore_Db_Tables;
 using ExtDeskNet;
 using TrlCore;
 
@@ -21,7 +20,7 @@ namespace TrlDeskNet
              : base(context)
       {
       this.sqlcontribution = sqlcontribution;
-      SearchPanelTypeId = Tables.SYSTEMENUM_SEARCHUNIT_TYPE_CONTRIBUTION_MEMORIAL;
+      SearchPanelTypeId = (int)SearchUnitClass.Contribution_Memorial;
       SetWidth(258);
       }
 

@@ -1,14 +1,10 @@
 using ExtCore;
-using ExtCoreControls;
 using ExtDeskNet;
-using ExtDeskServer;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using TrailBlazer.DateTimePicker;
-using TrailBlazer.XlsIO;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -1,8 +1,6 @@
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskServer;
 using System.Windows.Forms;
-using TrailBlazer.DateTimePicker;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -1,9 +1,7 @@
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskServer;
 using System;
 using System.Windows.Forms;
-using TrailBlazer.DateTimePicker;
 using TrlCore;
 
 namespace TrlDeskNet

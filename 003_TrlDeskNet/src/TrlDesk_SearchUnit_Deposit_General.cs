@@ -1,11 +1,9 @@
 using ExtCore;
 using ExtDeskNet;
-using ExtDeskServer;
 using System;
 using System.Data.SqlTypes;
 using System.Globalization;
 using System.Windows.Forms;
-using TrailBlazer.DateTimePicker;
 using TrlCore;
 
 namespace TrlDeskNet

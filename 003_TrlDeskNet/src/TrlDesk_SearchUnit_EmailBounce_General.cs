@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using ExtCore;
 using TrlCore;
 using ExtDeskNet;
-using ExtCoreExtension;
 
 namespace TrlDeskNet {
    /// <summary>

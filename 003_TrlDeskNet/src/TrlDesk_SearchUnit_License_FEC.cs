@@ -3,7 +3,6 @@ using ExtDeskNet;
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using TrailBlazer.Boundary;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -2,7 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using System;
 using System.Windows.Forms;
-using TrailBlazer.Boundary;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -1,7 +1,6 @@
 using ExtCore;
 using ExtDeskNet;
 using System.Windows.Forms;
-using TrailBlazer.Boundary;
 using TrlCore;
 
 namespace TrlDeskNet

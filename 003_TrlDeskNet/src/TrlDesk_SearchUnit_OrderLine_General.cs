@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ExtCore;
+using static ExtCore.ExtCore_SqlTable;
 using ExtDeskNet;
 using TrlCore;
 

@@ -1,5 +1,6 @@
 using System;
 using ExtCore;
+using static ExtCore.ExtCore_SqlTable;
 using ExtDeskNet;
 using TrlCore;
 

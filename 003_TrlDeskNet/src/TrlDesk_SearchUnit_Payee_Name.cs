@@ -1,4 +1,5 @@
 using ExtCore;
+using static ExtCore.ExtCore_SqlTable;
 using ExtDeskNet;
 using TrlCore;
 

@@ -146,7 +146,7 @@ var layout0 = Prepare_Prolog("Pledges", ExtDesk_Icon.cash_24);
 layout0.OpenColumn(83);
 ctlUnpaidPledges = layout0.CreateCheckBox("Unpaid Pledges", 120, true);
 ctlUnpaidPledges.Checked = true;
-ctlEvent =  layout0.CreateCheckedListDropDown("Event", 224, true);
+ctlEvent =  layout0.CreateCheckedListDropDown("Event", 224, true, null);
 ctlEvent.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Event);
 
 ctlDateRange = layout0.CreateDateRangeSelector("Date Due", DateTimeKind.Local);

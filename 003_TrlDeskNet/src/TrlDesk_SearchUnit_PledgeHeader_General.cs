@@ -171,7 +171,7 @@ ctlPledgeStrength = layout0.CreateCheckedListPanel_Or("Pledge Strength", 120, 13
 layout0.CloseColumn();
 
 layout0.OpenColumn(83);
-ctlEvent =  layout0.CreateCheckedListDropDown("Event", 224, true);
+ctlEvent =  layout0.CreateCheckedListDropDown("Event", 224, true, null);
 ctlEvent.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Event);
 ctlDateRange = layout0.CreateDateRangeSelector("Pledge Date", DateTimeKind.Local);
 layout0.y += 2;

@@ -1,5 +1,5 @@
 using ExtCore;
-using ExtCoreExtension;
+using static ExtCore.ExtCore_SqlTable;
 using TrlCore;
 using ExtDeskNet;
 using System.Windows.Forms;

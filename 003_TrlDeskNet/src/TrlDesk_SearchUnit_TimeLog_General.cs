@@ -49,7 +49,7 @@ namespace TrlDeskNet
             // Only the parameter is kept; the table built on the line above is discarded.
             sqltimelog = sqltimelogParameter;
 
-            SearchPanelTypeId = TrlCore_DataList.zDE_17629;
+            SearchPanelTypeId = (int)SearchUnitClass.TimeLog_General;
             DeferPrepare = false;
             
             // Licensed databases get the extra project, category, task and database column, so the

@@ -36,7 +36,7 @@ namespace TrlDeskNet
             // away, so the panel's SQL columns come from the caller's table.
             sqltimerequirement = sqltimerequirementParameter;
 
-			SearchPanelTypeId = TrlCore_DataList.zDE_17630;
+			SearchPanelTypeId = (int)SearchUnitClass.TimeRequirement_General;
 
 			SetWidth(574);
 

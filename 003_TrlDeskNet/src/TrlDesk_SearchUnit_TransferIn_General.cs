@@ -41,7 +41,7 @@ namespace TrlDeskNet
 		{
 			sqltransferin = sqltransferinParameter;
 
-			SearchPanelTypeId = TrlCore_DataList.zDE_17631;
+			SearchPanelTypeId = (int)SearchUnitClass.TransferIn_General;
 
 			SetWidth(610);
 

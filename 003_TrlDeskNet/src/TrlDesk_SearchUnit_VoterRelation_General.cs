@@ -2,8 +2,6 @@ namespace TrlDeskNet
 {
 	using System;
 	using Microsoft.VisualBasic;
-    using Syncfusion.Windows.Forms.Grid.Grouping;
-    using Syncfusion.Windows.Forms.Grid;
     using System.Windows.Forms;
 	using ExtCore;
 	using ExtDeskNet;
@@ -40,7 +38,7 @@ namespace TrlDeskNet
                 sqlvoterrelation;
 
 			SearchPanelTypeId =
-                TrlCore_DataList.zDE_17669;
+                (int)SearchUnitClass.VoterRelation_General;
 
 			SetWidth
                 (707);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 
 using ExtDeskNet;
 using TrlDeskNet;

@@ -234,9 +234,9 @@ namespace TrlDeskNet
 			ctlDateRange = layout.CreateDateRangeSelector("Date Range", DateTimeKind.Local);
 			layout.y += 2;
 
-			ctlElection = layout.CreateCheckedListDropDown(context.global.GetElectionLabel(), 224);
+			ctlElection = layout.CreateCheckedListDropDown(context.global.GetElectionLabel(), 224, true, null);
 			ctlElection.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Election);			// this statement must precede populate
-			ctlEvent = layout.CreateCheckedListDropDown("Event", 224);
+			ctlEvent = layout.CreateCheckedListDropDown("Event", 224, true, null);
 			ctlEvent.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Event);					// this statement must precede populate
 
 			ctlAmountFrom = layout.CreateComboBox("Amount Range", 102, 10, false);

@@ -26,7 +26,7 @@ namespace TrlDeskNet
       {
       this.sqlvoter = sqlvoter;
 
-      this.SearchPanelTypeId = Trm_SearchPanelType.SearchVoter_Demographics;
+      this.SearchPanelTypeId = (int)SearchUnitClass.Voter_General_Demographics;
       this.SetWidth(629);
       }
 

@@ -189,19 +189,19 @@ namespace TrlDeskNet
                     {
                         switch ( conditionid )
                         {
-                            case (int)(ExtCore_Enum_Condition.Less):
+                            case (int)(ExtCore_Enum_Condition.LessThan):
                             condition = "<";
                             break;
-                            case (int)(ExtCore_Enum_Condition.LessEqual):
+                            case (int)(ExtCore_Enum_Condition.LessThanOrEqual):
                             condition = "<=";
                             break;
                             case (int)(ExtCore_Enum_Condition.Equal):
                             condition = "=";
                             break;
-                            case (int)(ExtCore_Enum_Condition.GreaterEqual):
+                            case (int)(ExtCore_Enum_Condition.GreaterThanOrEqual):
                             condition = ">=";
                             break;
-                            case (int)(ExtCore_Enum_Condition.Greater):
+                            case (int)(ExtCore_Enum_Condition.GreaterThan):
                             condition = ">";
                             break;
                             default:

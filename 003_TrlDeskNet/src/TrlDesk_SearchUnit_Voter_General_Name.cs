@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
 using TrlCore;
 

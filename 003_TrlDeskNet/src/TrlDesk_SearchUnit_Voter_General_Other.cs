@@ -1,6 +1,5 @@
 using System.Linq;
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
 using TrlCore;
 

@@ -1,6 +1,5 @@
 using System;
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
 using TrlCore;
 

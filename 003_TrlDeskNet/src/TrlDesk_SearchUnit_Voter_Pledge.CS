@@ -225,7 +225,7 @@ namespace TrlDeskNet
 		    layout.OpenColumn();
 		    ctlDateRange=layout.CreateDateRangeSelector("Date Range");
 		    layout.y+=2;
-		    ctlEvent=layout.CreateCheckedListDropDown("Event",224);
+		    ctlEvent=layout.CreateCheckedListDropDown("Event",224,true,null);
 		    ctlEvent.RegisterGetCompactCheckedList(OnGetCompactCheckedList_Event);
 		    ctlOpenPledgesOnly=layout.CreateCheckBox("Open Pledges Only",200);
 		    ctlAmountOpenFrom=layout.CreateComboBox("Amount Open", 102,10,false);

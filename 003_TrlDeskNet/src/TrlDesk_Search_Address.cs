@@ -28,7 +28,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_ADDRESS;
+			return (int)SearchClass.Address;
 		}
 
 		public override void PrepareControls()

@@ -23,7 +23,7 @@ namespace TrlDeskNet
 		}
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_APPLERROR;
+			return (int)SearchClass.ApplError;
 		}
 
 		public override void PrepareControls()

@@ -25,7 +25,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_APPOINTMENT;
+			return (int)SearchClass.Appointment;
 		}
 				
 		/// <summary>

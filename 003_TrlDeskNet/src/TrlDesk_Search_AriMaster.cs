@@ -21,7 +21,7 @@ namespace TrlDeskNet
 		}
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_ARIMASTER;
+			return (int)SearchClass.AriMaster;
 		}
 
 		public override void PrepareControls()

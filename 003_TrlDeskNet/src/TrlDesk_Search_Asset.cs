@@ -21,7 +21,7 @@ namespace TrlDeskNet
 		}
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_ASSET;
+			return (int)SearchClass.Asset;
 		}
 
 		public override void PrepareControls()

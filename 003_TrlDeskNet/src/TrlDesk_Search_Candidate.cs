@@ -22,7 +22,7 @@ namespace TrlDeskNet
 		}
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CANDIDATE;
+			return (int)SearchClass.Candidate;
 		}
 
 		public override void PrepareControls()

@@ -22,7 +22,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CLIENTSESSION;
+			return (int)SearchClass.ClientSession;
 		}
 
 		public override void PrepareControls()

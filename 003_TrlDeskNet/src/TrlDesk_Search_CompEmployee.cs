@@ -32,7 +32,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_COMP;
+			return (int)SearchClass.CompEmployee;
 		}
 
 		public override void PrepareControls()

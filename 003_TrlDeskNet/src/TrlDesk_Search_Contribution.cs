@@ -2,8 +2,6 @@ using ExtCore;
 using ExtDeskNet;
 using TrlCore;
 using System.Windows.Forms;
-using TrlCoreExtension;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {
@@ -41,7 +39,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CONTRIBUTION;
+			return (int)SearchClass.Contribution;
 		}
 
 
@@ -57,7 +55,7 @@ namespace TrlDeskNet
 			SelectedTab = CreateSearchPage(null, "General", searchunitcontributiongeneral);
 
 			// The Memory/Honor page exists only in CRM mode.
-			if (((TrlCore_Global)context.global).ApplMode == (int)TrlCore_Global.ApplType.CRM)
+			if (((TrlCore_Global)context.global).ApplMode == (int)TrlCore_Enum_ApplMode.NonProfit)
 			{
 				TrlDesk_SearchUnit_Contribution_Memorial s = new TrlDesk_SearchUnit_Contribution_Memorial(context, sqlcontribution);
 				CreateSearchPage(null, "Memory/Honor", s);

@@ -22,7 +22,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CONTRIBALLOC;
+			return (int)SearchClass.ContributionAllocation;
 		}
 
 		public override void PrepareControls()

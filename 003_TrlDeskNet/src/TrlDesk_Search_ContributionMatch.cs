@@ -24,7 +24,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CONTRIBMATCH;
+			return (int)SearchClass.ContributionMatch;
 		}
 
 		public override void PrepareControls()

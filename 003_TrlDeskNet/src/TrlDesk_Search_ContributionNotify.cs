@@ -27,7 +27,7 @@ namespace TrlDeskNet
 		
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CONTRIBNOTIFY;
+			return (int)SearchClass.ContributionNotify;
 		}
 
 		public override void PrepareControls()

@@ -23,7 +23,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_CONTRIBREFUND;
+			return (int)SearchClass.ContributionRefund;
 		}
 
 		public override void PrepareControls()

@@ -26,7 +26,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_DATE;
+			return (int)SearchClass.Date;
 		}
 
 		

@@ -21,7 +21,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_DEMO;
+			return (int)SearchClass.Demo;
 		}
 
 		public override void PrepareControls()

@@ -30,7 +30,7 @@ namespace TrlDeskNet
 
 		public override int GetClassId()
 		{
-			return (int)Class.SEARCHROOT_DEMOPARTICIPANT;
+			return (int)SearchClass.DemoParticipant;
 		}
 
 		public override void PrepareControls()

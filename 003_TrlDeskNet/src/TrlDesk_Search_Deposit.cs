@@ -42,7 +42,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EDeposit;
+            eObjectClassParam = (int)SearchClass.Deposit;
 
             return (eObjectClassParam);
         }

@@ -46,7 +46,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailBounce;
+            eObjectClassParam = (int)SearchClass.EmailBounce;
 
             return (eObjectClassParam);
         }

@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailCampaign;
+            eObjectClassParam = (int)SearchClass.EmailCampaign;
 
             return (eObjectClassParam);
         }

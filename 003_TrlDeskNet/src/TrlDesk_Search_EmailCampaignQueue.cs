@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailCampaignQueue;
+            eObjectClassParam = (int)SearchClass.EmailCampaignQueue;
 
             return (eObjectClassParam);
         }

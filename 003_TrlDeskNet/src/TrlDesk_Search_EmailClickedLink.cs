@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailClickedLink;
+            eObjectClassParam = (int)SearchClass.EmailClickedLink;
 
             return (eObjectClassParam);
         }

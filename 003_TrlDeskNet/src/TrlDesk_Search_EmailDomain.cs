@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailDomain;
+            eObjectClassParam = (int)SearchClass.EmailDomain;
 
             return (eObjectClassParam);
         }

@@ -44,7 +44,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailMessage;
+            eObjectClassParam = (int)SearchClass.EmailMessage;
 
             return (eObjectClassParam);
         }

@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailTemplate;
+            eObjectClassParam = (int)SearchClass.EmailTemplate;
 
             return (eObjectClassParam);
         }

@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEmailTrackedLink;
+            eObjectClassParam = (int)SearchClass.EmailTrackedLink;
 
             return (eObjectClassParam);
         }

@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEvent;
+            eObjectClassParam = (int)SearchClass.Event;
 
             return (eObjectClassParam);
         }

@@ -44,7 +44,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EEventVoter;
+            eObjectClassParam = (int)SearchClass.Event_Voter;
 
             return (eObjectClassParam);
         }

@@ -40,7 +40,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EExpenditure;
+            eObjectClassParam = (int)SearchClass.Expenditure;
 
             return (eObjectClassParam);
         }

@@ -39,7 +39,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EExpenseCategory;
+            eObjectClassParam = (int)SearchClass.ExpenseCategory;
 
             return (eObjectClassParam);
         }

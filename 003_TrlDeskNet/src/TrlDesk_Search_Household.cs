@@ -58,7 +58,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EHousehold;
+            eObjectClassParam = (int)SearchClass.Household;
 
             return (eObjectClassParam);
         }

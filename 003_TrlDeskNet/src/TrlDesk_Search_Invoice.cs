@@ -40,7 +40,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EInvoice;
+            eObjectClassParam = (int)SearchClass.Invoice;
 
             return (eObjectClassParam);
         }

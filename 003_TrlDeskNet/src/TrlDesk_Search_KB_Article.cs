@@ -45,7 +45,7 @@ namespace TrlDeskNet
         {
             int eObjectClassParam;
 
-            eObjectClassParam = (int)TrlCore_ObjectClass.EKB_Article;
+            eObjectClassParam = (int)SearchClass.KB_Article;
 
             return (eObjectClassParam);
         }

@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 
 namespace TrlDeskNet
 {
@@ -30,7 +29,7 @@ namespace TrlDeskNet
         public override int GetClassId()
         {
             // Reports no class type, unlike the other screens.
-            return (int)ExtCore_ClassType.None;
+            return 0;
         }
 
         public override void PrepareControls()

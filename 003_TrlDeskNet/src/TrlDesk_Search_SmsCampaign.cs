@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 
 namespace TrlDeskNet
 {
@@ -30,7 +29,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.SmsCampaign;
+            return (int)SearchClass.SmsCampaign;
         }
 
         public override void PrepareControls()

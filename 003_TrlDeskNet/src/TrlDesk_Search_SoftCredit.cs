@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 
 namespace TrlDeskNet
 {
@@ -31,7 +30,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.SoftCredit;
+            return (int)SearchClass.SoftCredit;
         }
 
         public override void PrepareControls()

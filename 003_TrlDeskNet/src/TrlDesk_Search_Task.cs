@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 using System.Windows.Forms;
 
 namespace TrlDeskNet
@@ -31,7 +30,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.Task;
+            return (int)SearchClass.Task;
         }
 
         public override void PrepareControls()

@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 using System.Windows.Forms;
 
 namespace TrlDeskNet
@@ -32,7 +31,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.TimeAward;
+            return (int)SearchClass.TimeAward;
         }
 
         public override void PrepareControls()

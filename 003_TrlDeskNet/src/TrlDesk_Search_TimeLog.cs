@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 using System.Windows.Forms;
 
 namespace TrlDeskNet
@@ -33,7 +32,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.TimeLog;
+            return (int)SearchClass.TimeLog;
         }
 
         public override void PrepareControls()

@@ -1,8 +1,7 @@
 using TrlCore;
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
-using TrlDesk;
+using TrlDeskNet;
 using System.Windows.Forms;
 
 namespace TrlDeskNet
@@ -37,7 +36,7 @@ namespace TrlDeskNet
 
         public override int GetClassId()
         {
-            return (int)ExtCore_ClassType.TransferIn;
+            return (int)SearchClass.TransferIn;
         }
 
         public override void PrepareControls()

@@ -114,7 +114,7 @@ namespace TrlDeskNet
 		public TrlDesk_Search_Voter
 		(
 		TrlCore_Context			context,
-		TrlCore_SqlDatabase		sqldatabasetrl
+		TrlCore_SqlDatabase		sqldatabasetrl = null
 		) :
 		base(context)
 		{

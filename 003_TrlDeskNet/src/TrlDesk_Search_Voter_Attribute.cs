@@ -1,9 +1,7 @@
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using ExtCoreExtension;
 using Janus.Windows.CalendarCombo;
-using Syncfusion.Windows.Forms.Grid;
 namespace TrlDeskNet {
     /// <summary>
     /// Search panel with two attribute pages: "Include" matches voters holding the chosen

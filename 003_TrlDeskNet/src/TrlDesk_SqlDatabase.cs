@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Diagnostics;
 
 using ExtCore;
-using ExtCore.Data;
 
 using TrlCore;
 
@@ -120,7 +119,7 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
     
     public void DropAssembly()
     {
-      ExtCore.ExtCore_SqlTypes sqltype = ExtCore.ExtCore_SqlTypes.Microsoft;
+      ExtCore.ExtCore_SqlTypes sqltype = ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer;
       ExtCore_SqlConn          sqlconn = null;
 
       // Uses a separate database object with the null credential callback, so no logon prompt
@@ -134,8 +133,8 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
 
       sqldatabase.RegisterGetLogonCredentials( new ExtCore.ExtCore_Delegate_GetLogonCredentials(sqldatabase.GetLogonCredentials_Null) );
 
-      sqlconn = sqldatabase.OpenConnection( ExtCore.SqlConnectionType.Required, 
-                                            ExtCore.SqlConnectionUsage.Command, 
+      sqlconn = sqldatabase.OpenConnection( ExtCore.SqlConnectionType.Dynamic, 
+                                            ExtCore.SqlConnectionUsage.Interactive, 
                                             false
                                           );
 
@@ -148,6 +147,45 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
         strsql = 
         "IF EXISTS (SELECT * FROM sys.assemblies asms WHERE asms.name = N'alrolorsql') DROP ASSEMBLY alrolorsql";
         this.ExecuteNonQuery( sqlconn, strsql );
+      }
+      finally 
+      {
+        sqlconn.Close();
+      }
+    }
+
+    /// <summary>
+    /// Loads the plugin DLL into the database as assembly alrolorsql, through its own connection as
+    /// DropAssembly does. The bytes go to the server as a parameter, so the server must trust their
+    /// hash (WhitelistSqlPluginAssembly).
+    /// </summary>
+    public void CreateAssembly()
+    {
+      ExtCore.ExtCore_SqlTypes sqltype = ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer;
+      ExtCore_SqlConn          sqlconn = null;
+
+      TrlCore_SqlDatabase sqldatabase = new TrlCore_SqlDatabase( this.context, 
+                                                                 sqltype, 
+                                                                 this.DataSource, 
+                                                                 1433,
+                                                                 this.DatabaseNameProperty 
+                                                               );
+
+      sqldatabase.RegisterGetLogonCredentials( new ExtCore.ExtCore_Delegate_GetLogonCredentials(sqldatabase.GetLogonCredentials_Null) );
+
+      sqlconn = sqldatabase.OpenConnection( ExtCore.SqlConnectionType.Dynamic, 
+                                            ExtCore.SqlConnectionUsage.Interactive, 
+                                            false
+                                          );
+
+      try
+      {
+        System.Data.SqlClient.SqlCommand sqlcommand = new System.Data.SqlClient.SqlCommand
+        ( "CREATE ASSEMBLY alrolorsql FROM @assembly WITH PERMISSION_SET = SAFE",
+          (System.Data.SqlClient.SqlConnection) sqlconn.GetNativeConnection()
+        );
+        sqlcommand.Parameters.Add( "@assembly", SqlDbType.VarBinary, -1 ).Value = File.ReadAllBytes( SqlPluginFileName );
+        sqldatabase.ExecuteNonQuery( sqlconn, sqlcommand );
       }
       finally 
       {
@@ -293,7 +331,7 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
       // Sql 1
 
       TrlCore_SqlDatabase sqldatabase1 = new TrlCore_SqlDatabase( context,
-                                                                  ExtCore.ExtCore_SqlTypes.Microsoft,
+                                                                  ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer,
                                                                   "sqlhost1.example", 
                                                                   1433,
                                                                   "master"
@@ -302,8 +340,8 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
 
       ExtCore.ExtCore_SqlConn sqlconn1;
 
-      sqlconn1 = sqldatabase1.OpenConnection( ExtCore.SqlConnectionType.Required, 
-                                              ExtCore.SqlConnectionUsage.Command, 
+      sqlconn1 = sqldatabase1.OpenConnection( ExtCore.SqlConnectionType.Dynamic, 
+                                              ExtCore.SqlConnectionUsage.Interactive, 
                                               false
                                             );
 
@@ -311,7 +349,7 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
       // Sql 2
 
       TrlCore_SqlDatabase sqldatabase2 = new TrlCore_SqlDatabase( context,
-                                                                  ExtCore.ExtCore_SqlTypes.Microsoft,
+                                                                  ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer,
                                                                   "sqlhost2.example", 
                                                                   1433,
                                                                   "master"
@@ -322,8 +360,8 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
 
       try
       {
-        sqlconn2 = sqldatabase2.OpenConnection( ExtCore.SqlConnectionType.Required, 
-                                                ExtCore.SqlConnectionUsage.Command, 
+        sqlconn2 = sqldatabase2.OpenConnection( ExtCore.SqlConnectionType.Dynamic, 
+                                                ExtCore.SqlConnectionUsage.Interactive, 
                                                 false
                                               );
       }
@@ -335,10 +373,10 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
 
 
       // Sql 3
-      string strpc3 = "192.168.39.203";
+      string strpc3 = context.global.Settings.DBSource;   // the database source this program is set to
       
       TrlCore_SqlDatabase sqldatabase3 = new TrlCore_SqlDatabase( context,
-                                                                  ExtCore.ExtCore_SqlTypes.Microsoft,
+                                                                  ExtCore.ExtCore_SqlTypes.SqlTypes_SqlServer,
                                                                   strpc3, 
                                                                   1433,
                                                                   "master"
@@ -349,8 +387,8 @@ public class TrlDesk_SqlDatabase : TrlCore_SqlDatabase
 
       try
       {
-        sqlconn3 = sqldatabase3.OpenConnection( ExtCore.SqlConnectionType.Required, 
-                                                ExtCore.SqlConnectionUsage.Command, 
+        sqlconn3 = sqldatabase3.OpenConnection( ExtCore.SqlConnectionType.Dynamic, 
+                                                ExtCore.SqlConnectionUsage.Interactive, 
                                                 false
                                               );
       }

@@ -1,7 +1,6 @@
 using System;
 
 using ExtCore;
-using ExtCore.Data;
 
 using TrlCore;
 using TrlDeskNet;

@@ -129,7 +129,7 @@ namespace TrlDeskNet
                 dlg.IncludeLicenseLengthFilter = true;
             }
 
-            dialogResult = dlg.LaunchAsModalDialog();
+            dialogResult = (ExtCore_DialogResult)dlg.LaunchAsModalDialog();
 
             flgDeleteOccurred = dlg.DeleteOccurred;
             flgRebuildRequired = dlg.RebuildRequired;
@@ -168,7 +168,7 @@ namespace TrlDeskNet
             dlg.IncludeElectionFilter = true;
             dlg.IncludeEventFilter = false;
 
-            ExtCore_DialogResult dialogResult = dlg.LaunchAsModalDialog();
+            ExtCore_DialogResult dialogResult = (ExtCore_DialogResult)dlg.LaunchAsModalDialog();
             dlg.FreeResources();
             return dialogResult;
         }

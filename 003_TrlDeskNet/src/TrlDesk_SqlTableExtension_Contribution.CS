@@ -231,17 +231,17 @@ namespace TrlDeskNet
 
 
 
-                if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.ModalDialog)
+                if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.Modal)
                 {
                     dlg.LaunchAsModalDialog();
                     return;
                 }
-                else if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.ModelessDialog)
+                else if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.Modeless)
                 {
                     dlg.LaunchAsModelessDialog();
                     return;
                 }
-                else if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MdiFormTopLevel)
+                else if (context.GlobalDesk().FormTypeToUseForContributionCard == ExtDesk_Enum_FormType.MDI)
                 {
                     FormWindowState oldstate = context.GlobalDesk().FormWindowState;
                     try

@@ -7,7 +7,6 @@ namespace TrlDeskNet
     using TrlCore;
     using TrlDeskNet;
 
-    using  TrailBlazer.Source.TrlCore.TrlCoreDomainOperationTable_ElectionCall;
 
     #region Sql table esp
     /// <summary>

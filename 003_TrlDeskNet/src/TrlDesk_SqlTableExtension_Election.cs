@@ -7,7 +7,6 @@ namespace TrlDeskNet
     using ExtDeskNet;
     using TrlCore;
     using TrlDeskNet;
-    using  TrailBlazer.Source.TrlCore.TrlCoreDomainOperationTable_ElectionCall;
 
     using System.Windows.Forms.DataVisualization.Charting;
 

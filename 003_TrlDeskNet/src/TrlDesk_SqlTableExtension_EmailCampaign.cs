@@ -56,7 +56,7 @@ namespace TrlDeskNet
             if (sqlemailcampaign.EmailCampaignId.Data != intCampaignId)
                 throw new ExtCore_Exception(null);
 
-            TrlDesk_Compact_Email_Reschedule            compactreschedule = new TrlDesk_Compact_Email_Reschedule(context);
+            TrlDesk_Compact_Email_Reschedule            compactreschedule = new TrlDesk_Compact_Email_Reschedule(context, null);
 
             compactreschedule.sqlemailcampaign = sqlemailcampaign;
 
@@ -84,14 +84,14 @@ namespace TrlDeskNet
             // instead of the card.
             if (context.global.WebView2FailedInitialization == true)
             {
-                ExtDesk_Compact_WebView2RunTimeMessage panelCompact = new ExtDesk_Compact_WebView2RunTimeMessage(context);
+                ExtDesk_Compact_WebView2RunTimeMessage panelCompact = new ExtDesk_Compact_WebView2RunTimeMessage(context, null);
                 panelCompact.LaunchAsModalDialog();
 
                 return;
             }
             
 
-            TrlDesk_Card_Email_Writer_Mass          cardemailwritermass = new TrlDesk_Card_Email_Writer_Mass(context, sqlemailcampaign.formOwner);
+            TrlDesk_Card_Email_Writer_Mass          cardemailwritermass = new TrlDesk_Card_Email_Writer_Mass(context, (ExtDesk_Form)sqlemailcampaign.formOwner);
 
             // Preparation must finish before LaunchBefore loads the campaign.
             await cardemailwritermass.PrepareAsync();
@@ -104,7 +104,7 @@ namespace TrlDeskNet
             if (rc != 0)
                 return;
 
-            cardemailwritermass.SetWindowTitle();
+            cardemailwritermass.SetWindowTitle(null);
 
             //  Dont paint unless we have been in edit/update
 

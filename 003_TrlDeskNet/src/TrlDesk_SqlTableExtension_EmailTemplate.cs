@@ -56,7 +56,7 @@ namespace TrlDeskNet
             tableemailtemplate.SelectColumn(tableemailtemplate.Name);
             tableemailtemplate.SetOrder(tableemailtemplate.Name);
 
-            ExtDesk_Compact_LoadTable         compact = new ExtDesk_Compact_LoadTable(context);
+            ExtDesk_Compact_LoadTable         compact = new ExtDesk_Compact_LoadTable(context, null);
 
             compact.Text = "Load email template names";
 
@@ -79,7 +79,7 @@ namespace TrlDeskNet
         /// </summary>
         public override async void            OpenExisting(int intRow, int intId)
         {
-            TrlDesk_Card_Email_Writer_Template        panelcerdemailwritertemplate = new TrlDesk_Card_Email_Writer_Template(context, sqlemailtemplate.formOwner);
+            TrlDesk_Card_Email_Writer_Template        panelcerdemailwritertemplate = new TrlDesk_Card_Email_Writer_Template(context, (ExtDesk_Form)sqlemailtemplate.formOwner);
             // Editing mode and template id must be set before PrepareAsync so preparation works on
             // this template.
             panelcerdemailwritertemplate.TemplateEditingMode = true;

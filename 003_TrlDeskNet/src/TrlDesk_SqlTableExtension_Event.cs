@@ -8,7 +8,6 @@ namespace TrlDeskNet
     using ExtDeskNet;
     using TrlCore;
     using TrlDeskNet;
-    using  TrailBlazer.Source.TrlCore.TrlCoreDomainOperationTable_ElectionCall;
 
     using System.Windows.Forms.DataVisualization.Charting;
     #region Sql table events
@@ -89,7 +88,7 @@ namespace TrlDeskNet
             panelcompact.IncludeElectionFilter = true;
             panelcompact.IncludeEventFilter = true;
 
-            ExtCore_DialogResult              result = panelcompact.LaunchAsModalDialog();
+            ExtCore_DialogResult              result = (ExtCore_DialogResult)panelcompact.LaunchAsModalDialog();
 
             // Read after the dialog closes and before FreeResources, while the values are still
             // there.
@@ -119,7 +118,7 @@ namespace TrlDeskNet
             panelcompact.IncludeElectionFilter = true;
             panelcompact.IncludeEventFilter = false;
 
-            ExtCore_DialogResult              result = panelcompact.LaunchAsModalDialog();
+            ExtCore_DialogResult              result = (ExtCore_DialogResult)panelcompact.LaunchAsModalDialog();
 
             panelcompact.FreeResources();
 

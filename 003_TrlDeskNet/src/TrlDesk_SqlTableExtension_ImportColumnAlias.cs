@@ -1,14 +1,8 @@
 using ExtCore;
 using ExtDeskNet;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 using TrlCore;
-using Janus.Windows.UI.Dock;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Tools.Controls;
-using Syncfusion.ComponentModel;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;

@@ -48,7 +48,7 @@ namespace TrlDeskNet
                                                                     RecordID = intId,
                                                                     sqlimportjobCaller = sqlimportjob
             };
-            extDesk_Panel_Card.LaunchAsMDIForm(includeChildren: true, null);
+            extDesk_Panel_Card.LaunchAsMDIForm(true, null);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using ExtCore;
 using ExtDeskNet;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 using TrlCore;
 
 namespace TrlDeskNet

@@ -1,10 +1,8 @@
 using ExtCore;
 using ExtDeskNet;
-using Janus.Windows.UI.Dock;
-using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

@@ -1,9 +1,7 @@
 using ExtCore;
 using ExtDeskNet;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 using TrlCore;
-using Janus.Windows.UI.Dock;
-using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms;
 
 namespace TrlDeskNet

@@ -5,7 +5,7 @@ using ExtCore;
 using ExtDeskNet;
 using TrailBlazer;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

@@ -50,7 +50,7 @@ namespace TrlDeskNet
 															RecordID = intId,
 															sqlordercaller = sqlorder
 						};
-            extDesk_Panel_Card.LaunchAsMDIForm(includeChildren: true, null);
+            extDesk_Panel_Card.LaunchAsMDIForm(true, null);
         }
         public override void RegisterLinks()
         {

@@ -90,7 +90,7 @@ namespace TrlDeskNet
                 trlDesk_Card_OrderLine.RegisterRecordUpdated(OnRecordUpdated);
                 // The card always shows modally; the finally block frees it on every return path,
                 // including errors.
-                if (trlDesk_Card_OrderLine.LaunchAsModalDialog(forceModal: true) != System.Windows.Forms.DialogResult.OK) return;
+                if (trlDesk_Card_OrderLine.LaunchAsModalDialog() != System.Windows.Forms.DialogResult.OK) return;
             }
             finally
             {

@@ -49,7 +49,7 @@ namespace TrlDeskNet
 						};
             // No update handler is registered, so edits in the card are not pushed back to this
             // table.
-            extDesk_Panel_Card.LaunchAsMDIForm(includeChildren: true, null);
+            extDesk_Panel_Card.LaunchAsMDIForm(true, null);
         }
         /// <summary>
         /// The id and both name columns and the company name all act as links, so either kind of

@@ -51,7 +51,7 @@ namespace TrlDeskNet
 						};
             // No update handler is registered, so edits in the card are not pushed back to this
             // table.
-            extDesk_Panel_Card.LaunchAsMDIForm(includeChildren: true, null);
+            extDesk_Panel_Card.LaunchAsMDIForm(true, null);
         }
         /// <summary>
         /// The id, first name, last name and company name columns all act as links, matching the

@@ -2,7 +2,7 @@ using ExtCore;
 using ExtDeskNet;
 using System.Windows.Forms;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

@@ -3,7 +3,7 @@ using ExtDeskNet;
 using System.Data;
 using System.Windows.Forms;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

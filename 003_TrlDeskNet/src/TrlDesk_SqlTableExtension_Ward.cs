@@ -1,12 +1,10 @@
 using ExtCore;
 using ExtDeskNet;
-using Janus.Windows.UI.Dock;
-using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Windows.Forms;
 using TrailBlazer;
 using TrlCore;
-using static TrailBlazer.Include;
+using static ExtCore.Include;
 
 namespace TrlDeskNet
 {

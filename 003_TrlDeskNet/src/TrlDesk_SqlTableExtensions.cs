@@ -1,6 +1,5 @@
 using FecDisclosure;
 using TrlCore;
-using TrlCoreExtension;
 using ExtCore;
 
 namespace TrlDeskNet

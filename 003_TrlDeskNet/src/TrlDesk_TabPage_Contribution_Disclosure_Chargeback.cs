@@ -6,10 +6,7 @@ using ExtCore;
 using ExtDeskNet;
 using FecDisclosure;
 using TrlCore;
-using Syncfusion;
-using Syncfusion.Schedule;
 using Janus.Windows;
-using ExtCoreExtension;
 
 namespace TrlDeskNet
 {

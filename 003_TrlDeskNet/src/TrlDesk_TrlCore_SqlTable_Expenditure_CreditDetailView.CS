@@ -47,7 +47,7 @@ namespace TrlDeskNet
 		}
 		//--------------------------------------------------------------------
 		[AutoUpdate]
-		protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			return (this.GetType().GetProperties(),
 				this.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));

@@ -323,99 +323,6 @@ public static string LoadZipCodes_Web (TrlCore_Context context, TrlCore_SqlDatab
 }
 
 
-//----------------------------------------------------------------------------------------------------
-public static string MapNationToCode (TrlCore_Context context, string strNation, out bool flgfound)
-{
-   string
-      strOut = "",
-      strLow;
-   TrlCore_SqlTable_Nation
-      sqltable = null;
-
-   flgfound = false;
-   
-// null or spaces, return empty
-
-   if (strNation != null && strNation.Trim() != "")
-   {
-      strOut = strNation.Trim();
-
-      // check for code
-
-      sqltable = context.global.GetNations();
-      sqltable.FindRow (sqltable.NationName, strOut);
-
-      if (sqltable.drow != null)
-      {
-         strOut = sqltable.NationCode.Text;
-         flgfound = true;
-      }
-
-      else
-      {
-         // The length test uses the trimmed text, but ToUpper uses the untrimmed strNation. So "
-         // us" passes the length check, yet " US" is what gets looked up.
-         if (strOut.Length == 2)
-         {
-            strOut = strNation.ToUpper ();
-
-            // The nations table is fetched again before the code lookup, and FindRow leaves its
-            // result in sqltable.drow.
-            sqltable = context.global.GetNations();
-            sqltable.FindRow (sqltable.NationCode, strOut);
-
-            if (sqltable.drow != null)
-            {
-               strOut = sqltable.NationCode.Text;
-               flgfound = true;
-            }
-         }
-      }
-
-
-      if (flgfound == false)
-      {
-         // The alias match is on the lowercased but untrimmed input. An alias with leading or
-         // trailing spaces does not match any case here.
-         strLow = strNation.ToLower ().ToString();
-
-         switch (strLow)
-         {
-         case "u.s.":
-         case "u. s.":
-         case "u.s.a.":
-         case "u.s. a.":
-         case "u. s.a.":
-         case "u. s. a.":
-         case "usa":
-         case "u s a":
-         case "u s of a":
-         case "america":
-         case "united states":
-         case "united states america":
-         case "united states of america":
-
-         case "u s":
-         case "u.s":
-         case "u. s":
-         case "u s.":
-         case "u.s. of a.":
-            flgfound = true;
-            strOut = "US";
-            break;
-         }
-      }
-      
-      if (flgfound)
-            return strOut;
-
-      sqltable = null;
-   }
-   else
-      flgfound = true;
-
-   return strOut;
-}
 
 //---------------------------------------------------------------------------------------------------
 public static ExtDesk_Compact_Progress NewProgressOpen 
@@ -1440,7 +1347,7 @@ public static void OnClickFixContributionAndPledgeEventIds (object sender, Syste
    ExtCore_SqlConn
       sqlconn = null;
       
-      sqlmodel.BeginAuditTran (ref sqlconn, TrlCore_FixedId.TableId_Contribution, 0, "Fix Contribution EventIDs");
+      sqlmodel.BeginAuditTran (ref sqlconn, sqlmodel.TableId, 0, "Fix Contribution EventIDs");
 
 	   // The column must allow NULL before the update below writes NULL. The default is dropped so
 	   // that new rows no longer get a default value.
@@ -1458,7 +1365,7 @@ public static void OnClickFixContributionAndPledgeEventIds (object sender, Syste
 
       sqlpledgeheader = new TrlCore_SqlTable_PledgeHeader (context);
 
-      sqlpledgeheader.BeginAuditTran (ref sqlconn, TrlCore_FixedId.TableId_PledgeHeader, 0, "Fix PledgeHeader EventIDs");
+      sqlpledgeheader.BeginAuditTran (ref sqlconn, sqlpledgeheader.TableId, 0, "Fix PledgeHeader EventIDs");
 
 	   strSql = "ALTER TABLE TB044001 ALTER COLUMN CL044004 int NULL";
       sqlpledgeheader.SqlExecuteNonQuery (sqlconn, strSql);

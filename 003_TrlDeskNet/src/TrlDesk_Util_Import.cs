@@ -257,7 +257,7 @@ namespace TrlDeskNet
          bool Success = true;
 
          if ((StrValue != null) && (StrValue.Trim() != ""))
-            StrFormatted  = TrlDesk_Util_Administration.MapNationToCode(context, StrValue, out Success);
+            StrFormatted  = TrlCore_Util.MapNationToCode(context, StrValue, out Success);
          else
             StrFormatted = "";
 

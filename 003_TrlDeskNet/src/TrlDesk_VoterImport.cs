@@ -468,7 +468,7 @@ namespace TrlDeskNet
 					{
 					// MapNationToCode turns a country name into a code. Its success flag is not
 					// checked.
-					string str2 = TrlDesk_Util_Administration.MapNationToCode(context, sqlvoterimport.NA2_Country_oldMail.Text, out flg); 
+					string str2 = TrlCore_Util.MapNationToCode(context, sqlvoterimport.NA2_Country_oldMail.Text, out flg); 
 					sqladdress2.NationCode.Assign_Trim_Truncate(str2.ToUpper());
 					}
 				else

@@ -215,7 +215,7 @@ namespace TrlDeskNet
           if ( this.sqlvoterattributeDest.drow == null ) //  not found
           {
             if ( ExtDesk_SqlRecovery.Execute(context, controlOwner, this.sqlconnDest,
-                  delegate
+                  delegate ()
                   {
                       this.sqlvoterattributeDest.BeginAuditTran(
                           this.sqlconnDest, 0, 0, null );
@@ -248,7 +248,7 @@ namespace TrlDeskNet
                       // Adds the inserted row to the cached destination attribute table. Later
                       // lookups in this run then find it without a reload.
                       this.sqlvoterattributeDest.CreateDataRow();
-                      return SqlResult.Success;
+                      return SqlResult.OK;
                     }
                 ) == SqlResult.Cancel )
             {
@@ -286,7 +286,7 @@ namespace TrlDeskNet
         {
 
           if ( ExtDesk_SqlRecovery.Execute(context, controlOwner, sqlconnDest,
-                delegate
+                delegate ()
                 {
                     sqlvoterattributeDest.BeginAuditTran(
                         sqlconnDest, 0, 0, null );
@@ -317,7 +317,7 @@ namespace TrlDeskNet
 
                     sqlvoterattributeDest.CreateDataRow();
 
-                    return SqlResult.Success;
+                    return SqlResult.OK;
                   }
               ) == SqlResult.Cancel )
           {
@@ -705,7 +705,7 @@ namespace TrlDeskNet
         // one recovery call. A retried failure repeats the whole sequence, including the duplicate
         // test.
         if ( ExtDesk_SqlRecovery.Execute(context, controlOwner, sqlconnDest,
-                delegate
+                delegate ()
                 {
 
                     intDestId = ReadDuplicate();
@@ -721,7 +721,7 @@ namespace TrlDeskNet
 
                         flgImported = false;
 
-                        return SqlResult.Success;
+                        return SqlResult.OK;
 
                     } // if found
 
@@ -761,7 +761,7 @@ namespace TrlDeskNet
 
                     intDestId = this.sqlvoterDest.ContactId.Data;
 
-                    return SqlResult.Success;
+                    return SqlResult.OK;
 
                 }
             ) == SqlResult.Cancel )
@@ -781,7 +781,7 @@ namespace TrlDeskNet
     {
 
       if( ExtDesk_SqlRecovery.Execute(context, controlOwner, this.sqlconnDest,
-        delegate
+        delegate ()
           {
 
             this.sqlvoterDest.BeginAuditTran(this.sqlconnDest, 0, 0,
@@ -792,7 +792,7 @@ namespace TrlDeskNet
 
             this.sqlvoterDest.CommitAuditTran(this.sqlconnDest);
 
-            return SqlResult.Success;
+            return SqlResult.OK;
 
           }
       ) == SqlResult.Cancel )
@@ -1155,7 +1155,7 @@ namespace TrlDeskNet
         
       context.global.sqldatabasePrimary.CommitAuditTran(sqlconnDest);
         
-        return SqlResult.Success;
+        return SqlResult.OK;
 
     } // PrepareTransaction
 
@@ -1211,7 +1211,7 @@ namespace TrlDeskNet
 
       sqlvoterattributeSource.SetData();
 
-      return SqlResult.Success;
+      return SqlResult.OK;
 
     } // Prepare_AttributeTranslate
 
@@ -1450,7 +1450,7 @@ namespace TrlDeskNet
     {
 
       if ( ExtDesk_SqlRecovery.Execute(context, controlOwner, sqlconnSource,
-          delegate
+          delegate ()
           {
               // The tables are cleared first so that rows from the previous contact do not remain.
               // Contributions are not cleared here.
@@ -1487,7 +1487,7 @@ namespace TrlDeskNet
 
               sqlgroupread.Send(sqlconnSource);
 
-              return SqlResult.Success;
+              return SqlResult.OK;
 
           }
       ) == SqlResult.Cancel )

@@ -7,16 +7,6 @@ using ExtCore;
 using TrlCore;
 using ExtDeskNet;
 using TrlDeskNet;
-using ExtSys;
-using ExtDRN;
-using ExtSql;
-using TrlSql;
-using TrlSys;
-using ExtTrx;
-using ExtInt;
-using TrlDRN;
-using TrlTrx;
-using ExtTrxPbo;
 
 
 

@@ -1,4 +1,3 @@
-using AOTrlDesk;
 using System;
 using System.Data;
 using System.Drawing;

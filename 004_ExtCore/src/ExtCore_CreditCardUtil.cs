@@ -12,6 +12,18 @@ namespace ExtCore
     {
         public ExtCore_Context? context;
 
+        /// <summary>
+        /// The card type ids GetCardType returns.
+        /// </summary>
+        public static class CardType
+        {
+            public const int None = MenuIds.kintIdGeneralNone;
+            public const int AmericanExpress = MenuIds.kintCreditCardTypeAmEx;
+            public const int Discover = MenuIds.kintCreditCardTypeDiscover;
+            public const int MasterCard = MenuIds.kintCreditCardTypeMasterCard;
+            public const int Visa = MenuIds.kintCreditCardTypeVisa;
+        }
+
         ///
         /// Regular expressions matching the leading digits of each card type
         /// 

@@ -392,7 +392,7 @@ namespace ExtCore
 
             // A count request expects a row in this set. If there is none, CountResult is -1 and
             // false is returned without advancing the reader.
-            if (sqltable.RequestType == (int)ExtCore_Enum_RequestType.GetCount)
+            if (sqltable.RequestType == (int)ExtCore_Enum_SqlRequestType.Count)
             {
 
                 if (!sqltable.ReadNext(sqlconn))
@@ -451,7 +451,7 @@ namespace ExtCore
                 throw new ExtCore_Exception();
             }
 
-            if (sqltable.RequestType == (int)ExtCore_Enum_RequestType.GetCount)
+            if (sqltable.RequestType == (int)ExtCore_Enum_SqlRequestType.Count)
             {
 
                 if (!sqltable.ReadNext(sqlconn))

@@ -11,28 +11,8 @@ namespace ExtCore
 	/// <summary>
 	/// This is the DataProvider for the SQLTable SqlDatabase
 	/// </summary>
-	public class ExtCore_DataProvider_Sql : ExtCore_DataProvider
+	public partial class ExtCore_DataProvider_Sql : ExtCore_DataProvider
 	{
-		public ExtCore_DataSet dset;
-
-		public ExtCore_Context context { get; }
-
-		public ExtCore_SqlDatabase sqldatabase { get; }
-
-		public string DebugName { get; }
-
-		public ExtCore_DataList_Sql datalistsql { get; set; }
-
-		public DataRow drow { get; set; }
-
-		public ExtCore_DataTable dtable { get; }
-
-		public ExtCore_DescDateTime descdatetimeProcess { get; }
-
-		public ExtCore_DescDecimal descdecimalAmount { get; }
-
-		public ExtCore_DescInteger descintegerCommitteeId { get; }
-
 		/// <summary>
 		/// Sums the amount column over rows dated from dateBase through the whole of dateLimit.
 		/// intYear is not read here. Returns 0 when no row qualifies.
@@ -948,7 +928,7 @@ namespace ExtCore
 			}
 		}
 
-		public override (bool flgIndexesCreated, List<string> indexResults) CreateIndexes(ExtCore_SqlConn sqlconn, bool flgConditonal = false)
+		public override (bool flgCreated, List<string> list) CreateIndexes(ExtCore_SqlConn sqlconn, bool flgConditonal = false)
 		{
 			// Indexes are created once per table. A later call returns (false, null) even if
 			// earlier attempts created nothing.

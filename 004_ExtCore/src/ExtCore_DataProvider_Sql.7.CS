@@ -248,7 +248,7 @@ namespace ExtCore
 
 			context.global.DoEvents();
 
-			RowsExpected = sqltable.GetCountNet20(sqlconn, out string SPID);
+			RowsExpected = sqltable.GetCountNet20(sqlconn, out int SPID);
 			sqltable.SPID = SPID;
 			if (RowsExpected > context.global.LoadDialogThreshold)
 			{
@@ -353,7 +353,7 @@ namespace ExtCore
 				context.global.DoEvents();
 			}
 
-			RowsExpected = sqltable.GetCountNet20(sqlconn, out string SPID);
+			RowsExpected = sqltable.GetCountNet20(sqlconn, out int SPID);
 			sqltable.SPID = SPID;
 			if (RowsExpected == 0)
 			{

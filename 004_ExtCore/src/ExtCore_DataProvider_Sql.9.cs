@@ -1128,7 +1128,7 @@ namespace ExtCore
             objParm = new ExtCore_SqlParm(context);
 
             objParm.descobj = descstr;
-            objParm.Type = ExtCore_Type.String;
+            objParm.Type = (int)ExtCore_Enum_SqlType.String;
             objParm.Oper = intOperator;
             objParm.Size = strValue.Length;
             objParm.Data = strValue;
@@ -1163,7 +1163,7 @@ namespace ExtCore
             objParm = new ExtCore_SqlParm(context);
 
             objParm.descobj = descint;
-            objParm.Type = ExtCore_Type.Integer;
+            objParm.Type = (int)ExtCore_Enum_SqlType.Int;
             objParm.Oper = intOperator;
             objParm.Size = 4;
             objParm.Data = intValue;

@@ -10,6 +10,18 @@ namespace ExtCore
            : base(context)
            { }       
         /// <summary>
+        /// The state of the row, as an ExtCore_Enum_RecordState number.
+        /// </summary>
+        public override int RecordState
+            {get {switch (datarow.RowState)
+                {case DataRowState.Deleted: return (int)ExtCore_Enum_RecordState.Deleted;
+                case DataRowState.Modified: return (int)ExtCore_Enum_RecordState.Updated;
+                case DataRowState.Unchanged: return (int)ExtCore_Enum_RecordState.Existing;
+                default: return (int)ExtCore_Enum_RecordState.New;
+                }
+            }
+            }
+        /// <summary>
         /// Reports only rows marked deleted but not yet removed; datarow must be set before
         /// calling.
         /// </summary>

@@ -11,6 +11,7 @@ namespace ExtCore
 		public ExtCore_Delegate_MetricCalc_ReturnDateTime CalcDelegate;
 		public bool LargeDateTime;
 		public bool IsUtc;
+		public string DefaultValue;
 
 		public static readonly DateTime datetimeMax = new DateTime(2075, 12, 31);
 		public static readonly DateTime datetimeMin = new DateTime(1900, 1, 1);

@@ -13,6 +13,7 @@ namespace ExtCore
     //  data attributes
         public int Size = 4;
         public bool Identity;
+        public bool IsBigNum;
         public override bool IsNumeric { get { return true; } }
 
     //  data item

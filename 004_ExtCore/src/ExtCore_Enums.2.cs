@@ -460,6 +460,7 @@ namespace ExtCore
         Appl_TrailBlazerNonProfit = 43956,
         Appl_XPEditor = 42853,
         Appl_ClickCarts = 44309,
+        Appl_Trace = 59864,
     }
     public enum ExtCore_Enum_ApplMode
     {
@@ -467,6 +468,9 @@ namespace ExtCore
         NonProfit = 43958,
         PACManager = 44182,
         ProfessionalEdition = 44184,
+        PalisadesUmbrella = 59861,
+        Production = 59862,
+        Poll = 59865,
     }
     /// <summary>
     /// Entries are persisted by number, so keep z_BrowserApp_Mobile at 2 so that later values keep
@@ -788,6 +792,7 @@ namespace ExtCore
         Directory_Attachment = 47769,
         Directory_ErrorFile = 9127,
         Directory_Generic = 9118,
+        Directory_PictureBox_SaveImage = 59866,
 
         ExportDirectory_General = 43488,
         ExportDirectory_Voter = 43823,
@@ -874,6 +879,10 @@ namespace ExtCore
         UpdateVoter = 43596,
         WebEntry = 9,
     }
+    public enum ExtCore_Enum_MetricsColType
+    {
+        Column_Primary = 59863,
+    }
     public enum ExtCore_Enum_Metric_GroupType
     {
         Months_Years = 52673,
@@ -927,6 +936,8 @@ namespace ExtCore
     }
     public enum ExtCore_Enum_PeriodType
     {
+        Undefined = 0,
+
         Custom = 52587,
 
         Day = 52564,
@@ -1030,6 +1041,16 @@ namespace ExtCore
         DefaultValue = 199663,
         Line = 199664,
         LineNumber = 199665,
+    }
+    /// <summary>
+    /// Metric header ids that name no saved configuration: SpecialWide (-2) opens an empty one
+    /// showing all the fixed columns, SpecialUndefined (0) an empty one the application may define.
+    /// A saved configuration has a positive id; -1 is "no default found".
+    /// </summary>
+    public enum ExtCore_Enum_SpecialMetricHeaderId
+    {
+        SpecialUndefined = 0,
+        SpecialWide = -2,
     }
 
     public enum ExtCore_Enum_SqlDirection
@@ -1203,5 +1224,12 @@ namespace ExtCore
         LicenseCopy_Customized = 45809,
 
         LicenseCopy_Exact = 45808,
+    }
+    /// <summary>
+    /// Lifetime (0) stands for "no year chosen": totals and counts then cover all years.
+    /// </summary>
+    public enum ExtCore_Enum_Year
+    {
+        Lifetime = 0,
     }
 }

@@ -1,4 +1,3 @@
-using ExtCore.Data;
 using System.Runtime.CompilerServices;
 
 namespace ExtCore

@@ -12,6 +12,7 @@ namespace ExtCore {
     // class: ExtCore_Exception
     public class ExtCore_Exception : Exception {
         public ExtCore_Context context;
+        public ExtCore_Exception() : base(ComposeMessage(null, "", "", 0)) { }
         public ExtCore_Exception(string strMessage, [CallerFilePath] string strPath = "", [CallerMemberName] string strMember = "", [CallerLineNumber] int intLineNumber = 0) : base(ComposeMessage(strMessage, strPath, strMember, intLineNumber)) { }
         public ExtCore_Exception(string strMessage, Exception exception, [CallerFilePath] string strPath = "", [CallerMemberName] string strMember = "", [CallerLineNumber] int intLineNumber = 0) : base(ComposeMessage(strMessage, strPath, strMember, intLineNumber), exception) { }
         public ExtCore_Exception(Exception exception, bool flgToAvoidConflictsInCode_Unused) : base(ComposeMessage(exception.ToMessageAndCompleteStacktrace().ToString(), "", "", 0)) { }
@@ -22,6 +23,20 @@ namespace ExtCore {
             strMessageComposite = strPaathFilename + strMember + " [" + intLineNumber.ToString() + "]";
             if (strMessage != null) { strMessageComposite += "\n" + strMessage; }
             return strMessageComposite;
+        }
+        // Checks that throw at the caller's location when the condition does not hold.
+        public static void Assert(bool flgCondition, string strMessage = null, int intLineNumber = 0, [CallerFilePath] string strPath = "", [CallerMemberName] string strMember = "") {
+            if (!flgCondition) { throw new ExtCore_Exception(strMessage, strPath, strMember, intLineNumber); }
+        }
+        public static void ThrowIf(bool flgCondition, [CallerFilePath] string strPath = "", [CallerMemberName] string strMember = "", [CallerLineNumber] int intLineNumber = 0) {
+            if (flgCondition) { throw new ExtCore_Exception(null, strPath, strMember, intLineNumber); }
+        }
+        /// <summary>
+        /// Returns objValue when it is set; a null throws, naming the object and member it was needed by.
+        /// </summary>
+        public static object ValidateImmediate(object objValue, object objCaller, string strMember, int intLineNumber, [CallerFilePath] string strPath = "") {
+            if (objValue == null) { throw new ExtCore_Exception(objCaller?.GetType().Name + " requires a value that is not set", strPath, strMember, intLineNumber); }
+            return objValue;
         }
     }
 

@@ -61,12 +61,12 @@ namespace ExtCore
             {
                 if (settings == null)
                 {
-                    string strPath = "C:\\Users\\" + Environment.UserName + "\\AppData\\Local\\TrailBlazer";
+                    string strPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TrailBlazer");
                     if (!Directory.Exists(strPath))
                     {
                         Directory.CreateDirectory(strPath);
                     }
-                    strPath += "\\TrailBlazer.config";
+                    strPath = Path.Combine(strPath, "TrailBlazer.config");
                     settings = new ExtCore_SettingsMSIX(context, strPath);
                 }
                 return settings;

@@ -828,22 +828,22 @@ namespace ExtCore
         {
         case "month":
           daterange = ExtCore_DateTime.GetRangeLastMonth(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.LastMonth;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.LastMonth;
           return 0;
 
         case "year":
           daterange = ExtCore_DateTime.GetRangeLastYear(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.LastYear;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.LastYear;
           return 0;
 
         case "quarter":
           daterange = ExtCore_DateTime.GetRangeLastQuarter(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.LastQuarter;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.LastQuarter;
           return 0;
 
         case "week":
           daterange = ExtCore_DateTime.GetRangeLastWeek(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.LastWeek;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.LastWeek;
           return 0;
 
         default:
@@ -874,28 +874,28 @@ namespace ExtCore
         switch (intDays)
           {
           case 10:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Last10Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Last10Days;
             break;
 
           case 30:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Last30Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Last30Days;
             break;
 
           case 60:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Last60Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Last60Days;
             break;
 
           case 90:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Last90Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Last90Days;
             break;
 
           case 365:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Last365Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Last365Days;
             break;
 
 
           default:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
             break;
           }
 
@@ -932,7 +932,7 @@ namespace ExtCore
       if (strToken == null || strToken == "where")
         {
         daterange = ExtCore_DateTime.GetRangeMonth(this.context,dtmToday.Year,intMonth);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -964,7 +964,7 @@ namespace ExtCore
       if (strToken == null || strToken == "where")
         {
         daterange = ExtCore_DateTime.GetRangeMonth(this.context,intValue1,intMonth);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -992,7 +992,7 @@ namespace ExtCore
         return GetError_ExpectedYearValue(strToken,out strError);
 
       daterange = ExtCore_DateTime.GetRangeMonths(this.context,intValue1,intMonth,intValue2,intDay2);
-      intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+      intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
       return 0;
       }
 
@@ -1017,7 +1017,7 @@ namespace ExtCore
       if (strToken == null || strToken == "where")
         {
         daterange = ExtCore_DateTime.GetRangeDay(this.context,dtmToday.Year,intMonth,intDay);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1047,7 +1047,7 @@ namespace ExtCore
         intDay2 = ExtCore_DateTime.EnsureDayWithinMax(this.context,dtmToday.Year,intMonth2,intDay2);
 
         daterange = ExtCore_DateTime.GetRangeDates(this.context,dtmToday.Year,intMonth,intDay,dtmToday.Year,intMonth2,intDay2);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1073,7 +1073,7 @@ namespace ExtCore
           intDay2 = ExtCore_DateTime.EnsureDayWithinMax(this.context,intCurrentYear,intMonth,intDay2);
 
           daterange = ExtCore_DateTime.GetRangeDates(this.context,intCurrentYear,intMonth,intDay,intCurrentYear,intMonth,intDay2);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
           return 0;
           }
 
@@ -1090,7 +1090,7 @@ namespace ExtCore
           return 1;
 
         daterange = ExtCore_DateTime.GetRangeDates(this.context,intYear2,intMonth,intDay,intYear2,intMonth,intDay2);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1112,7 +1112,7 @@ namespace ExtCore
       if (strToken == null || strToken == "where")
         {
         daterange = ExtCore_DateTime.GetRangeDay(this.context,intYear1,intMonth,intDay);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1162,7 +1162,7 @@ namespace ExtCore
       intDay2 = ExtCore_DateTime.EnsureDayWithinMax(this.context,intYear2,intMonth2,intDay2);
 
       daterange = ExtCore_DateTime.GetRangeDates(this.context,intYear1,intMonth,intDay,intYear2,intMonth2,intDay2);
-      intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+      intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
       return 0;
       }
 
@@ -1191,22 +1191,22 @@ namespace ExtCore
         {
         case "month":
           daterange = ExtCore_DateTime.GetRangeNextMonth(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.NextMonth;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.NextMonth;
           return 0;
 
         case "year":
           daterange = ExtCore_DateTime.GetRangeNextYear(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.NextYear;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.NextYear;
           return 0;
 
         case "quarter":
           daterange = ExtCore_DateTime.GetRangeNextQuarter(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.NextQuarter;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.NextQuarter;
           return 0;
 
         case "week":
           daterange = ExtCore_DateTime.GetRangeNextWeek(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.NextWeek;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.NextWeek;
           return 0;
 
         default:
@@ -1234,28 +1234,28 @@ namespace ExtCore
         switch (intDays)
           {
           case 10:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Next10Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Next10Days;
             break;
 
           case 30:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Next30Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Next30Days;
             break;
 
           case 60:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Next60Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Next60Days;
             break;
 
           case 90:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Next90Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Next90Days;
             break;
 
           case 365:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.Next365Days;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Next365Days;
             break;
 
 
           default:
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
             break;
           }
 
@@ -1296,7 +1296,7 @@ namespace ExtCore
           if (strToken == null || strToken == "where")
             {
             daterange = ExtCore_DateTime.GetRangeThisMonth(this.context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisMonth;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisMonth;
             return 0;
             }
 
@@ -1312,7 +1312,7 @@ namespace ExtCore
               {
               case "year":
                 daterange = ExtCore_DateTime.GetRangeThisMonthLastYear(context,dtmToday);
-                intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisMonthLastYear;
+                intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisMonthLastYear;
                 return 0;
 
               default:
@@ -1343,24 +1343,24 @@ namespace ExtCore
           if (intMonth == 1)
             {
             daterange = ExtCore_DateTime.GetRangeThisMonthLastYear(context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisMonthLastYear;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisMonthLastYear;
             return 0;
             }
 
           if (intMonth == 2)
             {
             daterange = ExtCore_DateTime.GetRangeThisMonthTwoYearsAgo(context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisMonthLastYear;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisMonthLastYear;
             return 0;
             }
 
           daterange = ExtCore_DateTime.GetRangeThisMonthYearsAgo(context,dtmToday,intMonth);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
           return 0;
 
         case "year":
           daterange = ExtCore_DateTime.GetRangeThisYear(context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisYear;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisYear;
           return 0;
 
         case "quarter":
@@ -1370,7 +1370,7 @@ namespace ExtCore
           if (strToken == null || strToken == "where")
             {
             daterange = ExtCore_DateTime.GetRangeThisQuarter(this.context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisQuarter;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisQuarter;
             return 0;
             }
 
@@ -1384,7 +1384,7 @@ namespace ExtCore
               {
               case "year":
                 daterange = ExtCore_DateTime.GetRangeThisQuarterLastYear(context,dtmToday);
-                intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisQuarterLastYear;
+                intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisQuarterLastYear;
                 return 0;
               }
 
@@ -1410,26 +1410,26 @@ namespace ExtCore
           if (intMonth == 1)
             {
             daterange = ExtCore_DateTime.GetRangeThisQuarterLastYear(context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisQuarterLastYear;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisQuarterLastYear;
             return 0;
             }
 
           if (intMonth == 2)
             {
             daterange = ExtCore_DateTime.GetRangeThisQuarterTwoYearsAgo(context,dtmToday);
-            intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisQuarterLastYear;
+            intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisQuarterLastYear;
             return 0;
             }
 
           daterange = ExtCore_DateTime.GetRangeThisQuarterYearsAgo(context,dtmToday,intMonth);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
           return 0;
 
         case "week":
           // The token after "week" is read and discarded, whatever it is.
           strToken = GetToken();
           daterange = ExtCore_DateTime.GetRangeThisWeek(this.context,dtmToday);
-          intDateFilter = (Int32)ExtCore_DateFilterCondition.ThisWeek;
+          intDateFilter = (Int32)ExtCore_Enum_DateFilter.ThisWeek;
           return 0;
 
         default:
@@ -1444,7 +1444,7 @@ namespace ExtCore
 
       dtmToday = DateTime.Now;
       daterange = ExtCore_DateTime.GetRangeToday(this.context,dtmToday);
-      intDateFilter = (Int32)ExtCore_DateFilterCondition.Today;
+      intDateFilter = (Int32)ExtCore_Enum_DateFilter.Today;
       strError = null;
       return 0;
       }
@@ -1456,7 +1456,7 @@ namespace ExtCore
 
       dtmToday = DateTime.Now;
       daterange = ExtCore_DateTime.GetRangeTomorrow(this.context,dtmToday);
-      intDateFilter = (Int32)ExtCore_DateFilterCondition.Tomorrow;
+      intDateFilter = (Int32)ExtCore_Enum_DateFilter.Tomorrow;
       strError = null;
       return 0;
       }
@@ -1482,7 +1482,7 @@ namespace ExtCore
       if (strToken == null || strToken == "where")
         {
         daterange = ExtCore_DateTime.GetRangeYear(this.context,intYear);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1502,7 +1502,7 @@ namespace ExtCore
           }
 
         daterange = ExtCore_DateTime.GetRangeYears(this.context,intYear,intValue2);
-        intDateFilter = (Int32)ExtCore_DateFilterCondition.EqualDateRange;
+        intDateFilter = (Int32)ExtCore_Enum_DateFilter.Custom;
         return 0;
         }
 
@@ -1516,7 +1516,7 @@ namespace ExtCore
 
       dtmToday = DateTime.Now;
       daterange = ExtCore_DateTime.GetRangeYesterday(this.context,dtmToday);
-      intDateFilter = (Int32)ExtCore_DateFilterCondition.Yesterday;
+      intDateFilter = (Int32)ExtCore_Enum_DateFilter.Yesterday;
       strError = null;
       return 0;
       }

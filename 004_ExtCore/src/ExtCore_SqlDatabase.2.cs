@@ -399,7 +399,7 @@ namespace ExtCore
             {
                 ExtCore_SqlParm parm = (ExtCore_SqlParm)arrayItemTypes[index];
 
-                if (parm.Direction == SqlParmDirection.Output)
+                if (parm.Direction == (int)ExtCore_Enum_SqlDirection.Output)
                 {
                     SqlParameter sqlparameter = sqlcommand.Parameters[parm.Name];
                     parm.Data = sqlparameter.Value;

@@ -63,12 +63,10 @@ namespace ExtCore
 
     public virtual void RollbackDynamicTran(ExtCore_SqlConn sqlconn)
     {
-      throw new ExtCore_Exception_MissingOverride
-        (
-          "C:\\Users\\devuser\\source\\repos\\Ext.SybeTro\\Ext.ExtCore\\ExtCore\\Source\\ExtCore_Database\\ExtCore_SqlDatabase.CS",
-          "RollbackDynamicTran",
-          5731
-        );
+      VerifyDynamicConnection(sqlconn);
+
+      sqlconn.RollbackTran();
+      sqlconn.timeTransactionStarted = DateTime.MinValue; // Reset to indicate not in transaction state
     }
 
     public virtual void RollbackTran(ExtCore_SqlConn sqlconn)

@@ -201,7 +201,7 @@ namespace ExtCore
             if(i >= FieldList.Count)
             {
                 descriptor = new ExtCore_DescString(context, strName, 30);
-                descriptor.Text = "<" + strName + ">";
+                ((ExtCore_DescString)descriptor).Text = "<" + strName + ">";
             }
             return descriptor;
         }
@@ -987,7 +987,7 @@ namespace ExtCore
             return strSql;
         }
 
-        public string GetSql_Sum(string TableName, string strColumnSum, string strColumnParent, string strRelAdditional)
+        public string GetSql_Sum(string TableName, string strColumnSum, string strColumnParent, string strRelAdditional = null)
         {
             return GetSql_Sum(TableName, strColumnSum, strColumnParent, descintegerIdentity.SqlColName, strRelAdditional);
         }

@@ -73,6 +73,9 @@ namespace ExtCore
 		int intRes = arraydelObservers.Count();
 			return intRes; }
 
+		public decimal GetSumDecimal(string strSumColumn)
+		{ return GetSumDecimal(null, strSumColumn); }
+
 		public decimal GetSumDecimal(ExtCore_SqlConn sqlconn, string strSumColumn)
 		{ object objRes;			
 			if (strWhere == "")

@@ -1,4 +1,3 @@
-using ExtCore.Data;
 using System.Collections.Generic;
 using System.Data;
 

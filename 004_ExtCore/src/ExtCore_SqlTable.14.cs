@@ -968,13 +968,12 @@ namespace ExtCore
             descstr.Text = strValue;
         }
         /// <summary>
-        /// The whole source descriptor is passed to Assign here, whereas the bool and integer
-        /// overloads pass only the Data value.
+        /// Like the bool and integer overloads, only the source's value is assigned.
         /// </summary>
         public void SelectAssign(ExtCore_DescString descstr, ExtCore_DescString descstrSource)
         {
             SelectColumn(descstr);
-            descstr.Assign(descstrSource);
+            descstr.Assign(descstrSource.Text);
         }
         public ExtCore_DescObj SelectColumn(Int32 intSymId, Boolean flgHidden)
         {

@@ -273,6 +273,10 @@ public virtual void SelectColumnGroup (int intSelectColumnGroup) {
                 );
     }
 
+public void SelectColumnsUsingModel (ExtCore_SqlTable sqltableSource) {
+    SelectColumnsUsingModel (sqltableSource, true);
+    }
+
 public void SelectColumnsUsingModel (ExtCore_SqlTable sqltableSource, bool flgIncludeDerived) {
 
     Type type;
@@ -822,7 +826,7 @@ public void SetDataRowTag (object objWork) {
 public void SetDateSequenceOrder (ExtCore_DescObj descobj1) {
 
     if (context.@global.ShowMostRecentDateFirst) {
-        this.SetOrder (descobj1, ExtCore_Order.DESC);
+        this.SetOrder (descobj1, intSortOrder_Descending);
         }
     else {
         this.SetOrder (descobj1);
@@ -832,7 +836,7 @@ public void SetDateSequenceOrder (ExtCore_DescObj descobj1) {
 public void SetDateSequenceOrder (ExtCore_DescObj descobj1, ExtCore_DescObj descobj2) {
 
     if (context.@global.ShowMostRecentDateFirst) {
-        this.SetOrder (descobj1, ExtCore_Order.DESC, descobj2, ExtCore_Order.DESC);
+        this.SetOrder (descobj1, intSortOrder_Descending, descobj2, intSortOrder_Descending);
         }
     else {
         this.SetOrder (descobj1, descobj2);
@@ -951,6 +955,10 @@ public void SetGenericData (ExtCore_SqlTable sqltable) {
         sqljoin = (ExtCore_SqlJoin) sqltable.JoinList [i];
         SetGenericData (sqljoin.sqltable);                   
         }
+    }
+
+public void SetGridOrder (ExtCore_DescObj[] arraydescobj) {
+    this.strGridOrder = string.Join (",", Array.ConvertAll (arraydescobj, descobj => descobj.GetGridSortColumnString ()));
     }
 
 public void SetGridOrder (ExtCore_DescObj descobj1) {

@@ -218,6 +218,20 @@ namespace ExtCore
 
 
 
+		public void SetOrder(ExtCore_DescObj descobj1, ExtCore_SortOrder sortorder1, ExtCore_DescObj descobj2, ExtCore_SortOrder sortorder2)
+		{
+			SetOrder(descobj1, sortorder1 == ExtCore_SortOrder.Descending ? intSortOrder_Descending : 0, descobj2, sortorder2 == ExtCore_SortOrder.Descending ? intSortOrder_Descending : 0);
+		}
+
+
+
+		public void SetOrder(ExtCore_DescObj[] arraydescobj)
+		{
+			strOrder = string.Join(",", Array.ConvertAll(arraydescobj, descobj => descobj.GetSortColumnString()));
+		}
+
+
+
 		public void SetOrder(ExtCore_DescObj descobj1, ExtCore_DescObj descobj2, ExtCore_DescObj descobj3)
 		{
 			strOrder = descobj1.GetSortColumnString() + "," + descobj2.GetSortColumnString() + "," + descobj3.GetSortColumnString();

@@ -367,7 +367,7 @@ namespace ExtCore
             return dataprovider.SqlDeleteAll(sqlconn);
             }
 
-        public void SqlDrop(ExtCore_SqlConn sqlconn)
+        public void SqlDrop(ExtCore_SqlConn sqlconn = null)
             {
             dataprovider.SqlDrop(sqlconn);
             }
@@ -791,7 +791,7 @@ namespace ExtCore
             dataprovider.SqlLoad(sqlconn, flgClear);
             }
 
-        public void SqlLoad(ExtCore_SqlConn sqlconn)
+        public void SqlLoad(ExtCore_SqlConn sqlconn = null)
             {
             dataprovider.SqlLoad(sqlconn);
             }
@@ -801,7 +801,7 @@ namespace ExtCore
             return await dataprovider.SqlLoad_Async(sqlconn, flgClear);
             }
 
-        public async Task<int> SqlLoad_Async(ExtCore_SqlConn sqlconn)
+        public async Task<int> SqlLoad_Async(ExtCore_SqlConn sqlconn = null)
             {
             return await dataprovider.SqlLoad_Async(sqlconn);
             }
@@ -873,9 +873,14 @@ namespace ExtCore
             dataprovider.SqlLoadList_AutoRefresh(sqlconn);
             }
 
-        public int SqlRead(ExtCore_SqlConn sqlconn)
+        public int SqlRead(ExtCore_SqlConn sqlconn = null)
             {
             return dataprovider.SqlRead(sqlconn);
+            }
+
+        public int SqlRead(int intKey)
+            {
+            return SqlRead(null, intKey);
             }
 
         public int SqlRead(ExtCore_SqlConn sqlconn, int intKey)

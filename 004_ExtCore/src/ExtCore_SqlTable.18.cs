@@ -127,7 +127,7 @@ namespace ExtCore
             return dataprovider.SqlReadConditional(sqlconn, sqlparmlist);
         }
 
-        public int SqlReadConditional(ExtCore_SqlConn sqlconn)
+        public int SqlReadConditional(ExtCore_SqlConn sqlconn = null)
         {
             return dataprovider.SqlReadConditional(sqlconn);
         }

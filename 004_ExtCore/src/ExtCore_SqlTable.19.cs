@@ -897,7 +897,7 @@ namespace ExtCore
       }
     }
 
-    public void ThrowError_ColumnGroupAlreadySelected(string strLocation)
+    public void ThrowError_ColumnGroupAlreadySelected([System.Runtime.CompilerServices.CallerMemberName] string strLocation = "")
     {
       throw new Exception(strLocation + " - column group already selected for table " + DebugName);
     }

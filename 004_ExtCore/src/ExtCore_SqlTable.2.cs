@@ -218,21 +218,21 @@ namespace ExtCore
             // then the And/Or variants, or earlier parms are lost.
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_String(strValue);
-            strWhere = StringFromRelation(context, descstr, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, descstr, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhere(ExtCore_DescBool descbool, string strRel, bool flgValue)
         {
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Bool(flgValue);
-            strWhere = StringFromRelation(context, descbool, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, descbool, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhere(ExtCore_DescInteger descint, string strRel, int intId)
         {
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Integer(intId);
-            strWhere = StringFromRelation(context, descint, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, descint, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhere(ExtCore_DescInteger descint, string strRel, int intId, string strVarName)
@@ -248,7 +248,7 @@ namespace ExtCore
         {
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Long(lngID);
-            strWhere = StringFromRelation(context, desclong, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, desclong, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhere(string strColumn, string strRel, int intId)
@@ -256,7 +256,7 @@ namespace ExtCore
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Integer(intId);
 
-            strWhere = StringFromRelation(context, strColumn, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, strColumn, strRel, sqlparm.ParmName, false);
 
             return strWhere;
         }
@@ -264,14 +264,14 @@ namespace ExtCore
         {
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Date(datetime);
-            strWhere = StringFromRelation(context, descdatetime, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, descdatetime, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhere(ExtCore_DescDecimal descdecimal, string strRel, decimal decValue)
         {
             sqlparmlistWhere = new ExtCore_SqlParmList(context);
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Decimal(decValue);
-            strWhere = StringFromRelation(context, descdecimal, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelation(context, descdecimal, strRel, sqlparm);
             return strWhere;
         }
         /// <summary>
@@ -286,7 +286,7 @@ namespace ExtCore
                 throw new ExtCore_Exception("WhereAnd not proceeded with a Where", ExtCore_MethodInfo.GetSrcFilePathName(), ExtCore_MethodInfo.GetMethodName(), ExtCore_MethodInfo.GetSrcFileLineNum());
             }
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_String(strValue);
-            strWhere = StringFromRelationAnd(context, strWhere, descstr, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, descstr, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereAnd(ExtCore_DescBool descbool, string strRel, bool flgValue)
@@ -296,7 +296,7 @@ namespace ExtCore
                 throw new ExtCore_Exception("WhereAnd not proceeded with a Where", ExtCore_MethodInfo.GetSrcFilePathName(), ExtCore_MethodInfo.GetMethodName(), ExtCore_MethodInfo.GetSrcFileLineNum());
             }
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Bool(flgValue);
-            strWhere = StringFromRelationAnd(context, strWhere, descbool, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, descbool, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereAnd(ExtCore_DescInteger descint, string strRel, int intId)
@@ -306,7 +306,7 @@ namespace ExtCore
                 throw new ExtCore_Exception("WhereAnd not proceeded with a Where", ExtCore_MethodInfo.GetSrcFilePathName(), ExtCore_MethodInfo.GetMethodName(), ExtCore_MethodInfo.GetSrcFileLineNum());
             }
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Integer(intId);
-            strWhere = StringFromRelationAnd(context, strWhere, descint, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, descint, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereAnd(ExtCore_DescLong desclong, string strRel, Int64 lngID)
@@ -316,7 +316,7 @@ namespace ExtCore
                 throw new ExtCore_Exception("WhereAnd not proceeded with a Where", ExtCore_MethodInfo.GetSrcFilePathName(), ExtCore_MethodInfo.GetMethodName(), ExtCore_MethodInfo.GetSrcFileLineNum());
             }
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Long(lngID);
-            strWhere = StringFromRelationAnd(context, strWhere, desclong, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, desclong, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereAnd(ExtCore_DescDateTime descdatetime, string strRel, DateTime datetime)
@@ -324,14 +324,14 @@ namespace ExtCore
             // Precondition: sqlparmlistWhere must already exist from an earlier AltWhere or
             // CreateParmList, because nothing here creates it.
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Date(datetime);
-            strWhere = StringFromRelationAnd(context, strWhere, descdatetime, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, descdatetime, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereAnd(ExtCore_DescDecimal descdecimal, string strRel, decimal decValue)
         {
             // Same precondition as the other And variants: sqlparmlistWhere must already exist.
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Decimal(decValue);
-            strWhere = StringFromRelationAnd(context, strWhere, descdecimal, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationAnd(context, strWhere, descdecimal, strRel, sqlparm);
             return strWhere;
         }
         /// <summary>
@@ -539,7 +539,7 @@ namespace ExtCore
             }
 
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_String(strValue);
-            strWhere = StringFromRelationOr(context, strWhere, descstr, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, descstr, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereOr(ExtCore_DescBool descbool, string strRel, bool flgValue)
@@ -550,7 +550,7 @@ namespace ExtCore
             }
 
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Bool(flgValue);
-            strWhere = StringFromRelationOr(context, strWhere, descbool, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, descbool, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereOr(ExtCore_DescInteger descint, string strRel, int intId)
@@ -561,7 +561,7 @@ namespace ExtCore
             }
 
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Integer(intId);
-            strWhere = StringFromRelationOr(context, strWhere, descint, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, descint, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereOr(ExtCore_DescLong desclong, string strRel, Int64 lngID)
@@ -572,7 +572,7 @@ namespace ExtCore
             }
 
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Long(lngID);
-            strWhere = StringFromRelationOr(context, strWhere, desclong, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, desclong, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereOr(ExtCore_DescDateTime descdatetime, string strRel, DateTime datetime)
@@ -580,7 +580,7 @@ namespace ExtCore
             // Precondition: sqlparmlistWhere must already exist from an earlier AltWhere or
             // CreateParmList.
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Date(datetime);
-            strWhere = StringFromRelationOr(context, strWhere, descdatetime, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, descdatetime, strRel, sqlparm);
             return strWhere;
         }
         public string AltWhereOr(ExtCore_DescDecimal descdecimal, string strRel, decimal decValue)
@@ -588,7 +588,7 @@ namespace ExtCore
             // Precondition: sqlparmlistWhere must already exist from an earlier AltWhere or
             // CreateParmList.
             ExtCore_SqlParm sqlparm = sqlparmlistWhere.AddParm_Decimal(decValue);
-            strWhere = StringFromRelationOr(context, strWhere, descdecimal, strRel, sqlparm.ParmName);
+            strWhere = StringFromRelationOr(context, strWhere, descdecimal, strRel, sqlparm);
             return strWhere;
         }
         /// <summary>

@@ -127,13 +127,17 @@ namespace ExtCore
             dataprovider.BatchOpen( intMaxSize );
         }
 
-        public void BeginAuditTran( ref ExtCore_SqlConn sqlconn,                    int intRefType, int intRefKey, string strDescription )
+        public void BeginAuditTran( ref ExtCore_SqlConn sqlconn )
+        { BeginAuditTran( ref sqlconn, 0, 0, null ); }
+        public void BeginAuditTran( ref ExtCore_SqlConn sqlconn,                    int intRefType, int intRefKey, string strDescription = null )
         { dataprovider.BeginAuditTran( ref sqlconn,                    intRefType, intRefKey, strDescription ); }
         public void BeginAuditTran( ref ExtCore_SqlConn sqlconn, int intSessionKey, int intRefType, int intRefKey, string strDescription )
         { dataprovider.BeginAuditTran( ref sqlconn, intSessionKey, intRefType, intRefKey, strDescription ); }
         public void BeginAuditTran( int intCheckpointMaximum, ref ExtCore_SqlConn sqlconn, int intRefType, int intRefKey, string strDescription )
         { dataprovider.BeginAuditTran( intCheckpointMaximum, ref sqlconn, intRefType, intRefKey, strDescription ); }
 
+        public void BeginAuditTran( ExtCore_SqlConn sqlconn )
+        { BeginAuditTran( sqlconn, 0, 0, null ); }
         public void BeginAuditTran( ExtCore_SqlConn sqlconn, int intRefType,                    int intRefKey, string strDescription )
         { dataprovider.BeginAuditTran( sqlconn, intRefType,                    intRefKey, strDescription ); }
         public void BeginAuditTran( ExtCore_SqlConn sqlconn, int intSessionKey, int intRefType, int intRefKey, string strDescription )

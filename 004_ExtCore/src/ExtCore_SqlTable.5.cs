@@ -47,6 +47,14 @@ public abstract partial class ExtCore_SqlTable : IComparable
     }
 
     /// <summary>
+    /// The name is also the display name.
+    /// </summary>
+    public ExtCore_DescInteger CreateDescInteger(string strName)
+    {
+        return CreateDescInteger(strName, strName);
+    }
+
+    /// <summary>
     /// Called from derived CreateDescInteger type methods.
     /// </summary>
     public ExtCore_DescInteger CreateDescInteger(string strName, string strDisplayName)
@@ -54,6 +62,14 @@ public abstract partial class ExtCore_SqlTable : IComparable
         var rc = new ExtCore_DescInteger(context, strName, strDisplayName);
         CreateDesc(rc);
         return rc;
+    }
+
+    /// <summary>
+    /// The name is also the display name.
+    /// </summary>
+    public ExtCore_DescInteger CreateDescInteger(int intId, string strName)
+    {
+        return CreateDescInteger(intId, strName, strName);
     }
 
     /// <summary>
@@ -162,6 +178,24 @@ public abstract partial class ExtCore_SqlTable : IComparable
         return rc;
     }
 
+    /// <summary>
+    /// As the overload above, with isLicenseDatabaseOnly marking the column as one that exists only
+    /// in the licence database (paired with the [LicenseDatabaseOnly] attribute on the property).
+    /// </summary>
+    public ExtCore_DescInteger CreateDescInteger(int intId, string strName, string strDisplayName, ExtCore_Delegate_GetDerivation delegategetderivation, bool flgSupportsUserFilter = false, bool isLicenseDatabaseOnly = false)
+    {
+        var rc = CreateDescInteger(intId, strName, strDisplayName, delegategetderivation, flgSupportsUserFilter);
+        rc.LicenseDatabaseOnly = isLicenseDatabaseOnly;
+        return rc;
+    }
+
+    public ExtCore_DescInteger CreateDescInteger(int intId, string strName, string strDisplayName, ExtCore_Delegate_GetDerivationAdditional delegategetderivationadditional, bool flgSupportsUserFilter = false, bool isLicenseDatabaseOnly = false)
+    {
+        var rc = CreateDescInteger(intId, strName, strDisplayName, delegategetderivationadditional, flgSupportsUserFilter);
+        rc.LicenseDatabaseOnly = isLicenseDatabaseOnly;
+        return rc;
+    }
+
     public ExtCore_DescInteger CreateDescInteger(int intId, string strName, string strDisplayName, bool flgAllowEdit)
     {
         // With intId 0 this takes a dynamic id through the three-argument overload. AllowEdit is
@@ -204,6 +238,36 @@ public abstract partial class ExtCore_SqlTable : IComparable
         descintegerIdentity = rc;
 
         return rc;
+    }
+
+    /// <summary>
+    /// Creates the identity descriptor the first time it is asked for and keeps it in the backing
+    /// field; the property name is the display name.
+    /// </summary>
+    public ExtCore_DescInteger CreateDescIntegerIdentityIfNeeded(ref ExtCore_DescInteger descint, int intId, string strName, [System.Runtime.CompilerServices.CallerMemberName] string strDisplayName = null)
+    {
+        if (descint == null)
+        {
+            descint = CreateDescInteger_Identity(intId, strName, strDisplayName);
+        }
+        return descint;
+    }
+
+    /// <summary>
+    /// Creates the string descriptor the first time it is asked for and keeps it in the backing
+    /// field; with link_openexisting it is registered as a link that opens the record of that key.
+    /// </summary>
+    public ExtCore_DescString CreateDescStringIfNeeded(ref ExtCore_DescString descstr, int intId, string strName, int intMaxLength, ExtCore_DescInteger link_openexisting = null, [System.Runtime.CompilerServices.CallerMemberName] string strDisplayName = null)
+    {
+        if (descstr == null)
+        {
+            descstr = CreateDescString(intId, strName, strDisplayName, intMaxLength);
+            if (link_openexisting != null)
+            {
+                descstr.RegisterLink(new ExtCore_Delegate_OpenExisting(OpenExisting), link_openexisting);
+            }
+        }
+        return descstr;
     }
 
     /// <summary>
@@ -660,6 +724,12 @@ public abstract partial class ExtCore_SqlTable : IComparable
         // This reads TableId only for the side effects of its getter, so that each derived table
         // triggers them during descriptor creation.
         _ = TableId;
+    }
+
+    public ExtCore_DescString CreateDescString(string strName)
+    {
+        // The name is also the display name.
+        return CreateDescString(strName, strName);
     }
 
     public ExtCore_DescString CreateDescString(string strName, string strDisplayName)

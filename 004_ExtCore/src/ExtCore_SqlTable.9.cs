@@ -1224,7 +1224,7 @@ namespace ExtCore
 		/// </summary>
 		/// <returns>The count. this value is an int32 variable.</returns>
 		/// <param name="sqlconn">SQL connection.</param>
-		public int GetCount(ExtCore_SqlConn sqlconn)
+		public int GetCount(ExtCore_SqlConn sqlconn = null)
 		{
 			int intCount;
 
@@ -1354,7 +1354,7 @@ namespace ExtCore
 		/// </summary>
 		/// <returns>The count.</returns>
 		/// <param name="sqlconn">SQL connection.</param>
-        public virtual int GetCountNet20(ExtCore_SqlConn sqlconn)
+        public virtual int GetCountNet20(ExtCore_SqlConn sqlconn = null)
         {
             int intSPID;
 

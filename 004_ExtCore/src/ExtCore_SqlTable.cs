@@ -174,30 +174,6 @@ namespace ExtCore {
 
         protected ExtCore_DescString   _LineCommand;
 
-        protected ExtCore_DescString   _UserVirtualString01;
-
-        protected ExtCore_DescString   _UserVirtualString02;
-
-        protected ExtCore_DescString   _UserVirtualString03;
-
-        protected ExtCore_DescString   _UserVirtualString04;
-
-        protected ExtCore_DescString   _UserVirtualString05;
-
-        protected ExtCore_DescString   _UserVirtualString06;
-
-        protected ExtCore_DescString   _UserVirtualString07;
-
-        protected ExtCore_DescString   _UserVirtualString08;
-
-        protected ExtCore_DescString   _UserVirtualString09;
-
-        protected ExtCore_DescString   _UserVirtualString10;
-
-        protected ExtCore_DescString   _UserVirtualString11;
-
-        protected ExtCore_DescString   _UserVirtualString12;
-
         /// <summary>
         /// Each column code is "CL" followed by the matching _ID_ value padded to six digits, e.g.
         /// 46777 gives "CL046777". When one is added or changed, its partner must change with it.
@@ -241,18 +217,6 @@ namespace ExtCore {
         public const string            _CL_UserVirtualInteger10     = "CL053850";
         public const string            _CL_UserVirtualInteger11     = "CL053851";
         public const string            _CL_UserVirtualInteger12     = "CL053852";
-        public const string            _CL_UserVirtualString01      = "CL052785";
-        public const string            _CL_UserVirtualString02      = "CL052786";
-        public const string            _CL_UserVirtualString03      = "CL052787";
-        public const string            _CL_UserVirtualString04      = "CL052788";
-        public const string            _CL_UserVirtualString05      = "CL052879";
-        public const string            _CL_UserVirtualString06      = "CL052880";
-        public const string            _CL_UserVirtualString07      = "CL052881";
-        public const string            _CL_UserVirtualString08      = "CL052882";
-        public const string            _CL_UserVirtualString09      = "CL054264";
-        public const string            _CL_UserVirtualString10      = "CL054265";
-        public const string            _CL_UserVirtualString11      = "CL054266";
-        public const string            _CL_UserVirtualString12      = "CL054267";
         /// <summary>
         /// Numeric partners of the _CL_ codes above, in the same order. Each value must stay equal
         /// to the digits of its code.
@@ -296,18 +260,6 @@ namespace ExtCore {
         public const int               _ID_UserVirtualInteger10     = 53850;
         public const int               _ID_UserVirtualInteger11     = 53851;
         public const int               _ID_UserVirtualInteger12     = 53852;
-        public const int               _ID_UserVirtualString01      = 52785;
-        public const int               _ID_UserVirtualString02      = 52786;
-        public const int               _ID_UserVirtualString03      = 52787;
-        public const int               _ID_UserVirtualString04      = 52788;
-        public const int               _ID_UserVirtualString05      = 52879;
-        public const int               _ID_UserVirtualString06      = 52880;
-        public const int               _ID_UserVirtualString07      = 52881;
-        public const int               _ID_UserVirtualString08      = 52882;
-        public const int               _ID_UserVirtualString09      = 54264;
-        public const int               _ID_UserVirtualString10      = 54265;
-        public const int               _ID_UserVirtualString11      = 54266;
-        public const int               _ID_UserVirtualString12      = 54267;
         /// <summary>
         /// Every concrete table supplies its own shared metadata object. Several members of this
         /// class read from it and write through it.

@@ -248,7 +248,7 @@ namespace ExtCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
     }

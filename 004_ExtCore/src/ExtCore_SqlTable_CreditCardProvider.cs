@@ -65,7 +65,7 @@ namespace ExtCore
         /// they are not instance members.
         /// </summary>
         [AutoUpdate()]
-        protected override (PropertyInfo[] PropertyInfoArray, FieldInfo[] FieldInfoArray)GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[])GetReflectionInfo()
         {
             return
             (
@@ -296,6 +296,10 @@ namespace ExtCore
         public const string _CL_VancoClientId = "CL007711";
         public const string _CL_VancoPassword = "CL007713";
         public const string _CL_VancoUserId = "CL007722";
+        // ProviderTypeId values of the gateways the cards test for by name: 1 is Authorize.Net,
+        // 4 is Vanco (3 is PayPal).
+        public const int c_AuthNet = 1;
+        public const int c_Vanco = 4;
 
         [ColumnDescriptor]
         public ExtCore_DescBool TestAccountEnabled

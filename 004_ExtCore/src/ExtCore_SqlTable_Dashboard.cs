@@ -80,7 +80,7 @@ namespace ExtCore
         }
 
         [AutoUpdate()]
-        protected override (PropertyInfo[] PropertyInfoArray, FieldInfo[] FieldInfoArray)GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[])GetReflectionInfo()
         {
             return
             (

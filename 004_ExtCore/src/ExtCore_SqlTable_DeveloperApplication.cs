@@ -54,7 +54,7 @@ namespace ExtCore
 
 
         [AutoUpdate()]
-        protected override (PropertyInfo[] PropertyInfoArray, FieldInfo[] FieldInfoArray)GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[])GetReflectionInfo()
         {
             return
             (
@@ -125,7 +125,7 @@ namespace ExtCore
             this.SymbolicName = "DeveloperApplication";
             this.ViewName= "viewDeveloperApplication";
             this.TriggersSupplied = true;
-            this.TableBuildType = ExtCore_TableBuildTypes.Internal;
+            this.TableBuildType = (int)ExtCore_Enum_TableType.Independent;
 
             this.SqlInitialize();
 

@@ -1,4 +1,3 @@
-using ExtCore.Data;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -222,7 +221,7 @@ public class ExtCore_SqlTable_FavoriteSearch
 		}
 
     [AutoUpdate]
-    protected override (PropertyInfo[] arrPropInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
     
     [AutoUpdate]
     public override void RegisterRelatedTables()

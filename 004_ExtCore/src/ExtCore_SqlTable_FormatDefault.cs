@@ -1,4 +1,3 @@
-using ExtCore.Data;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Xml.Serialization;
@@ -139,7 +138,7 @@ public class ExtCore_SqlTable_FormatDefault
 		}
 
     [AutoUpdate]
-    protected override (PropertyInfo[] arrPropInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
     
     [AutoUpdate]
     public override void RegisterRelatedTables()

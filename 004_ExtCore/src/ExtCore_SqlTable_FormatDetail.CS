@@ -584,7 +584,7 @@ namespace ExtCore
         /// <summary>Get reflection information (classes defined and fields defined);
         /// invoked when table initialized.</summary>
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) 
+        protected override (PropertyInfo[], FieldInfo[]) 
                 GetReflectionInfo () => (GetType().GetProperties(), GetType().GetFields (BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
 
 

@@ -180,7 +180,7 @@ namespace ExtCore
             DefineIndex(Title, ArticleId);
         }
         [AutoUpdate]
-        protected override (PropertyInfo[] arrPropertyInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // NonPublic is required because the descriptor fields are protected; with Public
             // alone, GetFields would skip them.

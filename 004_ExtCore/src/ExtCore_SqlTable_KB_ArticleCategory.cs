@@ -103,7 +103,7 @@ namespace ExtCore
             SqlDelete(sqlconn);
         }
         [AutoUpdate]
-        protected override (PropertyInfo[] arrPropertyInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (
                 GetType().GetProperties(), // get properties

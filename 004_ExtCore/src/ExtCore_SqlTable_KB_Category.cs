@@ -112,7 +112,7 @@ namespace ExtCore
             }
         }
         [AutoUpdate]
-        protected override (PropertyInfo[] arrPropertyInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (
                 GetType().GetProperties(), // get properties

@@ -322,7 +322,7 @@ namespace ExtCore
         //  override virtual functions
         public override void CreateDescriptors() { }
         [AutoUpdate]
-        protected override (PropertyInfo[] arrPropertyInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (
                 GetType().GetProperties(), // get properties

@@ -1,6 +1,5 @@
 #region
 
-using ExtCore.Data;
 using System;
 using System.Collections.Generic;
 

@@ -120,7 +120,7 @@ namespace ExtCore
 		}
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] pii, FieldInfo[] fii) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			// Non-public instance fields are included so the protected backing fields _PlatformId
 			// and _Description are found as well.

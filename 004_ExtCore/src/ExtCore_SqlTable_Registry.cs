@@ -225,7 +225,7 @@ namespace ExtCore
             return drow;
         } //--------------------------------------------------------------------------------
         [AutoUpdate]
-        protected override (PropertyInfo[] objPropInfoArray, FieldInfo[] objFieldInfoArray) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected descriptor fields such as
             // _Key are found, not only the public properties.

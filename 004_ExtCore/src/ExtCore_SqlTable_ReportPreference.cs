@@ -214,7 +214,7 @@ namespace ExtCore
       }
     }
     [AutoUpdate]
-    protected override (PropertyInfo[] objPropInfoArray, FieldInfo[] objFieldInfoArray) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       // Non-public instance fields are included so the protected descriptor fields such as
       // _MarginTop are found, not only the public properties.

@@ -208,7 +208,7 @@ namespace ExtCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // GetProperties with no flags returns public properties, instance and static. The
             // field flags return instance fields only, so the static const ids and names are left

@@ -78,7 +78,7 @@ namespace ExtCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // The instance-field flags skip the static const ids and names but include the
             // protected backing fields.

@@ -60,7 +60,7 @@ namespace ExtCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Static constants fall outside the instance-field flags and are not returned.
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));

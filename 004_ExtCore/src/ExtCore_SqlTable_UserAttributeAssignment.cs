@@ -281,7 +281,7 @@ namespace ExtCore
         // GetReflectionInfo
         #region GetReflectionInfo
         [AutoUpdate]
-		protected override ( PropertyInfo[] infoProperties, FieldInfo[] infoFields ) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			// Non-public instance fields are included so the protected descriptor fields such as
 			// _UserKey are found as well as the public properties.

@@ -628,7 +628,7 @@ namespace ExtCore
             return description;
             }
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo ()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo ()
             {
             // Non-public instance fields are included so the protected descriptor fields are found
             // along with the public members.

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System.Drawing;
 using System.Data.SqlClient;
 

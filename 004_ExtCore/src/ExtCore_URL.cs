@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 
 namespace ExtCore
 {

@@ -2519,6 +2519,16 @@ mailmessage.IgnoreError = true;
 mailmessage.Send ();
 }
 
+public static void NotifyEmail_Alviria (ExtCore_Context context, String strName, String strSource, String strMessage)
+{
+NotifyEmail_Jim (context, strName, strSource, strMessage);
+}
+
+public static void NotifyEmail_Alviria (ExtCore_Context context, String strSubject, String strEnvironment, String strSourceLoc, String strMessage)
+{
+NotifyEmail (context, "developer@vendor.example", strSubject, strEnvironment, strSourceLoc, strMessage);
+}
+
 public static void NotifyEmail_FromSupport (ExtCore_Context context, string strAddressTo, string strSubject, string strMessage)
 {
 NotifyEmail_FromSupport (context, strAddressTo, strSubject, "", "", strMessage);

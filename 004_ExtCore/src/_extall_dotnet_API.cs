@@ -560,7 +560,7 @@ namespace ExtCore
         PurchaseOrder = 49519,
     }
     /// <summary>
-    /// Values run 1 to 13 with no 0, so default(ExtCore_PlatformType) matches no platform.
+    /// Values run 1 to 15 with no 0, so default(ExtCore_PlatformType) matches no platform.
     /// </summary>
     public enum ExtCore_PlatformType : int
     {
@@ -577,6 +577,8 @@ namespace ExtCore
         WebClient = 4,
         Scheduler = 6,
         SqlProc = 5,
+        Extract = 14,
+        AuxDB = 15,
     }
     /// <summary>
     /// These are routine identifiers, not readable names. Begin and Commit are meant to be used as
@@ -835,6 +837,10 @@ namespace ExtCore
     /// Two members share the value 17. Enum.GetName(17) and ToString may return either name, and a
     /// switch cannot list both. No member is 0, so default(ExtCore_UserId) is not a defined user.
     /// </summary>
+    public enum ExtCore_Ascii : int
+    {
+        Backspace = 8,
+    }
     public enum ExtCore_UserId : int
     {
         Barb = 10,
@@ -848,6 +854,7 @@ namespace ExtCore
         Renvirel = 43288,
         Gale = 12,
         Herb = 8,
+        James = 59867,
         TorvoNia = 42847,
         Jane = 50453,
         Jim = 5,
@@ -933,5 +940,8 @@ namespace ExtCore
         OK = 0,
         Cancel = 1,
         NotFound = 2,
+        Fail = 3,
+        SqlConnNotOpen = 4,
+        DeadlockDetection = 5,
     }
 }

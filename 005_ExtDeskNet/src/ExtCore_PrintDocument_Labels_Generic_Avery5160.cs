@@ -6,6 +6,23 @@ namespace ExtDeskNet
 
     public class ExtCore_PrintDocument_Labels_Generic_Avery5160 : ExtDesk_i_PrintEngine
     {
+		// ------- fields ------
+
+		public string Attn;
+		public string HomeBaseNationCode;
+		public ExtCore_SqlTable sqlgeneric;
+		public ExtCore_DescInteger descCommitteeId;
+		public ExtCore_DescString descName;
+		public ExtCore_DescString descFirstName;
+		public ExtCore_DescString descLastName;
+		public ExtCore_DescString descStreet;
+		public ExtCore_DescString descStreet2;
+		public ExtCore_DescString descStreet3;
+		public ExtCore_DescString descCity;
+		public ExtCore_DescString descState;
+		public ExtCore_DescString descZipCode;
+		public ExtCore_DescString descNationCode;
+
         /// <summary>
         /// Attn and HomeBaseNationCode start empty, so Street1 gets no prefix unless a caller sets
         /// Attn. Margins are left 25, right 50, top 50, bottom 50.

@@ -193,11 +193,61 @@ namespace ExtDeskNet
     /// </summary>
     public class ExtDesk_Ctl_SpinProgress : ExtDesk_UserControl
     {
+        public int SpokeCount { get; set; } = 12;
+        public System.Drawing.Color SpokeColor { get; set; } = System.Drawing.Color.FromArgb(21, 66, 139);
+
+        private Timer timer;
+        private int intPosition;
+
         public ExtDesk_Ctl_SpinProgress(ExtCore_Context context) : base(context)
         {
             // The base Tag is occupied by the extension from construction onward. Extension casts
             // it back on every access.
             base.Tag = new ExtDesk_Control_Extension(context, this);
+            Size = new System.Drawing.Size(32, 32);
+            DoubleBuffered = true;
+            timer = new Timer { Interval = 80 };
+            timer.Tick += (sender, eventargs) => { intPosition = (intPosition + 1) % SpokeCount; Invalidate(); };
+        }
+
+        /// <summary>
+        /// Shows the control and turns the ring of spokes until Stop.
+        /// </summary>
+        public void Start()
+        {
+            Visible = true;
+            timer.Start();
+        }
+
+        public void Stop()
+        {
+            timer.Stop();
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs painteventargs)
+        {
+            base.OnPaint(painteventargs);
+            System.Drawing.Graphics graphics = painteventargs.Graphics;
+            graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            float fltCenterX = Width / 2f;
+            float fltCenterY = Height / 2f;
+            float fltOuter = Math.Min(Width, Height) / 2f - 2;
+            float fltInner = fltOuter / 2f;
+            for (int i = 0; i < SpokeCount; i++)
+            {
+                int intAge = (intPosition - i + SpokeCount) % SpokeCount;
+                int intAlpha = timer.Enabled ? 255 - intAge * (200 / SpokeCount) : 60;
+                double dblAngle = 2 * Math.PI * i / SpokeCount;
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(intAlpha, SpokeColor), 3f))
+                {
+                    pen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
+                    pen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
+                    graphics.DrawLine(pen,
+                        fltCenterX + (float)(fltInner * Math.Cos(dblAngle)), fltCenterY + (float)(fltInner * Math.Sin(dblAngle)),
+                        fltCenterX + (float)(fltOuter * Math.Cos(dblAngle)), fltCenterY + (float)(fltOuter * Math.Sin(dblAngle)));
+                }
+            }
         }
 
         public ExtDesk_Control_Extension Extension
@@ -228,6 +278,10 @@ namespace ExtDeskNet
                 return;
             }
 
+            if (disposing)
+            {
+                timer.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using TrailBlazer.ExtCore;
+using ExtCore;
 using ExtCore;
 using ExtDeskNet;
 

@@ -8,6 +8,43 @@ namespace ExtDeskNet
 {
 	public class ExtDesk_Card_CreditCardProvider : ExtDesk_Panel_Card
 	{
+		// ------- fields ------
+
+		public ExtDesk_RadioButton ctlAnedot;
+		public ExtDesk_RadioButton ctlAuthorizeNet;
+		public ExtDesk_Button ctlGateway;
+		public ExtDesk_CheckBox ctlGatewayTest;
+		public ExtDesk_Button ctlGoogle;
+		public ExtDesk_TextBox ctlGoogleMerchantID;
+		public ExtDesk_TextBox ctlGoogleMerchantKey;
+		public ExtDesk_RadioButton ctlICSAccess;
+		public ExtDesk_TextBox ctlIcsID;
+		public ExtDesk_DateTimePicker ctlLastGatewayPostedDate;
+		public ExtDesk_TextBox ctlLoginID;
+		public ExtDesk_RadioButton ctlNoGateway;
+		public ExtDesk_TextBox ctlPassword;
+		public ExtDesk_RadioButton ctlPayPalFlow;
+		public ExtDesk_RadioButton ctlPayPalPro;
+		public ExtDesk_RadioButton ctlPayjunction;
+		public ExtDesk_TextBox ctlStoreID;
+		public ExtDesk_DecimalBox ctlTestAmount;
+		public ExtDesk_TextBox ctlTestCVV;
+		public ExtDesk_TextBox ctlTestCreditCard;
+		public ExtDesk_DateTimePicker ctlTestExpireDate;
+		public ExtDesk_TextBox ctlTransKey;
+		public ExtDesk_CheckBox ctlUseAmericanExpress;
+		public ExtDesk_CheckBox ctlUseChecking;
+		public ExtDesk_CheckBox ctlUseDiscover;
+		public ExtDesk_CheckBox ctlUseGoogleCheckOut;
+		public ExtDesk_CheckBox ctlUseMasterCard;
+		public ExtDesk_CheckBox ctlUsePurchaseOrders;
+		public ExtDesk_CheckBox ctlUseVisa;
+		public ExtDesk_RadioButton ctlVanco;
+		public ExtDesk_TextBox ctlVancoClientID;
+		public ExtDesk_TextBox ctlVancoPassword;
+		public ExtDesk_TextBox ctlVancoUserID;
+		public ExtCore_SqlTable_CreditCardProvider sqlcreditcardprovider;
+
 	// ------- constructor ------
 
 	    public ExtDesk_Card_CreditCardProvider(ExtCore_Context context, ExtDesk_Form formCreator) : base(context, formCreator)

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Schema;
-using TrailBlazer.ExtCore;
+using ExtCore;
 using ExtCore;
 using ExtDeskNet;
 

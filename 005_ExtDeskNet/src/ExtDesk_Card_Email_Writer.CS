@@ -9,6 +9,59 @@ namespace ExtDeskNet
 {
     public abstract class ExtDesk_Card_Email_Writer : ExtDesk_Panel_Form
     {
+		// ------- fields ------
+
+		public bool AllowAttachments;
+		public bool EditorActive;
+		public string LogMsg;
+		public string Pop3Server;
+		public string Pop3ServerUserName;
+		public string Pop3ServerUserPassword;
+		public bool ShowCC;
+		public bool ShowDataMerge;
+		public bool ShowFromAndTo;
+		public string SmtpOrganizationName;
+		public int SmtpPort;
+		public string SmtpReplyAddress;
+		public string SmtpSenderName;
+		public string SmtpServer;
+		public string SmtpUserName;
+		public string SmtpUserPassword;
+		public bool TemplateEditingMode;
+		public ExtDesk_ToolStripCheckBox ctlAutoGenerateTextVersion;
+		public ExtDesk_Button ctlCC;
+		public ExtDesk_ToolStripButton ctlCreateLink;
+		public ExtDesk_ToolStripButton ctlEdit;
+		public ExtDesk_ToolStripCheckBox ctlFilterContent;
+		public ExtDesk_ToolStripCheckBox ctlForwardToFriend;
+		public ExtDesk_TextBox ctlFrom;
+		public ExtDesk_Button ctlFromSettings;
+		public ExtDesk_ToolStripButton ctlGenerateText;
+		public ExtDesk_ToolStripButton ctlInsertTemplate;
+		public ExtDesk_TextBox ctlMailCC;
+		public ExtDesk_TextBox ctlMailTo;
+		public ExtDesk_Panel ctlPanelHeader;
+		public ExtDesk_Button ctlSave;
+		public ExtDesk_Button ctlSaveAndClose;
+		public ExtDesk_ToolStripButton ctlSave_ToolStripButton;
+		public ExtDesk_Button ctlSend;
+		public ExtDesk_TextBox ctlSubject;
+		public ExtDesk_TextBox ctlTemplateName;
+		public ExtDesk_RichTextBox ctlText;
+		public ExtDesk_Button ctlTo;
+		public ExtDesk_ToolStrip ctlToolStripEdit;
+		public ExtDesk_ToolStrip ctlToolStripFile;
+		public ExtDesk_ToolStripPanel ctlToolStripPanel;
+		public ExtDesk_ToolStripCheckBox ctlUnableToReadLink;
+		public ExtDesk_WebBrowserEditor ctlWebBrowserEditor;
+		public ExtDesk_ToolStripComboBox ctlcomboMergeData;
+		public ExtDesk_ToolStripComboBox ctlcomboMergeLinks;
+		public ExtDesk_ToolStripComboBox ctlcomboMergeWords;
+		public ExtDesk_ToolStripComboBox ctlcomboPriority;
+		public ExtDesk_TabControl ctltabControl;
+		public abstract Task<int> GetEditorAsync();
+		public abstract Task<int> OnClick_InsertTemplate(object sender, EventArgs evArgs);
+
         /// <summary>
         /// from email address as currently set
         /// </summary>

@@ -1,10 +1,9 @@
 using System.Drawing.Drawing2D;
 using System.Xml.Schema;
-using TrailBlazer.ExtCore;
+using ExtCore;
 using ExtCore;
 using ExtDeskNet;
 using System.Web;
-using ExtCoreExtension;
 
 namespace ExtDeskNet
 {

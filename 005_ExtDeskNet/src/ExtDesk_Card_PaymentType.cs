@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using TrailBlazer.ExtCore;
+using ExtCore;
 using ExtCore;
 using ExtDeskNet;
 

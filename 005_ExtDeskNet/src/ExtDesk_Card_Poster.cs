@@ -12,6 +12,22 @@ namespace ExtDeskNet
 	/// </summary>
 	public class ExtDesk_Card_Poster : ExtDesk_Form_Card
 	{
+		// ------- fields ------
+
+		public ExtDesk_TabPage CurrentTabPage;
+		public int TabPageIndex;
+		public ExtDesk_TreeNode TreeNodeLast;
+		public ExtDesk_CheckBox ctlAutoSave;
+		public ExtDesk_TextBox ctlBody;
+		public ExtDesk_ComboBox ctlCats;
+		public ExtDesk_TextBox ctlEmail;
+		public ExtDesk_TextBox ctlLocation;
+		public ExtDesk_TextBox ctlTitle;
+		public ExtDesk_ToolStrip ctlToolStrip;
+		public ExtDesk_ToolStripPanel ctlToolStripPanel;
+		public ExtDesk_TreeView ctlTreeCity;
+		public ExtDesk_WebBrowser ctlWebPage;
+
 		public ExtDesk_Card_Poster(ExtCore_Context context, ExtDesk_Form frmPar)
 			: base(context)
 		{
@@ -27,7 +43,7 @@ namespace ExtDeskNet
 			ShowDeleteButton = false;
 			ShowPrintButton = false;
 			ShowUpdateButton = false;
-			TakeControl(frmPar);
+			TakeControl(frmPar, null, 0);
 		}
 
 		public void AddCity(string strCityPage, string strCityCode, bool flgChecked)

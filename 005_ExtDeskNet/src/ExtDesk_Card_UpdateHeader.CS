@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using ExtCore;
 
-using ExtCoreExtension;
 
 namespace ExtDeskNet
 {

@@ -821,7 +821,7 @@ public class ExtDesk_Card_Upgrade : ExtDesk_Panel_Popup
         sqltable.LockPrimaryConnection(ref PrimaryConn);
         try
         {
-            sqltable.RefreshIndexes(PrimaryConn, bDuringStartup: false, bCreateMissing: true, bDropAndRecreateOutdated: true, bCompareMetaToDB: false, bForceAll: false);
+            sqltable.RefreshIndexes(PrimaryConn, flgDeleteAll: false, flgDeleteExtra: true, flgCreateMissing: true, flgReorganize: false, flgRebuild: false);
             text = "Indexes for table " + sqltable.GetTableDescription() + " refreshed.";
             LogLine(text);
             ExtCore.ExtCore_Util.DisplayResult(context, this, text);
@@ -972,7 +972,7 @@ public class ExtDesk_Card_Upgrade : ExtDesk_Panel_Popup
         }
         layout.CloseColumn();
         layout.OpenColumn();
-        ctlLog = layout.CreateRichTextBox(350, 450, withvscroll: false);
+        ctlLog = layout.CreateRichTextBox(350, 450, false); ctlLog.ScrollBars = RichTextBoxScrollBars.None;
         ctlLog.Text = StrUpgradeLog;
         ctlLog.ReadOnly = true;
         ctlLog.AnchorAllSides();

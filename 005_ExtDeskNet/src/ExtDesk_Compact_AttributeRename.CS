@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System;
 using System.Windows.Forms;
 using System.Resources;
@@ -45,7 +44,7 @@ namespace ExtDeskNet
             layout.y = layout.y + 10;
             string strPrompt = "Bypass custom formats, and revert to the system formats provided by Trail Blazer.  ";
             strPrompt += "This will allow you to open a list or other form that has a problematic format associated with it in order to correct the problem.";
-            ctlBypassCustomFormats = layout.CreateCheckBox(strPrompt, 320, 60, checked_ : false, flatStyle : true);
+            ctlBypassCustomFormats = layout.CreateCheckBox(strPrompt, 320, 60, false, true);
 
             layout.CloseColumn();
 

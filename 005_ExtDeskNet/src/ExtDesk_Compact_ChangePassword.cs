@@ -61,8 +61,8 @@ namespace ExtDeskNet
                 sqluser.LogonPassword.Text = ctlNewPassword.Text;
                 sqluser.SqlUpdate(sqlconn, sqluser.UserId.Data);
                 sqluser.CommitAuditTran(sqlconn);
-                return SqlResult.Success;
-            }) != SqlResult.Success)
+                return SqlResult.OK;
+            }) != SqlResult.OK)
             {
                 return DialogResult.Cancel;
             }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ExtSys = ExtCore;
-using ExtCoreExtension;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Reflection.Emit;
 
@@ -84,7 +83,7 @@ namespace ExtDeskNet
 
             GroupBox grouppatcher = layout.OpenGroup("General");
 
-            ctlApplMode = layout.CreateComboBox("Application Mode", 160);
+            ctlApplMode = layout.CreateComboBox("Application Mode", 160, 0);
 
             layout.CloseGroup();
 
@@ -123,10 +122,10 @@ namespace ExtDeskNet
 
            // The items are added after the layout closes; each stores the eApplicationMode value
            // as an int, so callers must cast back to that enum.
-           ctlApplMode.Add("Non-Profit Manager", (int)ExtSys.ExtCore_CommandLineValue.eApplicationMode.NonProfitManager);
-           ctlApplMode.Add("Campaign Manager", (int)ExtSys.ExtCore_CommandLineValue.eApplicationMode.CampaignManager);
-           ctlApplMode.Add("PAC Manager", (int)ExtSys.ExtCore_CommandLineValue.eApplicationMode.PoliticalActionCommittee); 
-           ctlApplMode.Add("Professional Edition", (int)ExtSys.ExtCore_CommandLineValue.eApplicationMode.ProfessionalEdition);
+           ctlApplMode.Add("Non-Profit Manager", (int)ExtSys.ExtCore_Enum_ApplMode.NonProfit);
+           ctlApplMode.Add("Campaign Manager", (int)ExtSys.ExtCore_Enum_ApplMode.CampaignManager);
+           ctlApplMode.Add("PAC Manager", (int)ExtSys.ExtCore_Enum_ApplMode.PACManager); 
+           ctlApplMode.Add("Professional Edition", (int)ExtSys.ExtCore_Enum_ApplMode.ProfessionalEdition);
         }
 
         public void CreatePage_GuidanceExtraLarge()

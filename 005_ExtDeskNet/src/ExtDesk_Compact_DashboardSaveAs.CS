@@ -21,7 +21,7 @@ namespace ExtDeskNet
 		//
 		// This window is unlike other windows, in that it does not launch as a modeless window. 70300
 		//
-			WindowId						= TableId.DashboardSaveAs;
+			WindowId						= (int)ExtCore_Enum_Window.DashboardSaveAs;
 			WindowPreferenceVersion			= 1;
 		}
 
@@ -82,7 +82,7 @@ namespace ExtDeskNet
 
 			comment						= "Delete Dashboard: " + sqldashboard.Name.Text + " [" + sqldashboard.DashboardId.Data.ToString() + "]";
 
-			sqldashboard.BeginAuditTran (ref sqlconn, AuditType.Dashboard_Delete, sqldashboard.DashboardId.Data, comment);
+			sqldashboard.BeginAuditTran (ref sqlconn, sqldashboard.TableId, sqldashboard.DashboardId.Data, comment);
 
 			sqldashboard.SqlDelete (sqlconn, sqldashboard.DashboardId.Data);
 

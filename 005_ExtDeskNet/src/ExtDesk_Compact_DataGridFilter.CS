@@ -20,7 +20,7 @@ namespace ExtDeskNet
 		//
 		// This window launches by itself as a modeless window. 70300
 		//
-			WindowId						= TableId.DataGridFilter;
+			WindowId						= (int)ExtCore_Enum_Window.DataGridFilter;
 			WindowPreferenceVersion			= 1;
 		}
 

@@ -39,7 +39,7 @@ namespace ExtDeskNet
 		//
 		// This window is unlike other windows, in that it does not launch as a modeless window. 70300
 		//
-			WindowId						= TableId.Derivation;
+			WindowId						= (int)ExtCore_Enum_Window.Derivation;
 			WindowPreferenceVersion			= 3;
 		}
 
@@ -262,7 +262,7 @@ namespace ExtDeskNet
 				{
 					tsbUpgrade					= ctlSymbolicSQL.ToolStrip.AddButton ("Upgrade", "Uupgrade the actual SQL text by replacing unqualified column names with column names prefixed with the table alias.", null, OnClickUpgrade, null);
 
-					if (sqltableBase.TableId != TableId.User)
+					if (sqltableBase.TableId != (int)ExtCore_TableIds.User)
 						tsbUpgrade.Enabled	= false;
 				}
 			}

@@ -21,7 +21,7 @@ namespace ExtDeskNet
 		//
 		// This window launches itself. 70300
 		//
-			WindowId					= TableId.FavoriteSearchProperties;
+			WindowId					= (int)ExtCore_Enum_Window.FavoriteSearchProperties;
 			WindowPreferenceVersion		= 1;
 
 		//

@@ -63,7 +63,7 @@ public class ExtDesk_Compact_FavoriteSearchSave : ExtDesk_Panel_Form
 		}
 		// The first read only checks that the row still exists and whether it is protected or in
 		// use, before the user is asked to confirm.
-		eSearch = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgLock: true);
+		eSearch = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgSelect: true);
 		int intId = (int)itSearch.Tag;
 		if (eSearch.SqlReadConditional(null, intId) != 0)
 		{
@@ -85,7 +85,7 @@ public class ExtDesk_Compact_FavoriteSearchSave : ExtDesk_Panel_Form
 		}
 		// A fresh table object is used for the delete, so nothing from the earlier checking read
 		// is carried into it.
-		eSearch = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgLock: true);
+		eSearch = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgSelect: true);
 		eventDescription = "Delete Saved Search: " + itSearch.Text + " [" + intId + "]";
 		eSearch.BeginAuditTran(ref eConn, 6069, intId, eventDescription);
 		eSearch.SqlDelete(eConn, intId);
@@ -101,7 +101,7 @@ public class ExtDesk_Compact_FavoriteSearchSave : ExtDesk_Panel_Form
 			MessageBox.Show("Please select an existing saved search name or click Cancel.");
 			return;
 		}
-		ExtCore_SqlTable_FavoriteSearch e = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgLock: true);
+		ExtCore_SqlTable_FavoriteSearch e = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgSelect: true);
 		if (e.ReadConditional(null, TableId, ctlSavedSearchName.Text) != 0)
 		{
 			MessageBox.Show("Saved search specification \"" + ctlSavedSearchName.Text + "\" not found.");
@@ -256,7 +256,7 @@ public class ExtDesk_Compact_FavoriteSearchSave : ExtDesk_Panel_Form
 
 	public void OnDoubleClick_Open(object sender, EventArgs evArgs)
 	{
-		ExtCore_SqlTable_FavoriteSearch e = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgLock: true);
+		ExtCore_SqlTable_FavoriteSearch e = new ExtCore_SqlTable_FavoriteSearch(context, context.global.sqldatabasePrimary, flgSelect: true);
 		if (e.ReadConditional(null, TableId, ctlSavedSearchName.Text) != 0)
 		{
 			MessageBox.Show("Format \"" + ctlSavedSearchName.Text + "\" not found.");
@@ -298,7 +298,7 @@ public class ExtDesk_Compact_FavoriteSearchSave : ExtDesk_Panel_Form
 		ctlSavedSearchName.Sorted = true;
 		if (IsSaveAs)
 		{
-			ctlProtect = layout.CreateCheckBox("Protect", 100, flgChecked: false);
+			ctlProtect = layout.CreateCheckBox("Protect", 100, false, true);
 			// ctlProtect and ctlPrivate exist only in save mode; OnClickSave is the only code that
 			// reads them.
 			ctlPrivate = layout.CreateCheckBox("Private", 100);

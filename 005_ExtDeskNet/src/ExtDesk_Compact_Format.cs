@@ -14,6 +14,7 @@ namespace ExtDeskNet
 		public bool AllowFormatSave = true;
 		public bool AllowUpdates;
 		public bool BypassIdentityColumnCheck;
+		public bool EnableEvents = true;
 		public bool RowSizingNeeded;
 		public bool SupportHistory = true;
 		public ExtDesk_Button ctlOK;
@@ -310,7 +311,7 @@ namespace ExtDeskNet
 						ExtCore.ExtCore_FormatColumnType introwtype;
 
 						introwtype = ((ExtCore.ExtCore_FormatColumnType) datarow["CL043652"]);
-						if (introwtype != ExtCore.ExtCore_FormatColumnType.NewColumn)
+						if (introwtype != ExtCore.ExtCore_FormatColumnType.Button)
 						{
 							var descobj = (ExtCore.ExtCore_DescObj)datarow["CL021146"];
 							// The filter spec is copied onto the descriptor before the column is
@@ -373,7 +374,7 @@ namespace ExtDeskNet
 								ExtCore.ExtCore_FormatColumnType introwtype;
 
 								introwtype = ((ExtCore.ExtCore_FormatColumnType) datarow["CL043652"]);
-								if (introwtype != ExtCore.ExtCore_FormatColumnType.NewColumn)
+								if (introwtype != ExtCore.ExtCore_FormatColumnType.Button)
 								{
 									var descobj = (ExtCore.ExtCore_DescObj) datarow["CL021146"];
 									ActionProcess_UpdateFilterSpec(descobj, datarow);
@@ -401,7 +402,7 @@ namespace ExtDeskNet
 							ExtCore.ExtCore_FormatColumnType introwtype;
 
 							introwtype = ((ExtCore.ExtCore_FormatColumnType) datarow["CL043652"]);
-							if (introwtype != ExtCore.ExtCore_FormatColumnType.NewColumn)
+							if (introwtype != ExtCore.ExtCore_FormatColumnType.Button)
 							{
 								var descobj = (ExtCore.ExtCore_DescObj) datarow["CL021146"];
 								if (!(datarow["CL043964"] is System.Windows.Forms.DataGridViewColumn))
@@ -1199,7 +1200,7 @@ namespace ExtDeskNet
 					var descobj = (ExtCore.ExtCore_DescObj) info.PropertyInfo.GetValue(sqltable);
 					if (LoadColumns_Filter(sqltable, descobj))
 					{
-						checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj);
+						checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj, false);
 					}
 				}
 			}
@@ -1211,7 +1212,7 @@ namespace ExtDeskNet
 					var descobj = (ExtCore.ExtCore_DescObj) info.PropertyInfo.GetValue(sqltable);
 					if (LoadColumns_Filter(sqltable, descobj))
 					{
-						checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj).IncludeWhenSelectingAll =
+						checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj, false).IncludeWhenSelectingAll =
 							false;
 					}
 				}
@@ -1221,7 +1222,7 @@ namespace ExtDeskNet
 			{
 				if (descobj.IsDynamic)
 				{
-					checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj).IncludeWhenSelectingAll = false;
+					checkedlistpanel.AddFullInSequence(descobj.DisplayLabel, descobj.ColumnId, descobj, false).IncludeWhenSelectingAll = false;
 				}
 			}
 
@@ -1431,7 +1432,7 @@ namespace ExtDeskNet
 				{
 					ExtCore.ExtCore_Tuple tuple;
 
-					tuple = new ExtCore.ExtCore_Tuple(context, treegridnode, col, ExtCore.ExtCore_Enum_AttributeSubType.Note);
+					tuple = new ExtCore.ExtCore_Tuple(context, treegridnode, col, ExtCore.ExtCore_Enum_AttributeSubType.Value);
 					RemoveList.Add(tuple);
 				}
 
@@ -1506,7 +1507,7 @@ namespace ExtDeskNet
 			DataRow datarow;
 
 			datarow = datatableFormat.NewRow();
-			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.RawColumn_Existing_Attribute;
+			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.Attribute;
 			datarow["CL043655"] = strDescName;
 
 			string strName;
@@ -1588,7 +1589,7 @@ namespace ExtDeskNet
 			DataRow datarow;
 
 			datarow = datatableFormat.NewRow();
-			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.RawColumn_Existing_Attribute;
+			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.Attribute;
 			datarow["CL043655"] = strDescName;
 
 			string strName;
@@ -1601,7 +1602,7 @@ namespace ExtDeskNet
 			datarow["CL021146"] = descobj;
 			datarow["CL043659"] = 43303;
 			datarow["CL043651"] = intAttributeID;
-			datarow["CL048627"] = ExtCore.ExtCore_Enum_AttributeSubType.Note;
+			datarow["CL048627"] = ExtCore.ExtCore_Enum_AttributeSubType.Value;
 			datarow["CL043643"] = false;
 			datarow["CL043614"] = false;
 			datarow["CL010917"] = true;
@@ -1620,7 +1621,7 @@ namespace ExtDeskNet
 			for (int intRow = 0; intRow < RemoveList.Count; intRow++)
 			{
 				var tuple = (ExtCore.ExtCore_Tuple) RemoveList[intRow];
-				if ((tuple.Object1 == treegridnode) && ((ExtCore.ExtCore_Enum_AttributeSubType) tuple.Object3 == ExtCore.ExtCore_Enum_AttributeSubType.Note))
+				if ((tuple.Object1 == treegridnode) && ((ExtCore.ExtCore_Enum_AttributeSubType) tuple.Object3 == ExtCore.ExtCore_Enum_AttributeSubType.Value))
 				{
 					datarow["CL043964"] = (DataGridViewColumn)tuple.Object2;
 					RemoveList.RemoveAt(intRow);
@@ -1668,7 +1669,7 @@ namespace ExtDeskNet
 			DataRow datarow;
 
 			datarow = datatableFormat.NewRow();
-			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.RawColumn_Existing_Attribute;
+			datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.Attribute;
 			datarow["CL043655"] = strDescName;
 
 			string strName;
@@ -2089,7 +2090,7 @@ namespace ExtDeskNet
 				}
 
 				datarow = datatableFormat.NewRow();
-				datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.RawColumn_Existing;
+				datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.Column;
 				datarow["CL043655"] = descobj.Name;
 				datarow["CL010913"] = descobj.GetQualifiedDisplayLabel();
 				datarow["CL043659"] = 0;
@@ -2369,7 +2370,7 @@ namespace ExtDeskNet
 			else
 			{
 				datarow = datatableFormat.NewRow();
-				datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.RawColumn_Existing_VoterHistory;
+				datarow["CL043652"] = (int)ExtCore.ExtCore_FormatColumnType.History;
 				datarow["CL043655"] = descobj.Name;
 				datarow["CL010913"] = descobj.DisplayName;
 				datarow["CL043659"] = 5869;
@@ -2822,7 +2823,7 @@ namespace ExtDeskNet
 
 			for (int introw = 0; introw < datatableFormat.Rows.Count; introw++)
 			{
-				if ((ExtCore.ExtCore_FormatColumnType) datatableFormat.Rows[introw]["CL043652"] == ExtCore.ExtCore_FormatColumnType.NewColumn)
+				if ((ExtCore.ExtCore_FormatColumnType) datatableFormat.Rows[introw]["CL043652"] == ExtCore.ExtCore_FormatColumnType.Button)
 				{
 					intCount++;
 				}

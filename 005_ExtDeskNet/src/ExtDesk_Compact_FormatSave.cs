@@ -168,13 +168,13 @@ namespace ExtDeskNet
 
                 switch ((ExtCore_FormatColumnType) sqlformatdetail.ColumnType.Data) {
                 // Fixed Column Type ---------------------------
-                case ExtCore_FormatColumnType.FixedColumn :
+                case ExtCore_FormatColumnType.Button :
                     // Fixed columns are not rebuilt from the saved row; the loop moves on without
                     // touching the table.
                     continue;
 
                 // Standard Column Type ------------------------
-                case ExtCore_FormatColumnType.StandardColumn :
+                case ExtCore_FormatColumnType.Column :
 
                     // An empty join path is passed as null.
                     strJoinPath = null ;
@@ -197,7 +197,7 @@ namespace ExtDeskNet
                     break ;
 
                 // Attribute Column Type -----------------------
-                case ExtCore_FormatColumnType.AttributeColumn :
+                case ExtCore_FormatColumnType.Attribute :
                     // Attribute columns are restored only on the primary database and only when
                     // the attribute tree exists; otherwise the saved column is skipped.
                     if (sqldatabase != context.global.sqldatabasePrimary) { continue ; }
@@ -219,7 +219,7 @@ namespace ExtDeskNet
                     // or the included value), and each has its own tag used to find the matching
                     // field in FieldList.
                     switch ((ExtCore_Enum_AttributeSubType) sqlformatdetail.AttributeSubType.Data) {
-                    case ExtCore_Enum_AttributeSubType.Standard :
+                    case ExtCore_Enum_AttributeSubType.Setting :
                         treenodeFind.Check(true) ;
                         rowTypeLoad = datatableFormat.Rows[datatableFormat.Rows.Count-1] ;
                         // The row just added must be for this attribute; if not, the appended row
@@ -235,7 +235,7 @@ namespace ExtDeskNet
                             }
                         }
                         break ;
-                    case ExtCore_Enum_AttributeSubType.IncludeDate :
+                    case ExtCore_Enum_AttributeSubType.Date :
                         treenodeFind.Check_IncludeDate(true) ;
                         rowTypeLoad = datatableFormat.Rows[datatableFormat.Rows.Count-1] ;
                         if ((int) rowTypeLoad["CL043651"] != sqlformatdetail.AttributeId.Data) {
@@ -249,7 +249,7 @@ namespace ExtDeskNet
                             }
                         }
                         break ;
-                    case ExtCore_Enum_AttributeSubType.IncludeValue :
+                    case ExtCore_Enum_AttributeSubType.Value :
                         treenodeFind.Check_IncludeValue(true) ;
                         rowTypeLoad = datatableFormat.Rows[datatableFormat.Rows.Count-1] ;
                         if ((int) rowTypeLoad["CL043651"] != sqlformatdetail.AttributeId.Data) {
@@ -268,7 +268,7 @@ namespace ExtDeskNet
                     }
                     break ;
                 // Voter History Column Type -------------------
-                case ExtCore_FormatColumnType.VoterHistoryColumn :
+                case ExtCore_FormatColumnType.History :
                     if(sqldatabase != context.global.sqldatabasePrimary) { continue ; }
                     if(compactformat.ctlVoterHistory == null) { continue ; }
                     // Voter history columns must belong to group table 5869, or Load throws.
@@ -328,7 +328,7 @@ namespace ExtDeskNet
                 rowTypeLoad["CL043659"] = sqlformatdetail.GroupTableId.Data ;
 
                 // This mirrors how OnClickSave_Detail writes CL043651 back out.
-                if (sqlformatdetail.ColumnType.Data == (int) ExtCore_FormatColumnType.VoterHistoryColumn) {
+                if (sqlformatdetail.ColumnType.Data == (int) ExtCore_FormatColumnType.History) {
                     rowTypeLoad["CL043651"] = sqlformatdetail.ElectionId.Data ;
                 }
                 else {
@@ -584,7 +584,7 @@ namespace ExtDeskNet
 
                 // Attribute columns are left out when not on the primary database, the same rule
                 // Load applies when reading them back.
-                if (intType == (int) ExtCore_FormatColumnType.AttributeColumn && sqldatabase != context.global.sqldatabasePrimary) {
+                if (intType == (int) ExtCore_FormatColumnType.Attribute && sqldatabase != context.global.sqldatabasePrimary) {
                     continue;
                 }
 
@@ -592,7 +592,7 @@ namespace ExtDeskNet
                 // carry into the next.
                 sqlformatdetail.SqlInitialize();
 
-                if (intType != (int) ExtCore_FormatColumnType.FixedColumn) {
+                if (intType != (int) ExtCore_FormatColumnType.Button) {
                     descobj = (ExtCore_DescObj) rowColumn["CL021146"];
                     if (descobj == null) {
                         throw new ExtCore_Exception(null, "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.ExtDeskNet\\ExtDeskNet\\Source\\ExtDesk_Compact\\ExtDesk_Compact_FormatSave.CS", "OnClickSave_Detail", 526) ;
@@ -619,12 +619,12 @@ namespace ExtDeskNet
                 sqlformatdetail.FormatCode.Data = (int) rowColumn["CL010914"];
                 sqlformatdetail.FormatString.Text = (string) rowColumn["CL043638"];
 
-                if (intType == (int) ExtCore_FormatColumnType.AttributeColumn) {
+                if (intType == (int) ExtCore_FormatColumnType.Attribute) {
                     sqlformatdetail.GroupTableId.Data = (int) rowColumn["CL043659"];
                     sqlformatdetail.AttributeId.Data = (int) rowColumn["CL043651"];
                     sqlformatdetail.AttributeSubType.Data = (int) rowColumn["CL048627"];
                 }
-                else if (intType == (int) ExtCore_FormatColumnType.VoterHistoryColumn) {
+                else if (intType == (int) ExtCore_FormatColumnType.History) {
                     sqlformatdetail.GroupTableId.Data = (int) rowColumn["CL043659"];
                     sqlformatdetail.ElectionId.Data = (int) rowColumn["CL043651"];
                 }

@@ -78,7 +78,7 @@ namespace ExtDeskNet
 			sqlformatheader.SelectColumn(sqlformatheader.Name);
 			// The row is re-read by id rather than trusting the list item, so a format deleted or
 			// put into use since the list was filled is caught before the delete.
-			if (sqlformatheader.SqlReadConditional(null, intId) != SqlIndicator.Success)
+			if (sqlformatheader.SqlReadConditional(null, intId) != 0)
 			{
 				ExtDesk_Util.DisplayError("Format \"" + item.Text + "\" appears to have already been deleted.");
 				return;
@@ -146,7 +146,7 @@ namespace ExtDeskNet
 			if (!context.global.AllowSettingGlobalFormatDefault)
 				sqlformatheader.SelectColumn(sqlformatheader.GlobalDefault);
 			sqlformatheader.SelectColumn(sqlformatheader.Name);
-			if (sqlformatheader.SqlReadConditional(null, intId) != SqlIndicator.Success)
+			if (sqlformatheader.SqlReadConditional(null, intId) != 0)
 			{
 				ExtDesk_Util.DisplayError("Format \"" + item.Text + "\" appears to have been deleted.");
 				return;
@@ -187,7 +187,7 @@ namespace ExtDeskNet
 			sqlformatheader.SelectColumn(sqlformatheader.GlobalDefault);
 			// A name match for this table and location is handled here in full; only an unmatched
 			// name falls through to creating a new format.
-			if (sqlformatheader.ReadConditional(null, TableId, LocationId, ctlFormatName.Text) == SqlIndicator.Success)
+			if (sqlformatheader.ReadConditional(null, TableId, LocationId, ctlFormatName.Text) == 0)
 				if (sqlformatheader.FormatHeaderId.Data == datagridunit.FormatHeaderId)
 				{
 					// GlobalDefault is always selected above, so this check holds for every user,

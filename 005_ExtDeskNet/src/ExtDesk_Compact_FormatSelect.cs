@@ -76,7 +76,7 @@ namespace ExtDeskNet
 			sqlformatheader.SelectColumn(sqlformatheader.Name);
 			// The row is re-read by id so a format deleted or given a user since the list was
 			// filled is caught before anything is removed.
-			if (sqlformatheader.SqlReadConditional(null, intId) != SqlIndicator.Success)
+			if (sqlformatheader.SqlReadConditional(null, intId) != 0)
 			{
 				ExtDesk_Util.DisplayError("Format \"" + item.Text + "\" appears to have already been deleted.");
 				return;
@@ -139,7 +139,7 @@ namespace ExtDeskNet
 			if (!context.global.AllowSettingGlobalFormatDefault)
 				sqlformatheader.SelectColumn(sqlformatheader.GlobalDefault);
 			sqlformatheader.SelectColumn(sqlformatheader.Name);
-			if (sqlformatheader.SqlReadConditional(null, intId) != SqlIndicator.Success)
+			if (sqlformatheader.SqlReadConditional(null, intId) != 0)
 			{
 				ExtDesk_Util.DisplayError("Format \"" + item.Text + "\" appears to have been deleted.");
 				return;
@@ -179,7 +179,7 @@ namespace ExtDeskNet
 			if (intId != 0)
 			{
 				sqlformatheader = new ExtCore_SqlTable_FormatHeader(context, context.global.sqldatabasePrimary, true);
-				if (sqlformatheader.SqlReadConditional(null, intId) != SqlIndicator.Success)
+				if (sqlformatheader.SqlReadConditional(null, intId) != 0)
 				{
 					ExtDesk_Util.DisplayError(this, "Format \"" + item.Text + " not found, so apparently has been deleted.  Please select another format.");
 					return;

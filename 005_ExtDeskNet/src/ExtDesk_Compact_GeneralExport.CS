@@ -38,7 +38,7 @@ namespace ExtDeskNet
 
 		public ExtDesk_Compact_GeneralExport(ExtCore_Context context, object objOwner) : base(context, objOwner)
 		{
-			WindowId = ExtCore_WindowId.generalexport;
+			WindowId = (int)ExtCore_Enum_Window.GeneralExport;
 			WindowPreferenceVersion = 1;
 			GroupPanelColumnsList = new ExtCore_ArrayList(context);
 			SortList = new ExtCore_ArrayList(context);
@@ -197,7 +197,7 @@ namespace ExtDeskNet
 		{
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 
-			saveFileDialog.InitialDirectory = ExtCore_User.GetRegistry(context, ExtCore_RegistryId.exportsavefilepath, Directory.GetCurrentDirectory());
+			saveFileDialog.InitialDirectory = ExtCore_User.GetRegistry(context, (int)ExtCore_Enum_Key.ExportDirectory_General, Directory.GetCurrentDirectory());
 
 			saveFileDialog.FileName = sqltable.DisplayName + ".csv";
 
@@ -230,7 +230,7 @@ namespace ExtDeskNet
 
 			if (saveFileDialog.InitialDirectory != registryDirectory)
 			{
-				ExtCore_User.SetRegistry(context, ExtCore_RegistryId.exportsavefilepath, registryDirectory);
+				ExtCore_User.SetRegistry(context, (int)ExtCore_Enum_Key.ExportDirectory_General, registryDirectory);
 			}
 
 			sqltable.Reset();

@@ -13,7 +13,7 @@ namespace ExtDeskNet
 
 		public ExtDesk_Compact_GetString(ExtCore_Context context, Control controlOwner) : base(context, controlOwner)
 		{
-			WindowId = ExtCore_WindowId.getstring;
+			WindowId = (int)ExtCore_Enum_Window.GetString;
 			WindowPreferenceVersion = 1;
 			AutoAccept = true;
 		}

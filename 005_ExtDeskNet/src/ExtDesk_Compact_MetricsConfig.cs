@@ -568,7 +568,7 @@ namespace ExtDeskNet
             }
 
             System.Data.DataRow datarow = this.DatatableFormat.NewRow();
-            datarow["CL043652"] = ExtCore.ExtCore_FormatColumnType.Normal;
+            datarow["CL043652"] = ExtCore.ExtCore_FormatColumnType.Column;
             datarow["CL043655"] = descobj.Name;
             datarow["CL010913"] = descobj.GetQualifiedDisplayLabel();
             datarow["CL043617"] = descobj.DisplayLabel;
@@ -886,7 +886,7 @@ namespace ExtDeskNet
             {
                 ExtCore.ExtCore_DescString descstring = (ExtCore.ExtCore_DescString)descobj;
                 datarow["CL043646"] = "Text";
-                if (descobj.SubType == ExtCore.ExtCore_StringSubType.Telephone)
+                if (descobj.SubType == (int)ExtCore_Enum_DescSubType.Phone)
                 {
                     datarow["CL043647"] = "Phone Number";
                     datarow["CL043615"] = 100;

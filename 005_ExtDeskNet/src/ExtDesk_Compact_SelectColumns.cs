@@ -2,14 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Threading.Tasks;
-using ExtCore_WinApp;
-using ExtCore_Data;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.UI;
-using ExtCore.Controls;
-using ExtCore.FileSystem;
-using ExtCore.WinApp;
 
 namespace ExtDeskNet
 {

@@ -1,12 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ExtCore_Data;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.UI;
-using ExtCore.Controls;
-using ExtCore.WinApp;
 using System.Reflection;
 
 namespace ExtDeskNet

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -31,7 +30,7 @@ namespace ExtDeskNet
         public ExtCore_ExceptionType exceptionType;
         public int initialDelaySeconds = 60;
         public int subsequentDelaySeconds = 60;
-        public SqlResult sqlresult = SqlResult.Unknown;
+        public SqlResult sqlresult = SqlResult.NotSet;
         public Thread ReconnectThread;
 
         public ExtDesk_Compact_SqlRecovery(ExtCore_Context context, Control controlOwner, ExtCore_SqlConn sqlconn, ExtCore_Delegate_SqlTransaction_Independent methodTransactionIndependent, ExtCore_Delegate_SqlTransaction_Nested methodTransactionNested)
@@ -84,10 +83,10 @@ namespace ExtDeskNet
 
             layout.OpenColumn();
 
-            ctlMessage = layout.CreateRichTextBox(width: 340, height: 100);
+            ctlMessage = layout.CreateRichTextBox(340, 100, false);
             layout.x = layout.x + 100;
             layout.y = layout.y + 10;
-            ctlTimeRemaining = layout.CreateTextBox(header : null, width: 140, maxlength : 100);
+            ctlTimeRemaining = layout.CreateTextBox(null, 140, 100);
             ctlTimeRemaining.SetFontBold();
             ctlTimeRemaining.TextAlign = HorizontalAlignment.Center;
 
@@ -170,12 +169,12 @@ namespace ExtDeskNet
                         sqlconn.RecreateNativeConnection();
                         sqlconn.Open();
                         this.isReconnected = true;
-                        this.sqlresult = SqlResult.Success;
+                        this.sqlresult = SqlResult.OK;
                         break;
                         }
                     catch (Exception)
                         {
-                        this.exceptionType = ExtCore_ExceptionType.ConnectionError;
+                        this.exceptionType = ExtCore_ExceptionType.SqlConnection;
                         }
                     }
 
@@ -203,7 +202,7 @@ namespace ExtDeskNet
             {
             switch (this.exceptionType)
                 {
-                case ExtCore_ExceptionType.ConnectionError:
+                case ExtCore_ExceptionType.SqlConnection:
                     SetMessageText_ConnectionError();
                     break;
 

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System;
 using System.Windows.Forms;
 using System.Resources;
@@ -68,12 +67,12 @@ namespace ExtDeskNet
             layout.OpenColumn();
 
             GroupBox1 = layout.OpenGroup("Actual SQL");
-            ctlActualSQL = layout.CreateRichTextPanel(width: 500, height: 140, preserveWordWrap : true, adjustButtonLocations : false);
+            ctlActualSQL = layout.CreateRichTextPanel(500, 140, true);
             layout.CloseGroup();
 
             layout.NewLine();
             GroupBox2 = layout.OpenGroup("SQL with names translated to readable form");
-            ctlSymbolicSQL = layout.CreateRichTextPanel(width: 500, height: 140, preserveWordWrap: true, adjustButtonLocations: false);
+            ctlSymbolicSQL = layout.CreateRichTextPanel(500, 140, true);
             layout.CloseGroup();
 
             layout.CloseColumn();

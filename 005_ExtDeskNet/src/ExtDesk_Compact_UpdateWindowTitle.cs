@@ -10,6 +10,10 @@ namespace ExtDeskNet
     /// </summary>
     public class ExtDesk_Compact_UpdateWindowTitle : ExtDesk_Panel_Process
     {
+		// ------- fields ------
+
+		public ExtDesk_Form Form;
+
         #region Properties
         public ExtDesk_Panel_Form PanelForm { get; set; }
         public ExtDesk_WindowTreeNode TreeNode { get; set; }

@@ -87,7 +87,44 @@ namespace ExtDeskNet
       {
          ExtDesk_Win32_TrackMouseEvent extdeskwin32_trackmouseevent;
          extdeskwin32_trackmouseevent = new ExtDesk_Win32_TrackMouseEvent(windowTrackingMouseHandle);
-         TrackMouseEvent(ref extdeskwin32_trackmouseevent);
+         try
+         {
+            TrackMouseEvent(ref extdeskwin32_trackmouseevent);
+         }
+         catch (Exception exception) when (exception is DllNotFoundException || exception is EntryPointNotFoundException)
+         {
+            // Without user32 the control's own ResetMouseEventArgs re-arms the hover event.
+            Control control = Control.FromHandle(windowTrackingMouseHandle);
+            if (control != null)
+            {
+               typeof(Control).GetMethod("ResetMouseEventArgs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, null);
+            }
+         }
+      }
+
+      /// <summary>
+      /// WM_MDINEXT (wpar the MDI child, lpar 0 for the next child, else the previous one) sent to
+      /// an MDI client. Without user32 the same child is activated through Windows Forms.
+      /// </summary>
+      public static IntPtr SendMessage(IntPtr intptr, int intmsgID, IntPtr wpar, int lpar)
+      {
+         try
+         {
+            return SendMessage(intptr, intmsgID, wpar, new IntPtr(lpar));
+         }
+         catch (Exception exception) when (exception is DllNotFoundException || exception is EntryPointNotFoundException)
+         {
+            if (intmsgID != ExtDesk_Form.WM_MDINEXT) throw;
+            MdiClient mdiclient = Control.FromHandle(intptr) as MdiClient;
+            Form form = Control.FromHandle(wpar) as Form;
+            if (mdiclient == null || form == null) return IntPtr.Zero;
+            int intCount = mdiclient.Controls.Count;
+            int intIndex = mdiclient.Controls.IndexOf(form);
+            if (intCount == 0 || intIndex < 0) return IntPtr.Zero;
+            int intNext = (lpar == 0) ? (intIndex + 1) % intCount : (intIndex - 1 + intCount) % intCount;
+            ((Form)mdiclient.Controls[intNext]).Activate();
+            return IntPtr.Zero;
+         }
       }
    }
 }

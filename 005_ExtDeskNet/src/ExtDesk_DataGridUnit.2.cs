@@ -1,7 +1,6 @@
 using System;
 using ExtCore;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
 
 namespace ExtDeskNet
 {
@@ -920,17 +919,17 @@ namespace ExtDeskNet
 
                // Phone layout depends on the grid's phone number style, and only US telephone
                // subtype columns are affected.
-               if(descobj.SubType == (int)ExtCore_Enum_DescSubType.TELEPHONEUS)
+               if(descobj.SubType == (int)ExtCore_Enum_DescSubType.Phone)
                {
                     switch ((ExtCore_Enum_PhoneNumberStyle) datagridview.PhoneNumberStyle)
                     {
-                         // The default style and the plain style leave the text as stored.
-                         case ExtCore_Enum_PhoneNumberStyle.Default:
+                         // The GreatBritain and Text styles leave the text as stored.
+                         case ExtCore_Enum_PhoneNumberStyle.GreatBritain:
                               break;
-                         case ExtCore_Enum_PhoneNumberStyle.Plain:
+                         case ExtCore_Enum_PhoneNumberStyle.Text:
                               break;
-                         case ExtCore_Enum_PhoneNumberStyle.Dashes:
-                              // Only the dashes style sets the phone editor on the cell text.
+                         case ExtCore_Enum_PhoneNumberStyle.USA:
+                              // Only the USA style sets the phone editor on the cell text.
                               textboxcolumn.TranslateStringEvent = ExtCore_Phone.EditPhoneNumber;
                               break;
                          default:

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Syncfusion.Windows.Forms.Grid;
 using ExtCore;
 
 namespace ExtDeskNet

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using ExtCore=TrailBlazer.ExtCore;
-using ExtCoreExtension=TrailBlazer.ExtCoreExtension;
 
 namespace ExtDeskNet{
 /////////////////////////////////////////////

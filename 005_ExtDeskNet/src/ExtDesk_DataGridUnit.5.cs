@@ -892,9 +892,9 @@ namespace ExtDeskNet
             int itemIndex;
             // The result is used without a null check, so the descriptor has to appear in the
             // row-header list built by Prepare().
-            ExtDesk_CheckedListPanelItem extDesk_CheckedListPanelItem = extDesk_Compact_CreatePivotTable.checkedlistpanelRowHeader.FindItemByTag(extCore_DescObj, out itemIndex);
+            ExtDesk_ListBoxItem extDesk_CheckedListPanelItem = extDesk_Compact_CreatePivotTable.checkedlistpanelRowHeader.FindItemByTag(extCore_DescObj, out itemIndex);
             extDesk_CheckedListPanelItem.Checked = true;
-            extDesk_Compact_CreatePivotTable.checkedlistpanelRowHeader.SetItemChecked(itemIndex, value: true);
+            extDesk_Compact_CreatePivotTable.checkedlistpanelRowHeader.SetItemChecked(itemIndex, true);
             extDesk_Compact_CreatePivotTable.ctlIncludeCount.Checked = true;
             extDesk_Compact_CreatePivotTable.tabcontrol.SelectedTab = extDesk_Compact_CreatePivotTable.tabpageData;
             // The tabs are locked and AutoProcess is set, so the dialog runs the count straight

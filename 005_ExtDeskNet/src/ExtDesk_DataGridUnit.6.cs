@@ -354,7 +354,7 @@ namespace ExtDeskNet
           // message below.
           if (descid < 1000000)
             {
-            ExtCore_DescObj descL = FormatDialog.CheckId(datagridviewcolumnL.GetExtension().JoinPath, descid);
+            ExtDesk_ListBoxItem descL = FormatDialog.CheckId(datagridviewcolumnL.GetExtension().JoinPath, descid);
             if (descL == null)
               {
               throw new ExtCore_Exception("column = " + datagridviewcolumnL.DataPropertyName + ", intid = " + descid, "ExtDesk_DataGridUnit.CS", "OnClickFormat", 5441);

@@ -186,7 +186,7 @@ namespace ExtDeskNet
 				sqlformatdetail.GetData(intRow);
 				switch ((ExtCore_FormatColumnType)sqlformatdetail.ColumnType.Data)
 				{
-					case ExtCore_FormatColumnType.Standard: {
+					case ExtCore_FormatColumnType.Column: {
 						ExtCore_SqlTable joinedtable = sqltable.FindJoinedTable(sqlformatdetail.JoinPath.Text);
 						if (joinedtable == null)
 							throw new ExtCore_Exception("could not locate joined table \"" + sqlformatdetail.JoinPath.Text + "\"");
@@ -268,7 +268,7 @@ namespace ExtDeskNet
 							strColName += "ID" + sqlformatdetail.AttributeId.Data.ToString("000000");
 							switch ((ExtCore_Enum_AttributeSubType)sqlformatdetail.AttributeSubType.Data)
 							{
-								case ExtCore_Enum_AttributeSubType.Assigned: {
+								case ExtCore_Enum_AttributeSubType.Setting: {
 									// When selecting additional columns, a descriptor already
 									// created for this attribute is reused instead of creating a
 									// duplicate.
@@ -289,7 +289,7 @@ namespace ExtDeskNet
 									desc.Derivation = "(SELECT COUNT (*) FROM TB043304 WHERE " + strRelation + ")";
 									desc.AllowEdit = true;
 									break;
-								} case ExtCore_Enum_AttributeSubType.Value_Date: {
+								} case ExtCore_Enum_AttributeSubType.Date: {
 									strColName += "D";
 									if (flgSelectAdditional)
 									{
@@ -306,7 +306,7 @@ namespace ExtDeskNet
 									desc.Derivation = "(SELECT CL047791 FROM TB043304 WHERE " + strRelation + ")";
 									desc.AllowEdit = true;
 									break;
-								} case ExtCore_Enum_AttributeSubType.Value_Text: {
+								} case ExtCore_Enum_AttributeSubType.Value: {
 									strColName += "V";
 									if (flgSelectAdditional)
 									{
@@ -330,7 +330,7 @@ namespace ExtDeskNet
 						else
 							throw new ExtCore_Exception(null);
 						break;
-					} case ExtCore_FormatColumnType.Election: {
+					} case ExtCore_FormatColumnType.History: {
 						// Election history only exists on the primary database. On any other
 						// database the row is skipped entirely and adds no entry to the list.
 						if (sqltable.sqldatabase != context.global.sqldatabasePrimary)
@@ -380,7 +380,7 @@ namespace ExtDeskNet
 				sqlformatdetail.GetData(intRow);
 				switch ((ExtCore_FormatColumnType)sqlformatdetail.ColumnType.Data)
 				{
-					case ExtCore_FormatColumnType.Standard: {
+					case ExtCore_FormatColumnType.Column: {
 						ExtCore_SqlTable joinedtable = sqltable.FindJoinedTable(sqlformatdetail.JoinPath.Text);
 						if (joinedtable == null)
 							throw new ExtCore_Exception("could not locate joined table \"" + sqlformatdetail.JoinPath.Text + "\"");
@@ -446,7 +446,7 @@ namespace ExtDeskNet
 							strColName += "ID" + sqlformatdetail.AttributeId.Data.ToString("000000");
 							switch ((ExtCore_Enum_AttributeSubType)sqlformatdetail.AttributeSubType.Data)
 							{
-								case ExtCore_Enum_AttributeSubType.Assigned: {
+								case ExtCore_Enum_AttributeSubType.Setting: {
 									if (flgSelectAdditional)
 									{
 										desc = sqltable.FindColumnByName(strColName);
@@ -462,7 +462,7 @@ namespace ExtDeskNet
 									desc.Derivation = "(SELECT COUNT (*) FROM TB043304 WHERE " + strRelation + ")";
 									desc.AllowEdit = true;
 									break;
-								} case ExtCore_Enum_AttributeSubType.Value_Date: {
+								} case ExtCore_Enum_AttributeSubType.Date: {
 									strColName += "D";
 									if (flgSelectAdditional)
 									{
@@ -479,7 +479,7 @@ namespace ExtDeskNet
 									desc.Derivation = "(SELECT CL047791 FROM TB043304 WHERE " + strRelation + ")";
 									desc.AllowEdit = true;
 									break;
-								} case ExtCore_Enum_AttributeSubType.Value_Text: {
+								} case ExtCore_Enum_AttributeSubType.Value: {
 									strColName += "V";
 									if (flgSelectAdditional)
 									{
@@ -503,7 +503,7 @@ namespace ExtDeskNet
 						else
 							throw new ExtCore_Exception(null);
 						break;
-					} case ExtCore_FormatColumnType.Election: {
+					} case ExtCore_FormatColumnType.History: {
 						if (sqltable.sqldatabase != context.global.sqldatabasePrimary)
 							continue;
 						string strColName = "TB005869";

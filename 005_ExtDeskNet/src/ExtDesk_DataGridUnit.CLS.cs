@@ -268,9 +268,9 @@ namespace ExtDeskNet
     // ----------------------------------------------------------------------------------------------------
     public ExtCore_DialogResult RaiseOpeningRecord()
     {
-      // With no handler registered, opening a record proceeds as YES.
+      // With no handler registered, opening a record proceeds as Yes.
       if (EventHandler_OpeningRecord != null) return EventHandler_OpeningRecord();
-      else return ExtCore_DialogResult.YES;
+      else return ExtCore_DialogResult.Yes;
     }
 
     // ====================================================================================================

@@ -75,7 +75,7 @@ namespace ExtDeskNet
                     {
                         if (datagridviewtextboxcolumn.TranslateStringEvent != null)
                         {
-                            ((ExtCore_DescString)descobj).TranslateStringEvent = datagridviewtextboxcolumn.TranslateStringEvent;
+                            ((ExtCore_DescString)descobj).TranslateStringEvent = new ExtCore_Delegate_TranslateString(datagridviewtextboxcolumn.TranslateStringEvent);
                         }
                     }
                 }

@@ -811,7 +811,7 @@ namespace ExtDeskNet
         }
 
         // If logging fails, the export still exists on disk, but no completion message is shown.
-        if ( CreateCommentTransaction( strTransactionDescription ) != SqlResult.Ok )
+        if ( CreateCommentTransaction( strTransactionDescription ) != SqlResult.OK )
         {
           return;
         }

@@ -39,7 +39,7 @@ namespace ExtDeskNet
             SyncRow = true;
 
             PrepareHandlers();
-            PrepareContextMenu();
+            SetupContextMenu();
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ namespace ExtDeskNet
             SyncRow = true;
 
             PrepareHandlers();
-            PrepareContextMenu();
+            SetupContextMenu();
         }
 
         public void PrepareTable()

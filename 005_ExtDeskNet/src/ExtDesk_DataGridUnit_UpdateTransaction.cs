@@ -64,7 +64,7 @@ namespace ExtDeskNet
             SyncRow = true;
 
             PrepareHandlers();
-            PrepareContextMenu();
+            SetupContextMenu();
 
             // set again after PrepareHandlers and PrepareContextMenu so the grid is left with
             // multi-select on.
@@ -106,7 +106,7 @@ namespace ExtDeskNet
 
             switch (enumStatus)
             {
-                case ExtCore_Enum_UpdateTransaction_Status.Completed:
+                case ExtCore_Enum_UpdateTransaction_Status.Complete:
                     str = "Completed";
                     break;
 

@@ -187,9 +187,9 @@ namespace ExtDeskNet
       
       // Create menu item.
       menuitemActivateBy = Menu.CreateMenuItem(
-          img: null
-        , caption: "Configure...", tooltiptext: "Configure menu options."
-        , argument: null, onclick: datagridview.OnClickConfigureMenu);
+          null
+        , "Configure...", "Configure menu options."
+        , null, datagridview.OnClickConfigureMenu);
     }
 
     // Provides a means to create the Count menu item.
@@ -207,10 +207,10 @@ namespace ExtDeskNet
 
       // Create menu item.
       menuitemCount = this.Menu.CreateMenuItem(
-          img: null
-        , caption: "Count", tooltiptext: "Create a pivot table, providing a count of occurrences for each value of this column."
-        , argument: this.datagridviewcolumn
-        , onclick: this.datagridview.datagridunit.OnClickCount);
+          null
+        , "Count", "Create a pivot table, providing a count of occurrences for each value of this column."
+        , this.datagridviewcolumn
+        , this.datagridview.datagridunit.OnClickCount);
     }
 
     // Provide a means to create the Derivation menu item.
@@ -228,10 +228,10 @@ namespace ExtDeskNet
 
       // Create menu item.
       menuitemDerivation = Menu.CreateMenuItem(
-          img: null
-        , caption: "Derivation...", tooltiptext: "Update column SQL derivation."
-        , argument: this.datagridviewcolumn
-        , onclick: this.datagridview.datagridunit.OnClickDerivation);
+          null
+        , "Derivation...", "Update column SQL derivation."
+        , this.datagridviewcolumn
+        , this.datagridview.datagridunit.OnClickDerivation);
 
       // This lookup runs after the menu item is added, so the item exists even when the lookup
       // fails and the method throws.
@@ -278,17 +278,17 @@ namespace ExtDeskNet
 
       // Create menu item 1.
       this.menuitemHide = this.Menu.CreateMenuItem(
-          img: null
-        , caption: "Hide", tooltiptext: "Hide column."
-        , argument: this.datagridviewcolumn
-        , onclick: datagridunit.OnClickHideColumn);
+          null
+        , "Hide", "Hide column."
+        , this.datagridviewcolumn
+        , datagridunit.OnClickHideColumn);
       
       // Create menu item 2.
       menuitemUndoLastHide = Menu.CreateMenuItem(
-          img: ExtDesk_Icon.undo_square16
-        , caption: "Undo Last Hide", tooltiptext: "Make the last column hidden visible again."
-        , argument: null
-        , onclick: datagridunit.OnClickUndoLastHide);
+          ExtDesk_Icon.undo_square16
+        , "Undo Last Hide", "Make the last column hidden visible again."
+        , null
+        , datagridunit.OnClickUndoLastHide);
     }
 
     // Provides a means to create the Sort menu items.
@@ -354,17 +354,17 @@ namespace ExtDeskNet
 
       // Create menu item 1.
       this.menuitemSortAscending = this.Menu.CreateMenuItem(
-          img: ExtDesk_Icon.sort_ascending16
-        , caption: strCaptionAscending, tooltiptext: "Sort records based upon the selected column."
-        , argument: this.datagridviewcolumn
-        , onclick: datagridunit.OnSortAscending);
+          ExtDesk_Icon.sort_ascending16
+        , strCaptionAscending, "Sort records based upon the selected column."
+        , this.datagridviewcolumn
+        , datagridunit.OnSortAscending);
       
       // Create menu item 2.
       this.menuitemSortDescending = this.Menu.CreateMenuItem(
-          img: ExtDesk_Icon.sort_descending16
-        , caption: strCaptionDescending, tooltiptext: "Sort records based upon the selected column in a descending sequence."
-        , argument: this.datagridviewcolumn
-        , onclick: datagridunit.OnSortDescending);
+          ExtDesk_Icon.sort_descending16
+        , strCaptionDescending, "Sort records based upon the selected column in a descending sequence."
+        , this.datagridviewcolumn
+        , datagridunit.OnSortDescending);
 
       // If no sort mode, disable the two menu items.
       if (this.datagridviewcolumn.SortMode == DataGridViewColumnSortMode.NotSortable)
@@ -391,10 +391,10 @@ namespace ExtDeskNet
 
       // Create menu item.
       menuitemPivot = this.Menu.CreateMenuItem(
-          img: null
-        , caption: "Summarize", tooltiptext: "Create a pivot table, providing summary information for each value of this column."
-        , argument: this.datagridviewcolumn
-        , onclick: this.datagridview.datagridunit.OnClickSummarize);
+          null
+        , "Summarize", "Create a pivot table, providing summary information for each value of this column."
+        , this.datagridviewcolumn
+        , this.datagridview.datagridunit.OnClickSummarize);
     }
     
     // Set the menu and selected items availability.

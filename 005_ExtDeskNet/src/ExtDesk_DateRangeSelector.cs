@@ -1,7 +1,6 @@
 using System;
 using ExtCore;
 using System.Windows.Forms;
-using ExtCoreExtension;
 using System.Drawing;
 namespace ExtDeskNet
 {
@@ -18,7 +17,7 @@ namespace ExtDeskNet
         public ExtDesk_DateTimePicker ctlDateTo { get; set; }
         public ExtDesk_LinkLabel ctlDateKind { get; set; }
         public int Checkpoint_PeriodType { get; set; }
-        public int InitialSelection { get; set; } = (int)ExtCore_Enum_DateFilter.CustomPeriod;
+        public int InitialSelection { get; set; } = (int)ExtCore_Enum_DateFilter.Custom;
         public bool NullDateQualifies { get; set; }
         public int PeriodType { get; set; }
         public string DateFormat { get; set; } = System.Globalization.DateTimeFormatInfo.CurrentInfo.ShortDatePattern;
@@ -72,35 +71,35 @@ namespace ExtDeskNet
             if (!datetimepickerFrom.Checked || !datetimepickerTo.Checked)
             {
                 intPeriodType = (int)ExtCore_Enum_PeriodType.Undefined;
-                return (int)ExtCore_Enum_DateFilter.CustomPeriod;
+                return (int)ExtCore_Enum_DateFilter.Custom;
             }
             DateTime dtSelectionFrom;
             DateTime dtSelectionTo;
             DateTime dtFrom = datetimepickerFrom.Value.Date;
             DateTime dtTo = datetimepickerTo.Value.Date;
-            arraylist.Add((int)ExtCore_Enum_DateFilter.MonthLast);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.QuarterLast);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.WeekLast);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearLast);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.MonthNext);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.QuarterNext);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.WeekNext);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearNext);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.MonthCurrent);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.MonthCurrentLastYear);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.MonthCurrentTwoYearsAgo);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.QuarterCurrent);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.QuarterCurrentLastYear);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.QuarterCurrentTwoYearsAgo);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.WeekCurrent);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearCurrent);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.DayToday);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearBeforeLast);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.DayYesterday);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.DayTomorrow);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearToDateCurrent);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearToDateCurrentLastYear);
-            arraylist.Add((int)ExtCore_Enum_DateFilter.YearToDateCurrentTwoYearsAgo);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.LastMonth);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.LastQuarter);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.LastWeek);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.LastYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.NextMonth);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.NextQuarter);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.NextWeek);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.NextYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisMonth);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisMonthLastYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisMonthTwoYearsAgo);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisQuarter);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisQuarterLastYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisQuarterTwoYearsAgo);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisWeek);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.ThisYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.Today);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.TwoYearsAgo);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.Yesterday);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.Tomorrow);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.YTD);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.YTDLastYear);
+            arraylist.Add((int)ExtCore_Enum_DateFilter.YTDTwoYearsAgo);
             arraylist.Add((int)ExtCore_Enum_DateFilter.Last10Days);
             // This entry is only offered in developer mode, and the same condition guards it in
             // LoadDateSelection so matching and the list stay in step.
@@ -129,20 +128,20 @@ namespace ExtDeskNet
             // reported as Today, not as Other day.
             if (dtFrom == dtTo)
             {
-                intPeriodType = (int)ExtCore_Enum_PeriodType.DayForOneDay;
-                return (int)ExtCore_Enum_DateFilter.DayMiscellaneous;
+                intPeriodType = (int)ExtCore_Enum_PeriodType.Day;
+                return (int)ExtCore_Enum_DateFilter.OtherDay;
             }
             // A week only counts as a week when it starts on Sunday and spans exactly seven days,
             // e.g. Sunday the 3rd to Saturday the 9th.
             if (dtFrom.DayOfWeek == DayOfWeek.Sunday && dtFrom.AddDays(6) == dtTo)
             {
-                intPeriodType = (int)ExtCore_Enum_PeriodType.WeekForOneWeek;
-                return (int)ExtCore_Enum_DateFilter.WeekMiscellaneous;
+                intPeriodType = (int)ExtCore_Enum_PeriodType.Week;
+                return (int)ExtCore_Enum_DateFilter.OtherWeek;
             }
             if (dtFrom.Month == dtTo.Month && dtFrom.Day == 1 && dtTo.Day == DateTime.DaysInMonth(dtTo.Year, dtTo.Month))
             {
-                intPeriodType = (int)ExtCore_Enum_PeriodType.MonthForOneMonth;
-                return (int)ExtCore_Enum_DateFilter.MonthMiscellaneous;
+                intPeriodType = (int)ExtCore_Enum_PeriodType.Month;
+                return (int)ExtCore_Enum_DateFilter.OtherMonth;
             }
             // Quarters must start on the first of January, April, July or October and end on the
             // last day two months later, e.g. 1 Apr to 30 Jun.
@@ -150,16 +149,16 @@ namespace ExtDeskNet
             {
                 if (dtTo.Month == dtFrom.Month + 2 && dtTo.Day == DateTime.DaysInMonth(dtTo.Year, dtTo.Month))
                 {
-                    intPeriodType = (int)ExtCore_Enum_PeriodType.QuarterForOneQuarter;
-                    return (int)ExtCore_Enum_DateFilter.QuarterMiscellaneous;
+                    intPeriodType = (int)ExtCore_Enum_PeriodType.Quarter;
+                    return (int)ExtCore_Enum_DateFilter.OtherQuarter;
                 }
             }
             // Any range starting on a first and ending on 31 December counts as a year, so 1 Jan
             // to 31 Dec qualifies; the years of the two dates are not compared.
             if (dtFrom.Day == 1 && dtTo.Month == 12 && dtTo.Day == DateTime.DaysInMonth(dtTo.Year, dtTo.Month))
             {
-                intPeriodType = (int)ExtCore_Enum_PeriodType.YearForOneYear;
-                return (int)ExtCore_Enum_DateFilter.YearMiscellaneous;
+                intPeriodType = (int)ExtCore_Enum_PeriodType.Year;
+                return (int)ExtCore_Enum_DateFilter.OtherYear;
             }
             DateTime dtNow = DateTime.Now.Date;
             // A range starting on a first and ending on today's month and day counts as
@@ -167,10 +166,10 @@ namespace ExtDeskNet
             if (dtFrom.Day == 1 && dtTo.Month == dtNow.Month && dtTo.Day == dtNow.Day)
             {
                 intPeriodType = (int)ExtCore_Enum_PeriodType.YearToDate;
-                return (int)ExtCore_Enum_DateFilter.YearToDateMiscellaneous;
+                return (int)ExtCore_Enum_DateFilter.OtherYTD;
             }
             intPeriodType = (int)ExtCore_Enum_PeriodType.Undefined;
-            return (int)ExtCore_Enum_DateFilter.CustomPeriod;
+            return (int)ExtCore_Enum_DateFilter.Custom;
         }
         public string GetSql(ExtCore_DescDateTime descdatetime)
         {
@@ -199,13 +198,13 @@ namespace ExtDeskNet
                 strSql = "";
                 if (ctlDateFrom.Checked)
                 {
-                    strSql = ExtCore_SqlBuilder.StringFromDateFromAnd(context, strSql, strColName, ctlDateFrom.Value, ExtCore_DateOption.GlobalToSql);
+                    strSql = ExtCore_SqlBuilder.StringFromDateFromAnd(context, strSql, strColName, ctlDateFrom.Value, ExtCore_DateOption.ConvertLocalToUtc);
                 }
                 if (ctlDateTo.Checked)
                 {
                     if (flgLargeDateTime)
                     {
-                        strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.GlobalToSql);
+                        strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.ConvertLocalToUtc);
                     }
                     else
                     {
@@ -213,7 +212,7 @@ namespace ExtDeskNet
                         // 2079-06-06, so that date acts as an open end rather than a limit.
                         if (ctlDateTo.Value.Date != new DateTime(2079, 6, 6))
                         {
-                            strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.GlobalToSql);
+                            strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.ConvertLocalToUtc);
                         }
                     }
                 }
@@ -229,13 +228,13 @@ namespace ExtDeskNet
                     intSelection = ctlDateSelection.GetId();
                     switch ((ExtCore_Enum_DateFilter)intSelection)
                     {
-                        case ExtCore_Enum_DateFilter.CustomPeriod:
-                        case ExtCore_Enum_DateFilter.DayMiscellaneous:
-                        case ExtCore_Enum_DateFilter.WeekMiscellaneous:
-                        case ExtCore_Enum_DateFilter.MonthMiscellaneous:
-                        case ExtCore_Enum_DateFilter.QuarterMiscellaneous:
-                        case ExtCore_Enum_DateFilter.YearMiscellaneous:
-                        case ExtCore_Enum_DateFilter.YearToDateMiscellaneous:
+                        case ExtCore_Enum_DateFilter.Custom:
+                        case ExtCore_Enum_DateFilter.OtherDay:
+                        case ExtCore_Enum_DateFilter.OtherWeek:
+                        case ExtCore_Enum_DateFilter.OtherMonth:
+                        case ExtCore_Enum_DateFilter.OtherQuarter:
+                        case ExtCore_Enum_DateFilter.OtherYear:
+                        case ExtCore_Enum_DateFilter.OtherYTD:
                             strSql = GetSql_Fixed(strColName, flgLargeDateTime);
                             break;
                         default:
@@ -271,13 +270,13 @@ namespace ExtDeskNet
             string strSql = "";
             if (ctlDateFrom.Checked)
             {
-                strSql = ExtCore_SqlBuilder.StringFromDateFromAnd(context, strSql, strColName, ctlDateFrom.Value, ExtCore_DateOption.Fixed);
+                strSql = ExtCore_SqlBuilder.StringFromDateFromAnd(context, strSql, strColName, ctlDateFrom.Value, ExtCore_DateOption.None);
             }
             if (ctlDateTo.Checked)
             {
                 if (flgLargeDateTime)
                 {
-                    strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.Fixed);
+                    strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.None);
                 }
                 else
                 {
@@ -285,7 +284,7 @@ namespace ExtDeskNet
                     // the range open-ended at the top.
                     if (ctlDateTo.Value.Date != new DateTime(2079, 6, 6))
                     {
-                        strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.Fixed);
+                        strSql = ExtCore_SqlBuilder.StringFromDateToAnd(context, strSql, strColName, ctlDateTo.Value, ExtCore_DateOption.None);
                     }
                 }
             }
@@ -296,29 +295,29 @@ namespace ExtDeskNet
             ctlDateSelection.BeginUpdate();
             try
             {
-                ctlDateSelection.Add("<Custom, according to dates below>", (int)ExtCore_Enum_DateFilter.CustomPeriod);
+                ctlDateSelection.Add("<Custom, according to dates below>", (int)ExtCore_Enum_DateFilter.Custom);
                 if (DateFormat == "yyyy")
                 {
-                    ctlDateSelection.Add("This year", (int)ExtCore_Enum_DateFilter.YearCurrent);
-                    ctlDateSelection.Add("Last year", (int)ExtCore_Enum_DateFilter.YearLast);
-                    ctlDateSelection.Add("Next year", (int)ExtCore_Enum_DateFilter.YearNext);
+                    ctlDateSelection.Add("This year", (int)ExtCore_Enum_DateFilter.ThisYear);
+                    ctlDateSelection.Add("Last year", (int)ExtCore_Enum_DateFilter.LastYear);
+                    ctlDateSelection.Add("Next year", (int)ExtCore_Enum_DateFilter.NextYear);
                     return;
                 }
-                ctlDateSelection.Add("Yesterday", (int)ExtCore_Enum_DateFilter.DayYesterday);
-                ctlDateSelection.Add("Today", (int)ExtCore_Enum_DateFilter.DayToday);
-                ctlDateSelection.Add("Tomorrow", (int)ExtCore_Enum_DateFilter.DayTomorrow);
-                ctlDateSelection.Add("This week", (int)ExtCore_Enum_DateFilter.WeekCurrent);
-                ctlDateSelection.Add("This month", (int)ExtCore_Enum_DateFilter.MonthCurrent);
-                ctlDateSelection.Add("This month last year", (int)ExtCore_Enum_DateFilter.MonthCurrentLastYear);
-                ctlDateSelection.Add("This month two years ago", (int)ExtCore_Enum_DateFilter.MonthCurrentTwoYearsAgo);
-                ctlDateSelection.Add("This quarter", (int)ExtCore_Enum_DateFilter.QuarterCurrent);
-                ctlDateSelection.Add("This quarter last year", (int)ExtCore_Enum_DateFilter.QuarterCurrentLastYear);
-                ctlDateSelection.Add("This quarter two years ago", (int)ExtCore_Enum_DateFilter.QuarterCurrentTwoYearsAgo);
-                ctlDateSelection.Add("This year", (int)ExtCore_Enum_DateFilter.YearCurrent);
-                ctlDateSelection.Add("Last week", (int)ExtCore_Enum_DateFilter.WeekLast);
-                ctlDateSelection.Add("Last month", (int)ExtCore_Enum_DateFilter.MonthLast);
-                ctlDateSelection.Add("Last quarter", (int)ExtCore_Enum_DateFilter.QuarterLast);
-                ctlDateSelection.Add("Last year", (int)ExtCore_Enum_DateFilter.YearLast);
+                ctlDateSelection.Add("Yesterday", (int)ExtCore_Enum_DateFilter.Yesterday);
+                ctlDateSelection.Add("Today", (int)ExtCore_Enum_DateFilter.Today);
+                ctlDateSelection.Add("Tomorrow", (int)ExtCore_Enum_DateFilter.Tomorrow);
+                ctlDateSelection.Add("This week", (int)ExtCore_Enum_DateFilter.ThisWeek);
+                ctlDateSelection.Add("This month", (int)ExtCore_Enum_DateFilter.ThisMonth);
+                ctlDateSelection.Add("This month last year", (int)ExtCore_Enum_DateFilter.ThisMonthLastYear);
+                ctlDateSelection.Add("This month two years ago", (int)ExtCore_Enum_DateFilter.ThisMonthTwoYearsAgo);
+                ctlDateSelection.Add("This quarter", (int)ExtCore_Enum_DateFilter.ThisQuarter);
+                ctlDateSelection.Add("This quarter last year", (int)ExtCore_Enum_DateFilter.ThisQuarterLastYear);
+                ctlDateSelection.Add("This quarter two years ago", (int)ExtCore_Enum_DateFilter.ThisQuarterTwoYearsAgo);
+                ctlDateSelection.Add("This year", (int)ExtCore_Enum_DateFilter.ThisYear);
+                ctlDateSelection.Add("Last week", (int)ExtCore_Enum_DateFilter.LastWeek);
+                ctlDateSelection.Add("Last month", (int)ExtCore_Enum_DateFilter.LastMonth);
+                ctlDateSelection.Add("Last quarter", (int)ExtCore_Enum_DateFilter.LastQuarter);
+                ctlDateSelection.Add("Last year", (int)ExtCore_Enum_DateFilter.LastYear);
                 ctlDateSelection.Add("Last 10 days", (int)ExtCore_Enum_DateFilter.Last10Days);
                 if (context.global.Developer)
                 {
@@ -328,25 +327,25 @@ namespace ExtDeskNet
                 ctlDateSelection.Add("Last 60 days", (int)ExtCore_Enum_DateFilter.Last60Days);
                 ctlDateSelection.Add("Last 90 days", (int)ExtCore_Enum_DateFilter.Last90Days);
                 ctlDateSelection.Add("Last 365 days", (int)ExtCore_Enum_DateFilter.Last365Days);
-                ctlDateSelection.Add("Year-to-date", (int)ExtCore_Enum_DateFilter.YearToDateCurrent);
-                ctlDateSelection.Add("Year-to-date last year", (int)ExtCore_Enum_DateFilter.YearToDateCurrentLastYear);
-                ctlDateSelection.Add("Year-to-date two years ago", (int)ExtCore_Enum_DateFilter.YearToDateCurrentTwoYearsAgo);
-                ctlDateSelection.Add("Year before last", (int)ExtCore_Enum_DateFilter.YearBeforeLast);
+                ctlDateSelection.Add("Year-to-date", (int)ExtCore_Enum_DateFilter.YTD);
+                ctlDateSelection.Add("Year-to-date last year", (int)ExtCore_Enum_DateFilter.YTDLastYear);
+                ctlDateSelection.Add("Year-to-date two years ago", (int)ExtCore_Enum_DateFilter.YTDTwoYearsAgo);
+                ctlDateSelection.Add("Year before last", (int)ExtCore_Enum_DateFilter.TwoYearsAgo);
                 ctlDateSelection.Add("Next 10 days", (int)ExtCore_Enum_DateFilter.Next10Days);
                 ctlDateSelection.Add("Next 30 days", (int)ExtCore_Enum_DateFilter.Next30Days);
                 ctlDateSelection.Add("Next 60 days", (int)ExtCore_Enum_DateFilter.Next60Days);
                 ctlDateSelection.Add("Next 90 days", (int)ExtCore_Enum_DateFilter.Next90Days);
                 ctlDateSelection.Add("Next 365 days", (int)ExtCore_Enum_DateFilter.Next365Days);
-                ctlDateSelection.Add("Next week", (int)ExtCore_Enum_DateFilter.WeekNext);
-                ctlDateSelection.Add("Next month", (int)ExtCore_Enum_DateFilter.MonthNext);
-                ctlDateSelection.Add("Next quarter", (int)ExtCore_Enum_DateFilter.QuarterNext);
-                ctlDateSelection.Add("Next year", (int)ExtCore_Enum_DateFilter.YearNext);
-                ctlDateSelection.Add("Other day", (int)ExtCore_Enum_DateFilter.DayMiscellaneous);
-                ctlDateSelection.Add("Other week", (int)ExtCore_Enum_DateFilter.WeekMiscellaneous);
-                ctlDateSelection.Add("Other month", (int)ExtCore_Enum_DateFilter.MonthMiscellaneous);
-                ctlDateSelection.Add("Other quarter", (int)ExtCore_Enum_DateFilter.QuarterMiscellaneous);
-                ctlDateSelection.Add("Other year", (int)ExtCore_Enum_DateFilter.YearMiscellaneous);
-                ctlDateSelection.Add("Other year-to-date", (int)ExtCore_Enum_DateFilter.YearToDateMiscellaneous);
+                ctlDateSelection.Add("Next week", (int)ExtCore_Enum_DateFilter.NextWeek);
+                ctlDateSelection.Add("Next month", (int)ExtCore_Enum_DateFilter.NextMonth);
+                ctlDateSelection.Add("Next quarter", (int)ExtCore_Enum_DateFilter.NextQuarter);
+                ctlDateSelection.Add("Next year", (int)ExtCore_Enum_DateFilter.NextYear);
+                ctlDateSelection.Add("Other day", (int)ExtCore_Enum_DateFilter.OtherDay);
+                ctlDateSelection.Add("Other week", (int)ExtCore_Enum_DateFilter.OtherWeek);
+                ctlDateSelection.Add("Other month", (int)ExtCore_Enum_DateFilter.OtherMonth);
+                ctlDateSelection.Add("Other quarter", (int)ExtCore_Enum_DateFilter.OtherQuarter);
+                ctlDateSelection.Add("Other year", (int)ExtCore_Enum_DateFilter.OtherYear);
+                ctlDateSelection.Add("Other year-to-date", (int)ExtCore_Enum_DateFilter.OtherYTD);
             }
             finally
             {
@@ -368,15 +367,15 @@ namespace ExtDeskNet
             {
                 switch ((ExtCore_Enum_PeriodType)PeriodType)
                 {
-                    case ExtCore_Enum_PeriodType.DayForOneDay:
+                    case ExtCore_Enum_PeriodType.Day:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddDays(1);
                         ctlDateTo.Value = ctlDateTo.Value.AddDays(1);
                         break;
-                    case ExtCore_Enum_PeriodType.WeekForOneWeek:
+                    case ExtCore_Enum_PeriodType.Week:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddDays(7);
                         ctlDateTo.Value = ctlDateTo.Value.AddDays(7);
                         break;
-                    case ExtCore_Enum_PeriodType.QuarterForOneQuarter:
+                    case ExtCore_Enum_PeriodType.Quarter:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddMonths(3);
                         ctlDateTo.Value = ctlDateTo.Value.AddMonths(3);
                         // After moving three months the end day is pushed to month end, so 30 Jun
@@ -384,12 +383,12 @@ namespace ExtDeskNet
                         // not 30 Dec.
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
                         break;
-                    case ExtCore_Enum_PeriodType.MonthForOneMonth:
+                    case ExtCore_Enum_PeriodType.Month:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddMonths(1);
                         ctlDateTo.Value = ctlDateTo.Value.AddMonths(1);
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
                         break;
-                    case ExtCore_Enum_PeriodType.YearForOneYear:
+                    case ExtCore_Enum_PeriodType.Year:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddYears(1);
                         ctlDateTo.Value = ctlDateTo.Value.AddYears(1);
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
@@ -433,25 +432,25 @@ namespace ExtDeskNet
             {
                 switch ((ExtCore_Enum_PeriodType)PeriodType)
                 {
-                    case ExtCore_Enum_PeriodType.DayForOneDay:
+                    case ExtCore_Enum_PeriodType.Day:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddDays(-1);
                         ctlDateTo.Value = ctlDateTo.Value.AddDays(-1);
                         break;
-                    case ExtCore_Enum_PeriodType.WeekForOneWeek:
+                    case ExtCore_Enum_PeriodType.Week:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddDays(-7);
                         ctlDateTo.Value = ctlDateTo.Value.AddDays(-7);
                         break;
-                    case ExtCore_Enum_PeriodType.QuarterForOneQuarter:
+                    case ExtCore_Enum_PeriodType.Quarter:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddMonths(-3);
                         ctlDateTo.Value = ctlDateTo.Value.AddMonths(-3);
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
                         break;
-                    case ExtCore_Enum_PeriodType.MonthForOneMonth:
+                    case ExtCore_Enum_PeriodType.Month:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddMonths(-1);
                         ctlDateTo.Value = ctlDateTo.Value.AddMonths(-1);
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
                         break;
-                    case ExtCore_Enum_PeriodType.YearForOneYear:
+                    case ExtCore_Enum_PeriodType.Year:
                         ctlDateFrom.Value = ctlDateFrom.Value.AddYears(-1);
                         ctlDateTo.Value = ctlDateTo.Value.AddYears(-1);
                         ctlDateTo.Value = ExtCore_DateTime.GetLastDayOfMonth(context, ctlDateTo.Value);
@@ -636,13 +635,13 @@ namespace ExtDeskNet
             intSelection = ctlDateSelection.GetId();
             switch ((ExtCore_Enum_DateFilter)intSelection)
             {
-                case ExtCore_Enum_DateFilter.CustomPeriod:
-                case ExtCore_Enum_DateFilter.DayMiscellaneous:
-                case ExtCore_Enum_DateFilter.WeekMiscellaneous:
-                case ExtCore_Enum_DateFilter.MonthMiscellaneous:
-                case ExtCore_Enum_DateFilter.QuarterMiscellaneous:
-                case ExtCore_Enum_DateFilter.YearMiscellaneous:
-                case ExtCore_Enum_DateFilter.YearToDateMiscellaneous:
+                case ExtCore_Enum_DateFilter.Custom:
+                case ExtCore_Enum_DateFilter.OtherDay:
+                case ExtCore_Enum_DateFilter.OtherWeek:
+                case ExtCore_Enum_DateFilter.OtherMonth:
+                case ExtCore_Enum_DateFilter.OtherQuarter:
+                case ExtCore_Enum_DateFilter.OtherYear:
+                case ExtCore_Enum_DateFilter.OtherYTD:
                     ctlDateFrom.Restore_WithoutFiringEvents();
                     ctlDateTo.Restore_WithoutFiringEvents();
                     PeriodType = Checkpoint_PeriodType;
@@ -704,13 +703,13 @@ namespace ExtDeskNet
             ExtCore_Enum_DateFilter enDateFilter = (ExtCore_Enum_DateFilter)ctlDateSelection.GetId();
             switch (enDateFilter)
             {
-                case ExtCore_Enum_DateFilter.CustomPeriod:
-                case ExtCore_Enum_DateFilter.DayMiscellaneous:
-                case ExtCore_Enum_DateFilter.WeekMiscellaneous:
-                case ExtCore_Enum_DateFilter.MonthMiscellaneous:
-                case ExtCore_Enum_DateFilter.QuarterMiscellaneous:
-                case ExtCore_Enum_DateFilter.YearMiscellaneous:
-                case ExtCore_Enum_DateFilter.YearToDateMiscellaneous:
+                case ExtCore_Enum_DateFilter.Custom:
+                case ExtCore_Enum_DateFilter.OtherDay:
+                case ExtCore_Enum_DateFilter.OtherWeek:
+                case ExtCore_Enum_DateFilter.OtherMonth:
+                case ExtCore_Enum_DateFilter.OtherQuarter:
+                case ExtCore_Enum_DateFilter.OtherYear:
+                case ExtCore_Enum_DateFilter.OtherYTD:
                     ctlFixedOrRolling.Visible = false;
                     ctlDateSelection.Width = ControlDataWidth;
                     break;
@@ -741,25 +740,25 @@ namespace ExtDeskNet
                 {
                     // The Other entries keep the dates in the pickers and set only the period
                     // type, so the step links move the dates the user chose.
-                    case ExtCore_Enum_DateFilter.CustomPeriod:
+                    case ExtCore_Enum_DateFilter.Custom:
                         PeriodType = (int)ExtCore_Enum_PeriodType.Undefined;
                         break;
-                    case ExtCore_Enum_DateFilter.DayMiscellaneous:
-                        PeriodType = (int)ExtCore_Enum_PeriodType.DayForOneDay;
+                    case ExtCore_Enum_DateFilter.OtherDay:
+                        PeriodType = (int)ExtCore_Enum_PeriodType.Day;
                         break;
-                    case ExtCore_Enum_DateFilter.WeekMiscellaneous:
-                        PeriodType = (int)ExtCore_Enum_PeriodType.WeekForOneWeek;
+                    case ExtCore_Enum_DateFilter.OtherWeek:
+                        PeriodType = (int)ExtCore_Enum_PeriodType.Week;
                         break;
-                    case ExtCore_Enum_DateFilter.MonthMiscellaneous:
-                        PeriodType = (int)ExtCore_Enum_PeriodType.MonthForOneMonth;
+                    case ExtCore_Enum_DateFilter.OtherMonth:
+                        PeriodType = (int)ExtCore_Enum_PeriodType.Month;
                         break;
-                    case ExtCore_Enum_DateFilter.QuarterMiscellaneous:
-                        PeriodType = (int)ExtCore_Enum_PeriodType.QuarterForOneQuarter;
+                    case ExtCore_Enum_DateFilter.OtherQuarter:
+                        PeriodType = (int)ExtCore_Enum_PeriodType.Quarter;
                         break;
-                    case ExtCore_Enum_DateFilter.YearMiscellaneous:
-                        PeriodType = (int)ExtCore_Enum_PeriodType.YearForOneYear;
+                    case ExtCore_Enum_DateFilter.OtherYear:
+                        PeriodType = (int)ExtCore_Enum_PeriodType.Year;
                         break;
-                    case ExtCore_Enum_DateFilter.YearToDateMiscellaneous:
+                    case ExtCore_Enum_DateFilter.OtherYTD:
                         PeriodType = (int)ExtCore_Enum_PeriodType.YearToDate;
                         break;
                     default:

@@ -5,6 +5,7 @@ namespace ExtDeskNet
 	/// </summary>
 	public enum ExtDesk_Enum_TabPanel_Style
 	{
+		Undefined = 0,
 		Horizontal = 5697,
 		Tabxxx = 5699,
 		Tile = 5725,

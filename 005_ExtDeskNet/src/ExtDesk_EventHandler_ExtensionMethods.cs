@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 
 namespace ExtDeskNet
 {
@@ -175,9 +174,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 76
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 76
 				);
 			}
 			// The delegate is passed by value, so this removal changes only the local copy; the
@@ -203,9 +202,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 91
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 91
 				);
 			}
 			// The count is taken before and after removal because -= does nothing, and raises
@@ -224,9 +223,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 97
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 97
 				);
 			}
 			else
@@ -251,9 +250,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 105
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 105
 				);
 			}
 			// Same before-and-after count check as the EventHandler overload; an unchanged count
@@ -267,9 +266,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 111
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 111
 				);
 			}
 			else
@@ -292,9 +291,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 119
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 119
 				);
 			}
 			int beforeRemoveCount = drageventhandler.GetDelegateCount();
@@ -306,9 +305,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 125
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 125
 				);
 			}
 			else
@@ -331,9 +330,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 133
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 133
 				);
 			}
 			int beforeRemoveCount = formclosedeventhandler.GetDelegateCount();
@@ -345,9 +344,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 139
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 139
 				);
 			}
 			else
@@ -370,9 +369,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 147
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 147
 				);
 			}
 			int beforeRemoveCount = formclosingeventhandler.GetDelegateCount();
@@ -384,9 +383,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 153
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 153
 				);
 			}
 			else
@@ -409,9 +408,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 161
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 161
 				);
 			}
 			int beforeRemoveCount = keyeventhandler.GetDelegateCount();
@@ -423,9 +422,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 167
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 167
 				);
 			}
 			else
@@ -448,9 +447,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 175
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 175
 				);
 			}
 			int beforeRemoveCount = keypresseventhandler.GetDelegateCount();
@@ -462,9 +461,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 181
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 181
 				);
 			}
 			else
@@ -487,9 +486,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 189
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 189
 				);
 			}
 			int beforeRemoveCount = mouseeventhandler.GetDelegateCount();
@@ -501,9 +500,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 195
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 195
 				);
 			}
 			else
@@ -526,9 +525,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: null,
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 203
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 203
 				);
 			}
 			int beforeRemoveCount = painteventhandler.GetDelegateCount();
@@ -540,9 +539,9 @@ namespace ExtDeskNet
 				throw new ExtCore_Exception
 				(
 					strMessage: "Delegate was not present in EventHandler invocation list -- unable to remove",
-					strFile: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
-					strMethod: nameof(Deregister),
-					intLine: 209
+					strPath: @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.ExtDeskNet\ExtDeskNet\Source\Other\ExtDesk_EventHandler_ExtensionMethods.cs",
+					strMember: nameof(Deregister),
+					intLineNumber: 209
 				);
 			}
 			else

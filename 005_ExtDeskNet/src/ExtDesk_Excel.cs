@@ -1,6 +1,5 @@
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
 
 namespace ExtDeskNet
@@ -407,7 +405,7 @@ namespace ExtDeskNet
 		//
 		/////////////////////////////////////////////////////////////////////////////
 		public void Initialize() {
-			if (context.global.ApplMode == ExtCore.ExtCore_Enum_ApplMode.Production && context.global.Application.RenderWithVisualStyles) {
+			if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.Production && context.global.Application.RenderWithVisualStyles) {
 				// .NET does Windows rendering.
 				globalDesk.BackColor = ProfessionalColors.MenuStripGradientEnd;
 				BackColor = globalDesk.BackColor;
@@ -1203,7 +1201,7 @@ namespace ExtDeskNet
 			SqlResult							sqlresult;
 
 			sqlconn = OpenInteractiveConnection(sqldatabase);
-			if (sqlconn == null) return SqlResult.Error;
+			if (sqlconn == null) return SqlResult.Fail;
 			
 			try {
 				sqlresult = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, methodTransactionIndependent);
@@ -1607,7 +1605,7 @@ namespace ExtDeskNet
 						sqlwindowpreference.CommitAuditTran(sqlconn);
 					return SqlResult.OK;
 				   } // lambda
-				) == SqlResult.Error) return;
+				) == SqlResult.Fail) return;
 						
 				globalDesk.GetWindowPreferenceRecords_Refresh(sqlconn);
 			} finally {

@@ -8,7 +8,7 @@ using ExtCore;
 
 namespace ExtDeskNet
 {
-  public abstract class ExtDesk_Form_Card : ExtDesk_Form
+  public abstract partial class ExtDesk_Form_Card : ExtDesk_Form
   {
     public ExtDesk_Form_Card( ExtCore_Context context ) : base (context)
     {

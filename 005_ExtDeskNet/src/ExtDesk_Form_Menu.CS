@@ -6,11 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ExtCore;
-using ExtCoreExtension;
 
 namespace ExtDeskNet
 {
-   public abstract class ExtDesk_Form_Menu : ExtDesk_Form
+   public abstract partial class ExtDesk_Form_Menu : ExtDesk_Form
    {
       public string Title
       {
@@ -47,7 +46,7 @@ namespace ExtDeskNet
       public void CloseLayout()
       {
          if (Layout == null)
-            throw new ExtCore_Exception("Attempt to close layout manager, but it had never been opened.",ExtCore_Debug.SourceCodeLocation,"CloseLayout",ExtCore_Debug.SourceCodeLine);
+            throw new ExtCore_Exception("Attempt to close layout manager, but it had never been opened.",ExtCore_MethodInfo.GetSrcFilePathName(),"CloseLayout",ExtCore_MethodInfo.GetSrcFileLineNum());
          Layout.Initializing = false;
       }
       //---------------------------------------------
@@ -614,7 +613,7 @@ namespace ExtDeskNet
       {
          ExtDesk_ContextMenuStrip contextMenuStrip = ctlOpenWindows.ContextMenuStrip;
 
-         ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc("OnOpening_TreeCurrentContextMenu", ExtCore_Debug.SourceCodeLocation, ExtCore_Debug.SourceCodeLine) + " x = " +
+         ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc("OnOpening_TreeCurrentContextMenu", ExtCore_MethodInfo.GetSrcFilePathName(), ExtCore_MethodInfo.GetSrcFileLineNum()) + " x = " +
                                       contextMenuStrip.Left + ", y = " + contextMenuStrip.Right);
       }
       //---------------------------------------------

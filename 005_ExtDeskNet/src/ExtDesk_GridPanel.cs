@@ -18,6 +18,10 @@ namespace ExtDeskNet
   /// </summary>
   public class ExtDesk_GridPanel : ExtDesk_Panel
   {
+		// ------- fields ------
+
+		public ExtDesk_Form_Print_DataGridUnit FormprintDATAGRIDUNIT;
+
     //
     // Variables from TableGridPanel
 
@@ -322,7 +326,7 @@ namespace ExtDeskNet
         int intRow = sqltable.FindRowThruView(sqltable.descintegerIdentity.Data);
           // find the new row
 
-        if (context.global.ApplMode == ExtCore_Enum_Mode.Poll)
+        if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.Poll)
         {
           // Polling mode.  Trouble positioning to inserted rows at the
           // bottom.  Could probably be made to work if a call is made to
@@ -701,7 +705,7 @@ namespace ExtDeskNet
           );
         // The verify check box exists only in the Trace application. Elsewhere ctlToolDeleteVerify
         // stays null and StandardDelete always asks.
-        if (context.global.ApplID == ExtCore_Enum_Appl.Trace)
+        if (context.global.ApplID == (int)ExtCore_Enum_ApplId.Appl_Trace)
         {
           ctlToolDeleteVerify = ctlToolStrip.AddCheckBox(
             "Verify Delete", 100);
@@ -1983,7 +1987,7 @@ namespace ExtDeskNet
       // Datagridunit.ReadOnly is cleared.
       Datagridunit.datagridview.ReadOnly = true;
 
-      if (context.global.ApplID == ExtCore_Enum_Appl.Trace)
+      if (context.global.ApplID == (int)ExtCore_Enum_ApplId.Appl_Trace)
       {
         Datagridunit.ReadOnly = false;
       }
@@ -2131,7 +2135,7 @@ namespace ExtDeskNet
 
       //
 
-      if (context.global.ApplMode == ExtCore_Enum_Mode.Poll)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.Poll)
       {
         PanelEdit.BackColor = globalDesk.BackColor;
       }
@@ -2145,7 +2149,7 @@ namespace ExtDeskNet
       // Display-only panels are locked here after all setup that might have enabled controls.
       SetPanelEnableState_System();
 
-      if (context.global.ApplMode == ExtCore_Enum_Mode.Poll)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.Poll)
       {
         BorderStyle = BorderStyle.None;
       }
@@ -2217,7 +2221,7 @@ namespace ExtDeskNet
 
       Datagridunit.datagridview.ReadOnly = true;
 
-      if (context.global.ApplID == ExtCore_Enum_Appl.Trace)
+      if (context.global.ApplID == (int)ExtCore_Enum_ApplId.Appl_Trace)
       {
         Datagridunit.ReadOnly = false;
       }
@@ -2353,7 +2357,7 @@ namespace ExtDeskNet
 
       //
 
-      if (context.global.ApplMode == ExtCore_Enum_Mode.Poll)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.Poll)
       {
         PanelEdit.BackColor = globalDesk.BackColor;
       }
@@ -2366,7 +2370,7 @@ namespace ExtDeskNet
 
       SetPanelEnableState_System();
 
-      if (context.global.ApplMode == ExtCore_Enum_Mode.Poll)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.Poll)
       {
         BorderStyle = BorderStyle.None;
       }

@@ -1,11 +1,11 @@
 namespace ExtDeskNet
 {
 	/// <summary>
-	/// Fill is 0, so it is the value of an unset field.
+	/// Solid is 0, so it is the value of an unset field.
 	/// </summary>
 	public enum ExtDesk_GroupBox_FillType
 	{
-		Fill,
+		Solid,
 		LinearGradient
 	}
 }

@@ -14,6 +14,10 @@ namespace ExtDeskNet;
 /// </summary>
 public class ExtDesk_GroupPanel : ExtDesk_GroupBox
 {
+		// ------- fields ------
+
+		public ExtDesk_ToolStripMenuItem menuitemProperties;
+
     public System.Drawing.Bitmap bitmap
     {get; set;} = null;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCore.Data;
 
 /// <summary>
 /// Summary description for ExtDesk_IntegerBox.

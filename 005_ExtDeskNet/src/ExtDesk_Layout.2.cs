@@ -616,17 +616,17 @@ namespace ExtDeskNet
                               if (dobj != null) {
                               dobj.Modified = true;
                               var dStr = (ExtCore_DescString)dobj;
-                              // Only the USA_Full style converts the displayed text to the stored
-                              // form; the Paragraph and Unknown styles store the text as typed.
+                              // Only the USA style converts the displayed text to the stored
+                              // form; the Text and GreatBritain styles store the text as typed.
                               // Any other style throws.
                               switch ((ExtCore_Enum_PhoneNumberStyle)ctlPhoneBox.PhoneNumberStyle) {
-                              case ExtCore_Enum_PhoneNumberStyle.USA_Full:
+                              case ExtCore_Enum_PhoneNumberStyle.USA:
                                   dStr.Text = ExtCore_Phone.GetStoredFromDisplay_USA(context, ctlPhoneBox.Text);
                                   break;
-                              case ExtCore_Enum_PhoneNumberStyle.Paragraph:
+                              case ExtCore_Enum_PhoneNumberStyle.Text:
                                   dStr.Text = ctlPhoneBox.Text;
                                   break;
-                              case ExtCore_Enum_PhoneNumberStyle.Unknown:
+                              case ExtCore_Enum_PhoneNumberStyle.GreatBritain:
                                   dStr.Text = ctlPhoneBox.Text;
                                   break;
                          

@@ -931,7 +931,7 @@ namespace ExtDeskNet
       // intMaxLength stays 0 when descobj is null; otherwise GetDataAsString fills it through the
       // ref argument.
       var intMaxLength = 0;
-      if (descobj != null) descobj.GetDataAsString(ref intMaxLength);
+      if (descobj != null) descobj.GetDataAsString(out intMaxLength);
 
       var ctlMaskedTextBox = CreateMaskedTextBox(strLabel, intWidth, intMaxLength, flgNewL);
       ctlMaskedTextBox.Dobj = descobj;

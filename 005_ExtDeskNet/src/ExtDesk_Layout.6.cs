@@ -4,7 +4,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ExtCore;
-using ExtCore.Data;
 using ExtDeskNet;
 
 namespace ExtDeskNet {

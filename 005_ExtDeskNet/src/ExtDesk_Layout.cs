@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using ExtCore;
-using Syncfusion.Windows.Forms.Tools;
 
 namespace ExtDeskNet
    {
@@ -206,8 +205,8 @@ namespace ExtDeskNet
          {
          ExtCore_DescObj      DescObj;
          string               String;
-         // One offset is shared by every GetDataAsString call in this pass and passed by ref, so
-         // any change a call makes to it carries on to later controls in the same walk.
+         // One variable receives the length from every GetDataAsString call in this pass; each
+         // call overwrites it.
          int                  intOffset  = 0;
 
          foreach (System.Windows.Forms.Control control in controlcollection)
@@ -274,7 +273,7 @@ namespace ExtDeskNet
                      {
                      if (DescObj.BindDisplay)
                         {
-                        String = DescObj.GetDataAsString(ref intOffset);
+                        String = DescObj.GetDataAsString(out intOffset);
                         // Trailing spaces are trimmed so a blank fixed-width field counts as empty
                         // and the length checks below see only the digits.
                         String = String.TrimEnd();
@@ -309,7 +308,7 @@ namespace ExtDeskNet
                               {
                               switch (PhoneBox.PhoneNumberStyle)
                                  {
-                                 case (int)ExtCore_Enum_PhoneNumberStyle.US_ANSI_346:
+                                 case (int)ExtCore_Enum_PhoneNumberStyle.USA:
 
                                     // The value must already be in nnn-nnn-nnnn form, with dashes
                                     // at index 3 and 7, before it is reformatted. The value is
@@ -334,13 +333,13 @@ namespace ExtDeskNet
 
                                     break;
 
-                                 case (int)ExtCore_Enum_PhoneNumberStyle.US_EAN_13:
+                                 case (int)ExtCore_Enum_PhoneNumberStyle.GreatBritain:
 
                                     PhoneBox.Text = String;
 
                                     break;
 
-                                 case (int)ExtCore_Enum_PhoneNumberStyle.US_UPC_A_12:
+                                 case (int)ExtCore_Enum_PhoneNumberStyle.Text:
 
                                     PhoneBox.Text = String;
 
@@ -378,7 +377,7 @@ namespace ExtDeskNet
                            try
                               {
                               TextBox.Extension.SkipEventProcessing = true;
-                              TextBox.Text = DescObj.GetDataAsString(ref intOffset);
+                              TextBox.Text = DescObj.GetDataAsString(out intOffset);
                               }
                            finally
                               {
@@ -409,7 +408,7 @@ namespace ExtDeskNet
                         try
                            {
                            MaskedTextBox.Extension.SkipEventProcessing = true;
-                           MaskedTextBox.Text = DescObj.GetDataAsString(ref intOffset);
+                           MaskedTextBox.Text = DescObj.GetDataAsString(out intOffset);
                            }
                         finally
                            {
@@ -435,7 +434,7 @@ namespace ExtDeskNet
                      try
                         {
                         RichTextBox.Extension.SkipEventProcessing = true;
-                        RichTextBox.Text = DescObj.GetDataAsString(ref intOffset);
+                        RichTextBox.Text = DescObj.GetDataAsString(out intOffset);
                         }
                      finally
                         {

@@ -286,7 +286,19 @@ namespace ExtDeskNet
    // The buffer holds one 4-byte int per column, which is the layout LVM_GETCOLUMNORDERARRAY fills
    // in.
    IntPtr p = Marshal.AllocHGlobal(4 * Columns.Count);
-   IntPtr r = ExtDesk_DLL_User32.SendMessage(Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(Columns.Count), p);
+   IntPtr r;
+   try
+      {
+      r = ExtDesk_DLL_User32.SendMessage(Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(Columns.Count), p);
+      }
+   catch (Exception exception) when (exception is DllNotFoundException || exception is EntryPointNotFoundException)
+      {
+      // Without user32 the order comes from the columns' own DisplayIndex.
+      Marshal.FreeHGlobal(p);
+      int[] arrayOrder = new int[Columns.Count];
+      for (int i = 0; i < Columns.Count; i++) arrayOrder[Columns[i].DisplayIndex] = i;
+      return arrayOrder;
+      }
 
       // A zero result means the message failed; null lets the caller skip layout instead of
       // reading an unfilled buffer.

@@ -110,7 +110,7 @@ namespace ExtDeskNet {
               });
             // CancelError stops the whole run. Other results fall through and are counted as
             // skipped when flgDeleted is still false.
-            if(sqlresult==SqlResult.CancelError)
+            if(sqlresult==SqlResult.Cancel)
               break;
             if(flgDeleted==false)
               intSkipped++;

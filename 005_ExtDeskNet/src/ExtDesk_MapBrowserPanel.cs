@@ -1,4 +1,3 @@
-using ExtCore.Data;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 

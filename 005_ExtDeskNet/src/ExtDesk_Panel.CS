@@ -10,7 +10,6 @@ namespace ExtDeskNet
 	using System.Windows.Forms.DataVisualization.Charting;
 	using System.Xml;
 	using ExtCore;
-	using ExtCoreExtension;
 
 /// <summary>Custom panel control which permits layout data in XML format.  This type of control can be embedded in any form, or in other panels.  It is often used when the form itself is being configured as a dialog box, or when the form itself is an mdi form, which uses a "tabbed board" as the layout container.  The "tabbed board" proved to be a relatively simple way to build a user interface, but it has its limitations when it comes to size and design.</summary>
 public partial class ExtDesk_Panel : Panel
@@ -360,7 +359,7 @@ public partial class ExtDesk_Panel : Panel
 				this.context.global.sqldatabasePrimary.BeginAuditTran(ref sqlconn, 0, 0, strComment);
 				this.context.global.sqldatabasePrimary.CommitAuditTran(ref sqlconn);
 
-				return SqlResult.Success_Normal;
+				return SqlResult.OK;
 			}
 		);
 	}
@@ -1470,7 +1469,7 @@ public partial class ExtDesk_Panel : Panel
 
 		while (true)
 		{
-			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.SqlServer, SqlConnectionUsage.Bulk, true, note, false);
+			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, true, note, false);
 
 			if (sqlconn == null)
 			{
@@ -1505,7 +1504,7 @@ public partial class ExtDesk_Panel : Panel
 
 		while (true)
 		{
-			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.SqlServer, SqlConnectionUsage.Bulk, true, null, false);
+			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, true, null, false);
 
 			if (sqlconn == null)
 			{
@@ -1531,7 +1530,7 @@ public partial class ExtDesk_Panel : Panel
 
 		while (true)
 		{
-			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.SqlServer, SqlConnectionUsage.Interactive, true, null, false);
+			sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, true, null, false);
 
 			if (sqlconn == null)
 			{
@@ -1567,7 +1566,7 @@ public partial class ExtDesk_Panel : Panel
 
 		if (sqlconn == null)
 		{
-			return SqlResult.Failure_Wait_Action;
+			return SqlResult.Fail;
 		}
 
 		try
@@ -1593,7 +1592,7 @@ public partial class ExtDesk_Panel : Panel
 
 		if (sqlconn == null)
 		{
-			return SqlResult.Failure_Wait_Action;
+			return SqlResult.Fail;
 		}
 
 		try
@@ -2208,8 +2207,8 @@ public partial class ExtDesk_Panel : Panel
 	{
 		if (context.global.ExperimentalColors == true
 		|| context.global.ApplMode == 44192
-		|| context.global.UserId == User.Jim
-		|| context.global.UserId == User.James)
+		|| context.global.UserId == (int)ExtCore_UserId.Jim
+		|| context.global.UserId == (int)ExtCore_UserId.James)
 		{
 			this.Splitter_Panel = new ExtDesk_Splitter(this.context, true);
 		}

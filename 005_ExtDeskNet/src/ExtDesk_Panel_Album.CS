@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCore.Data;
 using System.Windows.Forms;
 
 namespace ExtDeskNet

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows;
 using System.Data;
 using System.Drawing.Printing;
 using System.Linq;
@@ -1505,7 +1504,7 @@ namespace ExtDeskNet {
 						} else {
 							sqltable.CommitAuditTran( sqlconn, sqltable.TableId, sqltable.descintegerIdentity.Data, strDescription );
 						}
-						return ( SqlResult.Success );
+						return ( SqlResult.OK );
 					} ) == ( SqlResult.DeadlockDetection ) ) {
 						CancelSelectedDuringRecovery = true;
 						return;
@@ -1530,7 +1529,7 @@ namespace ExtDeskNet {
 						Update_Main(sqlconn);
 						Update_After(sqlconn);
 						sqltable.CommitAuditTran( sqlconn, 0, 0, null );
-						return ( SqlResult.Success );
+						return ( SqlResult.OK );
 					} ) == ( SqlResult.DeadlockDetection ) ) {
 						CancelSelectedDuringRecovery = true;
 						return;

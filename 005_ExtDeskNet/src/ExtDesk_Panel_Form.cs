@@ -66,7 +66,7 @@ public bool PreferencesLoaded { get; set; } // 4/12/22
 public bool PreferenceSaveNeeded { get; set; } // 6/8/24
 
 // 5/30/25 - Changed FormStartPosition to ExtCore_Enum_FormStartPosition
-public ExtCore.ExtCore_Enum_FormStartPosition StartPosition_Core { get { return StartPosition; } set { StartPosition = value; } }
+public ExtCore.ExtCore_Enum_FormStartPosition StartPosition_Core { get { return (ExtCore.ExtCore_Enum_FormStartPosition)StartPosition; } set { StartPosition = (FormStartPosition)value; } }
 private FormStartPosition _StartPosition = FormStartPosition.CenterParent;
 public FormStartPosition StartPosition { get { return _StartPosition; } set { _StartPosition = value; } }
 
@@ -950,7 +950,7 @@ public override ExtDesk_Form GetForm()
     {
     formContainer.Height += 2*Top;
     }
-  AnchorAllSides();
+  this.AnchorAllSides();
 
   formContainer.Text = Text;
 
@@ -1491,7 +1491,7 @@ public override DialogResult LaunchAsModalDialog(bool flgShowInTaskBar)
 // 11/26/24 - Added Core version
 public ExtCore.ExtCore_DialogResult LaunchAsModalDialog_Core()
   {
-  return LaunchAsModalDialog();
+  return (ExtCore.ExtCore_DialogResult)LaunchAsModalDialog();
   } // end LaunchAsModalDialog_Core
 
 public override void LaunchAsModelessDialog()

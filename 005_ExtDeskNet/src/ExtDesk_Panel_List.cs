@@ -6,6 +6,9 @@ namespace ExtDeskNet
     /// dashboards</para></summary>
     public abstract class ExtDesk_Panel_List : ExtDesk_Panel_Form
     {
+        /// <summary>Source file named in the exceptions this class throws</summary>
+        private const string THIS_FILE = "ExtDesk_Panel_List.cs";
+
         /// <summary>Serialization key for the dashboard favorite id</summary>
         private const string SerializationName_DashboardFavoriteId = "_QD156540";
 
@@ -1091,8 +1094,8 @@ namespace ExtDeskNet
         {
             // Both values are read before the rest of the panel is restored, so that Prepare sees
             // the saved favorite and format.
-            DashboardFavoriteId = xmlelementProperties.GetChildInteger(SerializationName_DashboardFavoriteId);
-            FormatHeaderId = xmlelementProperties.GetChildInteger(SerializationName_FormatHeaderId);
+            DashboardFavoriteId = xmlelementProperties.GetChildInteger(SerializationName_DashboardFavoriteId, DashboardFavoriteId);
+            FormatHeaderId = xmlelementProperties.GetChildInteger(SerializationName_FormatHeaderId, FormatHeaderId);
         }
 
         /// <summary>During testing, if data entered improperly into required controls, this results

@@ -277,7 +277,7 @@ namespace ExtDeskNet
                 }
             }
 
-            stripmenuitems = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtCore_MenuId.AxisToolMoreSpecify);
+            stripmenuitems = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtDesk_Group.MetricItems);
 
             // At least one series must be shown, so the first metric is checked when nothing else
             // is.
@@ -578,7 +578,7 @@ namespace ExtDeskNet
             sqlmetricperiodgroup.MetricPeriodGroupId.Data = sqlmetricperiodgroup.NextMetricPeriodGroupId;
             sqlmetricperiodgroup.NextMetricPeriodGroupId++;
             sqlmetricperiodgroup.Type.Data = (int)ExtCore_Enum_PeriodSpecType.Single;
-            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_PeriodSpec.YearToDateLastYear;
+            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_DateFilter.YTDLastYear;
             sqlmetricperiodgroup.Sequence.Data = 0;
             sqlmetricperiodgroup.CreateDataRow();
         }
@@ -590,7 +590,7 @@ namespace ExtDeskNet
             sqlmetricperiodgroup.MetricPeriodGroupId.Data = sqlmetricperiodgroup.NextMetricPeriodGroupId;
             sqlmetricperiodgroup.NextMetricPeriodGroupId++;
             sqlmetricperiodgroup.Type.Data = (int)ExtCore_Enum_PeriodSpecType.Group;
-            sqlmetricperiodgroup.GroupType.Data = (int)ExtCore_Enum_Metric_GroupType.YearToDateEndDate;
+            sqlmetricperiodgroup.GroupType.Data = (int)ExtCore_Enum_Metric_GroupType.YTDs;
             sqlmetricperiodgroup.YearBase.Data = intYearBase;
             sqlmetricperiodgroup.YearLimit.Data = intYearLimit;
             sqlmetricperiodgroup.Descending.Data = flgDescending;
@@ -605,7 +605,7 @@ namespace ExtDeskNet
             sqlmetricperiodgroup.MetricPeriodGroupId.Data = sqlmetricperiodgroup.NextMetricPeriodGroupId;
             sqlmetricperiodgroup.NextMetricPeriodGroupId++;
             sqlmetricperiodgroup.Type.Data = (int)ExtCore_Enum_PeriodSpecType.Single;
-            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_PeriodSpec.YearToDateThisYear;
+            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_DateFilter.YTD;
             sqlmetricperiodgroup.Sequence.Data = 0;
             sqlmetricperiodgroup.CreateDataRow();
         }
@@ -617,7 +617,7 @@ namespace ExtDeskNet
             sqlmetricperiodgroup.MetricPeriodGroupId.Data = sqlmetricperiodgroup.NextMetricPeriodGroupId;
             sqlmetricperiodgroup.NextMetricPeriodGroupId++;
             sqlmetricperiodgroup.Type.Data = (int)ExtCore_Enum_PeriodSpecType.Single;
-            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_PeriodSpec.YearToDateTwoYearsAgo;
+            sqlmetricperiodgroup.SingleType.Data = (int)ExtCore_Enum_DateFilter.YTDTwoYearsAgo;
             sqlmetricperiodgroup.Sequence.Data = 0;
             sqlmetricperiodgroup.CreateDataRow();
         }
@@ -945,7 +945,7 @@ namespace ExtDeskNet
                 {
                     case ExtCore_Enum_PeriodSpecType.Single:
 
-                        if (sqlmetricperiodgroup.SingleType.Data == (int)ExtCore_Enum_PeriodSpec.Custom)
+                        if (sqlmetricperiodgroup.SingleType.Data == (int)ExtCore_Enum_DateFilter.Custom)
                         {
                             DefinePeriodDetail(sqlmetricperiodgroup.Description.Text, sqlmetricperiodgroup.DateBase.Data, sqlmetricperiodgroup.DateLimit.Data, 0, 0, 0);
                         }
@@ -984,7 +984,7 @@ namespace ExtDeskNet
                                 GeneratePeriodDetail_Months_Years();
                                 break;
 
-                            case ExtCore_Enum_Metric_GroupType.YearToDateEndDate:
+                            case ExtCore_Enum_Metric_GroupType.YTDs:
 
                                 GeneratePeriodDetail_YTDs();
                                 break;
@@ -1733,7 +1733,7 @@ namespace ExtDeskNet
                 drow["CL021146"] = descobjCol;
                 drow["CL043655"] = descobjCol.Name;
                 drow["CL010913"] = descobjCol.GetQualifiedDisplayLabel();          // heading
-                drow["CL043652"] = ExtCore_FormatColumnType.Format;         // type
+                drow["CL043652"] = ExtCore_FormatColumnType.Column;         // type
 
                 if (descobjCol.SupportsUserFilter)
                 {
@@ -3052,7 +3052,7 @@ namespace ExtDeskNet
                 }
                 else if (descobjColFromMetric is ExtCore_DescInteger)
                 {
-                    descinteger = sqlmetricinfo.CreateDescInteger(sqlmetriccolumn.ColumnId.Data, strSqlColumn, null, sqlmetriccolumn.Heading.Text, null);
+                    descinteger = sqlmetricinfo.CreateDescInteger(sqlmetriccolumn.ColumnId.Data, strSqlColumn, null, sqlmetriccolumn.Heading.Text, (ExtCore_Delegate_GetDerivation)null);
                     descinteger.AdditionalInstanceId = sqlmetriccolumn.AdditionalInstanceId.Data;
 
                     descinteger.VisibleInChart = sqlmetriccolumn.VisibleInChart.Data;
@@ -3411,7 +3411,7 @@ namespace ExtDeskNet
             ExtDesk_ToolStripMenuItem[] rgstripmenuitemSeries;
             ExtDesk_ToolStripMenuItem stripmenuitemSeries;
 
-            rgstripmenuitemSeries = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtCore_MenuId.AxisToolMoreSpecify);
+            rgstripmenuitemSeries = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtDesk_Group.MetricItems);
 
             for (int intSeries = 0; intSeries < rgstripmenuitemSeries.Length; intSeries++)
             {
@@ -3573,7 +3573,7 @@ namespace ExtDeskNet
                 MetricSelectionSettings.Clear();
             }
 
-            foreach (ExtDesk_ToolStripMenuItem stripmenuitemSeries in CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtCore_MenuId.AxisToolMoreSpecify))
+            foreach (ExtDesk_ToolStripMenuItem stripmenuitemSeries in CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtDesk_Group.MetricItems))
             {
                 tuple = new ExtCore_Tuple(context, stripmenuitemSeries.Text, stripmenuitemSeries.Checked);
                 MetricSelectionSettings.Add(tuple);

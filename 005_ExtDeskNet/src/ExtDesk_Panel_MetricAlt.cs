@@ -337,7 +337,7 @@ namespace ExtDeskNet
 
 			// The menu items are fetched after all series are added so that their indexes line up
 			// with MetricDescriptorList.
-			ExtDesk_ToolStripMenuItem[] seriesmenuitem = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtCore_Enum.ToolStrip.Broad_Menu);
+			ExtDesk_ToolStripMenuItem[] seriesmenuitem = CompactChart.ctlSeries.GetDropDownMenuItems((int)ExtDesk_Group.MetricItems);
 			for (int ii = 0; ii < MetricDescriptorList.Count; ii++)
 			{
 				descobjValue = (ExtCore_DescObj)MetricDescriptorList[ii];
@@ -540,7 +540,7 @@ namespace ExtDeskNet
 				bool flgVisible, int intChartGroup)
 		{
 			sqlmetriccolumn.SqlInitialize();
-			sqlmetriccolumn.MetricType.Data = (int)ExtCore_Enum.Metric_ColumnType.Desc_Decimal;
+			sqlmetriccolumn.MetricType.Data = (int)ExtCore_Enum_MetricsColType.Column_Primary;
 			sqlmetriccolumn.ColumnId.Data = descdecimal.ColumnId;
 			sqlmetriccolumn.ChartGroup.Data = intChartGroup;
 			sqlmetriccolumn.AdditionalInstanceId.Data = descdecimal.AdditionalInstanceId;
@@ -704,7 +704,7 @@ namespace ExtDeskNet
 				bool flgVisible, int intChartGroup)
 		{
 			sqlmetriccolumn.SqlInitialize();
-			sqlmetriccolumn.MetricType.Data = (int)ExtCore_Enum.Metric_ColumnType.Desc_Decimal;
+			sqlmetriccolumn.MetricType.Data = (int)ExtCore_Enum_MetricsColType.Column_Primary;
 			sqlmetriccolumn.ColumnId.Data = descinteger.ColumnId;
 			sqlmetriccolumn.ChartGroup.Data = intChartGroup;
 			sqlmetriccolumn.AdditionalInstanceId.Data = descinteger.AdditionalInstanceId;
@@ -878,7 +878,7 @@ namespace ExtDeskNet
 			// in one session get distinct ids.
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
 					= (int)ExtCore_Enum_Metric_GroupType.Months_Years;
 			sqlmetricperiodgroup.YearBase.Data = intYearBase;
@@ -916,9 +916,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
-					= (int)ExtCore_Enum_Metric_GroupType.Quarters_Year;
+					= (int)ExtCore_Enum_Metric_GroupType.Quarters_Years;
 			sqlmetricperiodgroup.YearBase.Data = intYearBase;
 			sqlmetricperiodgroup.YearLimit.Data = intYearLimit;
 			sqlmetricperiodgroup.Descending.Data = flgDescending;
@@ -957,9 +957,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
-					= (int)ExtCore_Enum_Metric_GroupType.SingleYears;
+					= (int)ExtCore_Enum_Metric_GroupType.Years;
 			sqlmetricperiodgroup.Description.Text = strDescription;
 			sqlmetricperiodgroup.YearBase.Data = intYearBase;
 			sqlmetricperiodgroup.YearLimit.Data = intYearLimit;
@@ -996,7 +996,7 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
 					= (int)ExtCore_Enum_Metric_GroupType.Years_Months;
 			sqlmetricperiodgroup.YearBase.Data = intYearBase;
@@ -1034,9 +1034,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
-					= (int)ExtCore_Enum_Metric_GroupType.Years_Quarter;
+					= (int)ExtCore_Enum_Metric_GroupType.Years_Quarters;
 			sqlmetricperiodgroup.YearBase.Data = intYearBase;
 			sqlmetricperiodgroup.YearLimit.Data = intYearLimit;
 			sqlmetricperiodgroup.Descending.Data = flgDescending;
@@ -1064,9 +1064,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Single;
+					= (int)ExtCore_Enum_PeriodSpecType.Single;
 			sqlmetricperiodgroup.SingleType.Data
-					= (int)ExtCore_Enum.Global_MetricDateType.YTD_LastYear;
+					= (int)ExtCore_Enum_DateFilter.YTDLastYear;
 			sqlmetricperiodgroup.Sequence.Data = 0;
 
 			sqlmetricperiodgroup.CreateDataRow();
@@ -1102,7 +1102,7 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Category;
+					= (int)ExtCore_Enum_PeriodSpecType.Group;
 			sqlmetricperiodgroup.GroupType.Data
 					= (int)ExtCore_Enum_Metric_GroupType.YTDs;
 			sqlmetricperiodgroup.Description.Text = strDescription;
@@ -1133,9 +1133,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Single;
+					= (int)ExtCore_Enum_PeriodSpecType.Single;
 			sqlmetricperiodgroup.SingleType.Data
-					= (int)ExtCore_Enum.Global_MetricDateType.YTD_ThisYear;
+					= (int)ExtCore_Enum_DateFilter.YTD;
 			sqlmetricperiodgroup.Sequence.Data = 0;
 
 			sqlmetricperiodgroup.CreateDataRow();
@@ -1160,9 +1160,9 @@ namespace ExtDeskNet
 					= sqlmetricperiodgroup.NextMetricPeriodGroupId;
 			sqlmetricperiodgroup.NextMetricPeriodGroupId++;
 			sqlmetricperiodgroup.Type.Data
-					= (int)ExtCore_Enum.Metric_PeriodGroupType.Single;
+					= (int)ExtCore_Enum_PeriodSpecType.Single;
 			sqlmetricperiodgroup.SingleType.Data
-					= (int)ExtCore_Enum.Global_MetricDateType.YTD_TwoYearsAgo;
+					= (int)ExtCore_Enum_DateFilter.YTDTwoYearsAgo;
 			sqlmetricperiodgroup.Sequence.Data = 0;
 
 			sqlmetricperiodgroup.CreateDataRow();
@@ -1566,13 +1566,13 @@ namespace ExtDeskNet
 					sqlmetricperiodgroup.GetData(ii);
 					switch (sqlmetricperiodgroup.Type.Data)
 					{
-						case (int)ExtCore_Enum.Metric_PeriodGroupType.Single:				// a category with a single column displayed
+						case (int)ExtCore_Enum_PeriodSpecType.Single:				// a category with a single column displayed
 						{
 							if (sqlmetricperiodgroup.SingleType.Data
-									== (int)ExtCore_Enum.Global_MetricDateType.ArbitraryDates)
+									== (int)ExtCore_Enum_DateFilter.Custom)
 							{
 								DefinePeriodDetail(sqlmetricperiodgroup.Description.Text,
-									(int)ExtCore_Enum.DateRange_CategoryType.Arbitrary,
+									(int)ExtCore_Enum_PeriodType.Custom,
 									sqlmetricperiodgroup.DateBase.Data, sqlmetricperiodgroup.DateLimit.Data,
 									0, 0, 0);
 							}
@@ -1583,7 +1583,7 @@ namespace ExtDeskNet
 							}
 							break;
 						}
-						case (int)ExtCore_Enum.Metric_PeriodGroupType.Category:			// a category to be shown with only a single period being displayed
+						case (int)ExtCore_Enum_PeriodSpecType.Group:			// a category to be shown with only a single period being displayed
 						{
 							// Descending is only ever switched on here, never off. Once one group
 							// is descending, the order stays descending for later groups.
@@ -1593,7 +1593,7 @@ namespace ExtDeskNet
 							}
 							switch ((ExtCore_Enum_Metric_GroupType)sqlmetricperiodgroup.GroupType.Data)
 							{
-								case ExtCore_Enum_Metric_GroupType.SingleYears:				// years displayed with each row individually
+								case ExtCore_Enum_Metric_GroupType.Years:				// years displayed with each row individually
 								{
 									GeneratePeriodDetail_Years();
 									break;
@@ -1603,12 +1603,12 @@ namespace ExtDeskNet
 									GeneratePeriodDetail_Years_Months();
 									break;
 								}
-								case ExtCore_Enum_Metric_GroupType.Years_Quarter:
+								case ExtCore_Enum_Metric_GroupType.Years_Quarters:
 								{
 									GeneratePeriodDetail_Years_Quarters();
 									break;
 								}
-								case ExtCore_Enum_Metric_GroupType.Quarters_Year:
+								case ExtCore_Enum_Metric_GroupType.Quarters_Years:
 								{
 									GeneratePeriodDetail_Quarters_Years();
 									break;
@@ -1675,13 +1675,13 @@ namespace ExtDeskNet
 
 			switch (sqlmetricperiodgroup.Type.Data)
 			{
-				case (int)ExtCore_Enum.Metric_PeriodGroupType.Single:					// a category with a single column displayed
+				case (int)ExtCore_Enum_PeriodSpecType.Single:					// a category with a single column displayed
 				{
 					if (sqlmetricperiodgroup.SingleType.Data
-							== (int)ExtCore_Enum.Global_MetricDateType.ArbitraryDates)
+							== (int)ExtCore_Enum_DateFilter.Custom)
 					{
 						DefinePeriodDetail(sqlmetricperiodgroup.Description.Text,
-								(int)ExtCore_Enum.DateRange_CategoryType.Arbitrary,
+								(int)ExtCore_Enum_PeriodType.Custom,
 								sqlmetricperiodgroup.DateBase.Data, sqlmetricperiodgroup.DateLimit.Data,
 								0, 0, 0);
 					}
@@ -1692,7 +1692,7 @@ namespace ExtDeskNet
 					}
 					break;
 				}
-				case (int)ExtCore_Enum.Metric_PeriodGroupType.Category:					// a category to be shown with only a single period being displayed
+				case (int)ExtCore_Enum_PeriodSpecType.Group:					// a category to be shown with only a single period being displayed
 				{
 					if (sqlmetricperiodgroup.Descending.Data == true)
 					{
@@ -1700,7 +1700,7 @@ namespace ExtDeskNet
 					}
 					switch ((ExtCore_Enum_Metric_GroupType)sqlmetricperiodgroup.GroupType.Data)
 					{
-						case ExtCore_Enum_Metric_GroupType.SingleYears:						// years displayed with each row individually
+						case ExtCore_Enum_Metric_GroupType.Years:						// years displayed with each row individually
 						{
 							GeneratePeriodDetail_Years(intYearBase, intYearLimit);
 							break;
@@ -1710,12 +1710,12 @@ namespace ExtDeskNet
 							GeneratePeriodDetail_Years_Months();
 							break;
 						}
-						case ExtCore_Enum_Metric_GroupType.Years_Quarter:
+						case ExtCore_Enum_Metric_GroupType.Years_Quarters:
 						{
 							GeneratePeriodDetail_Years_Quarters();
 							break;
 						}
-						case ExtCore_Enum_Metric_GroupType.Quarters_Year:
+						case ExtCore_Enum_Metric_GroupType.Quarters_Years:
 						{
 							GeneratePeriodDetail_Quarters_Years();
 							break;
@@ -1756,7 +1756,7 @@ namespace ExtDeskNet
 			DateTime dtBase = new DateTime(intYear, intMonth, 1);
 			DateTime dtLimit = new DateTime(intYear, intMonth,
 					DateTime.DaysInMonth(intYear, intMonth));
-			DefinePeriodDetail(strLabel, (int)ExtCore_Enum.DateRange_CategoryType.Month,
+			DefinePeriodDetail(strLabel, (int)ExtCore_Enum_PeriodType.Month,
 					dtBase, dtLimit, intYear, intMonth, 0);
 		}
 
@@ -1821,7 +1821,7 @@ namespace ExtDeskNet
 			DateTime dtBase = new DateTime(intYear, intMonth1, 1);
 			DateTime dtLimit = new DateTime(intYear, intMonth3,
 					DateTime.DaysInMonth(intYear, intMonth3));
-			DefinePeriodDetail(strLabel, (int)ExtCore_Enum.DateRange_CategoryType.Quarter,
+			DefinePeriodDetail(strLabel, (int)ExtCore_Enum_PeriodType.Quarter,
 					dtBase, dtLimit, intYear, 0, intQuarter);
 		}
 
@@ -1908,7 +1908,7 @@ namespace ExtDeskNet
 			if (StripSplitButton_Periods == null)
 			{
 				if (Panelpallette.CalendarOrFiscal ==
-						ExtCore_Enum.DateRange_CalendarOrFiscal.Fiscal)
+						ExtCore_Enum_CalendarOrFiscal.Fiscal)
 				{
 					this.context.global.GetFiscalYearDates(
 							intYear, out dtBase, out dtLimit);
@@ -1925,7 +1925,7 @@ namespace ExtDeskNet
 				dtLimit = new DateTime(intYear, 12, DateTime.DaysInMonth(intYear, 12));
 			}
 
-			DefinePeriodDetail(strLabel, (int)ExtCore_Enum.DateRange_CategoryType.Year,
+			DefinePeriodDetail(strLabel, (int)ExtCore_Enum_PeriodType.Year,
 					dtBase, dtLimit, intYear, 0, 0);
 		}
 
@@ -2100,7 +2100,7 @@ namespace ExtDeskNet
 			strLabel = "YTD " + intYear.ToString();
 
 			if (Panelpallette.CalendarOrFiscal ==
-					ExtCore_Enum.DateRange_CalendarOrFiscal.Fiscal)
+					ExtCore_Enum_CalendarOrFiscal.Fiscal)
 			{
 				int intFiscal = intYear;
 				this.context.global.GetFiscalYearDates(intFiscal, out dtBase, out dtLimit);
@@ -2142,7 +2142,7 @@ namespace ExtDeskNet
 				}				
 			}
 
-			DefinePeriodDetail(strLabel, (int)ExtCore_Enum.DateRange_CategoryType.YTD,
+			DefinePeriodDetail(strLabel, (int)ExtCore_Enum_PeriodType.YearToDate,
 					dtBase, dtLimit, intYear, 0, 0);
 		}
 
@@ -2744,7 +2744,7 @@ namespace ExtDeskNet
 						= inputdescriptor.GetQualifiedDisplayLabel();
 
 				datarow["CL043652"]
-						= ExtCore_FormatColumnType.Decimal;
+						= ExtCore_FormatColumnType.Column;
 
 				if (inputdescriptor.SupportsUserFilter == true)
 				{
@@ -4107,7 +4107,7 @@ namespace ExtDeskNet
 
 						ExtCore_DescInteger descinteger = sqlmetricinfo.CreateDescInteger(
 								sqlmetriccolumn.ColumnId.Data, strName, null,
-								sqlmetriccolumn.Heading.Text, null);
+								sqlmetriccolumn.Heading.Text, (ExtCore_Delegate_GetDerivation)null);
 						descinteger.AdditionalInstanceId = sqlmetriccolumn.AdditionalInstanceId.Data;
 						descobjSource.WhereSnapshot = sqlmetriccolumn.WhereSnapshot.Data;
 						descobjSource.WhereLicenseLengthSelection
@@ -4531,7 +4531,7 @@ namespace ExtDeskNet
 			// The stored header is re-read first. If another session deleted it, the user is told
 			// to use Save As and nothing is written.
 			if (sqltable.SqlReadConditional(null, sqlmetricheader.MetricHeaderId.Data)
-					!= ExtCore_Enum.SqlReadResult.RowLoaded)
+					!= (int)SqlResult.OK)
 			{
 				ExtDesk_Util.DisplayError(this, "Metric configuration \"" +
 						sqlmetricheader.Name.Text +
@@ -4634,7 +4634,7 @@ namespace ExtDeskNet
 
 			foreach (ExtDesk_ToolStripMenuItem menuitemSeries
 					in CompactChart.ctlSeries.GetDropDownMenuItems(
-					(int)ExtCore_Enum.ToolStrip.Broad_Menu))
+					(int)ExtDesk_Group.MetricItems))
 			{
 				ExtCore_Tuple tuple = new ExtCore_Tuple(context,
 						menuitemSeries.Text, menuitemSeries.Checked);

@@ -61,7 +61,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case ExtCore_Enum_PhoneNumberStyle.None:
+                case ExtCore_Enum_PhoneNumberStyle.Text:
                     {
                         tmp = ExtCore_String.AppendToLength(context, Text, 14);
                         break;
@@ -205,7 +205,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                     // Free-text style takes the clipboard text as it is, trimmed at the end.
                     data = clipstring;
                     break;
@@ -310,7 +310,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case ExtCore_Enum_PhoneNumberStyle.None:
+                case ExtCore_Enum_PhoneNumberStyle.Text:
                     {
                         if (SelectionLength != 0)
                         {
@@ -501,7 +501,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case ExtCore_Enum_PhoneNumberStyle.None:
+                case ExtCore_Enum_PhoneNumberStyle.Text:
                     {
                         tmp = "";
                         break;
@@ -540,7 +540,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case ExtCore_Enum_PhoneNumberStyle.None:
+                case ExtCore_Enum_PhoneNumberStyle.Text:
                     {
                         percentsdigits = Text;
                         break;
@@ -596,7 +596,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                     break;
                 default:
                     {
@@ -862,7 +862,7 @@ namespace ExtDeskNet
                             break;
                         }
 
-                    case ExtCore_Enum_PhoneNumberStyle.None:
+                    case ExtCore_Enum_PhoneNumberStyle.Text:
                         {
                             SelectionStart = 0;
                             SelectionLength = Text.Length;
@@ -928,7 +928,7 @@ namespace ExtDeskNet
                         break;
                     }
 
-                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                     break;
                 default:
                     {
@@ -1524,7 +1524,7 @@ namespace ExtDeskNet
                                         break;
                                     }
 
-                                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                                     {
                                         if (SelectionStart > 0)
                                         {
@@ -1586,7 +1586,7 @@ namespace ExtDeskNet
                                         break;
                                     }
 
-                                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                                     {
                                         SelectionStart++;
                                         break;
@@ -1621,7 +1621,7 @@ namespace ExtDeskNet
                                         return (ProcessCmdKey_Delete_GreatBritain());
                                     }
 
-                                case (int)ExtCore_Enum_PhoneNumberStyle.None:
+                                case (int)ExtCore_Enum_PhoneNumberStyle.Text:
                                     {
                                         // Returning false lets the base control run its normal
                                         // Delete for free-text numbers.
@@ -1862,7 +1862,7 @@ namespace ExtDeskNet
 
                 default:
                     {
-                        PhoneNumberStyle = (int)ExtCore_Enum_PhoneNumberStyle.None;
+                        PhoneNumberStyle = (int)ExtCore_Enum_PhoneNumberStyle.Text;
                         break;
                     }
             }

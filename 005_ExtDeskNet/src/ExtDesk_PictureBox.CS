@@ -184,13 +184,13 @@ namespace ExtDeskNet
       filter.AddFilterItem("Bmp Files (*.bmp)", "*.bmp", ".bmp");                   /* 0-based index */
       filter.AddFilterItem("Gif Files (*.gif)", "*.gif", ".gif");                   /* 0-based index */
       filter.AddFilterItem("Jpg Files (*.jpg)", "*.jpg", ".jpg");                   /* 0-based index */
-      filter.AddFilterItem("Image Files (*.png;*.bmp;*.jpg;*.gif)", "*.png;*.bmp;*.jpg;*.gif");  /* 0-based index */
-      filter.AddFilterItem("All files (*.*)", "*.*");                               /* 0-based index */
+      filter.AddFilterItem("Image Files (*.png;*.bmp;*.jpg;*.gif)", "*.png;*.bmp;*.jpg;*.gif", "png");  /* 0-based index */
+      filter.AddFilterItem("All files (*.*)", "*.*", "");                               /* 0-based index */
       filter.SetIndexByExtension(strExtension, 5);                       /* 0-based index */
 
       dialog.SetDialogFilter(filter);
 
-      dialog.InitialDirectory = ExtCore_User.GetRegistry(context, RegistryOption.ExtDeskNet_Directory_PictureBox_SaveImage, Directory.GetCurrentDirectory());
+      dialog.InitialDirectory = ExtCore_User.GetRegistry(context, (int)ExtCore_Enum_Key.Directory_PictureBox_SaveImage, Directory.GetCurrentDirectory());
 
       dialog.FileName = strFileName;
       if (dialog.ShowDialog() != DialogResult.OK)
@@ -203,7 +203,7 @@ namespace ExtDeskNet
 
       strDirectoryNew = Path.GetDirectoryName(strPath);
       if (dialog.InitialDirectory != strDirectoryNew)      /* Update path if changed */
-        ExtCore_User.SetRegistry(context, RegistryOption.ExtDeskNet_Directory_PictureBox_SaveImage, strDirectoryNew);
+        ExtCore_User.SetRegistry(context, (int)ExtCore_Enum_Key.Directory_PictureBox_SaveImage, strDirectoryNew);
 
       if (Path.GetExtension(strPath) == "" && strExtension != "")
         strPath = strPath + strExtension;

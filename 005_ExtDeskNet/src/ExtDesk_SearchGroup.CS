@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ExtCore;
 using System.Data.Common;
-using ExtCore.Data;
 
 namespace ExtDeskNet
 {

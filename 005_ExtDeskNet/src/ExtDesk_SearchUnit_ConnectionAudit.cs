@@ -1,10 +1,5 @@
 using System.Windows.Forms;
 using ExtCore;
-using TrailBlazer.Sql;
-using ExtCore.Data;
-using ExtCore.WinForms;
-using ExtDeskNet.Brushes;
-using ExtDeskNet.Color;
 
 namespace ExtDeskNet
 {
@@ -26,7 +21,7 @@ namespace ExtDeskNet
 			: base(context)
 		{
 			this.sqlconnectionaudit = sqlconnectionaudit;
-			this.SearchPanelTypeId = (int)SearchUnitType.ConnectionAudit;
+			this.SearchPanelTypeId = (int)ExtDesk_SearchUnitClassIds.ConnectionAudit;
 			SetWidth(700);
 		}
 		#endregion
@@ -112,11 +107,11 @@ namespace ExtDeskNet
 			ctlLayout.CloseColumn();
 
 			ctlLayout.OpenColumn();
-			ctlUser = ctlLayout.CreateComboBox("SQL User", 200, (int)ExtCore_ComboBox.OptionSet.WideUp);
+			ctlUser = ctlLayout.CreateComboBox("SQL User", 200, 0);
 
-			ctlClientAddress = ctlLayout.CreateTextBox("IP Address", 200, (int)ExtCore_TextBox.OptionSet.Trim);
+			ctlClientAddress = ctlLayout.CreateTextBox("IP Address", 200, 255);
 
-			ctlApproval = ctlLayout.CreateComboBox("Approval", 200, (int)ExtCore_ComboBox.OptionSet.WideUp);
+			ctlApproval = ctlLayout.CreateComboBox("Approval", 200, 0);
 			ctlLayout.CloseColumn();
 
 

@@ -3,11 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using ExtCore;
-using TrailBlazer.Sql;
-using ExtCore.Data;
-using ExtCore.WinForms;
-using ExtDeskNet.Brushes;
-using ExtDeskNet.Color;
 
 namespace ExtDeskNet
 {
@@ -26,7 +21,7 @@ namespace ExtDeskNet
 			: base(context)
 		{
 			this.sqltable = sqltable;
-			this.SearchPanelTypeId = (int)SearchUnitType.Favorite;
+			this.SearchPanelTypeId = (int)ExtDesk_SearchUnitClassIds.Favorite;
 
 			ShowZoomButton = true;
 
@@ -61,7 +56,7 @@ namespace ExtDeskNet
 			sqltable.WhereAnd(sqlFilter);
 			sqltable.strOrder = sqltable.Name.SqlColName;
 
-			ExtDesk_Compact_LoadTable loadtable = new ExtDesk_Compact_LoadTable(context);
+			ExtDesk_Compact_LoadTable loadtable = new ExtDesk_Compact_LoadTable(context, this);
 			loadtable.Text = "Load favorites";
 			loadtable.sqltable = sqltable;
 			loadtable.LaunchAsModalDialog();
@@ -73,7 +68,7 @@ namespace ExtDeskNet
 			for (i = 0; i < sqltable.dtable.Rows.Count; i++)
             {
 				sqltable.GetData(i);
-				ctlFavorite.AddFull(sqltable.Name.Text, sqltable.FavoriteSearchId.Data);
+				ctlFavorite.AddFull(sqltable.Name.Text, sqltable.FavoriteSearchId.Data, false);
             }
 		}
 		#endregion

@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using ExtCore;
-using TrailBlazer.Sql;
 using System.Drawing;
 using System.Collections.Generic;
-using ExtCore.WinForms;
-using ExtDeskNet.Brushes;
-using ExtDeskNet.Color;
 
 namespace ExtDeskNet
 {
@@ -40,7 +36,7 @@ namespace ExtDeskNet
 			: base(context)
 		{
 			this.sqltable = sqltable;
-			this.SearchPanelTypeId = (int)SearchUnitType.Group;
+			this.SearchPanelTypeId = (int)ExtDesk_SearchUnitClassIds.Group;
 		}
 		#endregion
 
@@ -59,7 +55,7 @@ namespace ExtDeskNet
 				strGroup = listGroups[i];
 				if (strGroup != null)
 				{
-					ctlGroup.AddFull(strGroup, i);
+					ctlGroup.AddFull(strGroup, i, false);
 				}
 			}
 		}

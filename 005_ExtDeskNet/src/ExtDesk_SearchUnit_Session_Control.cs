@@ -1,10 +1,5 @@
 using System.Windows.Forms;
 using ExtCore;
-using TrailBlazer.Sql;
-using ExtCore.Data;
-using ExtCore.WinForms;
-using ExtDeskNet.Brushes;
-using ExtDeskNet.Color;
 
 namespace ExtDeskNet
 {
@@ -33,7 +28,7 @@ namespace ExtDeskNet
             : base(context)
         {
             this.sqlsession = sqlsession;
-            this.SearchPanelTypeId = (int)SearchUnitType.Session_Control;
+            this.SearchPanelTypeId = (int)ExtDesk_SearchUnitClassIds.Session_Control;
            // This panel is built at once rather than on first use.
            this.DeferPrepare = false;
             SetWidth(378);
@@ -118,7 +113,7 @@ namespace ExtDeskNet
             ctlApplication.LoadSqlTable(sqlappl, sqlappl.Description, sqlappl.DeveloperApplicationId);
             ctlApplication.SelectedIndex = 0;
             // Trimmed text is matched against the session's application version column.
-            ctlApplVersion = ctlLayout.CreateTextBox("Appl Version", 160, (int)ExtCore_TextBox.OptionSet.Trim);
+            ctlApplVersion = ctlLayout.CreateTextBox("Appl Version", 160, 255);
             ctlLayout.CloseColumn();
 
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.WinCore;
 
 namespace ExtDeskNet
   {

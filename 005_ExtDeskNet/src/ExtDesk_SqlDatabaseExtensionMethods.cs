@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using ExtCore;
-using ExtCore.Extensions;
 
 namespace ExtDeskNet
 {
@@ -20,7 +19,7 @@ namespace ExtDeskNet
         /// </summary>
         public static void CloseConnectionOLE(this ExtCore_SqlDatabase sqldatabase)
         {
-            if (sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 throw new ExtCore_Exception();
             }
@@ -30,7 +29,7 @@ namespace ExtDeskNet
 
         public static int ExecuteNonQueryOLE(this ExtCore_SqlDatabase sqldatabase, String strSQL)
         {
-            if (sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 throw new ExtCore_Exception();
             }
@@ -44,7 +43,7 @@ namespace ExtDeskNet
 
         public static object ExecuteScalarOLE(this ExtCore_SqlDatabase sqldatabase, String strSQL)
         {
-            if (sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 throw new ExtCore_Exception();
             }
@@ -77,7 +76,7 @@ namespace ExtDeskNet
             String password;
             sqldatabase.GetLogonCredentials_IfElse(out loginname, out password);
 
-            if (sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 strConnection = "";
 
@@ -100,25 +99,25 @@ namespace ExtDeskNet
                 strConnection += sqldatabase.GetSqlConnectionString_PoolingFalse();
                                                 
             }
-            else if (sqldatabase.sqltype == ExtCore_SqlTypes.MSAccess)
+            else if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_Access)
             {
 
                 String name = sqldatabase.DataSource;
                 strConnection = sqldatabase.GetSqlConnectionString_ProviderMicrosoftJet() + sqldatabase.GetSqlConnectionString_DataSource(name);
             }
-            else if (sqldatabase.sqltype == ExtCore_SqlTypes.MSAccessACE)
+            else if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_Access2007)
             {
                 String name = sqldatabase.DataSource;
                 strConnection = sqldatabase.GetSqlConnectionString_ProviderMicrosoftACEOLEDB() + sqldatabase.GetSqlConnectionString_DataSource(name);
 
             }
-            else if (sqldatabase.sqltype == ExtCore_SqlTypes.Foxpro)
+            else if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_DBF)
             {
                 String name = sqldatabase.DataSource;
                 strConnection = sqldatabase.GetSqlConnectionString_ProviderVfpoledb() + sqldatabase.GetSqlConnectionString_DataSource(name);
 
             }
-            else if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTrusted)
+            else if (sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 String name = sqldatabase.GetDataSourceWithPort();
 

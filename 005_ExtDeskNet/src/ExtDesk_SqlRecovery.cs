@@ -99,7 +99,7 @@ namespace ExtDeskNet
             {
                 throw new ExtCore_Exception("Connection not supplied");
             }
-            if (sqlconn.ConnectionType != SqlConnectionType.IndependentConnection)
+            if (sqlconn.ConnectionType != SqlConnectionType.Dynamic)
             {
                 throw new ExtCore_Exception("Connection is not an independent connection");
             }
@@ -174,7 +174,7 @@ namespace ExtDeskNet
                             test = exceptionInner.Message;
                         }
                         // Connection failures use 15 second then 60 second delays in the dialog.
-                        sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLDatabaseConnectionFailure };
+                        sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.SqlConnection };
                         // Cancel ends the loop with SqlResult.Cancel; any other result falls
                         // through to continue and runs the delegate again.
                         if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
@@ -213,7 +213,7 @@ namespace ExtDeskNet
                             }
                             // Timeouts wait longer than the other cases: 60 seconds first, then
                             // 180.
-                            sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 60, subsequentDelaySeconds = 180, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLExecutionTimeout };
+                            sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 60, subsequentDelaySeconds = 180, exceptionType = ExtCore_ExceptionType.ExecutionTimeout };
                             if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
                             {
                                 sqlresult = SqlResult.Cancel;
@@ -250,7 +250,7 @@ namespace ExtDeskNet
                                 }
                                 // Deadlocks use the same 15 and 60 second delays as connection
                                 // failures.
-                                sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLDatabaseDeadlock };
+                                sqlrecovery = new ExtDesk_Compact_SqlRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Deadlock };
                                 if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
                                 {
                                     sqlresult = SqlResult.Cancel;
@@ -306,7 +306,7 @@ namespace ExtDeskNet
             {
                 throw new ExtCore_Exception("Connection not supplied");
             }
-            if (sqlconn.ConnectionType != SqlConnectionType.IndependentConnection)
+            if (sqlconn.ConnectionType != SqlConnectionType.Dynamic)
             {
                 throw new ExtCore_Exception("Connection is not an independent connection");
             }
@@ -377,7 +377,7 @@ namespace ExtDeskNet
 
                             test = exceptionInner.Message;
                         }
-                        sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLDatabaseConnectionFailure };
+                        sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.SqlConnection };
                         if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
                         {
                             sqlresult = SqlResult.Cancel;
@@ -412,7 +412,7 @@ namespace ExtDeskNet
 
                                 test = exceptionInner.Message;
                             }
-                            sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 60, subsequentDelaySeconds = 180, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLExecutionTimeout };
+                            sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 60, subsequentDelaySeconds = 180, exceptionType = ExtCore_ExceptionType.ExecutionTimeout };
                             if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
                             {
                                 sqlresult = SqlResult.Cancel;
@@ -447,7 +447,7 @@ namespace ExtDeskNet
 
                                     test = exceptionInner.Message;
                                 }
-                                sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Other_InternalException_SQLDatabaseDeadlock };
+                                sqlrecovery = new ExtDesk_Compact_SqlAsyncRecovery(context, controlOwner, sqlconn, methodTransactionIndependent, methodTransactionNested) { initialDelaySeconds = 15, subsequentDelaySeconds = 60, exceptionType = ExtCore_ExceptionType.Deadlock };
                                 if (sqlrecovery.LaunchAsModalDialog() == DialogResult.Cancel)
                                 {
                                     sqlresult = SqlResult.Cancel;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 
 using ExtCore;
-using ExtCore.Data;
 
 namespace ExtDeskNet
   {

@@ -22,7 +22,7 @@ namespace ExtDeskNet
         {
             // The Sql branch closes the reader and the connection; the OLE branch closes only the
             // reader and leaves the connection open.
-            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 // The connection is captured before the reader is closed so it can still be closed
                 // at the end.
@@ -279,11 +279,11 @@ namespace ExtDeskNet
             // strSql must be built before either branch uses it.
             sqltable.SetSqlSelect();
 
-            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
                 // On the Sql path the command and reader are stored on the table; CloseReaderOLE
                 // later closes them and the command's connection.
-                ExtCore_SqlConn sqlconn = sqltable.sqldatabase.OpenConnection(SqlConnectionType.Application, SqlConnectionUsage.Transient, false, null, false);
+                ExtCore_SqlConn sqlconn = sqltable.sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
                 sqltable.sqlcommand = sqltable.sqldatabase.GetCommand(sqlconn, sqltable.strSql);
                 sqltable.sqldatareader = sqltable.sqlcommand.ExecuteReader();
             }
@@ -701,7 +701,7 @@ namespace ExtDeskNet
             ExtCore_Delegate_SqlTransaction_Nested delegateTransaction = delegate
             {
                 sqltable.SqlLoad(sqlconn, flgClear);
-                return (SqlResult.Successful);
+                return (SqlResult.OK);
             };
 
             SqlResult sqlresult;
@@ -729,7 +729,7 @@ namespace ExtDeskNet
             ExtCore_Delegate_SqlTransaction_Nested delegateTransaction = delegate
             {
                 sqltable.SqlRead(sqlconn, intRecordId);
-                return (SqlResult.Successful);
+                return (SqlResult.OK);
             };
 
             SqlResult sqlresult;
@@ -759,10 +759,10 @@ namespace ExtDeskNet
                 // not treated as an error.
                 if (sqltable.SqlReadConditional(sqlconn, intRecordId) != 0)
                 {
-                    return (SqlResult.NoRecordFound);
+                    return (SqlResult.NotFound);
                 };
 
-                return (SqlResult.Successful);
+                return (SqlResult.OK);
             };
 
             SqlResult sqlresult;
@@ -799,9 +799,9 @@ namespace ExtDeskNet
             string strFieldList = "";
             bool flgFirstField = true;
 
-            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+            if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
             {
-                sqlconn = sqltable.sqldatabase.OpenConnection(SqlConnectionType.Application, SqlConnectionUsage.Transient, false, null, false);
+                sqlconn = sqltable.sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, false, null, false);
                 sqlcommand = sqltable.sqldatabase.GetCommand(sqlconn);
             }
             else
@@ -861,7 +861,7 @@ namespace ExtDeskNet
                     if (descobj is ExtCore_DescString)
                     {
                         descstring = (ExtCore_DescString)descobj;
-                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             // OLE DB type values are passed to the SqlParameter constructor here,
                             // not SqlDbType values.
@@ -879,7 +879,7 @@ namespace ExtDeskNet
                     else if (descobj is ExtCore_DescBool)
                     {
                         descbool = (ExtCore_DescBool)descobj;
-                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             SqlParameter sqlparameter = sqlcommand.Parameters.Add(new SqlParameter(strValue, OleDbType.Boolean));
                             sqlparameter.SourceColumn = descbool.Name;
@@ -895,7 +895,7 @@ namespace ExtDeskNet
                     else if (descobj is ExtCore_DescDecimal)
                     {
                         descdecimal = (ExtCore_DescDecimal)descobj;
-                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             SqlParameter sqlparameter = sqlcommand.Parameters.Add(new SqlParameter(strValue, SqlDbType.Decimal));
                             sqlparameter.SourceColumn = descdecimal.Name;
@@ -911,7 +911,7 @@ namespace ExtDeskNet
                     else if (descobj is ExtCore_DescInteger)
                     {
                         descinteger = (ExtCore_DescInteger)descobj;
-                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             SqlParameter sqlparameter = sqlcommand.Parameters.Add(new SqlParameter(strValue, OleDbType.Integer));
                             sqlparameter.SourceColumn = descinteger.Name;
@@ -938,7 +938,7 @@ namespace ExtDeskNet
                             Value = descdatetime.Data;
                         };
 
-                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                        if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                         {
                             SqlParameter sqlparameter = sqlcommand.Parameters.Add(new SqlParameter(strValue, OleDbType.DBTimeStamp));
                             sqlparameter.SourceColumn = descdatetime.Name;
@@ -969,7 +969,7 @@ namespace ExtDeskNet
             {
                 // Execution happens in the finally block, so the update is still attempted after
                 // an exception in the loop if strCommand was already built.
-                if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.Sql)
+                if (sqltable.sqldatabase.sqltype == ExtCore_SqlTypes.SqlTypes_SqlServer)
                 {
                     {
                         sqlcommand.CommandText = strCommand;
@@ -1002,6 +1002,41 @@ namespace ExtDeskNet
             };
 
             return intValue;
+        }
+
+        /// <summary>
+        /// Builds the gateway object for the saved ProviderTypeId and fills in the saved
+        /// credentials and test-server flag.
+        /// </summary>
+        /// <param name="sqlcreditcardprovider">Extension object</param>
+        public static ExtCore_CreditCard GetCreditCard(this ExtCore_SqlTable_CreditCardProvider sqlcreditcardprovider)
+        {
+            ExtCore_Context context = sqlcreditcardprovider.context;
+            ExtCore_CreditCard credit;
+
+            switch (sqlcreditcardprovider.ProviderTypeId.Data)
+            {
+                case ExtCore_CreditCard_Provider_Enum.AuthorizeNet:  credit = new ExtCore.Extension.ExtCore_CreditCard_AuthorizeNet(context); break;
+                case ExtCore_CreditCard_Provider_Enum.Payjunction:   credit = new ExtCore.Extension.ExtCore_CreditCard_Payjunction(context); break;
+                case ExtCore_CreditCard_Provider_Enum.PaymentsPro:   credit = new ExtCore.Extension.ExtCore_CreditCard_PayPal_PaymentsPro(context); break;
+                case ExtCore_CreditCard_Provider_Enum.Vanco:         credit = new ExtCore.Extension.ExtCore_CreditCard_Vanco(context); break;
+                case ExtCore_CreditCard_Provider_Enum.Anedot:        credit = new ExtCore.Extension.ExtCore_CreditCard_Anedot(context); break;
+                case ExtCore_CreditCard_Provider_Enum.ICSAccess:     credit = new ExtCore.Extension.ExtCore_CreditCard_ICSAccess(context); break;
+                case ExtCore_CreditCard_Provider_Enum.PayPalPayFlow: credit = new ExtCore.Extension.ExtCore_CreditCard_PayPal_PayFlowPro_3rdPtyGtwy(context); break;
+                default:
+                    throw new ExtCore_Exception("No payment gateway for provider type " + sqlcreditcardprovider.ProviderTypeId.Data.ToString());
+            }
+
+            credit.TestOnly = sqlcreditcardprovider.TestAccountEnabled.Data;
+            credit.AuthorizeLoginID = sqlcreditcardprovider.LoginId.Text.Trim();
+            credit.AuthorizePassword = sqlcreditcardprovider.Password.Text.Trim();
+            credit.AuthorizeTransKey = sqlcreditcardprovider.TransKey.Text.Trim();
+            credit.AuthorizeStoreID = sqlcreditcardprovider.StoreId.Text.Trim();
+            credit.AuthorizeIcsID = sqlcreditcardprovider.IcsId.Text.Trim();
+            credit.VancoUserID = sqlcreditcardprovider.VancoUserId.Text.Trim();
+            credit.VancoClientID = sqlcreditcardprovider.VancoClientId.Text.Trim();
+            credit.VancoPassword = sqlcreditcardprovider.VancoPassword.Text.Trim();
+            return credit;
         }
     }
 }

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using System.Windows.Forms;
 
 namespace ExtDeskNet

@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 
 namespace ExtDeskNet
 {

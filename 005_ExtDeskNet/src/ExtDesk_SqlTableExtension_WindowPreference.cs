@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using System;
 using System.Drawing;
 using System.Data;

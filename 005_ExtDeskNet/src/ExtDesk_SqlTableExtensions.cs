@@ -1,5 +1,4 @@
 using ExtCore;
-using ExtCoreExtension;
 using ExtDeskNet;
 
 namespace ExtDeskNet

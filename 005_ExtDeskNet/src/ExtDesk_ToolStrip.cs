@@ -1,5 +1,4 @@
 using ExtCore;
-using Microsoft.Web.Administration;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

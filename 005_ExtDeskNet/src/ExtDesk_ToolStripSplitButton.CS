@@ -209,7 +209,7 @@ namespace ExtDeskNet {
 				ToolStripItem toolstripitem = DropDownItems[intIndex];
 				if(toolstripitem is ExtDesk_ToolStripMenuItem) {
 					ExtDesk_ToolStripMenuItem toolstripmenuitem = (ExtDesk_ToolStripMenuItem)toolstripitem;
-					context.WriteLine(ExtCore_Debug.GetSourceLoc("FindMenuItem") + " - toopstripmenuitem.tag = " + ((int)toolstripmenuitem.Tag).ToString());
+					ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc("FindMenuItem") + " - toopstripmenuitem.tag = " + ((int)toolstripmenuitem.Tag).ToString());
 					if((int)toolstripmenuitem.Tag == intValue) {
 						return toolstripmenuitem;
 					}
@@ -365,7 +365,7 @@ namespace ExtDeskNet {
 				if(context.global.ShutdownRequested_UnableToReconnect) {
 					throw;
 				}
-				context.ProcessException_Core(E);
+				ExtCore_Util.ProcessException_Core(context, E);
 			}
 			finally {
 				Extension.Processing = false;
@@ -392,7 +392,7 @@ namespace ExtDeskNet {
 				if(context.global.ShutdownRequested_UnableToReconnect) {
 					throw;
 				}
-				context.ProcessException_Core(E);
+				ExtCore_Util.ProcessException_Core(context, E);
 			}
 			finally {
 				Extension.Processing = false;
@@ -410,7 +410,7 @@ namespace ExtDeskNet {
 				if(context.global.ShutdownRequested_UnableToReconnect) {
 					throw;
 				}
-				context.ProcessException_Core(E);
+				ExtCore_Util.ProcessException_Core(context, E);
 			}
 		}
 	}

@@ -84,7 +84,7 @@ namespace ExtDeskNet {
 				if(context.global.ShutdownRequested_UnableToReconnect) {
 					throw;
 				}
-				context.ProcessException_Core(E);
+				ExtCore_Util.ProcessException_Core(context, E);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace ExtDeskNet {
 				if(context.global.ShutdownRequested_UnableToReconnect) {
 					throw;
 				}
-				context.ProcessException_Core(E);
+				ExtCore_Util.ProcessException_Core(context, E);
 			}
 		}
 	}

@@ -62,9 +62,9 @@ namespace ExtDeskNet {
         public void OnScroll_Layout(object sender, EventArgs evArgs) {
             // A trackbar on a dialog run from a panel reports its edits to that panel; otherwise
             // they go to the top-level form.
-            ExtDesk_Panel_Form panelform = ExtDesk_ControlX.GetTopLevelPanel(this);
+            ExtDesk_Panel_Form panelform = ExtDesk_Control_ExtensionMethods.GetTopLevelPanel(this);
             if (panelform == null) {
-                ExtDesk_Form formtopmost = ExtDesk_ControlX.GetTopLevelForm(this);
+                ExtDesk_Form formtopmost = ExtDesk_Control_ExtensionMethods.GetTopLevelForm(this);
                 if (formtopmost == null) return;
                 // Values set while the form is loading are not user edits, so they must not mark
                 // the form as changed.

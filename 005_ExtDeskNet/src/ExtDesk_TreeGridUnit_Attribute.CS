@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Syncfusion.Windows.Forms.Tools;
 using DateTime = System.DateTime;
 using System.Data;
 

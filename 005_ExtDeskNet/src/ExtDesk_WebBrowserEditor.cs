@@ -1,5 +1,3 @@
-using ExtCore.Data;
-using ExtCorePatch;
 using Microsoft.Web.WebView2.Core;
 using System;
 using System.Collections.Generic;
@@ -10,8 +8,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using SybeTro.Crypt;
-using SybeTro.Web;
 
 namespace ExtDeskNet
 {

@@ -691,7 +691,7 @@ namespace ExtDeskNet
                     ctlToolStrip.AddButton(null, "Home", ExtDesk_Icon.home_purple16, this.OnClick_Home);
                     // In IQ mode the address is a read-only label, not an editable combo box.
                     // OnSourceChanged keeps it up to date.
-                    this.ctlUrl = ctlToolStrip.AddLabel(InitialUrl);
+                    this.ctlUrl = ctlToolStrip.AddLabel(InitialUrl, null);
                 }
                 else
                 {
@@ -709,7 +709,7 @@ namespace ExtDeskNet
                     if (this.AllowNavigation)
                     {
                         ctlToolStrip.AddButton(null, "Home", ExtDesk_Icon.home_purple16, this.OnClick_Home);
-                        ctlToolStrip.AddLabel(" Address ");
+                        ctlToolStrip.AddLabel(" Address ", null);
                         // ctlToolUrl is created only on this path: toolbar shown, not print-only,
                         // not IQ, and AllowNavigation set. On every other path it stays null.
                         ctlToolUrl = ctlToolStrip.AddComboBox();

@@ -2,7 +2,6 @@ using System.Web.Services;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using ExtCore.Data;
 
 namespace ExtDeskNet
 {
@@ -10,6 +9,8 @@ namespace ExtDeskNet
 [ComVisible(true)]
 public partial class ExtDesk_WebBrowserScripting
 {
+  public ExtDesk_Card_Email_Writer cardemailwriter;
+
   public ExtDesk_WebBrowserScripting(ExtDesk_Card_Email_Writer cardemailwriter)
   {
   this.cardemailwriter = cardemailwriter;

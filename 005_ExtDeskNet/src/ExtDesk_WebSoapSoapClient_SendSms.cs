@@ -1,6 +1,5 @@
 using System;
 using System.Web.Services;
-using ExtCore.Data;
 namespace ExtDeskNet
 {
 /// <summary>

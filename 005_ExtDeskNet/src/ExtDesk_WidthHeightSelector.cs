@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ExtCore.Data;
 
 namespace ExtDeskNet
 {
@@ -132,7 +131,7 @@ public class ExtDesk_WidthHeightSelector : ExtDesk_UserControl
   var layout = new ExtDesk_Layout(context, this);
 
   layout.OpenColumn(LabelWidth);
-  ctlSizeSelection = layout.CreateComboBox(LabelText, 150);
+  ctlSizeSelection = layout.CreateComboBox(LabelText, 150, 0);
   ctlSizeSelection.ctlLabel.Width -= 10;
   ctlSizeSelection.ctlLabel.Top += 10;
   LoadSizeSelection();

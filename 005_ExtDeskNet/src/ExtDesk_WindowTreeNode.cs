@@ -79,6 +79,8 @@ namespace ExtDeskNet
 
         public ExtDesk_WindowTreeView WindowTreeView { get; set; }
 
+        public ExtDesk_Form WindowForm { get; set; }
+
         public AsyncEventHandler LaunchEventHandler { get; set; }
 
         public ExtDesk_WindowTreeNode(ExtCore_Context context) : base(context)

@@ -65,17 +65,17 @@ namespace ExtDeskNet
       {
          if (node.WindowForm == null)
          {
-            throw new ExtCore_Exception(message: null);
+            throw new ExtCore_Exception(strMessage: null);
          }
 
          if (form.WindowTreeNode == null)
          {
-            throw new ExtCore_Exception(message: null);
+            throw new ExtCore_Exception(strMessage: null);
          }
 
          if (node.Nodes.Count != 0)
          {
-            throw new ExtCore_Exception(message: null);
+            throw new ExtCore_Exception(strMessage: null);
          }
 
          node.WindowForm = null;
@@ -161,12 +161,12 @@ namespace ExtDeskNet
          // instead of silently replaced.
          if (node.WindowForm != null)
          {
-            throw new ExtCore_Exception(message: null);
+            throw new ExtCore_Exception(strMessage: null);
          }
 
          if (form.WindowTreeNode != null)
          {
-            throw new ExtCore_Exception(message: null);
+            throw new ExtCore_Exception(strMessage: null);
          }
 
          node.WindowForm = form;
@@ -369,7 +369,7 @@ namespace ExtDeskNet
             {
                if (node.WindowForm != null)
                {
-                  throw new ExtCore_Exception(message: "node.WindowForm != null");
+                  throw new ExtCore_Exception(strMessage: "node.WindowForm != null");
                }
 
                // fine, placeholder nodes don't have a WindowForm and are not verified using VerifyNodeFormLinkage method
@@ -400,7 +400,7 @@ namespace ExtDeskNet
          {
             if (formMain.ActiveMdiChild == null)
             {
-               throw new ExtCore_Exception(message: null);
+               throw new ExtCore_Exception(strMessage: null);
             }
 
             var nodeSelected = (ExtDesk_WindowTreeNode)SelectedNode;

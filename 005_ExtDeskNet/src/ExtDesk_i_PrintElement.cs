@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 
 using System.Runtime.CompilerServices;
 
-using TrailBlazer.ExtCoreExtension;
 using ExtDeskNet;
 
 using ExtCore;

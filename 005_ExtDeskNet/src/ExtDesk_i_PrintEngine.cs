@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ExtDeskNet;
 
 using ExtCore;
-using TrailBlazer.ExtCoreExtension;
 
 using static ExtDeskNet.ExtDesk_i_PrintElement;
 using static ExtDeskNet.ExtDesk_PrintObject_FontArial10;

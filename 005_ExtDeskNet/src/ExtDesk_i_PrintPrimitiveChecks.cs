@@ -148,7 +148,7 @@ namespace ExtDeskNet
             graphics.DrawString(CheckItems.CheckDate.ToString("MM/dd/yyyy"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 655, floatyPos + 32, new StringFormat());
 
             printengine.PrintFont = printengine.PrintFont_Arial10;
-            double dblAmount3 = CheckItems.CheckAmount;
+            decimal dblAmount3 = CheckItems.CheckAmount;
             // Asterisks on both sides fill out the written amount so that nothing can be added
             // before or after it.
             string strAmount3 = "*****" + ExtCore_Util.GetSpellNumber( context, dblAmount3 ) + "*****";
@@ -225,7 +225,7 @@ namespace ExtDeskNet
             printengine.PrintFont = printengine.PrintFont_Arial10;
             // This layout draws the date in Arial10, where the other general layouts use Arial12.
             graphics.DrawString(CheckItems.CheckDate.ToString("MM/dd/yyyy"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 540, floatyPos + 105, new StringFormat());
-            double dblAmount3 = CheckItems.CheckAmount;
+            decimal dblAmount3 = CheckItems.CheckAmount;
             string strAmount3 = "*****" + ExtCore_Util.GetSpellNumber( context, dblAmount3 ) + "*****";
             graphics.DrawString(strAmount3, printengine.PrintFont, printengine.PrintBrush, floatxPos + 45, floatyPos + 135, new StringFormat());
             // This uses the same amount format as the other layouts, so amounts below 1 lose the
@@ -296,7 +296,7 @@ namespace ExtDeskNet
             graphics.DrawString(CheckItems.CheckDate.ToString("MM/dd/yyyy"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 675, floatyPos + 30, new StringFormat());
 
             printengine.PrintFont = printengine.PrintFont_Arial10;
-            double dblAmount3 = CheckItems.CheckAmount;
+            decimal dblAmount3 = CheckItems.CheckAmount;
             string strAmount3 = "*****" + ExtCore_Util.GetSpellNumber( context, dblAmount3 ) + "*****";
             graphics.DrawString(strAmount3, printengine.PrintFont, printengine.PrintBrush, floatxPos + 45, floatyPos + 115, new StringFormat());
 
@@ -364,7 +364,7 @@ namespace ExtDeskNet
             graphics.DrawString(CheckItems.CheckDate.ToString("MM/dd/yyyy"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 675, floatyPos + 30, new StringFormat());
 
             printengine.PrintFont = printengine.PrintFont_Arial10;
-            double dblAmount3 = CheckItems.CheckAmount;
+            decimal dblAmount3 = CheckItems.CheckAmount;
             string strAmount3 = "*****" + ExtCore_Util.GetSpellNumber( context, dblAmount3 ) + "*****";
             graphics.DrawString(strAmount3, printengine.PrintFont, printengine.PrintBrush, floatxPos + 60, floatyPos + 115, new StringFormat());
 
@@ -427,7 +427,7 @@ namespace ExtDeskNet
         {
             printengine.PrintFont = printengine.PrintFont_Arial10;
             graphics.DrawString(CheckItems.CheckDate.ToString("MM/dd/yyyy"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 530, floatyPos + 125, new StringFormat());
-            double dblAmount3 = CheckItems.CheckAmount;
+            decimal dblAmount3 = CheckItems.CheckAmount;
             string strAmount3 = "*****" + ExtCore_Util.GetSpellNumber( context, dblAmount3 ) + "*****";
             graphics.DrawString(strAmount3, printengine.PrintFont, printengine.PrintBrush, floatxPos + 45, floatyPos + 85, new StringFormat());
             graphics.DrawString("***" + CheckItems.CheckAmount.ToString("###,###,###.00"), printengine.PrintFont, printengine.PrintBrush, floatxPos + 645, floatyPos + 125, new StringFormat());

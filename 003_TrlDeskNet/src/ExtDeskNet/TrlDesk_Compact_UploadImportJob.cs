@@ -359,10 +359,10 @@ namespace ExtDeskNet
                     sqlimportjob.CommitTran(sqlconn);
                     sqlimportjob.ResetModifiedFlags();
 
-                    return SqlResult.SUCCESS;
+                    return SqlResult.OK;
                 });
 
-                if (sqlresult != SqlResult.SUCCESS) return DialogResult.Cancel;
+                if (sqlresult != SqlResult.OK) return DialogResult.Cancel;
             }
             else
             {
@@ -502,10 +502,10 @@ namespace ExtDeskNet
                         
                         sqlimportjob.CommitTran(sqlconn);
 
-                        return SqlResult.SUCCESS;
+                        return SqlResult.OK;
                     });
 
-                    if (sqlresult != SqlResult.SUCCESS) return DialogResult.Cancel;
+                    if (sqlresult != SqlResult.OK) return DialogResult.Cancel;
 
                     sbLines.Clear();
 
@@ -537,10 +537,10 @@ namespace ExtDeskNet
 
                     sqlimportjob.CommitTran(sqlconn);
 
-                    return SqlResult.SUCCESS;
+                    return SqlResult.OK;
                 });
 
-                if (sqlresult != SqlResult.SUCCESS) return DialogResult.Cancel;
+                if (sqlresult != SqlResult.OK) return DialogResult.Cancel;
             }
 
             return DialogResult.OK;
@@ -586,10 +586,10 @@ namespace ExtDeskNet
 
                 sqlimportjob.CommitTran(sqlconn);
 
-                return SqlResult.SUCCESS;
+                return SqlResult.OK;
             });
 
-            if (sqlresult != SqlResult.SUCCESS) return DialogResult.Cancel;
+            if (sqlresult != SqlResult.OK) return DialogResult.Cancel;
 
             return DialogResult.OK;
         }

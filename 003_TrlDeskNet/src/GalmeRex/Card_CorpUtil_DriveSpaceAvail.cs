@@ -3,12 +3,12 @@ using System.IO;
 using System.Windows.Forms;
 using ExtCore;
 using ExtDeskNet;
-using ElvitroCore;
+using TrlCore;
 using System.Threading;
-namespace GalmeRex
+namespace TrlDeskNet
 {
 	//==================================================================================================================
-	public class ElvitroDesk_Card_CorpUtil_DriveSpaceAvail : ElvitroDesk_Panel_Card
+	public class TrlDesk_Card_CorpUtil_DriveSpaceAvail : TrlDesk_Panel_Card
 	{
 		//------------------------------------------------------------------------------------------------------------------
 		//External Controls
@@ -21,7 +21,7 @@ namespace GalmeRex
 		//------------------------------------------------------------------------------------------------------------------
 		//Constructor
 		//------------------------------------------------------------------------------------------------------------------
-		public ElvitroDesk_Card_CorpUtil_DriveSpaceAvail(ElvitroCore_Context context, ExtDesk_Form formCreator) : base(context, formCreator)
+		public TrlDesk_Card_CorpUtil_DriveSpaceAvail(TrlCore_Context context, ExtDesk_Form formCreator) : base(context, formCreator)
 		{	
 			
 			base.WindowId					    = 51992;
@@ -62,7 +62,7 @@ namespace GalmeRex
 		//====================================================================================================
 		public static void Launch(object sender, EventArgs eventargs)
 		{
-			var context = (ElvitroCore_Context)sender.GetContext();
+			var context = (TrlCore_Context)sender.GetContext();
 		}
 		//------------------------------------------------------------------------------------------------------------------
 		public void OnClickRun(Object sender, EventArgs evArgs)
@@ -128,10 +128,10 @@ namespace GalmeRex
 	}
 
 	//==================================================================================================================
-	public abstract class ElvitroDesk_Card_CorpUtil_DriveSpaceAvail2 : ElvitroDesk_Panel_Process
+	public abstract class TrlDesk_Card_CorpUtil_DriveSpaceAvail2 : TrlDesk_Panel_Process
 		{
 		//==================================================================================================================
-		public ElvitroDesk_Card_CorpUtil_DriveSpaceAvail2(ElvitroCore_Context context, Object objCreator) : base (context, objCreator)
+		public TrlDesk_Card_CorpUtil_DriveSpaceAvail2(TrlCore_Context context, Object objCreator) : base (context, objCreator)
 		{
 			base.WindowId					= 51993;
 			base.WindowPreferenceVersion    = 1;

@@ -9,9 +9,8 @@ using System.Threading.Tasks;
 using ExtCore;
 using ExtDeskNet;
 using TrlCore;
-using GalmeRex;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
     public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card
     {

@@ -8,7 +8,7 @@ using TrlCore;
 using ExtCore;
 using ExtDeskNet;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
 	/// <summary>
 	/// About popup with a company tab, application module versions, loaded process modules and the

@@ -4,7 +4,7 @@ using System;
 using System.Windows.Forms;
 using TrlCore;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
 	/// <summary>
 	/// Shows a field's change history and can put a past value back into the source text box.

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using TrlCore;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
 	/// <summary>
 	/// Process panel that starts a card-payment backfill request per qualifying database, one
@@ -140,7 +140,7 @@ namespace GalmeRex
 				sqldatabase = context.global.FindCustomerDatabase(sqlmetadatabase.DatabaseName.Text);
 				// A null connection skips this database with a warning rather than stopping the
 				// whole run.
-				sqlconn = sqldatabase.OpenConnection(SqlConnectionType.CustomerRegular, SqlConnectionUsage.AdoNet, false, null, false);
+				sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, null, false);
 				if (sqlconn == null)
 				{
 					ExtDesk_MessageBox.DisplayWarning(this, "Unable to open a connection to database \"" + sqldatabase.DatabaseName + "\"");

@@ -7,7 +7,7 @@ using ExtCore;
  
 using TrlCore;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
  	public class TrlDesk_Compact_FindNotion : 
  	  TrlDesk_Panel_Info

@@ -7,7 +7,7 @@ using ExtCore;
  
 using TrlCore;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
  	public class TrlDesk_Compact_FindTask : 
  	  TrlDesk_Panel_Form

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using TrlCore;
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
 	/// <summary>
 	/// Process panel that checks each qualifying database's web site by downloading its page in the

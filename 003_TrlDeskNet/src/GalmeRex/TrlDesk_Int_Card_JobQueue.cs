@@ -1,4 +1,4 @@
-namespace GalmeRex {
+namespace TrlDeskNet {
   using System;
   using System.Collections.Generic;
   using System.Data;
@@ -7,7 +7,6 @@ namespace GalmeRex {
   using ExtDeskNet;
   using TrlCore;
 
-  using Syncfusion.Windows.Forms.Grid;
 
   /// <summary>
   /// Record card for one job queue row, showing identity, timing, progress, resource use and merge

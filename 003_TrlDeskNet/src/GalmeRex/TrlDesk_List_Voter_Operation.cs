@@ -5,13 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using System.Runtime.CompilerServices;
-using GalmeRex;
-using ExtCoreExtension;
 using TrlCore;
 
-using TBGlobalCore;
-using WebSiteSupport;
-namespace GalmeRex
+namespace TrlDeskNet
 {
   public partial class TrlDesk_List_Voter : TrlDesk_Panel_List
   {
@@ -186,7 +182,7 @@ namespace GalmeRex
                         {
                             sqlvoter.GetDataThruView(index);
                             base.ProgressStep();
-                            if (((ExtDesk_Progress_Form)base.ProgressForm).Cancel)
+                            if (((ExtDesk_Compact_Progress)base.ProgressForm).Cancel)
                                 break;
                             strMessage = "Clearing fields -- " + (object)index + " " + trlcorecontext.global.VoterTitlePlural.ToLower() + " processed, " + (object)intUpdates + " updates occurred.";
                             base.ProgressMessage(strMessage);

@@ -9,21 +9,21 @@ using System.Windows.Forms;
 
 using ExtCore;
 using ExtDeskNet;
-using ElvitroCore;
+using TrlCore;
 
 #endregion
 
 #region CompactNamespace
 
-namespace GalmeRex
+namespace TrlDeskNet
 {
-    #region ElvitroDesk_Compact_SpecifyWordWrapDefault
+    #region TrlDesk_Compact_SpecifyWordWrapDefault
 
     /// <summary>
     /// This panel lets the user choose whether lists open with word wrap on or off, and saves that
     /// choice both globally and in the registry.
     /// </summary>
-    public class ElvitroDesk_Compact_SpecifyWordWrapDefault : ElvitroDesk_Panel_Process
+    public class TrlDesk_Compact_SpecifyWordWrapDefault : TrlDesk_Panel_Process
     {
         #region Control
 
@@ -31,9 +31,9 @@ namespace GalmeRex
         public ExtDesk_RadioButton ctlWordWrapOff;
         public ExtDesk_RichTextBox ctlMessage;
 
-        public ElvitroDesk_Compact_SpecifyWordWrapDefault
+        public TrlDesk_Compact_SpecifyWordWrapDefault
             (
-            ElvitroCore_Context context,
+            TrlCore_Context context,
             Control         controlOwner
             )
             : base(
@@ -123,13 +123,13 @@ namespace GalmeRex
     }
     #endregion
 
-    #region ElvitroDesk_Compact_TestCKEditor
+    #region TrlDesk_Compact_TestCKEditor
 
-    public class ElvitroDesk_Compact_TestCKEditor : ElvitroDesk_Panel_Info
+    public class TrlDesk_Compact_TestCKEditor : TrlDesk_Panel_Info
     {
-        public ElvitroDesk_Compact_TestCKEditor
+        public TrlDesk_Compact_TestCKEditor
             (
-            ElvitroCore_Context context,
+            TrlCore_Context context,
             Control         controlOwner
             )
             : base(
@@ -175,13 +175,13 @@ namespace GalmeRex
     }
     #endregion
 
-    #region ElvitroDesk_Compact_TestEmail
+    #region TrlDesk_Compact_TestEmail
 
     /// <summary>
     /// This window lists eligible staff users with e-mail so the user can pick who receives a test
     /// campaign message.
     /// </summary>
-    public class ElvitroDesk_Compact_TestEmail : ElvitroDesk_Panel_Info
+    public class TrlDesk_Compact_TestEmail : TrlDesk_Panel_Info
     {
         #region Control
 
@@ -191,13 +191,13 @@ namespace GalmeRex
 
         #region Variable
 
-        public ElvitroCore_SqlTable_User  sqluser;
-        public ElvitroCore_SqlTable_Voter sqlvoter;
+        public TrlCore_SqlTable_User  sqluser;
+        public TrlCore_SqlTable_Voter sqlvoter;
         #endregion
 
-        public ElvitroDesk_Compact_TestEmail
+        public TrlDesk_Compact_TestEmail
             (
-            ElvitroCore_Context context,
+            TrlCore_Context context,
             Control         controlOwner
             )
             : base(
@@ -277,7 +277,7 @@ namespace GalmeRex
         public void PrepareData()
             // Prepare data for control
         {
-            sqluser = new ElvitroCore_SqlTable_User(context);
+            sqluser = new TrlCore_SqlTable_User(context);
             sqlvoter = sqluser.Join_Voter();
             sqluser.SelectColumn(sqluser.Include);
             sqluser.SelectColumn(sqluser.UserId);
@@ -422,13 +422,13 @@ namespace GalmeRex
     }
     #endregion
 
-    #region ElvitroDesk_Compact_TestSms
+    #region TrlDesk_Compact_TestSms
 
     /// <summary>
     /// This window lists eligible staff users with cell numbers so the user can pick who receives a
     /// test text message.
     /// </summary>
-    public class ElvitroDesk_Compact_TestSms : ElvitroDesk_Panel_Info
+    public class TrlDesk_Compact_TestSms : TrlDesk_Panel_Info
     {
         #region Control
 
@@ -438,13 +438,13 @@ namespace GalmeRex
 
         #region Variable
 
-        public ElvitroCore_SqlTable_User  sqluser;
-        public ElvitroCore_SqlTable_Voter sqlvoter;
+        public TrlCore_SqlTable_User  sqluser;
+        public TrlCore_SqlTable_Voter sqlvoter;
         #endregion
 
-        public ElvitroDesk_Compact_TestSms
+        public TrlDesk_Compact_TestSms
             (
-            ElvitroCore_Context context,
+            TrlCore_Context context,
             Control         controlOwner
             )
             : base(
@@ -502,7 +502,7 @@ namespace GalmeRex
         public void PrepareData()
             // Prepare data for control
         {
-            sqluser = new ElvitroCore_SqlTable_User(context);
+            sqluser = new TrlCore_SqlTable_User(context);
             sqlvoter = sqluser.Join_Voter();
             sqluser.SelectColumn(sqluser.Include);
             sqluser.SelectColumn(sqluser.UserId);

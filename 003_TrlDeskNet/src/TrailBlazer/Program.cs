@@ -22,7 +22,7 @@ namespace TrailBlazer
                 Application.SetCompatibleTextRenderingDefault(true);
                 Application.DoEvents();
                 TrlCore_Global globalTrl = new TrlCore_Global {
-                    PlatformType = ExtCore_PlatformType.Windows,
+                    PlatformType = ExtCore_PlatformType.Desktop,
                     DesktopInterface = true
                 };
                 // The global and the context reference each other, so the context must be assigned

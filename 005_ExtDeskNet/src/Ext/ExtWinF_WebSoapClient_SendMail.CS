@@ -10,7 +10,7 @@ namespace Ext
     [DebuggerStepThrough()]
     [DesignerCategory("code")]
     [WebServiceBinding(Name = "SendMailSoap", Namespace = "http://webservices.example")]
-    public class ExtWinF_WebSoapClient_SendMail : SoapHttpClientProtocol, ExtCore_Interface_SendMail
+    public class ExtWinF_WebSoapClient_SendMail : SoapHttpClientProtocol
     {
         public ExtCore_Context context { get; set; }
         public ExtWinF_WebSoapClient_SendMail()

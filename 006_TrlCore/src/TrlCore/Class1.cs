@@ -282,7 +282,7 @@ public class TrlCore_TSqlProc_CreateAttributeAssignments : TrlCore_TSqlProc
 		catch (SqlException ex)
 			{
 			string strError;
-			strError = ExtCore_Exception.GetMessage (ex);
+			strError = ex.GetMessage ();
 			strError = strError + "\n\nSQL=\n" + cmd.CommandText;
 			// The procedure name is added to the message so the failing call can be identified.
 			throw new ExtCore_OurSqlException (context, strError, ex);
@@ -391,7 +391,7 @@ public class TrlCore_TSqlProc_DeleteAttributeAssignments : TrlCore_TSqlProc
 		catch (SqlException ex)
 			{
 			string strError;
-			strError = ExtCore_Exception.GetMessage (ex);
+			strError = ex.GetMessage ();
 			strError = strError + "\n\nSQL=\n" + cmd.CommandText;
 			throw new ExtCore_OurSqlException (context, strError, ex);
 			}

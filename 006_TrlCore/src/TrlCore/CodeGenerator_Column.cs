@@ -1,7 +1,6 @@
 using ExtCore;
 using System;
 using System.Text;
-using TrailBlazer;
 
 namespace TrlCore
 {

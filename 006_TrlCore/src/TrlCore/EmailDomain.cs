@@ -258,7 +258,7 @@ namespace TrlCore
 			// Limits this table to registered databases. "License" is the only one registered
 			// here.
 			this.RegisteredDatabasesOnly = true;
-			this.RegisterDatabase(nameDatabase: "License");
+			this.RegisterDatabase("License");
 			this.SqlInitialize();
 		}
 

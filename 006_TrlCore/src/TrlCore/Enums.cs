@@ -1,4 +1,4 @@
-using TrailBlazer.ExtCore;
+using ExtCore;
 
 namespace TrlCore {
 	/// <summary>

@@ -91,8 +91,8 @@ namespace TrlCore
       {
          // Source is always the license database held in context, whatever database the caller
          // passes.
-         sqlfirstnameSource = new TrlCore_SqlTable_FirstName(context, context.global.sqldatabaseLicense, autoFill: true);
-         sqlfirstnameDest = new TrlCore_SqlTable_FirstName(context, database, autoFill: true);
+         sqlfirstnameSource = new TrlCore_SqlTable_FirstName(context, context.global.sqldatabaseLicense);
+         sqlfirstnameDest = new TrlCore_SqlTable_FirstName(context, database);
 
          // Keeps a name if either frequency is nonzero; names with both at zero are not copied.
          sqlfirstnameSource.AltWhere(sqlfirstnameSource.CensusFrequencyAsMale, "<>", 0m);

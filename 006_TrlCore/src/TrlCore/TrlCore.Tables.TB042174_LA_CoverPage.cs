@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using ExtCore;
-using ExtCore.Data;
 
 namespace TrlCore
 {

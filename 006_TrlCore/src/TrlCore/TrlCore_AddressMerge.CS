@@ -301,7 +301,7 @@ namespace TrlCore
 			/// code in here to fix up there
 			/// </remarks>
 			else if ( sqlconn.ConnectionType
-					== SqlConnectionType.ConnectionType_Single 
+					== SqlConnectionType.Primary 
 				&& !sqlconn.TransactionActive )
 			{
 				if ( Assumption_TriggersPresent )
@@ -330,7 +330,7 @@ namespace TrlCore
 			//
 			if ( flagBeginTran )
 				if ( sqlconn.ConnectionType
-						== SqlConnectionType.ConnectionType_Single )
+						== SqlConnectionType.Primary )
 					if ( Assumption_TriggersPresent )
 						sqladdressDest.CommitAuditTran ( sqlconn );
 					else

@@ -24,7 +24,7 @@ namespace TrlCore
 		public static void ProcessReflection(ExtCore_Context context)
 		{
 			Type[] listtype = Assembly.GetAssembly
-						(typeof(ExtCore_Assembly)).GetTypes();
+						(typeof(TrlCore_Assembly)).GetTypes();
 
 			foreach ( Type type in listtype)
 			{

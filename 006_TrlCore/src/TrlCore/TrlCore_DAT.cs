@@ -124,7 +124,7 @@ namespace TrlCore
         /// the public ones.
         /// </summary>
         [AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] Properties, System.Reflection.FieldInfo[] Fields) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
 
         /// <summary>
         /// Returns the name for a seeded TransactionTypeId, for example 2 gives "Check". Throws
@@ -437,7 +437,7 @@ namespace TrlCore
         /// the public ones.
         /// </summary>
         [AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] Properties, System.Reflection.FieldInfo[] Fields) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
 
 
         /// <summary>
@@ -768,7 +768,7 @@ namespace TrlCore
         /// the public ones.
         /// </summary>
         [AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] Properties, System.Reflection.FieldInfo[] Fields) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() => (this.GetType().GetProperties(), this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
 
 
         /// <summary>

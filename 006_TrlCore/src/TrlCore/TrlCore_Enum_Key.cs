@@ -1,8 +1,4 @@
 using System.Data.SqlClient;
-using VtsFrameworkCore;
-using DbCore;
-using TableCore;
-using Utility.ExcelWork_;
 
 namespace TrlCore {
 	/// <summary>

@@ -95,7 +95,7 @@ namespace TrlCore
 			GetVoterElectionTypes(sqlgroupread);
 			GetLobbyist(sqlgroupread);
 			// Report preferences are used only on the Windows platform.
-			if (context.global.PlatformType == ExtCore_PlatformType.Windows)
+			if (context.global.PlatformType == ExtCore_PlatformType.Desktop)
 			{
 				context.global.GetReportPreferenceRecords(sqlgroupread);
 			}
@@ -131,7 +131,7 @@ namespace TrlCore
 				throw new ExtCore_Exception(null, @"C:\Users\devuser\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\Other\TrlCore_Global.CS", "LoadCachedData", 3920);
 			}
 			// Display and editor settings from the master row apply only on Windows.
-			if (context.global.PlatformType == ExtCore_PlatformType.Windows)
+			if (context.global.PlatformType == ExtCore_PlatformType.Desktop)
 			{
 				context.global.ExperimentalColors = sqlmaster.ExperimentalColors.Data;
 				context.global.ExperimentalFonts = sqlmaster.ExperimentalFonts.Data;

@@ -3,11 +3,7 @@ using System;
 using System.Data;
 
 namespace TrlCore {
-	public class TrlCore_Global : ExtCore_Global {
-		public TrlCore_Context context { get; set; }
-		public TrlCore_SqlDatabase sqldatabasePrimary { get; set; }
-		public TrlCore_SqlTable_Committee sqlcommitteeMaster { get; set; }
-		public TrlCore_SqlTable_Foreign sqlforeign { get; set; }
+	public partial class TrlCore_Global : ExtCore_Global {
 
 		public void PrepareForeignDatabases() {
 			TrlCore_SqlDatabase trlSqlDatabase;
@@ -17,7 +13,7 @@ namespace TrlCore {
 			for (int rowN = 0; rowN < sqlforeign.dtable.Rows.Count; rowN++) {
 				sqlforeign.GetData(rowN);
 				if (!sqlforeign.Disabled.Data) {
-					trlSqlDatabase = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlServer, sqlforeign.Location.Text, 0, sqlforeign.DatabaseName.Text);
+					trlSqlDatabase = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, sqlforeign.Location.Text, 0, sqlforeign.DatabaseName.Text);
 					trlSqlDatabase.DataPort = sqldatabasePrimary.DataPort;
 					trlSqlDatabase.ShortName = sqlforeign.ShortName.Text;
 					trlSqlDatabase.ForeignDatabaseID = sqlforeign.ForeignId.Data;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ExtCore.Data;
-using Utility;
 
 namespace TrlCore
 {

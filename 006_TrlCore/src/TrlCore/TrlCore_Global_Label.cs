@@ -2982,7 +2982,7 @@ namespace TrlCore
 
             // Only Donor mode changes the contribution title. In any other mode ContributionTitle
             // keeps whatever value it already had, and it is not reset here.
-            if (context.global.ApplMode == TrlCore.TrlCore_Lib.DataEntryApplMode_2019.Donor)
+            if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit)
             {
                 context.global.ContributionTitle = "Donation";
             }

@@ -237,6 +237,7 @@ namespace TrlCore
 		{
 			strDatabase = "License";
 			TableName = "tblPosition";
+			ExternalTable = true;
 			TableId = 5180;
 			DisplayName = "Position";
 			SymbolicName = "Position";

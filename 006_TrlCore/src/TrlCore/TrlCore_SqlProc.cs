@@ -121,7 +121,7 @@ namespace TrlCore
     {
         context.global.sqldatabasePrimary               = new TrlCore_SqlDatabase(context);
         context.global.sqldatabasePrimary.DatabaseName  = "";
-        context.global.sqldatabasePrimary.sqltype       = ExtCore_SqlTypes.SqlServer;
+        context.global.sqldatabasePrimary.sqltype       = ExtCore_SqlTypes.SqlTypes_SqlServer;
         context.global.IsSqlProc                        = true;
         context.global.LogonUserIdFromVoterTable        = 1        ;
 

@@ -113,7 +113,7 @@ public int Process (string strVoterIds, string strAttributeIds)
     {
         ExtCore_SqlConn
         sqlconn               = new ExtCore_SqlConnection(context, conn);
-            sqlconn.ConnectionType   = SqlConnectionType.SqlProcExplicit;
+            sqlconn.ConnectionType   = SqlConnectionType.SqlProc;
         sqlconn.Open();
         
         base.GetEnvironment(sqlconn);

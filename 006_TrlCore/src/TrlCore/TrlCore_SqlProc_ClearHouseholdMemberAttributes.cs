@@ -115,7 +115,7 @@ public int Process (string strHouseholdIds, string strAttributeIds)
     {
         ExtCore_SqlConn
         sqlconn               = new ExtCore_SqlConnection(context, conn);
-            sqlconn.ConnectionType   = SqlConnectionType.SqlProcExplicit;
+            sqlconn.ConnectionType   = SqlConnectionType.SqlProc;
         sqlconn.Open();
 
         // The outer loop is over attributes, so each household's members are loaded once per

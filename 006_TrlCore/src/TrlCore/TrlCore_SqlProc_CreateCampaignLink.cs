@@ -95,7 +95,7 @@ public int Process (int intCampaignId, string strList)
     {
         ExtCore_SqlConn
         sqlconn               = new ExtCore_SqlConnection(context, conn);
-            sqlconn.ConnectionType   = SqlConnectionType.SqlProcExplicit;
+            sqlconn.ConnectionType   = SqlConnectionType.SqlProc;
         sqlconn.Open();
 
         TrlCore_SqlTable_EmailCampaignLink

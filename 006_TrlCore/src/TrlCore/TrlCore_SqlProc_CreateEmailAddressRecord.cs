@@ -154,7 +154,7 @@ using (SqlConnection sqlconnection = new SqlConnection("context connection=true"
 	{
 	sqlconn = new ExtCore_SqlConnection((ExtCore_Context)context, sqlconnection);
 
-	sqlconn.ConnectionType = SqlConnectionType.IsContextConnection;
+	sqlconn.ConnectionType = SqlConnectionType.SqlProc;
 	sqlconn.Open();
 
 	for (intCount=0; intCount<arrRows.Length; intCount++)

@@ -142,7 +142,7 @@ using (SqlConnection sqlconnection = new SqlConnection("context connection=true"
 	{
 	sqlconn = new ExtCore_SqlConnection((ExtCore_Context)context, sqlconnection);
 
-	sqlconn.ConnectionType = SqlConnectionType.IsContextConnection;
+	sqlconn.ConnectionType = SqlConnectionType.SqlProc;
 	sqlconn.Open();
 
 	// The campaign is read once, before the loop, because its committee id is stamped on every

@@ -154,7 +154,7 @@ public class TrlCore_SqlProc_DepositContribution : TrlCore_SqlProc
 
 		{
 			var sqlconn = new ExtCore_SqlConnection(context, sqlconnection);
-			sqlconn.ConnectionType = SqlConnectionType.ContextConnection;
+			sqlconn.ConnectionType = SqlConnectionType.SqlProc;
 
 			sqlconn.Open();
 

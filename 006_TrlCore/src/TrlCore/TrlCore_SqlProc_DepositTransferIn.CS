@@ -197,7 +197,7 @@ namespace TrlCore
 				// ------------------------------------------------------------------
 				ExtCore_SqlConn conn = new ExtCore_SqlConnection( context, sqlconn_master )
 				{
-					ConnectionType = SqlConnectionType.MasterOpen,
+					ConnectionType = SqlConnectionType.SqlProc,
 				};
 				// ------------------------------------------------------------------
 				//

@@ -84,7 +84,7 @@ namespace TrlCore
 
             // Initialize must run before the context connection opens, because Process_Detail uses
             // the context it sets up.
-            Initialize (flgInitSql: true);
+            Initialize (flgWithinTransaction: true);
 
             // The context connection runs inside the calling SQL session and its transaction, so
             // every read and update below joins that transaction.
@@ -92,7 +92,7 @@ namespace TrlCore
                                                     "context connection=true"))
             {
                 sqlconn = new ExtCore_SqlConnection (context, connection);
-                sqlconn.ConnectionType = SqlConnectionType.Database;
+                sqlconn.ConnectionType = SqlConnectionType.SqlProc;
                 sqlconn.Open ();
                 intResult = Process_Detail (sqlconn, intNewParentAttributeID, intAttributeID);
             }
@@ -236,7 +236,7 @@ namespace TrlCore
 
             sqldatabase.ExecuteNonQuery (
                             sqlconn: sqlconn,
-                            strSql: strSql);
+                            strSQL: strSql);
         }
     }
 }

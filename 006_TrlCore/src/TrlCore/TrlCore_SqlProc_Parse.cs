@@ -95,7 +95,7 @@ namespace TrlCore
                 throw new ExtCore_Exception (null);
             }
 
-            Initialize (flgInitSql: true);
+            Initialize (flgWithinTransaction: true);
 
             // Entries are not trimmed or deduplicated. A blank entry, such as from "1,,2", makes
             // int.Parse throw; a repeated id is simply tried again and deletes nothing the second
@@ -107,7 +107,7 @@ namespace TrlCore
                                                     "context connection=true"))
             {
                 sqlconn = new ExtCore_SqlConnection (context, connection);
-                sqlconn.ConnectionType = SqlConnectionType.Database;
+                sqlconn.ConnectionType = SqlConnectionType.SqlProc;
                 sqlconn.Open ();
                 // The environment is loaded on the open context connection before any row is
                 // touched.
@@ -169,7 +169,7 @@ namespace TrlCore
 
             sqldatabase.ExecuteNonQuery (
                             sqlconn: sqlconn,
-                            strSql: strSql);
+                            strSQL: strSql);
         }
     }
 }

@@ -86,7 +86,7 @@ namespace TrlCore
             int intResult;
             ExtCore_SqlConn sqlconn;
 
-            Initialize (flgInitSql: true);
+            Initialize (flgWithinTransaction: true);
 
             // The session key is set on both the primary database and the connection, so the audit
             // transaction below is tied to the caller's session.
@@ -96,7 +96,7 @@ namespace TrlCore
                                                     "context connection=true"))
             {
                 sqlconn = new ExtCore_SqlConnection (context, connection);
-                sqlconn.ConnectionType = SqlConnectionType.Database;
+                sqlconn.ConnectionType = SqlConnectionType.SqlProc;
                 sqlconn.SessionKey = intSessionKey;
                 sqlconn.Open ();
                 intResult = Process_Detail (sqlconn, intAccountID, intCheckNumber);
@@ -179,7 +179,7 @@ namespace TrlCore
 
             sqldatabase.ExecuteNonQuery (
                             sqlconn: sqlconn,
-                            strSql: strSql);
+                            strSQL: strSql);
         }
     }
 }

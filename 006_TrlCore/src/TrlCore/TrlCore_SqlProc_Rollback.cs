@@ -61,7 +61,7 @@ namespace TrlCore
 
             // The SQL setup is skipped here. The tables are loaded and pointed at the primary
             // database instead, before the connection opens.
-            Initialize (flgInitSql: false);
+            Initialize (flgWithinTransaction: false);
             context.global.LoadTables ();
             SetDatabaseInTableList ();
 
@@ -69,7 +69,7 @@ namespace TrlCore
                                                     "context connection=true"))
             {
                 sqlconn = new ExtCore_SqlConnection (context, connection);
-                sqlconn.ConnectionType = SqlConnectionType.Database;
+                sqlconn.ConnectionType = SqlConnectionType.SqlProc;
                 // The session key goes on the connection so the rollback runs under the caller's
                 // session.
                 sqlconn.SessionKey = intSessionKey;
@@ -145,7 +145,7 @@ namespace TrlCore
 
             sqldatabase.ExecuteNonQuery (
                             sqlconn: sqlconn,
-                            strSql: strSql);
+                            strSQL: strSql);
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace TrlCore
                 throw new ExtCore_Exception (null);
             }
 
-            Initialize (flgInitSql: true);
+            Initialize (flgWithinTransaction: true);
 
             arrayAttributeIds = strAttributeIds.Split (arraySeparator);
             arrayVoterIds = strVoterIds.Split (arraySeparator);
@@ -103,7 +103,7 @@ namespace TrlCore
                                                     "context connection=true"))
             {
                 sqlconn = new ExtCore_SqlConnection (context, connection);
-                sqlconn.ConnectionType = SqlConnectionType.Database;
+                sqlconn.ConnectionType = SqlConnectionType.SqlProc;
                 sqlconn.Open ();
                 GetEnvironment (sqlconn);
                 for (i = 0; i < arrayAttributeIds.Length; i++)
@@ -161,9 +161,9 @@ namespace TrlCore
                     ") VALUES (" + strValues + ")";
 
             strWhere = ExtCore_SqlTable.StringFromRelation (context, ovoterattributeassignment.ContactId, "=",
-                                                osqlparm_IntVoterId.Name, useOr: false);
+                                                osqlparm_IntVoterId.Name, flgQuote: false);
             strWhere = ExtCore_SqlTable.StringFromRelationAnd (context, strWhere, ovoterattributeassignment.AttributeId,
-                                                "=", osqlparm_IntAttributeId.Name, useOr: false);
+                                                "=", osqlparm_IntAttributeId.Name, flgQuote: false);
 
             strSql = "SELECT " + ovoterattributeassignment.ContactAttributeAssignId.Name + " FROM " + ovoterattributeassignment.TableName +
                             " WHERE " + strWhere;
@@ -223,7 +223,7 @@ namespace TrlCore
 
             sqldatabase.ExecuteNonQuery (
                             sqlconn: sqlconn,
-                            strSql: strSql);
+                            strSQL: strSql);
         }
     }
 }

@@ -83,7 +83,7 @@ namespace TrlCore
       {
         ExtCore_SqlConn sqlconn;
         sqlconn = new ExtCore_SqlConnection(context, conn);
-        sqlconn.ConnectionType = SqlConnectionType.Write;
+        sqlconn.ConnectionType = SqlConnectionType.SqlProc;
         sqlconn.Open();
         for (i = 0;  i < arrayAttributeIds.Length; i++)
         {

@@ -63,7 +63,7 @@ namespace TrlCore
       {
         ExtCore_SqlConn sqlconn;
         sqlconn = new ExtCore_SqlConnection(context, conn);
-        sqlconn.ConnectionType = SqlConnectionType.Write;
+        sqlconn.ConnectionType = SqlConnectionType.SqlProc;
         sqlconn.Open();
         returnValue = Process_Detail(sqlconn, arrayContributionIds);
       }

@@ -94,7 +94,7 @@ namespace TrlCore
       using (SqlConnection conn = new SqlConnection("context connection=true"))
       {
         sqlconn = new ExtCore_SqlConnection(context, conn);
-        sqlconn.ConnectionType = SqlConnectionType.Write;
+        sqlconn.ConnectionType = SqlConnectionType.SqlProc;
         sqlconn.Open();
         this.GetEnvironment(sqlconn);
         sqlimportjob.SqlRead(sqlconn, intImportJobId);

@@ -171,7 +171,7 @@ namespace TrlCore
             {
                 // Any database that is not one of the instances above is bracketed by its short
                 // name.
-                DBQualifier = "[" + base.sqldatabase.ShortName + "] ";
+                DBQualifier = "[" + sqldatabase.ShortName + "] ";
             }
             return DBQualifier;
         }

@@ -92,45 +92,45 @@ namespace TrlCore
     public const int _ID_StartingCheckNumber = 11349;
     public const int _ID_TransactionId = 16313;
     public const int _ID_WebSite = 43474;
-    public const string _CL_ABANumber = "CL01132 ";
-    public const string _CL_AccountBalance = "CL01134 ";
+    public const string _CL_ABANumber = "CL01132";
+    public const string _CL_AccountBalance = "CL01134";
     public const string _CL_AccountBalanceDerivation = "CL050403";
     public const string _CL_AccountCity = "CL043477";
     public const string _CL_AccountFecTypeId = "CL016318";
-    public const string _CL_AccountId = "CL01135 ";
-    public const string _CL_AccountName = "CL01144 ";
+    public const string _CL_AccountId = "CL01135";
+    public const string _CL_AccountName = "CL01144";
     public const string _CL_AccountNationCode = "CL050599";
-    public const string _CL_AccountNumber = "CL01137 ";
+    public const string _CL_AccountNumber = "CL01137";
     public const string _CL_AccountState = "CL043478";
-    public const string _CL_AccountStreet = "CL01139 ";
+    public const string _CL_AccountStreet = "CL01139";
     public const string _CL_AccountStreet2 = "CL016317";
-    public const string _CL_AccountTypeId = "CL01138 ";
-    public const string _CL_AccountZipCode = "CL01151 ";
+    public const string _CL_AccountTypeId = "CL01138";
+    public const string _CL_AccountZipCode = "CL01151";
     public const string _CL_BankCity = "CL043475";
-    public const string _CL_BankName = "CL01136 ";
+    public const string _CL_BankName = "CL01136";
     public const string _CL_BankNationCode = "CL050600";
     public const string _CL_BankState = "CL043476";
-    public const string _CL_BankStreet = "CL01133 ";
+    public const string _CL_BankStreet = "CL01133";
     public const string _CL_BankStreet2 = "CL016316";
-    public const string _CL_BankZipCode = "CL01150 ";
+    public const string _CL_BankZipCode = "CL01150";
     public const string _CL_CommitteeId = "CL008433";
-    public const string _CL_ContactName = "CL01140 ";
-    public const string _CL_FaxNumber = "CL01141 ";
+    public const string _CL_ContactName = "CL01140";
+    public const string _CL_FaxNumber = "CL01141";
     public const string _CL_Inactive = "CL016322";
-    public const string _CL_LastBankStatementBalance = "CL01142 ";
-    public const string _CL_LastBankStatementDate = "CL01143 ";
+    public const string _CL_LastBankStatementBalance = "CL01142";
+    public const string _CL_LastBankStatementDate = "CL01143";
     public const string _CL_MiscBool1 = "CL016321";
     public const string _CL_MiscDecimal1 = "CL016320";
     public const string _CL_MiscInt2 = "CL016319";
-    public const string _CL_NonFederalAccountFlag = "CL01145 ";
+    public const string _CL_NonFederalAccountFlag = "CL01145";
     public const string _CL_Notes = "CL016315";
     public const string _CL_PayeeId = "CL016314";
     public const string _CL_PayerId = "CL021066";
-    public const string _CL_PhoneNumber = "CL01146 ";
+    public const string _CL_PhoneNumber = "CL01146";
     public const string _CL_PresidentialAuthDate = "CL021032";
-    public const string _CL_StartingBalance = "CL01147 ";
-    public const string _CL_StartingBalanceDate = "CL01148 ";
-    public const string _CL_StartingCheckNumber = "CL01149 ";
+    public const string _CL_StartingBalance = "CL01147";
+    public const string _CL_StartingBalanceDate = "CL01148";
+    public const string _CL_StartingCheckNumber = "CL01149";
     public const string _CL_TransactionId = "CL016313";
     public const string _CL_WebSite = "CL043474";
     public TrlCore_SqlTable_AccountType sqlAccountType;
@@ -448,7 +448,7 @@ namespace TrlCore
         if (_AccountName == null)
         {
 
-          _AccountName = CreateDescString(_ID_AccountName, _CL_AccountName, "AccountName", 35, mflgNullAllowed: true);
+          _AccountName = CreateDescString(_ID_AccountName, _CL_AccountName, "AccountName", 35); _AccountName.NullAllowed = true;
         }
         return _AccountName;
       }
@@ -504,7 +504,7 @@ namespace TrlCore
         if (_AccountStreet == null)
         {
 
-          _AccountStreet = CreateDescString(_ID_AccountStreet, _CL_AccountStreet, "AccountStreet", 34, mflgNullAllowed: true);
+          _AccountStreet = CreateDescString(_ID_AccountStreet, _CL_AccountStreet, "AccountStreet", 34); _AccountStreet.NullAllowed = true;
         }
         return _AccountStreet;
       }
@@ -518,7 +518,7 @@ namespace TrlCore
         if (_AccountStreet2 == null)
         {
 
-          _AccountStreet2 = CreateDescString(_ID_AccountStreet2, _CL_AccountStreet2, "AccountStreet2", 50, mflgNullAllowed: true);
+          _AccountStreet2 = CreateDescString(_ID_AccountStreet2, _CL_AccountStreet2, "AccountStreet2", 50); _AccountStreet2.NullAllowed = true;
         }
         return _AccountStreet2;
       }
@@ -560,7 +560,7 @@ namespace TrlCore
         if (_BankName == null)
         {
 
-          _BankName = CreateDescString(_ID_BankName, _CL_BankName, "BankName", 200, mflgNullAllowed: true);
+          _BankName = CreateDescString(_ID_BankName, _CL_BankName, "BankName", 200); _BankName.NullAllowed = true;
         }
         return _BankName;
       }
@@ -602,7 +602,7 @@ namespace TrlCore
         if (_BankStreet == null)
         {
 
-          _BankStreet = CreateDescString(_ID_BankStreet, _CL_BankStreet, "BankStreet", 34, mflgNullAllowed: true);
+          _BankStreet = CreateDescString(_ID_BankStreet, _CL_BankStreet, "BankStreet", 34); _BankStreet.NullAllowed = true;
         }
         return _BankStreet;
       }
@@ -616,7 +616,7 @@ namespace TrlCore
         if (_BankStreet2 == null)
         {
 
-          _BankStreet2 = CreateDescString(_ID_BankStreet2, _CL_BankStreet2, "BankStreet2", 50, mflgNullAllowed: true);
+          _BankStreet2 = CreateDescString(_ID_BankStreet2, _CL_BankStreet2, "BankStreet2", 50); _BankStreet2.NullAllowed = true;
         }
         return _BankStreet2;
       }
@@ -644,7 +644,7 @@ namespace TrlCore
         if (_ContactName == null)
         {
 
-          _ContactName = CreateDescString(_ID_ContactName, _CL_ContactName, "ContactName", 50, mflgNullAllowed: true);
+          _ContactName = CreateDescString(_ID_ContactName, _CL_ContactName, "ContactName", 50); _ContactName.NullAllowed = true;
         }
         return _ContactName;
       }
@@ -658,7 +658,7 @@ namespace TrlCore
         if (_FaxNumber == null)
         {
 
-          _FaxNumber = CreateDescString(_ID_FaxNumber, _CL_FaxNumber, "FaxNumber", 50, mintEditFormat: 43644);
+          _FaxNumber = CreateDescString(_ID_FaxNumber, _CL_FaxNumber, "FaxNumber", 50, 43644);
         }
         return _FaxNumber;
       }
@@ -686,7 +686,7 @@ namespace TrlCore
         if (_PhoneNumber == null)
         {
 
-          _PhoneNumber = CreateDescString(_ID_PhoneNumber, _CL_PhoneNumber, "PhoneNumber", 50, mintEditFormat: 43644);
+          _PhoneNumber = CreateDescString(_ID_PhoneNumber, _CL_PhoneNumber, "PhoneNumber", 50, 43644);
         }
         return _PhoneNumber;
       }

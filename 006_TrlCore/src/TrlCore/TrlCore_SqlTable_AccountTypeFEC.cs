@@ -146,7 +146,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] arrayProperties, FieldInfo[] arrayFields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected descriptor fields are
             // found. The const ids and the static _StaticData are excluded because they are

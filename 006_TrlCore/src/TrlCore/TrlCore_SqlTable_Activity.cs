@@ -234,7 +234,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] arrayProperties, FieldInfo[] arrayFields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected descriptors are found.
             // Static consts and _StaticData are excluded.

@@ -467,7 +467,7 @@ namespace TrlCore
         public ExtCore_DescString      Judicial_SupremeCourtDistrict     { get {  if (_Judicial_SupremeCourtDistrict == null) { _Judicial_SupremeCourtDistrict = CreateDescString (_ID_Judicial_SupremeCourtDistrict, "CL044719", "Judicial_SupremeCourtDistrict", 255, true); _Judicial_SupremeCourtDistrict.EntityName = "SupremeCourtDistrict"; _Judicial_SupremeCourtDistrict.UpdateWhenFound = true; } return _Judicial_SupremeCourtDistrict; } }
         protected ExtCore_DescString    _LD;
         [ColumnDescriptor]
-        public ExtCore_DescString      LD              { get { if (_LD == null) {  _LD = CreateDescString (_ID_LD, "CL044720", "LD", context.globalLabel.Address_LD.Label, 255, true); _LD.UpdateWhenFound = true; } return _LD; } }
+        public ExtCore_DescString      LD              { get { if (_LD == null) {  _LD = CreateDescString (_ID_LD, "CL044720", "LD", context.globalLabel?.Address_LD.Label, 255, true); _LD.UpdateWhenFound = true; } return _LD; } }
         protected ExtCore_DescString    _LOO;
         [ColumnDescriptor]
         public ExtCore_DescString      LOO             { get { if (_LOO == null) { _LOO = CreateDescString (_ID_LOO, "CL008415", "LOO", 255, true); _LOO.UpdateWhenFound = true; } return _LOO; } }
@@ -528,7 +528,7 @@ namespace TrlCore
         /// Outside android, AddressId is registered as a selection dependency of Street.
         /// </summary>
         [ColumnDescriptor]
-        public ExtCore_DescString      Street        { get { if (_Street == null) { _Street = CreateDescString (_ID_Street, "CL044707", "Street", 255, true); _Street.MergeKeyword = "Address"; _Street.WordWrapDefault = true; if (context.@global.PlatformType != ExtCore_PlatformType.android) _Street.RegisterSelectionDependency(AddressId); } return _Street; } }
+        public ExtCore_DescString      Street        { get { if (_Street == null) { _Street = CreateDescString (_ID_Street, "CL044707", "Street", 255, true); _Street.MergeKeyword = "Address"; _Street.WordWrapDefault = true; if (context.@global.PlatformType != ExtCore_PlatformType.Mobile) _Street.RegisterSelectionDependency(AddressId); } return _Street; } }
         protected ExtCore_DescString    _Street2;
         [ColumnDescriptor]
         public ExtCore_DescString      Street2       { get { if (_Street2 == null) { _Street2 = CreateDescString (_ID_Street2, "CL044708", "Street2", 255, true); _Street2.MergeKeyword = "Address2"; _Street2.WordWrapDefault = true; } return _Street2; } }
@@ -1499,12 +1499,12 @@ namespace TrlCore
         }
 
         /// <summary>
-        /// Conform method AC_046639 moves directions to the front; every other method value moves
+        /// Conform method CompassDirLeft (46639) moves directions to the front; every other method value moves
         /// them to the end.
         /// </summary>
         public static void Conform_Street_Direction (TrlCore_Context context, int intAddressConformMethod, string[] strParts)
         {
-            if (intAddressConformMethod == DomainCommittee_AddressConformMethod_Code.AC_046639)
+            if (intAddressConformMethod == (int)TrlCore_Enum_AddressConformMethod.CompassDirLeft)
             {
                 Conform_Street_Direction_Left (context, strParts);
             }
@@ -2064,7 +2064,7 @@ namespace TrlCore
                     // 1 after the move, so the ordinal check is applied there too. For example, "5
                     // St N" becomes "N 5 St" and then "N 5th St". Index 2 always exists because
                     // this branch needs at least three words.
-                    if (intAddressConformMethod == DomainCommittee_AddressConformMethod_Code.AC_046639)
+                    if (intAddressConformMethod == (int)TrlCore_Enum_AddressConformMethod.CompassDirLeft)
                     {
                         strParts[1] = Conform_Street_NumberedStreet (context, strParts[1], strParts[2]);
                     }
@@ -2155,7 +2155,7 @@ namespace TrlCore
         public static bool Conform_Street_Static (TrlCore_Context context, ref string strStreet, ref string strStreet2, ref string strStreetName, ref string strStreetNumber, ref string strStreetFraction)
         {
             bool  flgUpdated = false;
-            Conform_Street_Static (context, DomainCommittee_AddressConformMethod_Code.AC_046063, ref strStreet, ref strStreet2, ref strStreetName, ref strStreetNumber, ref strStreetFraction, ref flgUpdated);
+            Conform_Street_Static (context, (int)TrlCore_Enum_AddressConformMethod.Standard, ref strStreet, ref strStreet2, ref strStreetName, ref strStreetNumber, ref strStreetFraction, ref flgUpdated);
             return flgUpdated;
         }
 
@@ -2382,7 +2382,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] pinfos, FieldInfo[] finfos) GetReflectionInfo ()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo ()
         {
             // Type.GetProperties() returns public members only, while the field lookup also takes
             // non-public instance fields, so the private retired User11 to User60 descriptors

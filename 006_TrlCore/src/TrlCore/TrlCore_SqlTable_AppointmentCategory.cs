@@ -1,7 +1,6 @@
 using ExtCore;
 using System.Reflection;
 #pragma warning disable 1591
-using static ExtCore.ExtCore_LiteralMethods;
 
 namespace TrlCore
 {

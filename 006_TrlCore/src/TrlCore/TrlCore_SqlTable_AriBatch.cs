@@ -2,7 +2,6 @@ using ExtCore;
 using System.Data.SqlClient;
 using System.Reflection;
 #pragma warning disable 1591
-using static ExtCore.ExtCore_LiteralMethods;
 
 namespace TrlCore
 {
@@ -156,10 +155,10 @@ namespace TrlCore
             // version.
             switch (VendorVersion)
             {
-                case _VendorVersion_AristotleVanVolunteer:
+                case 9022:
                 return true;
 
-                case _VendorVersion_GenericAddressFile:
+                case 9062:
                 return true;
 
                 default:

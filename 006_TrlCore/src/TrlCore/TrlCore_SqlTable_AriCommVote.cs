@@ -137,7 +137,7 @@ namespace TrlCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return
       (

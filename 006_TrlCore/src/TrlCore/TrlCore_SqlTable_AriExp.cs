@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 using TrlCore;
 using ExtCore;
-using ExtCore.Data;
 
 namespace TrlCore
 {
@@ -385,7 +384,7 @@ namespace TrlCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] Props, FieldInfo[] Fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
       => (GetType().GetProperties(),
         GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance));
 

@@ -903,7 +903,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] PropertyInfos, System.Reflection.FieldInfo[] FieldInfos) GetReflectionInfo()
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
         }

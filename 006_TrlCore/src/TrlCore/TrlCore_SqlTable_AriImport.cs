@@ -20,7 +20,6 @@ namespace TrlCore
     /// <summary>
     /// base class for Aristotle import files
     /// </summary>
-    [SqlTable]
     [AutoUpdate]
     public abstract class TrlCore_SqlTable_AriImport : TrlCore_SqlTable
     {

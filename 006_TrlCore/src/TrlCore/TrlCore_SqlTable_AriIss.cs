@@ -221,7 +221,7 @@ namespace TrlCore
 
         #region AutoUpdate
         [AutoUpdate]
-        protected override (PropertyInfo[] pi, FieldInfo[] fi) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected descriptor backing fields
             // are found along with the public properties.

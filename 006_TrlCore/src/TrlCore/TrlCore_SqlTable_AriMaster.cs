@@ -1503,7 +1503,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // GetProperties() without flags returns public instance and static properties, which
             // covers every descriptor property. The field lookup includes non-public instance

@@ -157,8 +157,8 @@ namespace TrlCore
     #region GetReflectionInfo
 
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] pinfo, 
-                        System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], 
+                        System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
 
       // GetFields omits the Static flag, so the constants and _StaticData are left out. Only the

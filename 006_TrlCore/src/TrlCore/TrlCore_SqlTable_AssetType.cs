@@ -121,8 +121,8 @@ namespace TrlCore
     #region GetReflectionInfo
 
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] pinfo, 
-                        System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], 
+                        System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
 
       // Without the Static flag, the constants and _StaticData are excluded. Only the instance
@@ -143,7 +143,7 @@ namespace TrlCore
 
       // Identity insert lets Load write the explicit ids below instead of generated ones, so each
       // standard entry gets the same key wherever it is loaded.
-      this.SetIdentityInsert(sqlconn: sqlconn, on: true);
+      this.SetIdentityInsert(sqlconn: sqlconn, flgSet: true);
 
       try
         {
@@ -163,7 +163,7 @@ namespace TrlCore
       finally
         {
         // This sits in finally so identity insert is switched off even when an insert throws.
-        this.SetIdentityInsert(sqlconn, on: false);
+        this.SetIdentityInsert(sqlconn, flgSet: false);
         }
       }
 

@@ -204,8 +204,8 @@ namespace TrlCore
     #region GetReflectionInfo
 
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] pinfo, 
-                        System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], 
+                        System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
 
       // The Static flag is absent, so the constants and _StaticData are skipped. Only the instance
@@ -229,7 +229,7 @@ namespace TrlCore
 
       // Identity insert lets the fixed ids below be written instead of generated values, so each
       // answer keeps the same key in every database loaded.
-      this.SetIdentityInsert(sqlconn: sqlconn, on: true);
+      this.SetIdentityInsert(sqlconn: sqlconn, flgSet: true);
 
       try
         {
@@ -243,7 +243,7 @@ namespace TrlCore
       finally
         {
         // This sits in finally so identity insert is turned off even if an insert throws.
-        this.SetIdentityInsert(sqlconn, on: false);
+        this.SetIdentityInsert(sqlconn, flgSet: false);
         }
       }
 

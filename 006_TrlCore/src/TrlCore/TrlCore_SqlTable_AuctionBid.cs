@@ -223,8 +223,8 @@ namespace TrlCore
     #region GetReflectionInfo
 
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] pinfo, 
-                        System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], 
+                        System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
 
       // Without the Static flag, the constants and _StaticData are excluded. Only the instance

@@ -252,8 +252,8 @@ namespace TrlCore
     #region GetReflectionInfo
 
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] pinfo, 
-                        System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], 
+                        System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
 
       // The Static flag is absent, so the constants and _StaticData are skipped. Only the instance

@@ -142,7 +142,7 @@ namespace TrlCore
     /// </summary>
     /// <returns></returns>
     [AutoUpdate()]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
     }

@@ -192,7 +192,7 @@ namespace TrlCore
     /// </summary>
     /// <returns></returns>
     [AutoUpdate()]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() =>
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() =>
       (GetType().GetProperties(),
        GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
     #endregion protected members

@@ -407,7 +407,7 @@ namespace TrlCore
     /// public members.
     /// </summary>
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() =>
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() =>
       (GetType().GetProperties(),
        GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
     #endregion protected members

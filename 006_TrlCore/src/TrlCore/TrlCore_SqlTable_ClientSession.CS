@@ -764,7 +764,7 @@ namespace TrlCore {
 		} //DefineIndexes
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] propertyInfoArray, FieldInfo[] fieldInfoArray) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
 
 		[JoinInner]
 		[JoinIdentity("ClientSession_Organization")]

@@ -9,6 +9,29 @@ namespace TrlCore
 
     public partial class TrlCore_SqlTable_Committee : TrlCore_SqlTable
     {
+        /// <summary>
+        /// Products a demo is booked for (Demo.ProductId): the product ids of the three editions.
+        /// </summary>
+        public enum ENUMProductType
+        {
+            TCM = 43957,
+            TCP = 43958,
+            PAC = 44182,
+        }
+
+        /// <summary>
+        /// Preference attributes of a demo's contact, as AttributeId (CL043305) of the voter
+        /// attribute assignment table TB043304.
+        /// </summary>
+        public enum ENUMVoterPreferenceValues
+        {
+            Support = 59871,
+            LeaningSupport = 59872,
+            Undecided = 59873,
+            LeaningOppose = 59874,
+            Other = 59875,
+        }
+
         // prime derivations
 
         public string GetDer_DemosConverted_NonProfitManager_Capterra()
@@ -510,14 +533,14 @@ namespace TrlCore
                 // against the contribution date column.
                 switch ((ExtCore_Enum_DateFilter)descobj.WhereDateSelection)
                 {
-                    case ExtCore_Enum_DateFilter.NONE:
-                    case ExtCore_Enum_DateFilter.CUSTOM:
-                    case ExtCore_Enum_DateFilter.TWELVEMONTNHS_CUSTOM1:
-                    case ExtCore_Enum_DateFilter.TWELVEMONTNHS_CUSTOM2:
-                    case ExtCore_Enum_DateFilter.TWELVEMONTNHS_CUSTOM3:
-                    case ExtCore_Enum_DateFilter.CYCLE_CUSTOM1:
-                    case ExtCore_Enum_DateFilter.CYCLE_CUSTOM2:
-                    case ExtCore_Enum_DateFilter.CYCLE_CUSTOM3:
+                    case 0:
+                    case ExtCore_Enum_DateFilter.Custom:
+                    case ExtCore_Enum_DateFilter.Other365Days:
+                    case ExtCore_Enum_DateFilter.OtherYear:
+                    case ExtCore_Enum_DateFilter.OtherYTD:
+                    case ExtCore_Enum_DateFilter.CustomGroup:
+                    case ExtCore_Enum_DateFilter.OtherQuarter:
+                    case ExtCore_Enum_DateFilter.OtherMonth:
                         {
                             if (descobj.WhereDateFromNullValue == false)
                             {

@@ -1,18 +1,12 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using ExtCore.Data;
 using ExtCore;
-using ExtCore.WebServer;
 
 
 namespace TrlCore
 {
     // ======================================================
-    [AutoUpdate]
-    [SqlTable]
-    [SqlTableStoredColumns]
-    [SqlTableVirtualColumns]
     public partial class TrlCore_SqlTable_Committee : TrlCore_SqlTable
     {
 

@@ -144,8 +144,8 @@ namespace TrlCore
       )]
     protected override
       (
-      System.Reflection.PropertyInfo [] properties,
-      System.Reflection.FieldInfo [] fields
+      System.Reflection.PropertyInfo [],
+      System.Reflection.FieldInfo []
       )
       GetReflectionInfo ()
       {

@@ -187,14 +187,14 @@ namespace TrlCore
             else
             {
                 ExtCore_Enum_DateFilter x = (ExtCore_Enum_DateFilter) descobj.WhereDateSelection;
-                if (x == ExtCore_Enum_DateFilter.None ||
-                    x == ExtCore_Enum_DateFilter.Exact ||
-                    x == ExtCore_Enum_DateFilter.Range ||
-                    x == ExtCore_Enum_DateFilter.GreaterThan ||
-                    x == ExtCore_Enum_DateFilter.GreaterEqual ||
-                    x == ExtCore_Enum_DateFilter.LessThan ||
-                    x == ExtCore_Enum_DateFilter.LessEqual ||
-                    x == ExtCore_Enum_DateFilter.NotEqual)
+                if (x == 0 ||
+                    x == ExtCore_Enum_DateFilter.OtherDay ||
+                    x == ExtCore_Enum_DateFilter.Custom ||
+                    x == ExtCore_Enum_DateFilter.CustomGroup ||
+                    x == ExtCore_Enum_DateFilter.OtherWeek ||
+                    x == ExtCore_Enum_DateFilter.OtherMonth ||
+                    x == ExtCore_Enum_DateFilter.OtherQuarter ||
+                    x == ExtCore_Enum_DateFilter.OtherYear)
                 {
                     //  presumed date values will be provided
                     if (descobj.WhereDateFromNullValue == false)

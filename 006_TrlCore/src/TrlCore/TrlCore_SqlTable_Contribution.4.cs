@@ -187,10 +187,10 @@ namespace TrlCore {
 
             // These two conditions are mutually exclusive. The bundler join is used outside
             // PalisadesUmbrella mode and the memorial type join inside it.
-            if (context.global.ApplMode != (int)ExtCore.ExtCore_ApplMode.PalisadesUmbrella) {
+            if (context.global.ApplMode != (int)ExtCore.ExtCore_Enum_ApplMode.PalisadesUmbrella) {
                 JoinOuter_F3LBundlerID_voterid();
             }
-            if (context.global.ApplMode == (int)ExtCore.ExtCore_ApplMode.PalisadesUmbrella) {
+            if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.PalisadesUmbrella) {
                 JoinOuter_MemorialType();
             }
             JoinOuter_RecurrenceType();
@@ -262,10 +262,10 @@ namespace TrlCore {
             JoinOuter_NonMonetaryType();
             JoinOuter_PaymentMethod();
 
-            if (context.global.ApplMode != (int)ExtCore.ExtCore_ApplMode.PalisadesUmbrella) {
+            if (context.global.ApplMode != (int)ExtCore.ExtCore_Enum_ApplMode.PalisadesUmbrella) {
                 JoinOuter_F3LBundlerID_voterid();
             }
-            if (context.global.ApplMode == (int)ExtCore.ExtCore_ApplMode.PalisadesUmbrella) {
+            if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.PalisadesUmbrella) {
                 JoinOuter_MemorialType();
             }
             JoinOuter_RecurrenceType();
@@ -377,8 +377,8 @@ namespace TrlCore {
             if (!sqlcommitteeMine.EventId_Special.NullValue) AltWhereAnd(EventId, "=", sqlcommitteeMine.EventId_Special.Data);
 
             // The payment method filters use WhereAnd, while the other conditions use AltWhere.
-            if (flgMonetary) WhereAnd(PaymentMethodId, "<>", (int)TrlCore_PaymentMethodId.NonMonetary);
-            if (flgNonMonetary) WhereAnd(PaymentMethodId, "=", (int)TrlCore_PaymentMethodId.NonMonetary);
+            if (flgMonetary) WhereAnd(PaymentMethodId, "<>", (int)TrlCore_Enum_PaymentMethod.NonMonetary);
+            if (flgNonMonetary) WhereAnd(PaymentMethodId, "=", (int)TrlCore_Enum_PaymentMethod.NonMonetary);
 
             strOrder = _CL_ContributionDate;
             SqlLoad();

@@ -415,7 +415,7 @@ namespace TrlCore
 			if(_UserDecimal1 == null) {
 				// The label comes from a global label setting, so what users see for this column
 				// is set through that setting rather than fixed here.
-				_UserDecimal1 = CreateDescDecimal(_ID_UserDecimal1, _CL_UserDecimal1, "UserDecimal1", context.globalLabel.Contribution_User_Dec1.Label);
+				_UserDecimal1 = CreateDescDecimal(_ID_UserDecimal1, _CL_UserDecimal1, "UserDecimal1", context.globalLabel?.Contribution_User_Dec1.Label);
 			}
 			return _UserDecimal1;
 		}}

@@ -5,14 +5,31 @@ using System.Data.SqlClient;
 
 
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.WinForms;
 using TrlCore;
 
 namespace TrlCore
 {
 	public partial class TrlCore_SqlTable_Contribution : TrlCore_SqlTable
 	{
+		/// <summary>
+		/// Recurrence type ids of the RecurrenceType table (its seed rows): the "/ Recurring" rows
+		/// and the plain (sustaining) rows of each frequency, and One Time Only.
+		/// </summary>
+		public enum enumRecurrenceType
+		{
+			NonRecurring = 49225,
+			RecurringWeekly = 49230,
+			RecurringBiWeekly = 49227,
+			RecurringMonthly = 49228,
+			RecurringQuarterly = 49229,
+			RecurringAnnual = 49226,
+			SustainingWeekly = 49220,
+			SustainingBiWeekly = 49221,
+			SustainingMonthly = 49222,
+			SustainingQuarterly = 49223,
+			SustainingAnnual = 49224,
+		}
+
 
 		[ColumnDescriptor]
 		public ExtCore_DescInteger DepositSequence
@@ -119,18 +136,6 @@ namespace TrlCore
 					_FriendP2PContactId.EntityName="FriendContactId";
 				}
 				return _FriendP2PContactId;
-			}
-		}
-
-		[ColumnDescriptor]
-		public ExtCore_DescInteger GatewayCustomerRefInteger
-		{
-			get
-			{
-				if (_GatewayCustomerRefInteger == null)
-				{  _GatewayCustomerRefInteger = base.CreateDescInteger(_ID_GatewayCustomerRefInteger,_CL_GatewayCustomerRefInteger, "GatewayCustomerRefInteger");
-				}
-				return _GatewayCustomerRefInteger;
 			}
 		}
 
@@ -786,7 +791,7 @@ namespace TrlCore
 				// The label comes from context.globalLabel when the descriptor is first created,
 				// and is not refreshed after that.
 				if (_User001 == null)
-				{  _User001 = base.CreateDescString(_ID_User001,_CL_User001, "User001", context.globalLabel.Contribution_User001.Label,255, true);
+				{  _User001 = base.CreateDescString(_ID_User001,_CL_User001, "User001", context.globalLabel?.Contribution_User001.Label,255, true);
 				}
 				return _User001;
 			}

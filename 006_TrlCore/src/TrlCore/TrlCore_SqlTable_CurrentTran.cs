@@ -113,7 +113,7 @@ namespace TrlCore {
 
 		// Auto Update Begin
 		[ExtCore.AutoUpdate]
-		protected override (System.Reflection.PropertyInfo[] propertyArray, System.Reflection.FieldInfo[] fieldArray) GetReflectionInfo() {
+		protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() {
 			// Non-public instance fields are included so that the protected backing fields, such
 			// as _CurrentTranKey, are found too.
 			return (this.GetType().GetProperties(),

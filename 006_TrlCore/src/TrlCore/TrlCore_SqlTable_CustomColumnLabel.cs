@@ -157,7 +157,7 @@ namespace TrlCore {
 			ExtCore.ExtCore_SmartLabel smartlabel = new ExtCore.ExtCore_SmartLabel(context);
 			// if mobile is running use variant approach
 			if (context.global.PlatformType ==
-					ExtCore.ExtCore_PlatformType.iOS) {
+					ExtCore.ExtCore_PlatformType.Mobile) {
 				// The mobile path returns null on a miss, so callers must handle both a null and a
 				// blank label.
 				return FindLabelMobile(intId, flgAllowed); }
@@ -218,7 +218,7 @@ namespace TrlCore {
 
 		// Auto Update Begin
 		[ExtCore.AutoUpdate]
-		protected override (System.Reflection.PropertyInfo[] propertyArray, System.Reflection.FieldInfo[] fieldArray) GetReflectionInfo() {
+		protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() {
 			return (this.GetType().GetProperties(),
 					this.GetType().GetFields(BindingFlags.Instance |
 							BindingFlags.NonPublic | BindingFlags.Public));

@@ -53,7 +53,7 @@ namespace TrlCore
             }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] PropInfo, FieldInfo[] FieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
             {
             // The non-public flag is needed to reach the protected backing fields such as
             // _DataSourceId; GetProperties returns only public properties.

@@ -70,7 +70,7 @@ namespace TrlCore {
 
 		// Auto Update Begin
 		[ExtCore.AutoUpdate]
-		protected override (System.Reflection.PropertyInfo[] propertyArray, System.Reflection.FieldInfo[] fieldArray) GetReflectionInfo() {
+		protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo() {
 			return (this.GetType().GetProperties(),
 					this.GetType().GetFields(BindingFlags.Instance |
 							BindingFlags.NonPublic | BindingFlags.Public));

@@ -653,7 +653,7 @@ namespace TrlCore
 		/// descriptors are found as well as the public properties.
 		/// </summary>
 		[AutoUpdate]
-		protected override (PropertyInfo[] PropertyInfos, FieldInfo[] FieldInfos) GetReflectionInfo() =>
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() =>
 			(GetType().GetProperties(), GetType().GetFields( BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ) );
 		[AutoUpdate]
 		public override void RegisterTableReferences()

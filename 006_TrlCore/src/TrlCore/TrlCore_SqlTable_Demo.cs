@@ -288,7 +288,7 @@ namespace TrlCore
          return sql.dtable.Rows.Count;
       }
       [AutoUpdate] 
-      protected override (System.Reflection.PropertyInfo[] propertyList, System.Reflection.FieldInfo[] fieldList)
+      protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[])
          GetReflectionInfo()
       {
          // Non-public instance fields are included so that both the protected descriptor backing

@@ -142,7 +142,7 @@ namespace TrlCore
          SqlDelete ( sqlconn );
       }
       [AutoUpdate]
-      protected override (System.Reflection.PropertyInfo[] propertyList, System.Reflection.FieldInfo[] fieldList)
+      protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[])
          GetReflectionInfo()
       {
          return ( GetType().GetProperties(), GetType().GetFields

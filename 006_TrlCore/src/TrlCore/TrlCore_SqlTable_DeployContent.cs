@@ -218,7 +218,7 @@ namespace TrlCore
 
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) /* TrlCore_SqlTable */ GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) /* TrlCore_SqlTable */ GetReflectionInfo()
         {
             // Non-public instance fields are included so reflection also sees the protected
             // backing fields of each column.

@@ -246,7 +246,7 @@ namespace TrlCore
         {
             if (sqlaccount != null) { throw (new ExtCore_Exception("redundant join request")); }
             sqlaccount = new TrlCore_SqlTable_Account(context);
-            JoinOuter((int)ExtCore_Enum.SqlJoinType.Deposit_Account, sqlaccount, AccountId, sqlaccount.AccountId);
+            JoinOuter((int)TrlCore_Enum_Join.Deposit_Account, sqlaccount, AccountId, sqlaccount.AccountId);
             return (sqlaccount);
         }
 
@@ -259,7 +259,7 @@ namespace TrlCore
         {
             if (sqlcommittee != null) { throw (new ExtCore_Exception("redundant join request")); }
             sqlcommittee = new TrlCore_SqlTable_Committee(context);
-            JoinOuter((int)ExtCore_Enum.SqlJoinType.Deposit_Committee, sqlcommittee, CommitteeId, sqlcommittee.CommitteeId);
+            JoinOuter((int)TrlCore_Enum_Join.Deposit_Committee, sqlcommittee, CommitteeId, sqlcommittee.CommitteeId);
             return (sqlcommittee);
         }
 
@@ -272,7 +272,7 @@ namespace TrlCore
         {
             if (sqltransaction != null) { throw (new ExtCore_Exception("redundant join request")); }
             sqltransaction = new TrlCore_SqlTable_Transaction(context);
-            JoinOuter((int)ExtCore_Enum.SqlJoinType.Deposit_Transaction, sqltransaction, TransactionId.SqlColName, sqltransaction.TransactionId.SqlColName);
+            JoinOuter((int)TrlCore_Enum_Join.Deposit_Transaction, sqltransaction, TransactionId.SqlColName, sqltransaction.TransactionId.SqlColName);
             return (sqltransaction);
         }
 

@@ -670,9 +670,9 @@ public int FindFecAccountType(int intTemp) {
         GetData( intRow );
         if( AccountId.Data == intTemp ) {
             intTypeId = AccountFecTypeId.Data;
-            // The message box is shown only on the WFC platform. On any other platform a zero type
+            // The message box is shown only on the desktop platform. On any other platform a zero type
             // is returned without notice.
-            if( context.global.PlatformType == ExtCore_PlatformType.WFC && intTypeId == 0 ) {
+            if( context.global.PlatformType == ExtCore_PlatformType.Desktop && intTypeId == 0 ) {
                 ExtCore_MessageBox.Show( context, "Fec Account type not found. Please verify the following bank.\nAccount name:" + BankName.Text );
                 }
             }
@@ -692,7 +692,7 @@ public override string GetDescription(
 
 //>>CodeGenFramework.CS.TrlCore.SqlTables.SqlTable+TrlCore_SqlTable_DisclosureAccount+__CSConstruct
 [AutoUpdate]
-protected override (System.Reflection.PropertyInfo[] propertyinfo, System.Reflection.FieldInfo[] fieldinfo) GetReflectionInfo()
+protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 {
     // The field list takes instance fields, public and non-public, so protected backing fields
     // such as _Inactive are included. The static _StaticData is left out because

@@ -372,7 +372,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] propinfos, FieldInfo[] fldinfos)
+        protected override (PropertyInfo[], FieldInfo[])
         GetReflectionInfo()
         {
             // GetType() rather than typeof, so a derived table reports its own members as well.

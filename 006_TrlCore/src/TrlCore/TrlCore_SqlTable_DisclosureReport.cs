@@ -512,7 +512,7 @@ namespace TrlCore {
         /// Method inserted by AutoUpdate to get reflection data for properties and fields.
         /// </summary>
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() {
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() {
             // Non-public instance fields are included so that the protected descriptor backing
             // stores and the public join fields are both returned.
             var reflectionInfo = (properties: GetType().GetProperties(), fields: GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));

@@ -1,14 +1,7 @@
 using System.Data.SqlTypes;
 using System.Reflection;
-using ExtCore.Data;
-using ExtCore.WinForm;
 
 using ExtCore;
-using ExtApplication;
-using BTMU;
-using MiscellaneousCore;
-using TrailBlazer;
-using TrailBlazer.Codes;
 
 namespace TrlCore {
 /// <summary>
@@ -351,7 +344,7 @@ public class TrlCore_SqlTable_DisclosureSpec : TrlCore_SqlTable
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
         // GetType() is the runtime type. The field list also takes non-public instance fields, so
         // the protected descriptor fields are included.

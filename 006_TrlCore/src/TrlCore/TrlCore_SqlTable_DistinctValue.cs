@@ -42,7 +42,7 @@ namespace TrlCore
 
         //==========================================================
         [AutoUpdate]
-        protected override (PropertyInfo[] Props, FieldInfo[] Fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // NonPublic is included so the protected backing fields such as _ColumnId are found
             // along with the public descriptors.

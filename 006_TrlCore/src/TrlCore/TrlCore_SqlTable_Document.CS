@@ -413,7 +413,7 @@ namespace TrlCore
             return s;
         }
         [ExtCore.AutoUpdateAttribute()]
-        protected override (PropertyInfo[] Properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance));
         }

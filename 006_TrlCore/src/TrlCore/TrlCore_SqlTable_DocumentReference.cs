@@ -6,7 +6,6 @@ namespace TrlCore
     // TrlCore_SqlTable_DocumentReference requires AutoUpdate
 
     [AutoUpdateAttribute]
-    [SqlTableAttribute]
     public abstract class TrlCore_SqlTable_DocumentReference : TrlCore_SqlTable
     {
         #region Constants

@@ -189,7 +189,7 @@ namespace TrlCore
       public override void SetTableInfo()
          {
          // make sure we're put in the license database
-         if (!context.global.sqldatabasePrimary.IsLicense)
+         if (context.global.sqldatabasePrimary?.IsLicense != true)
             {
             // ESP rows are kept in the license database even when another database is primary.
             // EspIPAddress does the same, so the join and foreign key between them stay within one

@@ -283,7 +283,7 @@ namespace TrlCore
 
         // routine - GetReflectionInfo
         [AutoUpdate]
-        protected override (PropertyInfo[] propinfoarray, FieldInfo[] fldinfoarray) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
         }

@@ -391,7 +391,7 @@ namespace TrlCore
         /// </summary>
         /// <returns></returns>
         [AutoUpdate]
-        protected override (PropertyInfo[] PropertyInfos, FieldInfo[] FieldInfos) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // GetProperties returns public properties only. The field lookup also takes protected
             // and private instance fields, such as the descriptor backing fields. It skips static

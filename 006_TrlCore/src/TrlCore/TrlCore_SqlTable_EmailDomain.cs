@@ -762,16 +762,10 @@ namespace TrlCore
             {
                 switch (descobj.WhereDateSelection)
                 {
-                    // These selections, including None and Custom, use the explicit From and To
-                    // values, exactly as the fixed-date branch does.
-                    case ExtCore_Enum_DateFilter.None:
-                    case ExtCore_Enum_DateFilter.Today:
-                    case ExtCore_Enum_DateFilter.CurrentWeek:
-                    case ExtCore_Enum_DateFilter.CurrentMonth:
-                    case ExtCore_Enum_DateFilter.CurrentYear:
-                    case ExtCore_Enum_DateFilter.BillingCycle:
-                    case ExtCore_Enum_DateFilter.LastBillingCycle:
-                    case ExtCore_Enum_DateFilter.Custom:
+                    // No selection (0) and Custom use the explicit From and To values, exactly
+                    // as the fixed-date branch does.
+                    case 0:
+                    case (int)ExtCore_Enum_DateFilter.Custom:
                         if (!descobj.WhereDateFromNullValue)
                         {
                             sql = StringFromDateFromAnd(context, sql, sqlemailmessage.DateSubmittedToHurricane,
@@ -796,7 +790,7 @@ namespace TrlCore
 
             // This runs before descobj.Where is appended, so the text passed here holds the
             // domain, campaign and date conditions only.
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, sql);
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, sql, ExtCore_Debug.GetSourceLoc());
 
             // Where
             if (descobj.Where != null)
@@ -980,7 +974,7 @@ namespace TrlCore
         /// </summary>
         /// <returns></returns>
         [AutoUpdate]
-        protected override (PropertyInfo[] PropertyInfos, FieldInfo[] FieldInfos) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // The field lookup takes public and non-public instance fields, including the
             // protected descriptor backing fields. It skips static members such as _StaticData and

@@ -1403,8 +1403,7 @@ namespace TrlCore
             sqltable = new TrlCore_SqlTable_EmailMessage(context);
             sqltable.sqldatabase = sqldatabase;
             // join it
-            if (intMergeKeywordSet == (int)ExtCore_Enum_MergeKeywordSet.Contribution ||
-                intMergeKeywordSet == (int)ExtCore_Enum_MergeKeywordSet.ContributionAndVoter)
+            if (intMergeKeywordSet == (int)TrlCore_Enum_MergeKeywordSet.Contribution)
             {
                 // The event join hangs off the contribution join, so it must come after it. Both
                 // joins are skipped for other keyword sets, and the contribution columns below are
@@ -1473,8 +1472,7 @@ namespace TrlCore
             sqltable.SelectColumn(sqltable.OutboundMail, true);
 
             // contribution
-            if (intMergeKeywordSet == (int)ExtCore_Enum_MergeKeywordSet.Contribution ||
-                intMergeKeywordSet == (int)ExtCore_Enum_MergeKeywordSet.ContributionAndVoter)
+            if (intMergeKeywordSet == (int)TrlCore_Enum_MergeKeywordSet.Contribution)
             {
                 sqltable.SelectColumn(sqltable.sqlcontribution.ContributionId);
                 sqltable.SelectColumn(sqltable.sqlcontribution.ContributionDate);

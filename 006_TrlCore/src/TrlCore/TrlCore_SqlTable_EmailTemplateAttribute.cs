@@ -109,7 +109,7 @@ namespace TrlCore
             {}
             
         [AutoUpdate()]
-        protected override  (PropertyInfo[] arrproperty, FieldInfo[] arrfield)  GetReflectionInfo()
+        protected override  (PropertyInfo[], FieldInfo[])  GetReflectionInfo()
             {
             return (this.GetType().GetProperties(), this.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
             }

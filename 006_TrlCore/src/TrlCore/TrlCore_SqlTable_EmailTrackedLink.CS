@@ -189,7 +189,7 @@ namespace TrlCore
             }
             catch (Exception)
             {
-                if (context.global.PlatformType == ExtCore_PlatformType.WindowsApp)
+                if (context.global.PlatformType == ExtCore_PlatformType.Desktop)
                 {
                     DisplayError(context, "Unable to access url \"" + originalUrl + "\"");
                 }

@@ -1427,7 +1427,7 @@ namespace TrlCore
     /// binding flags.
     /// </summary>
     [AutoUpdate()]
-    protected override (PropertyInfo[] Properties, FieldInfo[] Fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return
       (

@@ -617,7 +617,7 @@ namespace TrlCore
       public override void SetTableInfo()
          {
          // make sure we're put in the license database
-         if (!context.global.sqldatabasePrimary.IsLicense)
+         if (context.global.sqldatabasePrimary?.IsLicense != true)
             {
             // Kept in the license database alongside the ESP table, so the foreign key and the
             // join to it stay within one database.

@@ -133,7 +133,7 @@ namespace TrlCore
       /// Only instance fields are listed, so the const IDs and _StaticData are not included.
       /// </summary>
       [AutoUpdate]
-      protected override (PropertyInfo[] rgPropertyInfoWithCodeGenAttribute, FieldInfo[] rgFieldInfoWithCodeGenAttribute) GetReflectionInfo() => (
+      protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (
         
         GetType().GetProperties(), 
         

@@ -98,7 +98,7 @@ namespace TrlCore
     }  // End Method
 
     [AutoUpdate]
-    protected override (PropertyInfo[] rgPropertyInfoWithCodeGenAttribute, FieldInfo[] rgFieldInfoWithCodeGenAttribute) GetReflectionInfo() => (
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (
 
       GetType().GetProperties(),
 
@@ -111,8 +111,8 @@ namespace TrlCore
     /// </summary>
     [AutoUpdate]
     [JoinInner]
-    [JoinLinkage(COLUMN: "ProductId", JOINED_COLUMN: "ProductId")]
-    [JoinTableReference(VAR_NAME: "sqlproduct")]
+    [JoinLinkage("ProductId", "ProductId")]
+    [JoinTableReference("sqlproduct")]
     public TrlCore_SqlTable_Product Join_Product()
     {
         // Only one join per instance is allowed. A second call throws.

@@ -124,7 +124,7 @@ namespace TrlCore
     }  // End Method
 
     [AutoUpdate]
-    protected override (PropertyInfo[] rgPropertyInfoWithCodeGenAttribute, FieldInfo[] rgFieldInfoWithCodeGenAttribute) GetReflectionInfo() => (
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (
       
       GetType().GetProperties(), 
       

@@ -143,7 +143,7 @@ namespace TrlCore
         /// found. GetProperties returns public properties only.
         /// </summary>
         [AutoUpdate]
-        protected override (PropertyInfo[] propertyinfos, FieldInfo[] fieldinfos) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return ( GetType().GetProperties(),
                      GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public) );

@@ -133,7 +133,7 @@ namespace TrlCore
         //-- methods
 
         [AutoUpdate]
-        protected override (PropertyInfo[] propertyinfos, FieldInfo[] fieldinfos) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(),
                      GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));

@@ -1,5 +1,5 @@
 using System.Reflection;
-using BralavikCore;
+using ExtCore;
 namespace TrlCore
 {
     /// <summary>
@@ -11,37 +11,37 @@ namespace TrlCore
     [SqlTable] 
     public class TrlCore_SqlTable_EventVoter : TrlCore_SqlTable
     {
-        protected BralavikCore_DescBool _Attending_NotUsedPRH;
-        protected BralavikCore_DescDateTime _DateCreated;
-        protected BralavikCore_DescDateTime _DateResponded;
-        protected BralavikCore_DescDateTime _DateStart;
-        protected BralavikCore_DescDateTime _DateStop;
-        protected BralavikCore_DescDecimal _ContributionTotal;
-        protected BralavikCore_DescDecimal _OpenPledgePLUSContribution;
-        protected BralavikCore_DescDecimal _OpenPledgeTotal;
-        protected BralavikCore_DescDecimal _PledgeTotal;
-        protected BralavikCore_DescDecimal _PurchasesAwaitingPaymentTotal;
-        protected BralavikCore_DescDecimal _PurchasesPaidTotal;
-        protected BralavikCore_DescDecimal _PurchasesTotal;
-        protected BralavikCore_DescDecimal _TimeTotal;
-        protected BralavikCore_DescInteger _DidTheyActuallyAttendId;
-        protected BralavikCore_DescInteger _EventId;
-        protected BralavikCore_DescInteger _GuestCount;
-        protected BralavikCore_DescInteger _GuestOfVoterId;
-        protected BralavikCore_DescInteger _ManagerId;
-        protected BralavikCore_DescInteger _ParticipantRoleType;
-        protected BralavikCore_DescInteger _ResponseTypeId;
-        protected BralavikCore_DescInteger _TableSection;
-        protected BralavikCore_DescInteger _TicketsAssigned;
-        protected BralavikCore_DescInteger _TicketsPurchased;
-        protected BralavikCore_DescInteger _VoterEventId;
-        protected BralavikCore_DescInteger _VoterEventTicketId_ProbToBeDel;
-        protected BralavikCore_DescInteger _VoterId;
-        protected BralavikCore_DescString _Comment;
-        protected BralavikCore_DescString _User001;
-        protected BralavikCore_DescString _User002;
-        protected BralavikCore_DescString _User003;
-        protected BralavikCore_DescString _User004;
+        protected ExtCore_DescBool _Attending_NotUsedPRH;
+        protected ExtCore_DescDateTime _DateCreated;
+        protected ExtCore_DescDateTime _DateResponded;
+        protected ExtCore_DescDateTime _DateStart;
+        protected ExtCore_DescDateTime _DateStop;
+        protected ExtCore_DescDecimal _ContributionTotal;
+        protected ExtCore_DescDecimal _OpenPledgePLUSContribution;
+        protected ExtCore_DescDecimal _OpenPledgeTotal;
+        protected ExtCore_DescDecimal _PledgeTotal;
+        protected ExtCore_DescDecimal _PurchasesAwaitingPaymentTotal;
+        protected ExtCore_DescDecimal _PurchasesPaidTotal;
+        protected ExtCore_DescDecimal _PurchasesTotal;
+        protected ExtCore_DescDecimal _TimeTotal;
+        protected ExtCore_DescInteger _DidTheyActuallyAttendId;
+        protected ExtCore_DescInteger _EventId;
+        protected ExtCore_DescInteger _GuestCount;
+        protected ExtCore_DescInteger _GuestOfVoterId;
+        protected ExtCore_DescInteger _ManagerId;
+        protected ExtCore_DescInteger _ParticipantRoleType;
+        protected ExtCore_DescInteger _ResponseTypeId;
+        protected ExtCore_DescInteger _TableSection;
+        protected ExtCore_DescInteger _TicketsAssigned;
+        protected ExtCore_DescInteger _TicketsPurchased;
+        protected ExtCore_DescInteger _VoterEventId;
+        protected ExtCore_DescInteger _VoterEventTicketId_ProbToBeDel;
+        protected ExtCore_DescInteger _VoterId;
+        protected ExtCore_DescString _Comment;
+        protected ExtCore_DescString _User001;
+        protected ExtCore_DescString _User002;
+        protected ExtCore_DescString _User003;
+        protected ExtCore_DescString _User004;
         /// <summary>
         /// Each _CL name is "CL" followed by the _ID padded to six digits, so 45255 gives
         /// "CL045255". Keep the pair in step when adding a column.
@@ -110,19 +110,19 @@ namespace TrlCore
         public const string _CL_VoterId = "CL011284";
 
         [RetiredColumnDescriptor(49794, "CL049794")]
-        protected BralavikCore_DescInteger DoNotUse_SponsorPageImageId;
+        protected ExtCore_DescInteger DoNotUse_SponsorPageImageId;
 
         [RetiredColumnDescriptor(49795, "CL049795")]
-        protected BralavikCore_DescString DoNotUse_SponsorPageImageCapt;
+        protected ExtCore_DescString DoNotUse_SponsorPageImageCapt;
 
         [RetiredColumnDescriptor(49796, "CL049796")]
-        protected BralavikCore_DescString DoNotUse_SponsorPageText;
+        protected ExtCore_DescString DoNotUse_SponsorPageText;
 
         [RetiredColumnDescriptor(49797, "CL049797")]
-        protected BralavikCore_DescString DoNotUse_SponsorPageEventName;
+        protected ExtCore_DescString DoNotUse_SponsorPageEventName;
 
         [RetiredColumnDescriptor(49798, "CL049798")]
-        protected BralavikCore_DescDecimal DoNotUse_SponsorPageGoal;
+        protected ExtCore_DescDecimal DoNotUse_SponsorPageGoal;
 
         public TrlCore_SqlTable_AttendType sqlattendtype;
         public TrlCore_SqlTable_Event sqlevent;
@@ -142,96 +142,96 @@ namespace TrlCore
         public const int _ID_DoNotUse_SponsorPageImageId = 49794;
         public const int _ID_DoNotUse_SponsorPageText = 49796;
         public new TrlCore_Context context { get { return (TrlCore_Context)base.context; } }
-        private static readonly BralavikCore_SqlTableStaticData _StaticData = new BralavikCore_SqlTableStaticData();
-        public override BralavikCore_SqlTableStaticData StaticData { get { return _StaticData; } }
+        private static readonly ExtCore_SqlTableStaticData _StaticData = new ExtCore_SqlTableStaticData();
+        public override ExtCore_SqlTableStaticData StaticData { get { return _StaticData; } }
         /// <summary>
         /// Each descriptor is created on first access and reused afterwards.
         /// </summary>
         [ColumnDescriptor]
-        public BralavikCore_DescBool Attending_NotUsedPRH { get { if (_Attending_NotUsedPRH == null) { _Attending_NotUsedPRH = CreateDescBool(_ID_Attending_NotUsedPRH, _CL_Attending_NotUsedPRH, "Attending_NotUsedPRH", true); _Attending_NotUsedPRH.EntityName = "Attending"; } return _Attending_NotUsedPRH; } }
+        public ExtCore_DescBool Attending_NotUsedPRH { get { if (_Attending_NotUsedPRH == null) { _Attending_NotUsedPRH = CreateDescBool(_ID_Attending_NotUsedPRH, _CL_Attending_NotUsedPRH, "Attending_NotUsedPRH", true); _Attending_NotUsedPRH.EntityName = "Attending"; } return _Attending_NotUsedPRH; } }
         [ColumnDescriptor]
-        public BralavikCore_DescDateTime DateCreated { get { if (_DateCreated == null) { _DateCreated = CreateDescDateTime(_ID_DateCreated, _CL_DateCreated, "DateCreated"); _DateCreated.EntityName = "DateSignedUp"; } return _DateCreated; } }
+        public ExtCore_DescDateTime DateCreated { get { if (_DateCreated == null) { _DateCreated = CreateDescDateTime(_ID_DateCreated, _CL_DateCreated, "DateCreated"); _DateCreated.EntityName = "DateSignedUp"; } return _DateCreated; } }
         [ColumnDescriptor]
-        public BralavikCore_DescDateTime DateResponded { get { if (_DateResponded == null) { _DateResponded = CreateDescDateTime(_ID_DateResponded, _CL_DateResponded, "DateResponded"); _DateResponded.NullAllowed = true; } return _DateResponded; } }
+        public ExtCore_DescDateTime DateResponded { get { if (_DateResponded == null) { _DateResponded = CreateDescDateTime(_ID_DateResponded, _CL_DateResponded, "DateResponded"); _DateResponded.NullAllowed = true; } return _DateResponded; } }
         [ColumnDescriptor]
-        public BralavikCore_DescDateTime DateStart { get { if (_DateStart == null) { _DateStart = CreateDescDateTime(_ID_DateStart, _CL_DateStart, "DateStart"); _DateStart.LargeDateTime = true; } return _DateStart; } }
+        public ExtCore_DescDateTime DateStart { get { if (_DateStart == null) { _DateStart = CreateDescDateTime(_ID_DateStart, _CL_DateStart, "DateStart"); _DateStart.LargeDateTime = true; } return _DateStart; } }
         [ColumnDescriptor]
-        public BralavikCore_DescDateTime DateStop { get { if (_DateStop == null) { _DateStop = CreateDescDateTime(_ID_DateStop, _CL_DateStop, "DateStop"); _DateStop.LargeDateTime = true; } return _DateStop; } }
+        public ExtCore_DescDateTime DateStop { get { if (_DateStop == null) { _DateStop = CreateDescDateTime(_ID_DateStop, _CL_DateStop, "DateStop"); _DateStop.LargeDateTime = true; } return _DateStop; } }
         /// <summary>
         /// ContributionTotal, OpenPledgePLUSContribution, OpenPledgeTotal and PledgeTotal build
         /// their SQL string when the descriptor is created. The purchase and time totals pass the
         /// method instead.
         /// </summary>
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal ContributionTotal { get { if (_ContributionTotal == null) { _ContributionTotal = CreateDescDecimal(_ID_ContributionTotal, _CL_ContributionTotal, "ContributionTotal", 2); _ContributionTotal.Derivation = GetDerivation_ContributionTotal(); } return _ContributionTotal; } }
+        public ExtCore_DescDecimal ContributionTotal { get { if (_ContributionTotal == null) { _ContributionTotal = CreateDescDecimal(_ID_ContributionTotal, _CL_ContributionTotal, "ContributionTotal", 2); _ContributionTotal.Derivation = GetDerivation_ContributionTotal(); } return _ContributionTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal OpenPledgePLUSContribution { get { if (_OpenPledgePLUSContribution == null) { _OpenPledgePLUSContribution = CreateDescDecimal(_ID_OpenPledgePLUSContribution, _CL_OpenPledgePLUSContribution, "OpenPledgePLUSContribution", 2); _OpenPledgePLUSContribution.Derivation = GetDerivation_OpenPledgePLUSContribution(); } return _OpenPledgePLUSContribution; } }
+        public ExtCore_DescDecimal OpenPledgePLUSContribution { get { if (_OpenPledgePLUSContribution == null) { _OpenPledgePLUSContribution = CreateDescDecimal(_ID_OpenPledgePLUSContribution, _CL_OpenPledgePLUSContribution, "OpenPledgePLUSContribution", 2); _OpenPledgePLUSContribution.Derivation = GetDerivation_OpenPledgePLUSContribution(); } return _OpenPledgePLUSContribution; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal OpenPledgeTotal { get { if (_OpenPledgeTotal == null) { _OpenPledgeTotal = CreateDescDecimal(_ID_OpenPledgeTotal, _CL_OpenPledgeTotal, "OpenPledgeTotal", 2); _OpenPledgeTotal.Derivation = GetDerivation_OpenPledgeTotal(); } return _OpenPledgeTotal; } }
+        public ExtCore_DescDecimal OpenPledgeTotal { get { if (_OpenPledgeTotal == null) { _OpenPledgeTotal = CreateDescDecimal(_ID_OpenPledgeTotal, _CL_OpenPledgeTotal, "OpenPledgeTotal", 2); _OpenPledgeTotal.Derivation = GetDerivation_OpenPledgeTotal(); } return _OpenPledgeTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal PledgeTotal { get { if (_PledgeTotal == null) { _PledgeTotal = CreateDescDecimal(_ID_PledgeTotal, _CL_PledgeTotal, "PledgeTotal", 2); _PledgeTotal.Derivation = GetDerivation_PledgeTotal(); } return _PledgeTotal; } }
+        public ExtCore_DescDecimal PledgeTotal { get { if (_PledgeTotal == null) { _PledgeTotal = CreateDescDecimal(_ID_PledgeTotal, _CL_PledgeTotal, "PledgeTotal", 2); _PledgeTotal.Derivation = GetDerivation_PledgeTotal(); } return _PledgeTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal PurchasesAwaitingPaymentTotal { get { if (_PurchasesAwaitingPaymentTotal == null) { _PurchasesAwaitingPaymentTotal = CreateDescDecimal(_ID_PurchasesAwaitingPaymentTotal, _CL_PurchasesAwaitingPaymentTotal, "PurchasesAwaitingPaymentTotal", 2, GetDerivation_PurchasesAwaitingPaymentTotal); } return _PurchasesAwaitingPaymentTotal; } }
+        public ExtCore_DescDecimal PurchasesAwaitingPaymentTotal { get { if (_PurchasesAwaitingPaymentTotal == null) { _PurchasesAwaitingPaymentTotal = CreateDescDecimal(_ID_PurchasesAwaitingPaymentTotal, _CL_PurchasesAwaitingPaymentTotal, "PurchasesAwaitingPaymentTotal", 2, GetDerivation_PurchasesAwaitingPaymentTotal); } return _PurchasesAwaitingPaymentTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal PurchasesPaidTotal { get { if (_PurchasesPaidTotal == null) { _PurchasesPaidTotal = CreateDescDecimal(_ID_PurchasesPaidTotal, _CL_PurchasesPaidTotal, "PurchasesPaidTotal", 2, GetDerivation_PurchasesPaidTotal); } return _PurchasesPaidTotal; } }
+        public ExtCore_DescDecimal PurchasesPaidTotal { get { if (_PurchasesPaidTotal == null) { _PurchasesPaidTotal = CreateDescDecimal(_ID_PurchasesPaidTotal, _CL_PurchasesPaidTotal, "PurchasesPaidTotal", 2, GetDerivation_PurchasesPaidTotal); } return _PurchasesPaidTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal PurchasesTotal { get { if (_PurchasesTotal == null) { _PurchasesTotal = CreateDescDecimal(_ID_PurchasesTotal, _CL_PurchasesTotal, "PurchasesTotal", 2, GetDerivation_PurchasesTotal); } return _PurchasesTotal; } }
+        public ExtCore_DescDecimal PurchasesTotal { get { if (_PurchasesTotal == null) { _PurchasesTotal = CreateDescDecimal(_ID_PurchasesTotal, _CL_PurchasesTotal, "PurchasesTotal", 2, GetDerivation_PurchasesTotal); } return _PurchasesTotal; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescDecimal TimeTotal { get { if (_TimeTotal == null) { _TimeTotal = CreateDescDecimal(_ID_TimeTotal, _CL_TimeTotal, "TimeTotal", 2, GetDerivation_TimeTotal); } return _TimeTotal; } }
+        public ExtCore_DescDecimal TimeTotal { get { if (_TimeTotal == null) { _TimeTotal = CreateDescDecimal(_ID_TimeTotal, _CL_TimeTotal, "TimeTotal", 2, GetDerivation_TimeTotal); } return _TimeTotal; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger DidTheyActuallyAttendId { get { if (_DidTheyActuallyAttendId == null) { _DidTheyActuallyAttendId = CreateDescInteger(_ID_DidTheyActuallyAttendId, _CL_DidTheyActuallyAttendId, "DidTheyActuallyAttendId"); _DidTheyActuallyAttendId.NullAllowed = true; } return _DidTheyActuallyAttendId; } }
+        public ExtCore_DescInteger DidTheyActuallyAttendId { get { if (_DidTheyActuallyAttendId == null) { _DidTheyActuallyAttendId = CreateDescInteger(_ID_DidTheyActuallyAttendId, _CL_DidTheyActuallyAttendId, "DidTheyActuallyAttendId"); _DidTheyActuallyAttendId.NullAllowed = true; } return _DidTheyActuallyAttendId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger EventId { get { if (_EventId == null) { _EventId = CreateDescInteger(_ID_EventId, _CL_EventId, "EventId"); } return _EventId; } }
+        public ExtCore_DescInteger EventId { get { if (_EventId == null) { _EventId = CreateDescInteger(_ID_EventId, _CL_EventId, "EventId"); } return _EventId; } }
         /// <summary>
         /// GuestCount, TicketsAssigned and TicketsPurchased are derived integer counts marked
         /// summable.
         /// </summary>
         [VirtualColumnDescriptor]
-        public BralavikCore_DescInteger GuestCount { get { if (_GuestCount == null) { _GuestCount = CreateDescInteger(_ID_GuestCount, _CL_GuestCount, "GuestCount", GetDerivation_GuestCount); _GuestCount.IsSummable = true; } return _GuestCount; } }
+        public ExtCore_DescInteger GuestCount { get { if (_GuestCount == null) { _GuestCount = CreateDescInteger(_ID_GuestCount, _CL_GuestCount, "GuestCount", GetDerivation_GuestCount); _GuestCount.IsSummable = true; } return _GuestCount; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger GuestOfVoterId { get { if (_GuestOfVoterId == null) { _GuestOfVoterId = CreateDescInteger(_ID_GuestOfVoterId, _CL_GuestOfVoterId, "GuestOfVoterId"); _GuestOfVoterId.NullAllowed = true; } return _GuestOfVoterId; } }
+        public ExtCore_DescInteger GuestOfVoterId { get { if (_GuestOfVoterId == null) { _GuestOfVoterId = CreateDescInteger(_ID_GuestOfVoterId, _CL_GuestOfVoterId, "GuestOfVoterId"); _GuestOfVoterId.NullAllowed = true; } return _GuestOfVoterId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger ManagerId { get { if (_ManagerId == null) { _ManagerId = CreateDescInteger(_ID_ManagerId, _CL_ManagerId, "ManagerId"); } return _ManagerId; } }
+        public ExtCore_DescInteger ManagerId { get { if (_ManagerId == null) { _ManagerId = CreateDescInteger(_ID_ManagerId, _CL_ManagerId, "ManagerId"); } return _ManagerId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger ParticipantRoleType { get { if (_ParticipantRoleType == null) { _ParticipantRoleType = CreateDescInteger(_ID_ParticipantRoleType, _CL_ParticipantRoleType, "ParticipantRoleType"); _ParticipantRoleType.EntityName = "ParticipantType"; } return _ParticipantRoleType; } }
+        public ExtCore_DescInteger ParticipantRoleType { get { if (_ParticipantRoleType == null) { _ParticipantRoleType = CreateDescInteger(_ID_ParticipantRoleType, _CL_ParticipantRoleType, "ParticipantRoleType"); _ParticipantRoleType.EntityName = "ParticipantType"; } return _ParticipantRoleType; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger ResponseTypeId { get { if (_ResponseTypeId == null) { _ResponseTypeId = CreateDescInteger(_ID_ResponseTypeId, _CL_ResponseTypeId, "ResponseTypeId"); } return _ResponseTypeId; } }
+        public ExtCore_DescInteger ResponseTypeId { get { if (_ResponseTypeId == null) { _ResponseTypeId = CreateDescInteger(_ID_ResponseTypeId, _CL_ResponseTypeId, "ResponseTypeId"); } return _ResponseTypeId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger TableSection { get { if (_TableSection == null) { _TableSection = CreateDescInteger(_ID_TableSection, _CL_TableSection, "TableSection"); _TableSection.Size = 2; } return _TableSection; } }
+        public ExtCore_DescInteger TableSection { get { if (_TableSection == null) { _TableSection = CreateDescInteger(_ID_TableSection, _CL_TableSection, "TableSection"); _TableSection.Size = 2; } return _TableSection; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescInteger TicketsAssigned { get { if (_TicketsAssigned == null) { _TicketsAssigned = CreateDescInteger(_ID_TicketsAssigned, _CL_TicketsAssigned, "TicketsAssigned", GetDerivation_TicketsAssigned); _TicketsAssigned.IsSummable = true; } return _TicketsAssigned; } }
+        public ExtCore_DescInteger TicketsAssigned { get { if (_TicketsAssigned == null) { _TicketsAssigned = CreateDescInteger(_ID_TicketsAssigned, _CL_TicketsAssigned, "TicketsAssigned", GetDerivation_TicketsAssigned); _TicketsAssigned.IsSummable = true; } return _TicketsAssigned; } }
         [VirtualColumnDescriptor]
-        public BralavikCore_DescInteger TicketsPurchased { get { if (_TicketsPurchased == null) { _TicketsPurchased = CreateDescInteger(_ID_TicketsPurchased, _CL_TicketsPurchased, "TicketsPurchased", GetDerivation_TicketsPurchased); _TicketsPurchased.IsSummable = true; } return _TicketsPurchased; } }
+        public ExtCore_DescInteger TicketsPurchased { get { if (_TicketsPurchased == null) { _TicketsPurchased = CreateDescInteger(_ID_TicketsPurchased, _CL_TicketsPurchased, "TicketsPurchased", GetDerivation_TicketsPurchased); _TicketsPurchased.IsSummable = true; } return _TicketsPurchased; } }
         [IdentityKey, ColumnDescriptor]
-        public BralavikCore_DescInteger VoterEventId {
+        public ExtCore_DescInteger VoterEventId {
             get { if (_VoterEventId == null) { _VoterEventId = CreateDescInteger_Identity(_ID_VoterEventId, _CL_VoterEventId, "VoterEventId"); _VoterEventId.EntityName = "ContactEventId"; } return _VoterEventId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescInteger VoterEventTicketId_ProbToBeDel { get { if (_VoterEventTicketId_ProbToBeDel == null) { _VoterEventTicketId_ProbToBeDel = CreateDescInteger(_ID_VoterEventTicketId_ProbToBeDel, _CL_VoterEventTicketId_ProbToBeDel, "VoterEventTicketId_ProbToBeDel"); _VoterEventTicketId_ProbToBeDel.NullAllowed = true; _VoterEventTicketId_ProbToBeDel.EntityName = "ContactEventTicketId"; } return _VoterEventTicketId_ProbToBeDel; } }
+        public ExtCore_DescInteger VoterEventTicketId_ProbToBeDel { get { if (_VoterEventTicketId_ProbToBeDel == null) { _VoterEventTicketId_ProbToBeDel = CreateDescInteger(_ID_VoterEventTicketId_ProbToBeDel, _CL_VoterEventTicketId_ProbToBeDel, "VoterEventTicketId_ProbToBeDel"); _VoterEventTicketId_ProbToBeDel.NullAllowed = true; _VoterEventTicketId_ProbToBeDel.EntityName = "ContactEventTicketId"; } return _VoterEventTicketId_ProbToBeDel; } }
         /// <summary>
         /// The labels are built from VoterTitle when the descriptor is first read and then cached,
         /// so a later change to VoterTitle does not reach an existing instance.
         /// </summary>
         [ColumnDescriptor]
-        public BralavikCore_DescInteger VoterId { get { if (_VoterId == null) { _VoterId = CreateDescInteger(_ID_VoterId, _CL_VoterId, "VoterId"); _VoterId.DisplayLabel = context.global.VoterTitle + "Id"; _VoterId.LabelLong = context.global.VoterTitle + " Id"; } return _VoterId; } }
+        public ExtCore_DescInteger VoterId { get { if (_VoterId == null) { _VoterId = CreateDescInteger(_ID_VoterId, _CL_VoterId, "VoterId"); _VoterId.DisplayLabel = context.global.VoterTitle + "Id"; _VoterId.LabelLong = context.global.VoterTitle + " Id"; } return _VoterId; } }
         [ColumnDescriptor]
-        public BralavikCore_DescString Comment { get { if (_Comment == null) { _Comment = CreateDescString(_ID_Comment, _CL_Comment, "Comment", 64000); } return _Comment; } }
+        public ExtCore_DescString Comment { get { if (_Comment == null) { _Comment = CreateDescString(_ID_Comment, _CL_Comment, "Comment", 64000); } return _Comment; } }
         /// <summary>
         /// The caption comes from the global label and, like the other descriptors, is read once on
         /// first access and then cached.
         /// </summary>
         [ColumnDescriptor]
-        public BralavikCore_DescString User001 { get { if (_User001 == null) { _User001 = CreateDescString(_ID_User001, _CL_User001, "User001", context.globalLabel.VoterEvent_User001.Label, 64000, true); } return _User001; } }
+        public ExtCore_DescString User001 { get { if (_User001 == null) { _User001 = CreateDescString(_ID_User001, _CL_User001, "User001", context.globalLabel?.VoterEvent_User001.Label, 64000, true); } return _User001; } }
         [ColumnDescriptor]
-        public BralavikCore_DescString User002 { get { if (_User002 == null) { _User002 = CreateDescString(_ID_User002, _CL_User002, "User002", context.globalLabel.VoterEvent_User002.Label, 64000, true); } return _User002; } }
+        public ExtCore_DescString User002 { get { if (_User002 == null) { _User002 = CreateDescString(_ID_User002, _CL_User002, "User002", context.globalLabel?.VoterEvent_User002.Label, 64000, true); } return _User002; } }
         [ColumnDescriptor]
-        public BralavikCore_DescString User003 { get { if (_User003 == null) { _User003 = CreateDescString(_ID_User003, _CL_User003, "User003", context.globalLabel.VoterEvent_User003.Label, 64000, true); } return _User003; } }
+        public ExtCore_DescString User003 { get { if (_User003 == null) { _User003 = CreateDescString(_ID_User003, _CL_User003, "User003", context.globalLabel?.VoterEvent_User003.Label, 64000, true); } return _User003; } }
         [ColumnDescriptor]
-        public BralavikCore_DescString User004 { get { if (_User004 == null) { _User004 = CreateDescString(_ID_User004, _CL_User004, "User004", context.globalLabel.VoterEvent_User004.Label, 64000, true); } return _User004; } }
+        public ExtCore_DescString User004 { get { if (_User004 == null) { _User004 = CreateDescString(_ID_User004, _CL_User004, "User004", context.globalLabel?.VoterEvent_User004.Label, 64000, true); } return _User004; } }
         public TrlCore_SqlTable_EventVoter(TrlCore_Context context) : base(context) { }
         public TrlCore_SqlTable_EventVoter(TrlCore_Context context, bool flgSelect) : base(context, flgSelect) { }
-        public TrlCore_SqlTable_EventVoter(TrlCore_Context context, BralavikCore_SqlDatabase sqldatabase) : base(context, sqldatabase) { }
-        public TrlCore_SqlTable_EventVoter(TrlCore_Context context, BralavikCore_SqlDatabase sqldatabase, bool flgSelect) : base(context, sqldatabase, flgSelect) { }
-        public override void Correct(BralavikCore_SqlConn sqlconn)
+        public TrlCore_SqlTable_EventVoter(TrlCore_Context context, ExtCore_SqlDatabase sqldatabase) : base(context, sqldatabase) { }
+        public TrlCore_SqlTable_EventVoter(TrlCore_Context context, ExtCore_SqlDatabase sqldatabase, bool flgSelect) : base(context, sqldatabase, flgSelect) { }
+        public override void Correct(ExtCore_SqlConn sqlconn)
         {
         }
         /// <summary>
@@ -244,7 +244,7 @@ namespace TrlCore
         /// Builds a fresh instance, so the export joins never clash with joins already made on this
         /// one. The contact is joined outer and the event inner.
         /// </summary>
-        public override BralavikCore_SqlTable CreateExportTable()
+        public override ExtCore_SqlTable CreateExportTable()
         {
             TrlCore_SqlTable_EventVoter sql = new TrlCore_SqlTable_EventVoter(context);
             sql.JoinOuter_Voter();
@@ -301,7 +301,7 @@ namespace TrlCore
         /// <summary>
         /// Deletes every row for the contact across all events.
         /// </summary>
-        public void DeleteRowsForVoter(BralavikCore_SqlConn sqlconn, int intVoterId)
+        public void DeleteRowsForVoter(ExtCore_SqlConn sqlconn, int intVoterId)
         {
             strWhere = "CL011284=" + intVoterId;
             SqlDelete(sqlconn);
@@ -310,7 +310,7 @@ namespace TrlCore
         /// Same filter as DeleteRowsForVoter but passed as a parameter. It returns the DELETE text
         /// for a batch rather than running it.
         /// </summary>
-        public string DeleteRowsForVoter_Batch(BralavikCore_SqlParm sqlparmVoterId)
+        public string DeleteRowsForVoter_Batch(ExtCore_SqlParm sqlparmVoterId)
         {
             Where(VoterId, "=", sqlparmVoterId);
             return SqlDelete_Batch();
@@ -343,7 +343,7 @@ namespace TrlCore
             strWhere = StringFromRelation(context, sql.EventId, "=", EventId);
             strWhere = StringFromRelationAnd(context, strWhere, sql.GuestOfVoterId, "=", VoterId);
             strSql = "(SELECT COUNT (*) " + sql.GetSql_FromClause() + " WHERE " + strWhere + ")";
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, BralavikCore_Debug.GetSourceLoc());
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, ExtCore_Debug.GetSourceLoc());
             return strSql;
         }
         /// <summary>
@@ -367,7 +367,7 @@ namespace TrlCore
             string strAdd = " + (SELECT SUM (CL010666) FROM TB010611 WHERE " + strRel + ")";
             strAdd = "(ISNULL(" + strAdd + " ,0.0))";
             strSql = strSql + " + " + strAdd;
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, BralavikCore_Debug.GetSourceLoc());
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, ExtCore_Debug.GetSourceLoc());
             return strSql;
         }
         /// <summary>
@@ -383,7 +383,7 @@ namespace TrlCore
             strWhere = StringFromRelationAnd(context, strWhere, "CL044004", "=", EventId.SqlColName, false);
             string strLinkage = "INNER JOIN TB044001 ON CL043998 = CL044007";
             strSql = "(SELECT SUM (CL044056-CL046023-CL048923) FROM TB044002 " + strLinkage + " WHERE " + strWhere + ")";
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, BralavikCore_Debug.GetSourceLoc());
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, ExtCore_Debug.GetSourceLoc());
             return strSql;
         }
         /// <summary>
@@ -444,7 +444,7 @@ namespace TrlCore
                 + sql.GetSql_FromClause()
                 + " " + sql.SetSqlSelect_Table_Join()
                 + " WHERE " + strWhere + ")";
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, BralavikCore_Debug.GetSourceLoc());
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, ExtCore_Debug.GetSourceLoc());
             return strSql;
         }
         /// <summary>
@@ -467,7 +467,7 @@ namespace TrlCore
                 + sqlmain.GetSql_FromClause()
                 + " " + sqlmain.SetSqlSelect_Table_Join()
                 + " WHERE " + strWhere + "), 0))))";
-            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, BralavikCore_Debug.GetSourceLoc());
+            TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, strSql, ExtCore_Debug.GetSourceLoc());
             return strSql;
         }
         public string GetDerivation_TimeTotal()
@@ -506,7 +506,7 @@ namespace TrlCore
             (PropertyInfo[], FieldInfo[]) tupleInfo = (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance));
             return tupleInfo;
         }
-        public static bool IfExists(TrlCore_Context context, BralavikCore_SqlConn sqlconn, int intVoterId, int intEventId)
+        public static bool IfExists(TrlCore_Context context, ExtCore_SqlConn sqlconn, int intVoterId, int intEventId)
         {
             TrlCore_SqlTable_EventVoter sql = new TrlCore_SqlTable_EventVoter(context);
             sql.SelectColumn(sql.VoterEventId);
@@ -532,7 +532,7 @@ namespace TrlCore
         {
             if (sqlevent != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqlevent = new TrlCore_SqlTable_Event(context);
             Join(sqlevent, EventId.SqlColName, sqlevent.EventId.SqlColName);
@@ -543,7 +543,7 @@ namespace TrlCore
         {
             if (sqlresponsetype != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqlresponsetype = new TrlCore_SqlTable_ResponseType(context);
             Join(sqlresponsetype, ResponseTypeId.SqlColName, sqlresponsetype.ResponseTypeId.SqlColName);
@@ -557,7 +557,7 @@ namespace TrlCore
         {
             if (sqlattendtype != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqlattendtype = new TrlCore_SqlTable_AttendType(context);
             JoinOuter(sqlattendtype, DidTheyActuallyAttendId, sqlattendtype.AttendTypeId);
@@ -568,7 +568,7 @@ namespace TrlCore
         {
             if (sqleventparticipanttype != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqleventparticipanttype = new TrlCore_SqlTable_EventParticipantType(context);
             JoinOuter(sqleventparticipanttype, ParticipantRoleType.SqlColName, sqleventparticipanttype.ParticipantTypeId.SqlColName);
@@ -584,7 +584,7 @@ namespace TrlCore
         {
             if (sqlvoter != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqlvoter = new TrlCore_SqlTable_Voter(context);
             sqlvoter.TableNameAs = "TB008485";
@@ -600,7 +600,7 @@ namespace TrlCore
         {
             if (sqlvoterGuestOf != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqlvoterGuestOf = new TrlCore_SqlTable_Voter(context);
             sqlvoterGuestOf.TableNameAs = "TB049086";
@@ -615,7 +615,7 @@ namespace TrlCore
         {
             if (sqleventticket != null)
             {
-                throw new BralavikCore_Exception("redundant join request");
+                throw new ExtCore_Exception("redundant join request");
             }
             sqleventticket = new TrlCore_SqlTable_EventTicket(context);
             JoinOuter(sqleventticket, VoterEventTicketId_ProbToBeDel, sqleventticket.EventTicketId);
@@ -643,31 +643,31 @@ namespace TrlCore
         /// <summary>
         /// Returns at most one row because of the unique (VoterId, EventId) constraint.
         /// </summary>
-        public int Read_ByVoterIdEventId(BralavikCore_SqlConn sqlconn, int intVoterId, int intEventId)
+        public int Read_ByVoterIdEventId(ExtCore_SqlConn sqlconn, int intVoterId, int intEventId)
         {
             AltWhere(VoterId, "=", intVoterId);
             AltWhereAnd(EventId, "=", intEventId);
             return SqlRead(sqlconn);
         }
-        public int ReadConditional_ByVoterIdEventId(BralavikCore_SqlConn sqlconn, int intVoterId, int intEventId)
+        public int ReadConditional_ByVoterIdEventId(ExtCore_SqlConn sqlconn, int intVoterId, int intEventId)
         {
             AltWhere(VoterId, "=", intVoterId);
             AltWhereAnd(EventId, "=", intEventId);
             return SqlReadConditional(sqlconn);
         }
-        public string SelectRowsForEvent(BralavikCore_SqlParm sqlparmEventId)
+        public string SelectRowsForEvent(ExtCore_SqlParm sqlparmEventId)
         {
             Where(EventId, "=", sqlparmEventId);
             SetSqlSelect();
             return strSql;
         }
-        public string SelectRowsForVoter(BralavikCore_SqlParm sqlparmVoterId)
+        public string SelectRowsForVoter(ExtCore_SqlParm sqlparmVoterId)
         {
             Where(VoterId, "=", sqlparmVoterId);
             SetSqlSelect();
             return strSql;
         }
-        public string SelectRowsForVoter_GuestOf(BralavikCore_SqlParm sqlparmVoterId)
+        public string SelectRowsForVoter_GuestOf(ExtCore_SqlParm sqlparmVoterId)
         {
             Where(GuestOfVoterId, "=", sqlparmVoterId);
             SetSqlSelect();

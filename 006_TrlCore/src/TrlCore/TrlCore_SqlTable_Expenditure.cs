@@ -892,7 +892,7 @@ namespace TrlCore {
 			// non-memo row on a non-credit-card account, Cash = 100.00, Charge = 0.00, Memo = 0.00
 			// and NonMemo = 100.00. On a credit-card account the same row gives Cash = 0.00 and
 			// Charge = 100.00.
-			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 0 AND " + sqlAccount.AccountTypeId.SqlColName + "<> " + ((int)AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
+			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 0 AND " + sqlAccount.AccountTypeId.SqlColName + "<> " + ((int)TrlCore_Enum_AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
 			return s;
 		}
 		
@@ -901,7 +901,7 @@ namespace TrlCore {
 			// The FEC memo flag is ignored, so a credit-card memo row still counts as a charge.
 			// Cash + Charge therefore always equals NonMemoAmount. If the account type is NULL,
 			// the SQL comparison is unknown and the row falls to 0.00.
-			string s = "(CASE WHEN " + sqlAccount.AccountTypeId.SqlColName + " = " + ((int)AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
+			string s = "(CASE WHEN " + sqlAccount.AccountTypeId.SqlColName + " = " + ((int)TrlCore_Enum_AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
 			return s;
 		}
 		
@@ -929,7 +929,7 @@ namespace TrlCore {
 			#pragma warning restore 1591
 			// This is the exact opposite of the NonMemoAmount condition. A memo row on a
 			// credit-card account is never counted as memo.
-			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 1 AND " + sqlAccount.AccountTypeId.SqlColName + "<> " + ((int)AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
+			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 1 AND " + sqlAccount.AccountTypeId.SqlColName + "<> " + ((int)TrlCore_Enum_AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
 			return s;
 		}
 		
@@ -943,7 +943,7 @@ namespace TrlCore {
 			#pragma warning restore 1591
 			// Memo and non-memo split the amount with no overlap, so MemoAmount + NonMemoAmount =
 			// Amount on every row. A credit-card memo row counts here and not in MemoAmount.
-			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 0 OR " + sqlAccount.AccountTypeId.SqlColName + "= " + ((int)AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
+			string s = "(CASE WHEN " + FECMemoFlag.SqlColName + " = 0 OR " + sqlAccount.AccountTypeId.SqlColName + "= " + ((int)TrlCore_Enum_AccountType.CreditCard).ToString() + " THEN " + Amount.SqlColName + " ELSE 0.00 END)";
 			return s;
 		}
 		

@@ -190,7 +190,7 @@ namespace TrlCore
             return s;
         }
     	[AutoUpdate]
-        protected override (System.Reflection.PropertyInfo [] Properties, System.Reflection.FieldInfo [] Fields) GetReflectionInfo ()
+        protected override (System.Reflection.PropertyInfo [], System.Reflection.FieldInfo []) GetReflectionInfo ()
         {
             return (
                 Properties: this.GetType().GetProperties()

@@ -1208,7 +1208,7 @@ namespace TrlCore
           // **** Correct cover page numbers, from form 3 or 3x as approriate
 
           FecFormatEnum fecformat=(FecFormatEnum)sqlreport.FecFormat.Data;
-          if (fecformat==FecFormatEnum.Version_6_4||(FecFormatEnum.Version_800<=fecformat&&fecformat<=FecFormatEnum.Version_805))
+          if (fecformat==FecFormatEnum.Version_6_4||(FecFormatEnum.Version_8_0<=fecformat&&fecformat<=FecFormatEnum.Version_8_5))
             {
             // copy remaining cash balance from form 3
             flgUpdate=false;
@@ -1263,7 +1263,7 @@ namespace TrlCore
     public int FindLastFiledAmendment(ExtCore_SqlConn sqlconn,string strOriginalFecReportId)
       {
       AltWhere(AmendmentID, "=", strOriginalFecReportId);
-      AltWhereAnd(ReportStatusId, "=", (int)ReportStatusEnum.Filed);
+      AltWhereAnd(ReportStatusId, "=", (int)FecReportStatus.Filed);
       SetOrder(AmendmentNumber, ExtCore_SqlStatement.SQL_ORDERBY_DESC);
       strTop="1";
       SqlLoad(sqlconn);
@@ -1276,7 +1276,7 @@ namespace TrlCore
     public int FindNeverFiledAmendment(ExtCore_SqlConn sqlconn, string strOriginalFecReportId)
       {
       AltWhere(AmendmentID, "=", strOriginalFecReportId);
-      AltWhereAnd(ReportStatusId, "<>", (int)ReportStatusEnum.Filed);
+      AltWhereAnd(ReportStatusId, "<>", (int)FecReportStatus.Filed);
       SetOrder(AmendmentNumber, ExtCore_SqlStatement.SQL_ORDERBY_DESC);
       strTop = "1";
       SqlLoad(sqlconn);
@@ -1287,7 +1287,7 @@ namespace TrlCore
 
     /// <summary>Auto update from table definition</summary>
     [ExtCore.AutoUpdateAttribute]
-    protected override (PropertyInfo[] myproperties, FieldInfo[] myfields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
       {
       return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
       }
@@ -1299,7 +1299,7 @@ namespace TrlCore
       TrlCore_SqlTable_FEC_Disclosure_Report sqlreport=new TrlCore_SqlTable_FEC_Disclosure_Report(context);
       sqlreport.SelectColumn(sqlreport.DisclosureReportId);
       sqlreport.AltWhere(sqlreport.AmendmentID,"=",AmendmentID.Text);
-      sqlreport.AltWhereAnd(sqlreport.ReportStatusId, "=", (int)ReportStatusEnum.Filed);
+      sqlreport.AltWhereAnd(sqlreport.ReportStatusId, "=", (int)FecReportStatus.Filed);
       sqlreport.SetOrder(sqlreport.AmendmentNumber, ExtCore_SqlStatement.SQL_ORDERBY_DESC);
       sqlreport.SqlLoad();
       if (((DataTable)sqlreport.dtable).Rows.Count==0)
@@ -1337,7 +1337,7 @@ namespace TrlCore
       {
       if (SqlElection!=null) { throw new ExtCore_Exception("redundant join request"); }
       SqlElection=new TrlCore_SqlTable_Election(context);
-      Join(JoinSelectEnum.SelectColumns,SqlElection,ElectionId,SqlElection.ElectionId);
+      Join(SqlElection,ElectionId,SqlElection.ElectionId);
       return SqlElection;
       }
 
@@ -1348,7 +1348,7 @@ namespace TrlCore
       {
       if (SqlFecReportStatus != null) { throw new ExtCore_Exception("redundant join request"); }
       SqlFecReportStatus = new TrlCore_SqlTable_FecReportStatus(context);
-      JoinOuter(JoinSelectEnum.NoColumns, SqlFecReportStatus, ReportStatusId, SqlFecReportStatus.ReportStatusId);
+      JoinOuter(SqlFecReportStatus, ReportStatusId, SqlFecReportStatus.ReportStatusId);
       return SqlFecReportStatus;
       }
 
@@ -1390,8 +1390,8 @@ namespace TrlCore
       DisplayName="FEC Disclosure Report";  // human readable name
       SymbolicName="FECDisclosureReport"; // no blanks, usually matches table name			
       TriggersSupplied=true;
-      ApplicationModes.AddIfNeeded((int)ApplicationModeEnum.LocalDB);
-      ApplicationModes.AddIfNeeded((int)ApplicationModeEnum.CITI_ServerDB);
+      ApplicationModes.AddIfNeeded(43957);
+      ApplicationModes.AddIfNeeded(44182);
       SqlInitialize();        // initialize the context for storing data
       }
 

@@ -141,7 +141,7 @@ namespace TrlCore
 
 
 			[AutoUpdate]
-			protected override (System.Reflection.PropertyInfo[] propinfos, System.Reflection.FieldInfo[] fldinfos) GetReflectionInfo()
+			protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 				{
 				// Fields are looked up with the Instance flag only. That leaves out the const IDs
 				// and the static _StaticData but includes the protected descriptor fields.

@@ -105,7 +105,7 @@ namespace TrlCore
 
 
 			[AutoUpdate]
-			protected override (System.Reflection.PropertyInfo[] propinfos, System.Reflection.FieldInfo[] fldinfos) GetReflectionInfo()
+			protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 				{
 				// The Instance-only field lookup skips the const IDs and the static _StaticData.
 				return (base.GetType().GetProperties(), base.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance));

@@ -873,7 +873,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] PropertiesFound, FieldInfo[] FieldsFound) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // The field lookup includes NonPublic so that the private retired descriptor fields
             // and the protected backing fields come back with the public ones. Dropping that flag

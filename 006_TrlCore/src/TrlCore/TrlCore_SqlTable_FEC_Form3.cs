@@ -909,7 +909,7 @@ namespace TrlCore
     /// with no flags returns only public properties.
     /// </summary>
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() { return (this.GetType().GetProperties(), this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() { return (this.GetType().GetProperties(), this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
 
     /// <summary>
     /// Registers nothing. The one link this table has, to the report table, is declared in

@@ -66,7 +66,7 @@ namespace TrlCore
     /// GetType() is used rather than typeof, so a subclass also reports its own members.
     /// </summary>
     [ExtCore.AutoUpdate]
-    protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
         // GetProperties() with no flags returns every public property, instance or static. That
         // includes context and StaticData, so the array is not limited to columns. The field flags

@@ -4,8 +4,7 @@ using ExtCore;
 namespace TrlCore
     {
     [AutoUpdate]
-    [SqlTable("TB019529", TableIdn = 19529, UsesIdentityKey = true, TriggersSupplied = false,
-                ViewName ="viewFEC_Form3Z", DisplayName ="FEC Form 3Z", SymbolicName = "FECForm3Z")]
+    [SqlTable]
 
     public class TrlCore_SqlTable_FEC_Form3Z :  TrlCore_SqlTable 
 		{

@@ -348,7 +348,7 @@ namespace TrlCore
     */
 
     [AutoUpdateAttribute]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields)
+    protected override (PropertyInfo[], FieldInfo[])
       GetReflectionInfo()
     {
       // The binding flags include non-public instance fields, so the protected backing fields such

@@ -1444,8 +1444,8 @@ namespace TrlCore
         /// </summary>
         /// <returns>Tuple of PropertyInfo and FieldInfo arrays.</returns>
         [AutoUpdate()]
-        protected override (PropertyInfo[] PropertyInfoArray,
-          FieldInfo[] FieldInfoArray) GetReflectionInfo()
+        protected override (PropertyInfo[],
+          FieldInfo[]) GetReflectionInfo()
         {
             // GetProperties() with no flags returns public instance and static properties,
             // including inherited ones. GetFields with these flags returns public and non-public

@@ -1,6 +1,5 @@
 using System.Reflection;
 using ExtCore;
-using static ExtCore.StaticMethods;
 
 namespace TrlCore
 {
@@ -288,7 +287,7 @@ namespace TrlCore
 		}
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] PropertiesInfo, FieldInfo[] FieldsInfo) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			return (
 				this.GetType().GetProperties(),

@@ -364,7 +364,7 @@ namespace TrlCore
 
     #region TrlCore created code
     [AutoUpdate()]
-    protected override (System.Reflection.PropertyInfo[] ArrPropInfo, System.Reflection.FieldInfo[] ArrFieldInfo) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
     {
       // NonPublic is included so the protected backing fields such as _F76_01 are returned along
       // with the public ones.

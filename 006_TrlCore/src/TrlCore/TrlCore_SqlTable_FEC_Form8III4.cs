@@ -76,6 +76,8 @@ namespace TrlCore
         /// </summary>
         public override void SetTableInfo()
         {
+          TableName = "TB058901";
+          TableId = 58901;
           ApplicationModes.AddIfNeeded(43957);//train
           ApplicationModes.AddIfNeeded(44182);//wall
         }

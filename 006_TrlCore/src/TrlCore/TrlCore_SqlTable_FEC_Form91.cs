@@ -1,7 +1,6 @@
 using ExtCore;
 using System.Data.SqlClient;
 using System.Reflection;
-using static ExtCore.Data;
 
 namespace TrlCore
 {
@@ -95,7 +94,7 @@ namespace TrlCore
         /// such as _F91_01 are found. The _ID_ and _CL_ constants are static, so
         /// BindingFlags.Instance leaves them out.
         /// </summary>
-        [AutoUpdate] protected override (PropertyInfo[] props, FieldInfo[] fields)  GetReflectionInfo             ()                                                                {    return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
+        [AutoUpdate] protected override (PropertyInfo[], FieldInfo[])  GetReflectionInfo             ()                                                                {    return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
         [AutoUpdate] public   override void                                         RegisterTableReferences       ()                                                                {                                                                                                                 }
         public                override void                                         SetTableInfo                  ()                                                                {
             

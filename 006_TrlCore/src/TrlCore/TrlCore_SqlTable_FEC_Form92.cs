@@ -1,7 +1,6 @@
 using ExtCore;
 using System.Data.SqlClient;
 using System.Reflection;
-using static ExtCore.Data;
 
 namespace TrlCore
 {
@@ -195,7 +194,7 @@ namespace TrlCore
         /// such as _F92_01 are included. The _ID_ and _CL_ constants are static and are therefore
         /// not returned.
         /// </summary>
-        [AutoUpdate] protected override (PropertyInfo[] props, FieldInfo[] fields)  GetReflectionInfo             ()                                                                {    return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
+        [AutoUpdate] protected override (PropertyInfo[], FieldInfo[])  GetReflectionInfo             ()                                                                {    return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
         [AutoUpdate] public   override void                                         RegisterTableReferences       ()                                                                {                                                                                                                 }
         public                override void                                         SetTableInfo                  ()                                                                {
             

@@ -433,8 +433,8 @@ public override void SelectAdditionalColumns() {
 /// instance fields, public or not. Dropping BindingFlags.NonPublic would hide the private
 /// retired-column fields. Dropping Instance would return no fields at all.
 /// </summary>
-[ExtCore.AutoUpdate] protected override (System.Reflection.PropertyInfo[] Pub, 
-      System.Reflection.FieldInfo[] priv) GetReflectionInfo() 
+[ExtCore.AutoUpdate] protected override (System.Reflection.PropertyInfo[], 
+      System.Reflection.FieldInfo[]) GetReflectionInfo() 
          { return (this.GetType().GetProperties(), // public 
           this.GetType().GetFields( System.Reflection.BindingFlags.NonPublic | 
                 System.Reflection.BindingFlags.Public | 

@@ -2,8 +2,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 
 using ExtCore;
-using ExtCore.Data;
-using RptCore;
 
 
 // This is a generated file.
@@ -833,7 +831,7 @@ table.SqlDelete(sqlconn);
 }
 
 [ExtCore.AutoUpdateAttribute()]
-protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo()
+protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 {
 // Only instance fields are requested, so the static _StaticData and the _ID_ and _CL_ constants
 // are left out. The protected _SF_ backing fields are included through NonPublic.

@@ -1,10 +1,7 @@
 using System;
 using ExtCore;
-using TrailBlazer;
-using ExtCore.Data;
 using System.Reflection;
 using System.Data.SqlClient;
-using ExtCore.WinForms;
 
 namespace TrlCore
 {
@@ -806,9 +803,9 @@ namespace TrlCore
             TriggersSupplied = false;
 
             // AddIfNeeded keeps each mode listed once even if SetTableInfo runs again. The table
-            // belongs to both back-office and FEC reporting.
-            ApplicationModes.AddIfNeeded(ExExApplicationModeEnum.BACKOFFICE_REPORTING);
-            ApplicationModes.AddIfNeeded(ExExApplicationModeEnum.FEC_REPORTING);
+            // belongs to both application modes, campaign manager and PAC manager.
+            ApplicationModes.AddIfNeeded(43957);
+            ApplicationModes.AddIfNeeded(44182);
 
             // Kept after the names and modes above are set.
             SqlInitialize();

@@ -163,7 +163,7 @@ namespace TrlCore
             //end
         }
     	[AutoUpdate]
-        protected override (System.Reflection.PropertyInfo [] Properties, System.Reflection.FieldInfo [] Fields) GetReflectionInfo ()
+        protected override (System.Reflection.PropertyInfo [], System.Reflection.FieldInfo []) GetReflectionInfo ()
         {
             return (
                 Properties: this.GetType().GetProperties()
@@ -193,7 +193,7 @@ namespace TrlCore
             // These definitions are always read from the license database. When the primary
             // database is not the license one, this.sqldatabase is replaced with it; otherwise the
             // current database is kept.
-            if (!this.context.global.sqldatabasePrimary.IsLicense)
+            if (this.context.global.sqldatabasePrimary?.IsLicense != true)
             {
                 this.sqldatabase = this.context.global.sqldatabaseLicense;
             }

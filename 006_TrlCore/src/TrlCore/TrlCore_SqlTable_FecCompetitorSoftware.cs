@@ -125,7 +125,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] propinfo, FieldInfo[] fldinfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included, so the protected backing fields of each
             // column are visible to the base class.

@@ -81,7 +81,7 @@ namespace TrlCore
         //end 
     	}
     	[AutoUpdate]
-        protected override (System.Reflection.PropertyInfo [] Properties, System.Reflection.FieldInfo [] Fields) GetReflectionInfo ()
+        protected override (System.Reflection.PropertyInfo [], System.Reflection.FieldInfo []) GetReflectionInfo ()
         {
             return (
                 Properties: this.GetType().GetProperties()
@@ -97,6 +97,7 @@ namespace TrlCore
             // This is a foreign table, so it has no numeric table id, no view name and no supplied
             // triggers.
             this.TableName = "Contribution";
+            this.ExternalTable = true;
             this.TableId = 0; 
             this.DisplayName = "FEC Contribution";
             this.SymbolicName = "FECContribution";

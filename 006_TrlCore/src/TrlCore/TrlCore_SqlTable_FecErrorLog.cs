@@ -236,7 +236,7 @@ namespace TrlCore
       //end
       }
     	[AutoUpdate]
-        protected override (System.Reflection.PropertyInfo [] Properties, System.Reflection.FieldInfo [] Fields) GetReflectionInfo ()
+        protected override (System.Reflection.PropertyInfo [], System.Reflection.FieldInfo []) GetReflectionInfo ()
         {
             return (
                 Properties: this.GetType().GetProperties()

@@ -366,6 +366,7 @@ namespace TrlCore
         public override void SetTableInfo()
         {
             TableName = "alroloruser.candidates";
+            ExternalTable = true;
             TableId = 44673;
             ViewName = "viewFederalCandidateSourcer";
             DisplayName = "Federal Candidate(s) (SOURCE)";

@@ -1,10 +1,7 @@
 using System;
 using ExtCore;
-using TrailBlazer;
-using ExtCore.Data;
 using System.Reflection;
 using System.Data.SqlClient;
-using ExtCore.WinForms;
 
 namespace TrlCore
 {

@@ -228,13 +228,13 @@ namespace TrlCore
             try
             {
                 // Document Folder
-                Load_Detail(sqlconn, 0, (int)DocumentFolder.Gallery,  "Gallery");
+                Load_Detail(sqlconn, 0, (int)TrlCore_Enum_DocumentFolder.Gallery,  "Gallery");
                 // Runs after the Gallery root, because these children need it to exist for the
                 // foreign key.
-                Load_Detail(sqlconn, (int)DocumentFolder.Gallery, (int)DocumentFolder.Audio, "Audio");
-                Load_Detail(sqlconn, (int)DocumentFolder.Gallery, (int)DocumentFolder.Documents, "Documents");
-                Load_Detail(sqlconn, (int)DocumentFolder.Gallery, (int)DocumentFolder.Images, "Images");
-                Load_Detail(sqlconn, (int)DocumentFolder.Gallery, (int)DocumentFolder.Video, "Video");
+                Load_Detail(sqlconn, (int)TrlCore_Enum_DocumentFolder.Gallery, (int)TrlCore_Enum_DocumentFolder.Audio, "Audio");
+                Load_Detail(sqlconn, (int)TrlCore_Enum_DocumentFolder.Gallery, (int)TrlCore_Enum_DocumentFolder.Documents, "Documents");
+                Load_Detail(sqlconn, (int)TrlCore_Enum_DocumentFolder.Gallery, (int)TrlCore_Enum_DocumentFolder.Images, "Images");
+                Load_Detail(sqlconn, (int)TrlCore_Enum_DocumentFolder.Gallery, (int)TrlCore_Enum_DocumentFolder.Video, "Video");
 
             }
             finally

@@ -1582,7 +1582,6 @@ namespace TrlCore
       get {
         // Each descriptor is created on first access and cached in its backing field.
         _AdjustedByUser ??= CreateDescBool( _ID_AdjustedByUser, _CL_AdjustedByUser, "AdjustedByUser"
-          , bSelectUsually: true
         );
         return _AdjustedByUser;
       }
@@ -1645,8 +1644,6 @@ namespace TrlCore
       get {
         _EnvelopeName ??= CreateDescString( _ID_EnvelopeName
         , _CL_EnvelopeName, "EnvelopeName", 255
-        , bNotNull: true
-        , bSelectUsually: true
         );
         return _EnvelopeName;
       }
@@ -1660,8 +1657,6 @@ namespace TrlCore
         {
           _HouseholdName = CreateDescString( _ID_HouseholdName
           , _CL_HouseholdName, "HouseholdName", 255
-          , bNotNull: true
-          , bSelectUsually: true
           );
           _HouseholdName.RegisterSelectionDependency( HouseholdId);
         }
@@ -1675,8 +1670,6 @@ namespace TrlCore
       get {
         _SalutationName ??= CreateDescString( _ID_SalutationName
         , _CL_SalutationName, "SalutationName", 255
-        , bNotNull: true
-        , bSelectUsually: true
         );
         return _SalutationName;
       }

@@ -440,7 +440,7 @@ namespace TrlCore {
       } else if (compound) {
         return ImportColumnType.Compound;
       } else {
-        return ImportColumnType.Normal;
+        return ImportColumnType.Basic;
       }
     }
 
@@ -475,9 +475,9 @@ namespace TrlCore {
 
           default:
             throw new ExtCore_Exception(strMessage: string.Format("Code not implemented for this import type"),
-              strFile: string.Format(@"C:\Users\devuser\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_ImportColumn.CS"),
-              strFunction: nameof(GetEligibleColumnDescriptors),
-              intLine: 449);
+              strPath: string.Format(@"C:\Users\devuser\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_ImportColumn.CS"),
+              strMember: nameof(GetEligibleColumnDescriptors),
+              intLineNumber: 449);
         }
       }
 

@@ -106,7 +106,7 @@ namespace TrlCore
         public override ExtCore_SqlTableStaticData StaticData { get { return _StaticData; } }
 
         [AutoUpdate()]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so that the protected backing fields, such
             // as _Alias, are found along with the public members.

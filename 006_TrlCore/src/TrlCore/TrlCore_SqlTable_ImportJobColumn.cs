@@ -636,7 +636,7 @@ namespace TrlCore
 
         // ------------------------------------------------------------
         [AutoUpdate]
-        protected override (PropertyInfo[] propertyinfo, FieldInfo[] fieldinfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
         }

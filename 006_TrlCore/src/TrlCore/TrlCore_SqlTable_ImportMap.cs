@@ -2,7 +2,6 @@ namespace TrlCore
 {
     using ExtCore;
     using System.Reflection;
-    using ExtCore.Data;
 
 
     [SqlTableAttribute]

@@ -895,8 +895,8 @@ DefineConstraint_Unique(ImportJobId, ImportRunNumber);
 /// <returns>Updated ValueTuple structure.</returns>
 [ExtCore.AutoUpdate]
 protected override (
-System.Reflection.PropertyInfo[] aryPropertyInfo,
-System.Reflection.FieldInfo[] aryFieldInfo)
+System.Reflection.PropertyInfo[],
+System.Reflection.FieldInfo[])
 GetReflectionInfo() 
 {
 // GetProperties() with no flags returns public properties. The field query includes non-public

@@ -31,7 +31,7 @@ namespace TrlCore
             SymbolicName      = "ImportRunStatus";
             // Built from the licence. UpgradeContents below calls UpgradeContents_FromLicense to
             // match.
-            TableBuildType    = (Int32) BuildType.FromLicense;
+            TableBuildType    = (Int32) ExtCore_Enum_TableType.Independent_LoadedFromLicense;
             TriggersSupplied = true;
 
             SqlInitialize();

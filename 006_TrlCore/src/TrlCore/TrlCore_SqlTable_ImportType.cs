@@ -30,7 +30,7 @@ namespace TrlCore
             DisplayName      = "Import Type";
             SymbolicName     = "ImportType";
             TriggersSupplied = true;
-            TableBuildType   = (Int32) BuildType.FromLicense;
+            TableBuildType   = (Int32) ExtCore_Enum_TableType.Independent_LoadedFromLicense;
             SkipExport       = true;
 
             SqlInitialize();

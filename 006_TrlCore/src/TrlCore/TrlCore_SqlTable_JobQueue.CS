@@ -866,25 +866,14 @@ namespace TrlCore
 
          switch   ( jobqueuetype )
             {
-            case     JobQueueType.Bulletproof:
-            case     JobQueueType.RealTime:
-               return      1 ;
             case     JobQueueType.Merge_Address:
-            case     JobQueueType.Ungrouped_TrimBlazer_Real_Estate_and_Transaction_Merge:
-            case     JobQueueType.Grouped_by_APN_TrimBlazer_Real_Estate_and_Transaction_Merge:
-            case     JobQueueType.NoCheckPT149:
-            case     JobQueueType.NoCheck:
-            case     JobQueueType.DPC:
-            case     JobQueueType.DPC_NoCheck:
-            case     JobQueueType.BulletproofForClientSolution:
-            case     JobQueueType.FastCheck:
                return      2 ;
             default:
                return      1 ;
             }
          }
       [AutoUpdate]
-      protected   override(PropertyInfo [] properties , FieldInfo [] fields) GetReflectionInfo ()
+      protected   override(PropertyInfo [] , FieldInfo []) GetReflectionInfo ()
          {
          return    ( GetType().GetProperties() , GetType().GetFields 
                    ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance) ) ;
@@ -1018,7 +1007,7 @@ namespace TrlCore
             {
             for   ( int intRow = 0 ; intRow < dtable.Rows.Count ; intRow++ )
                {
-               if   ( GetData ( intRow ) == Apex_DatabaseCommandStatus.Ok && UpdateVirtualColumnsForRow ()
+               if   ( GetData ( intRow ) == (int)SqlResult.OK && UpdateVirtualColumnsForRow ()
                            )
                   {
                   SetData () ;

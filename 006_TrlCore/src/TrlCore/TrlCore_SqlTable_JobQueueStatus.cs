@@ -4,11 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
 using TrlCore;
-using ExtCore.Data;
-using ExtCore_XsData;
-using ExtCore_DataSources;
-using ExtCore_WinApp;
-using ExtCore.WinApp;
 
 namespace TrlCore
 {
@@ -75,7 +70,7 @@ public class TrlCore_SqlTable_JobQueueStatus: TrlCore_SqlTable
   public override ExtCore.ExtCore_SqlTableStaticData StaticData { get { return _StaticData; } }
 
   [ExtCore.AutoUpdateAttribute]
-  protected override (PropertyInfo[] Property, FieldInfo[] Field) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
+  protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
 
   // Methods to load user data into table
   public override void Load(ExtCore.ExtCore_SqlConn sqlconn)

@@ -192,7 +192,7 @@ namespace TrlCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] PropExtProps, FieldInfo[] PropExtFlds)   GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[])   GetReflectionInfo()
     {
       // Non-public instance fields are included so the protected descriptor backing fields are
       // reflected along with the public join fields.

@@ -115,7 +115,7 @@ namespace TrlCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] PropExtProps, FieldInfo[] PropExtFlds)   GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[])   GetReflectionInfo()
     {
       return (this.GetType().GetProperties(),                                   
               this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));

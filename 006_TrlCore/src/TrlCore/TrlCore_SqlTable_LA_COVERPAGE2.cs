@@ -462,7 +462,7 @@ namespace TrlCore
 		/// </summary>
 		/// <returns></returns>
 		[AutoUpdate]
-		protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			// GetProperties returns only public properties, which covers the descriptor
 			// properties. The field flags pick up protected backing fields such as _CoverPage_001,

@@ -268,7 +268,7 @@ namespace TrlCore
 		/// </summary>
 		/// <returns></returns>
 		[AutoUpdate]
-		protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			// Non-public instance fields include the protected descriptor backing fields. The
 			// static _StaticData and the constants are left out.

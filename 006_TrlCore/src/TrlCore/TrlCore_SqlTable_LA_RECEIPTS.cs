@@ -393,7 +393,7 @@ namespace TrlCore
 		/// are included and the const ids, names and static _StaticData are left out.
 		/// </summary>
 		[AutoUpdate]
-		protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
 
 		[AutoUpdate]
 		public override void RegisterTableReferences()

@@ -35,7 +35,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] arrpropertyinfo, FieldInfo[] arrfieldinfo) GetReflectionInfo() => (arrpropertyinfo: GetType().GetProperties(), arrfieldinfo: GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (arrpropertyinfo: GetType().GetProperties(), arrfieldinfo: GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
 
         public override void Load(ExtCore_SqlConn sqlconn)
         {

@@ -46,7 +46,7 @@ namespace TrlCore
         public TrlCore_SqlTable_LawnSignStatus(TrlCore_Context context, ExtCore_SqlDatabase sqldatabase, bool flgSelect) : base(context, sqldatabase, flgSelect) { }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] arrpropertyinfo, FieldInfo[] arrfieldinfo) GetReflectionInfo() => (arrpropertyinfo: GetType().GetProperties(), arrfieldinfo: GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (arrpropertyinfo: GetType().GetProperties(), arrfieldinfo: GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
         public override void CreateDescriptors() { }
         public override void Load(ExtCore_SqlConn sqlconn)
         {

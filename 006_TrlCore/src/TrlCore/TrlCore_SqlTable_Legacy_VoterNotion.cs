@@ -2,9 +2,6 @@
 
 using System.Data.SqlClient;
 using ExtCore;
-using ExtCore.Data;
-using ExtCore.WinForms;
-using ExtCore.Crypto;
 using System.Reflection;
 
 using TrlCore;

@@ -111,7 +111,7 @@ namespace TrlCore {
 
 //    GetReflectionInfo - used by AutoUpdate and IO_Code_Gen
       [AutoUpdate]
-      protected  override (PropertyInfo[] properties, FieldInfo[] fields)  GetReflectionInfo() {
+      protected  override (PropertyInfo[], FieldInfo[])  GetReflectionInfo() {
          // NonPublic is required so the protected backing fields such as _VoterId are returned
          // along with the public ones.
          return ( GetType().GetProperties(), GetType().GetFields( BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public ) );

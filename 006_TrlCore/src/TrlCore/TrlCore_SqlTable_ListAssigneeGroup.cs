@@ -76,7 +76,7 @@ namespace TrlCore {
 
 //    GetReflectionInfo - used by AutoUpdate and IO_Code_Gen
       [AutoUpdate]
-      protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() {
+      protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() {
          // NonPublic is required so the protected backing fields _ListAssigneeGroupId and _Name
          // are returned.
          return ( GetType().GetProperties(), GetType().GetFields( BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public ) );

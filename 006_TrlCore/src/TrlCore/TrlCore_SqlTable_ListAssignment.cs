@@ -216,7 +216,7 @@ namespace TrlCore {
             s = StringFromRelation(context, "CL051461", "=", AssignedToContactId.SqlColName);
             s = $"(SELECT TOP (1) (CL053811) FROM TB048973 WHERE {s} ORDER BY CL048990 DESC,CL048969 DESC )";
          }
-         TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, s);
+         TrlCore_Util.SQLDerivationStringToTextFile_MarkOnly(context, s, ExtCore_Debug.GetSourceLoc());
          return s;
       }
       /// <summary>
@@ -232,7 +232,7 @@ namespace TrlCore {
 
       //    GetReflectionInfo - used by AutoUpdate and IO_Code_Gen
       [AutoUpdate]
-      protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() {
+      protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() {
          return ( GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public) );
       }
 

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 
 using ExtCore;
-using ExtCore.Data;
 
 namespace TrlCore
 {
@@ -154,10 +153,10 @@ public class TrlCore_SqlTable_ListDisposition:TrlCore_SqlTable
       this.sqllistdispositiontype=new TrlCore_SqlTable_ListDispositionType(context: this.context);
       
       // Joins on equal ListDispositionTypeId in both tables. 53928 is this join's id.
-      this.Join(joinid: 53928
-            ,sqltable: this.sqllistdispositiontype
-            ,sqlcolname_this: this.ListDispositionTypeId.SqlColName
-            ,sqlcolname_target: this.sqllistdispositiontype.ListDispositionTypeId.SqlColName);
+      this.Join(53928
+            ,this.sqllistdispositiontype
+            ,this.ListDispositionTypeId.SqlColName
+            ,this.sqllistdispositiontype.ListDispositionTypeId.SqlColName);
       
       return this.sqllistdispositiontype;
       }
@@ -196,7 +195,7 @@ public class TrlCore_SqlTable_ListDisposition:TrlCore_SqlTable
    public override void CreateTableExtension()
       {
       if (_TableExtension is null)
-         {context.global.TableExtensions.GetInstance_ListDisposition(table: this);}
+         {context.global.TableExtensions.GetInstance_ListDisposition(this);}
       return;
       }
       
@@ -204,14 +203,14 @@ public class TrlCore_SqlTable_ListDisposition:TrlCore_SqlTable
       {
       // "TB053916" is the type table's name and "CL053918" is its ListDispositionTypeId column.
       // Every ListDispositionTypeId stored here must therefore already exist there.
-      base.DefineConstraint_Foreign(column:this.ListDispositionTypeId
-            ,strConstraintName:"TB053916",strRefSchemaName:"CL053918");
+      base.DefineConstraint_Foreign(this.ListDispositionTypeId
+            ,"TB053916","CL053918");
          
       return;
       }
       
    [AutoUpdate]
-   protected override (PropertyInfo[] propertyinfo, FieldInfo[] fieldinfo) GetReflectionInfo()
+   protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
       {
       // Non-public instance fields are included, so the protected descriptor backing fields are
       // found along with the public properties.
@@ -223,7 +222,7 @@ public class TrlCore_SqlTable_ListDisposition:TrlCore_SqlTable
       {
       // Identity insert lets each row keep its enum value as its id. The finally block turns it
       // off again even when an insert throws.
-      this.SetIdentityInsert(sqlconn:sqlconn,flgIdentityInsert_state:true);
+      this.SetIdentityInsert(sqlconn:sqlconn,flgSet:true);
 
       try
          {
@@ -268,7 +267,7 @@ public class TrlCore_SqlTable_ListDisposition:TrlCore_SqlTable
          }
       finally
          {
-         this.SetIdentityInsert(sqlconn:sqlconn,flgIdentityInsert_state:false);
+         this.SetIdentityInsert(sqlconn:sqlconn,flgSet:false);
          }
 
       return;

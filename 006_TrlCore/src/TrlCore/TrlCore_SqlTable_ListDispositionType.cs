@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Reflection;
 
 using ExtCore;
-using ExtCore.Data;
 
 namespace TrlCore
 {
@@ -102,7 +101,7 @@ public class TrlCore_SqlTable_ListDispositionType:TrlCore_SqlTable
       }
       
    [AutoUpdate]
-   protected override (PropertyInfo[] propertyinfo, FieldInfo[] fieldinfo) GetReflectionInfo()
+   protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
       {
       // Non-public instance fields are included, so the protected backing fields are found along
       // with the public properties.
@@ -114,7 +113,7 @@ public class TrlCore_SqlTable_ListDispositionType:TrlCore_SqlTable
       {
       // Identity insert lets the four rows keep the fixed ids 53919 to 53922. The finally block
       // switches it off again even if an insert fails.
-      this.SetIdentityInsert(sqlconn:sqlconn,flgIdentityInsert_state:true);
+      this.SetIdentityInsert(sqlconn:sqlconn,flgSet:true);
       
       try
          {
@@ -127,7 +126,7 @@ public class TrlCore_SqlTable_ListDispositionType:TrlCore_SqlTable
          }
       finally
          {
-         this.SetIdentityInsert(sqlconn:sqlconn,flgIdentityInsert_state:false);
+         this.SetIdentityInsert(sqlconn:sqlconn,flgSet:false);
          }
 
       return;

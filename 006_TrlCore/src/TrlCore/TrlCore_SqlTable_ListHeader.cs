@@ -409,9 +409,7 @@ namespace TrlCore
                 (_ID_Description,
                  _CL_Description,
                  "Description",
-                 255,
-                 trim: true,
-                 scriptdisplayable: true);
+                 255);
         return _Description;
       }
     }
@@ -817,8 +815,8 @@ namespace TrlCore
     //----------------------------------------------------------
     [AutoUpdate]
     protected override
-      (PropertyInfo[] aPropertyInfos,
-       FieldInfo[] aFieldInfos)
+      (PropertyInfo[],
+       FieldInfo[])
       GetReflectionInfo()
     //----------------------------------------------------------
     {

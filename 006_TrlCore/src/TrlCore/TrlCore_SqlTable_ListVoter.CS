@@ -424,7 +424,7 @@ namespace TrlCore
         /// <returns>A tuple containing the appropriate reflection information.</returns>
         /// ************************************************************************
         [AutoUpdate]
-        protected override ( PropertyInfo[] arrayPropertyInfo, FieldInfo[] arrayFieldInfo ) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[] ) GetReflectionInfo()
             {
             return ( GetType().GetProperties(), GetType().GetFields( BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public ) );
             }

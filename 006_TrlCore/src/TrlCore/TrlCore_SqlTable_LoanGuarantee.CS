@@ -231,7 +231,7 @@ namespace TrlCore
                 " THEN " + this.Amount.SqlColName + " ELSE 0 END)";
         }
         [AutoUpdateAttribute]
-        protected override (System.Reflection.PropertyInfo[] pics, System.Reflection.FieldInfo[] fics) GetReflectionInfo()
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
         {
             return (pics: GetType().GetProperties(), fics: GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
         }

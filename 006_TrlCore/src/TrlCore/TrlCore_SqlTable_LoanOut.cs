@@ -724,7 +724,7 @@ namespace TrlCore
         // -------------------------------------------------------------
 
         [AutoUpdate]
-        protected override (PropertyInfo [] prop, FieldInfo [] field) GetReflectionInfo ()
+        protected override (PropertyInfo [], FieldInfo []) GetReflectionInfo ()
         {
             // NonPublic is included so that protected backing fields such as _Date are returned
             // along with the public ones.
@@ -750,7 +750,7 @@ namespace TrlCore
 
             sqlaccount = new TrlCore_SqlTable_Account (context);
 
-            Join (Views.TrlCore_View_JoinMapEnum.LoanOut_Account, sqlaccount, AccountId, sqlaccount.AccountId);
+            Join ((int)TrlCore_Enum_Join.LoanOut_Account, sqlaccount, AccountId, sqlaccount.AccountId);
 
             return sqlaccount;
         }
@@ -768,7 +768,7 @@ namespace TrlCore
 
             sqlelection = new TrlCore_SqlTable_Election(context);
 
-            Join(Views.TrlCore_View_JoinMapEnum.LoanOut_Election, sqlelection, ElectionId, sqlelection.ElectionId);
+            Join((int)TrlCore_Enum_Join.LoanOut_Election, sqlelection, ElectionId, sqlelection.ElectionId);
 
             return sqlelection;
         }
@@ -788,7 +788,7 @@ namespace TrlCore
 
             // Voter is linked through its ContactId column, not a VoterId column, matching the
             // JoinLinkage attribute above.
-            Join (Views.TrlCore_View_JoinMapEnum.LoanOut_Voter, sqlvoter, VoterId, sqlvoter.ContactId);
+            Join ((int)TrlCore_Enum_Join.LoanOut_Voter, sqlvoter, VoterId, sqlvoter.ContactId);
 
             return sqlvoter;
         }

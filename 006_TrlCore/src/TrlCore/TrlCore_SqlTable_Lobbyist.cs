@@ -98,7 +98,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] props, FieldInfo[] fldinfos) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance));
         }

@@ -116,7 +116,7 @@ namespace TrlCore
             DefineConstraint_Foreign(MediaCampaignId, "TB053719", "CL053722");
         }
         [AutoUpdate()]
-        protected override (PropertyInfo[] propInfo, FieldInfo[] fieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
         }

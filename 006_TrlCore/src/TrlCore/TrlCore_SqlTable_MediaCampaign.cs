@@ -132,7 +132,7 @@ namespace TrlCore
             DefineConstraint_Foreign(MediaPlatformId, "TB053712", "CL053714");
         }
         [AutoUpdate()]
-        protected override (PropertyInfo[] propInfo, FieldInfo[] fieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
         }

@@ -103,7 +103,7 @@ namespace TrlCore
             DefineConstraint_Unique(PlatformName);
         }
         [AutoUpdate()]
-        protected override (PropertyInfo[] propInfo, FieldInfo[] fieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so that the protected descriptor backing
             // fields are found too.

@@ -105,7 +105,7 @@ namespace TrlCore
             return Description.Text + " [" + MemorialTypeId.Data.ToString() + "]";
         }
         [AutoUpdate()]
-        protected override (PropertyInfo[] propInfo, FieldInfo[] fieldInfo) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
         }

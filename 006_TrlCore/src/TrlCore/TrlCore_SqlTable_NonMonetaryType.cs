@@ -131,7 +131,7 @@ namespace TrlCore
 		/// Returns the public properties plus every instance field, public or not, so the protected
 		/// descriptor fields such as _Description are included.
 		/// </summary>
-		[AutoUpdate] protected override (System.Reflection.PropertyInfo[] PropertyInfo, System.Reflection.FieldInfo[] FieldInfo) GetReflectionInfo()
+		[AutoUpdate] protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 		{
 			var t = GetType();
 			var x = t.GetProperties();

@@ -140,8 +140,7 @@ namespace TrlCore
 			DefineIndex(NotifyTypeId, VoterId);
 		}
 
-		[AutoUpdate] protected override (System.Reflection.PropertyInfo[] PropertyInfo, System.Reflection.FieldInfo[]
-			FieldInfo) GetReflectionInfo()
+		[AutoUpdate] protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 		{
 			var t = GetType();
 			var x = t.GetProperties();

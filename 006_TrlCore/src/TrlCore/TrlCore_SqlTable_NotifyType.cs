@@ -75,7 +75,7 @@ namespace TrlCore
 			DefineConstraint_Unique(Description);
 		}
 
-		[AutoUpdate] protected override (System.Reflection.PropertyInfo[] PropertyInfo, System.Reflection.FieldInfo[]FieldInfo) GetReflectionInfo()
+		[AutoUpdate] protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 		{
 			var t = GetType();
 			var x = t.GetProperties();

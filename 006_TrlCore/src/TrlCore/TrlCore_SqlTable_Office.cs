@@ -242,7 +242,7 @@ namespace TrlCore
 		/// Public properties plus every instance field. This takes in the fourteen protected
 		/// descriptor fields and the public intOfficeId.
 		/// </summary>
-		[AutoUpdate] protected override (System.Reflection.PropertyInfo[] PropertyInfo, System.Reflection.FieldInfo[]FieldInfo) GetReflectionInfo()
+		[AutoUpdate] protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 		{
 			var t = GetType();
 			var x = t.GetProperties();

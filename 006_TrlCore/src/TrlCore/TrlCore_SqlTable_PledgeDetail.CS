@@ -1575,7 +1575,7 @@ namespace TrlCore
 		/// <returns> The reflection information. </returns>
 
 		[ExtCore.AutoUpdate]
-		protected override (PropertyInfo[] arrPropertyInfo, FieldInfo[] arrFieldInfo) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			Type
 				myType = this.GetType();

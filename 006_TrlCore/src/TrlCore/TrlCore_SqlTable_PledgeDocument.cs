@@ -283,10 +283,8 @@ namespace TrlCore
 		//CID CLASS REFLECION INFORMATION STARTING POINT
 		[AutoUpdate] //2
 		protected override (
-			System.Reflection.PropertyInfo[]
-			PropInfo,
-			System.Reflection.FieldInfo[]
-			FieldInfo) //1
+			System.Reflection.PropertyInfo[],
+			System.Reflection.FieldInfo[]) //1
 		GetReflectionInfo() //1
 		{
 			//CID INSERT_HERE

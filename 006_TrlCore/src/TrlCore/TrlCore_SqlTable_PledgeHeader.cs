@@ -362,20 +362,20 @@ namespace TrlCore
                 // The pattern is checked only after an instalment is written, so an unsupported
                 // value inserts the header and the first instalment and then throws on the same
                 // connection.
-                switch ((ExtCore_Enum_PeriodType)intRecurrencePattern)
+                switch ((TrlCore_Enum_Pledge_RecurrenceType)intRecurrencePattern)
                 {
-                    case ExtCore_Enum_PeriodType.Weekly:
+                    case TrlCore_Enum_Pledge_RecurrenceType.Weekly:
                         DTM = DTM.AddDays(7);
                         break;
-                    case ExtCore_Enum_PeriodType.Monthly:
+                    case TrlCore_Enum_Pledge_RecurrenceType.Monthly:
                         DTM = DTM.AddMonths(1);
                         break;
-                    case ExtCore_Enum_PeriodType.Quarterly:
+                    case TrlCore_Enum_Pledge_RecurrenceType.Quarterly:
                         DTM = DTM.AddMonths(3);
                         break;
                     // AddYears keeps the month and day, except 29 February, which becomes 28
                     // February in a non-leap year and stays there for later years.
-                    case ExtCore_Enum_PeriodType.Yearly:
+                    case TrlCore_Enum_Pledge_RecurrenceType.Yearly:
                         DTM = DTM.AddYears(1);
                         break;
                     default:

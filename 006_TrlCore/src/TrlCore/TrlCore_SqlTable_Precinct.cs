@@ -908,7 +908,7 @@ namespace TrlCore
     // GetReflectionInfo
     //-----------------------------------------------------------
     [AutoUpdate]
-    protected override (PropertyInfo[] aPropertyInfo, System.Reflection.FieldInfo[] aFieldInfo) GetReflectionInfo()
+    protected override (PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
       {
       // Non-public instance fields are included so that the protected descriptor backing fields
       // are found by reflection.

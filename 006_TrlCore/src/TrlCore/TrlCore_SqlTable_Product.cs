@@ -19,7 +19,7 @@ namespace TrlCore
         /// Reflection info for this SqlTable.
         /// </summary>
         [AutoUpdate]
-        protected override (PropertyInfo[] Properties, FieldInfo[] Fields) 
+        protected override (PropertyInfo[], FieldInfo[]) 
             GetReflectionInfo()
         {
             // Properties come back public only, since GetProperties defaults to public members.

@@ -255,7 +255,7 @@ namespace TrlCore
         #endregion
         #region GetReflectionInfo ;
         [AutoUpdate]
-        protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
             {
             return (GetType().GetProperties(),
                 GetType().GetFields(BindingFlags.NonPublic|BindingFlags.Public|BindingFlags.Instance));

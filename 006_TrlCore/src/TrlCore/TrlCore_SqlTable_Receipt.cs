@@ -137,10 +137,9 @@ namespace TrlCore
     [VirtualColumnDescriptor]
     public ExtCore_DescDecimal AmountBeforePeriod
     {
-      // The derivation is built once, on first access, and cached with the descriptor. It embeds
-      // the period dates as they are at that moment, so changing datetimePeriodStart afterwards
-      // does not change this column's SQL.
-      get { if(_AmountBeforePeriod == null) { _AmountBeforePeriod = base.CreateDescDecimal(_ID_AmountBeforePeriod, _CL_AmountBeforePeriod, "AmountBeforePeriod", 2); _AmountBeforePeriod.Derivation = GetDerivation_AmountBeforePeriod(); } return _AmountBeforePeriod; }
+      // The derivation is built when the column is selected, so it embeds the period dates as
+      // they are at that moment.
+      get { if(_AmountBeforePeriod == null) { _AmountBeforePeriod = base.CreateDescDecimal(_ID_AmountBeforePeriod, _CL_AmountBeforePeriod, "AmountBeforePeriod", 2, GetDerivation_AmountBeforePeriod); } return _AmountBeforePeriod; }
     }
     public const int     _ID_AmountBeforePeriod = 45776;
     public const string  _CL_AmountBeforePeriod = "CL045776";
@@ -149,7 +148,7 @@ namespace TrlCore
     [VirtualColumnDescriptor]
     public ExtCore_DescDecimal AmountThisPeriod
     {
-      get { if(_AmountThisPeriod == null) { _AmountThisPeriod = base.CreateDescDecimal(_ID_AmountThisPeriod, _CL_AmountThisPeriod, "AmountThisPeriod", 2); _AmountThisPeriod.Derivation = GetDerivation_AmountThisPeriod(); } return _AmountThisPeriod; }
+      get { if(_AmountThisPeriod == null) { _AmountThisPeriod = base.CreateDescDecimal(_ID_AmountThisPeriod, _CL_AmountThisPeriod, "AmountThisPeriod", 2, GetDerivation_AmountThisPeriod); } return _AmountThisPeriod; }
     }
     public const int     _ID_AmountThisPeriod = 45777;
     public const string  _CL_AmountThisPeriod = "CL045777";
@@ -158,7 +157,7 @@ namespace TrlCore
     [VirtualColumnDescriptor]
     public ExtCore_DescDecimal AmountThruPeriodEnd
     {
-      get { if(_AmountThruPeriodEnd == null) { _AmountThruPeriodEnd = base.CreateDescDecimal(_ID_AmountThruPeriodEnd, _CL_AmountThruPeriodEnd, "AmountThruPeriodEnd", 2); _AmountThruPeriodEnd.Derivation = GetDerivation_AmountThruPeriodEnd(); } return _AmountThruPeriodEnd; }
+      get { if(_AmountThruPeriodEnd == null) { _AmountThruPeriodEnd = base.CreateDescDecimal(_ID_AmountThruPeriodEnd, _CL_AmountThruPeriodEnd, "AmountThruPeriodEnd", 2, GetDerivation_AmountThruPeriodEnd); } return _AmountThruPeriodEnd; }
     }
     public const int     _ID_AmountThruPeriodEnd = 45778;
     public const string  _CL_AmountThruPeriodEnd = "CL045778";

@@ -152,7 +152,7 @@ namespace TrlCore
 
 		///<summary>Automatic Update Use Reflection Load Descriptor Information (SetTableInfo needs to be the first statement)</summary>
 		[AutoUpdate]
-			protected override (PropertyInfo[] arrProperties, FieldInfo[] arrFields) GetReflectionInfo() 
+			protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() 
 	  		{
 		      // Non-public instance fields are included so the protected descriptor backing fields
 		      // come back alongside the public properties.

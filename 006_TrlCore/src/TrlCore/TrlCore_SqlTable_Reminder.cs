@@ -308,8 +308,7 @@ namespace TrlCore
         {
           // Subject is the only string column here that is varying, fixed at 250 and given a
           // default value.
-          _Subject = CreateDescString(_ID_Subject, _CL_Subject, "Subject", 250, isStringVarying: true,
-                      fixedLength: 250, hasDefaultValue: true);
+          _Subject = CreateDescString(_ID_Subject, _CL_Subject, "Subject", 250);
         }
         return _Subject;
       }
@@ -436,7 +435,7 @@ namespace TrlCore
       string text = ExtCore_SqlTable.StringFromRelation(context, AssignedTo,
           "=",
           ((strNameAs != null) ? (strNameAs + ".") : "") + GetName(context, "CL005500"),
-          isTest: false);
+          flgQuote: false);
       JoinOuter(5712, sqlvoter_AssignedToUser, text);
       return sqlvoter_AssignedToUser;
     }
@@ -457,7 +456,7 @@ namespace TrlCore
       string text = ExtCore_SqlTable.StringFromRelation(context, CreatedBy,
           "=",
           ((strNameAs != null) ? (strNameAs + ".") : "") + GetName(context, "CL005500"),
-          isTest: false);
+          flgQuote: false);
       JoinOuter(5713, sqlvoter_CreatedByUser, text);
       return sqlvoter_CreatedByUser;
     }

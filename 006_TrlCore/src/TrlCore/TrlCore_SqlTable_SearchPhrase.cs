@@ -252,8 +252,8 @@ namespace TrlCore
 		[AutoUpdate]
 		protected override
 			(
-				PropertyInfo[]	pinfo,
-				FieldInfo[]		finfo
+				PropertyInfo[],
+				FieldInfo[]
 			)
 			GetReflectionInfo ( )
 		{

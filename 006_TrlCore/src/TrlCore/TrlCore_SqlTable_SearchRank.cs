@@ -625,8 +625,8 @@ namespace TrlCore
 		[AutoUpdate]
 		protected override
 			(
-				PropertyInfo[]	pinfo,
-				FieldInfo[]		finfo
+				PropertyInfo[],
+				FieldInfo[]
 			)
 			GetReflectionInfo ( )
 		{

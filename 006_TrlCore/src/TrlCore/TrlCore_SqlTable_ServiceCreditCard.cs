@@ -540,7 +540,7 @@ namespace TrlCore
     *-------------------------------------------------------------------*/
 
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       // Returns public properties only.
       PropertyInfo[] properties = GetType().GetProperties();

@@ -311,7 +311,7 @@ namespace TrlCore
     { }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       // Public properties only.
       PropertyInfo[] properties = GetType().GetProperties();

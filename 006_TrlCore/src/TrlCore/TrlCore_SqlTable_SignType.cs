@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.Reflection;
 using ExtCore;
-using ExtCore.WinApp;
-using ExtCore.Data;
 
 namespace TrlCore
 {
@@ -143,7 +141,7 @@ namespace TrlCore
         /// fields such as _Code and _Width.
         /// </summary>
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )
@@ -271,7 +269,7 @@ namespace TrlCore
 		}
 
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )
@@ -347,7 +345,7 @@ namespace TrlCore
 		}
 
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )
@@ -452,7 +450,7 @@ namespace TrlCore
 		}
 
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )
@@ -530,7 +528,7 @@ namespace TrlCore
 		}
 
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )
@@ -605,7 +603,7 @@ namespace TrlCore
         }
 
         [AutoUpdate ( )]
-        protected override ( PropertyInfo [ ] props, FieldInfo [ ] fields ) GetReflectionInfo ( ) =>
+        protected override (PropertyInfo [ ], FieldInfo [ ] ) GetReflectionInfo ( ) =>
             ( GetType ( ).GetProperties ( ), GetType ( ).GetFields ( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) );
 
 		public override void SetTableInfo ( )

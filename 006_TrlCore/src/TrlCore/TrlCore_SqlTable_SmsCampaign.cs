@@ -340,7 +340,7 @@ namespace TrlCore
                     // Virtual column: there is no stored value, and the column is filled by the
                     // subquery from GetDerivation_RecipientCount. IsSummable lets totals add it
                     // across rows.
-                    _RecipientCount = CreateDescInteger(_ID_RecipientCount, _CL_RecipientCount, "RecipientCount", new(GetDerivation_RecipientCount));
+                    _RecipientCount = CreateDescInteger(_ID_RecipientCount, _CL_RecipientCount, "RecipientCount", new ExtCore_Delegate_GetDerivation(GetDerivation_RecipientCount));
                     _RecipientCount.IsSummable = true;
                 }
                 return _RecipientCount;
@@ -355,7 +355,7 @@ namespace TrlCore
                 {
                     // Derived like RecipientCount, but counts only the linked rows where CL050744
                     // is not null.
-                    _SentCount = CreateDescInteger(_ID_SentCount, _CL_SentCount, "SentCount", new(GetDerivation_SentCount));
+                    _SentCount = CreateDescInteger(_ID_SentCount, _CL_SentCount, "SentCount", new ExtCore_Delegate_GetDerivation(GetDerivation_SentCount));
                     _SentCount.IsSummable = true;
                 }
                 return _SentCount;

@@ -31,7 +31,7 @@ namespace TrlCore
       }
 
       [AutoUpdate]
-      protected override (PropertyInfo[] pinfoArray, FieldInfo[] finfoArray) GetReflectionInfo() {
+      protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() {
          return
          (   GetType().GetProperties(),
              GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)

@@ -59,7 +59,7 @@ namespace TrlCore
 			{
 				if (this._Description == null)
 				{
-					this._Description = base.CreateDescString(_ID_Description, _CL_Description, "Description", 255, notnull: true, zeroLenString: false);
+					this._Description = base.CreateDescString(_ID_Description, _CL_Description, "Description", 255);
 					this._Description.RegisterLink();
 				}
 				return this._Description;

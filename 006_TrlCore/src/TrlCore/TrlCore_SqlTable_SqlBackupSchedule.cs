@@ -138,7 +138,7 @@ namespace TrlCore
 		/// </summary>
 		/// <returns>PropertyInfo[] pi and FieldInfo[] fi from this class</returns>
 		[AutoUpdate]
-		protected override (PropertyInfo[] pi, FieldInfo[] fi) GetReflectionInfo()
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
 		{
 			// Non-public instance fields are included so the protected backing fields are picked
 			// up along with the public ones.

@@ -85,8 +85,8 @@ namespace TrlCore
     /// Get the Reflection Info
     /// </summary>
     [AutoUpdate]
-    protected override( PropertyInfo[] arrPropertyInfo, 
-                        FieldInfo [] arrFieldInfos ) GetReflectionInfo()
+    protected override( PropertyInfo[], 
+                        FieldInfo [] ) GetReflectionInfo()
     { 
       PropertyInfo[] arrPropertyInfo = GetType().GetProperties();
       // Non-public fields are included so the protected descriptor fields are found along with the

@@ -141,31 +141,31 @@ public class TrlCore_SqlTable_SqlColumn : TrlCore_SqlTable {
 		// The first matching type wins, so a descriptor class derived from one tested earlier gets
 		// the earlier column type.
 		if (descobj is ExtCore.ExtCore_DescBool) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.BoolType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Bool;
 		}
 		else if (descobj is ExtCore.ExtCore_DescDateTime) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.DateTimeType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.DateTime;
 		}
 		else if (descobj is ExtCore.ExtCore_DescDecimal) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.DecimalType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Decimal;
 		}
 		else if (descobj is ExtCore.ExtCore_DescImage) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.ImageType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Image;
 		}
 		else if (descobj is ExtCore.ExtCore_DescInteger) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.IntType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Integer;
 		}
 		else if (descobj is ExtCore.ExtCore_DescLong) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.LongType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Long;
 		}
 		else if (descobj is ExtCore.ExtCore_DescString) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.StringType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.String;
 		}
 		else if (descobj is ExtCore.ExtCore_DescXml) {
-			ColumnType.Data = (int)TrlCore_Enum_COLUMN_CS_TYPE.XmlType;
+			ColumnType.Data = (int)ExtCore.ExtCore_Enum_ColumnType.Xml;
 		}
 		else {
-			throw new ExtCore.ExtCore_Exception(strSourceFileName: "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_SqlColumn.CS");
+			throw new ExtCore.ExtCore_Exception(null, strPath: "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_SqlColumn.CS");
 		}
 		IsDerived.Data = descobj.IsDerived;
 		SqlInsert(sqlconn);
@@ -190,7 +190,7 @@ public class TrlCore_SqlTable_SqlColumn : TrlCore_SqlTable {
 		DisplayName = "SQL Column";
 		SymbolicName = "SQLColumn";
 		TriggersSupplied = true;
-		TableBuildType = (int)TrlCore_Enum_SQL_TABLE_BUILD_TYPE.Extension;
+		TableBuildType = (int)ExtCore.ExtCore_Enum_TableType.Independent;
 		SkipExport = true;
 		base.SqlInitialize();
 	}

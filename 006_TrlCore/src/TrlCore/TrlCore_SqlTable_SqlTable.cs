@@ -97,13 +97,13 @@ public class TrlCore_SqlTable_SqlTable : TrlCore_SqlTable {
 	public override void SetTableInfo() {
 		// "TB" plus TableId padded to six digits: 51322 gives "TB051322". The column catalogue's
 		// foreign key names this table by that literal.
-		TableName = "TB051322";
+		base.TableName = "TB051322";
 		TableId = 51322;
 		ViewName = "viewSqlTable";
 		DisplayName = "SQL Table";
 		SymbolicName = "SQLTable";
 		TriggersSupplied = true;
-		TableBuildType = (int)TrlCore_Enum_SQL_TABLE_BUILD_TYPE.Extension;
+		TableBuildType = (int)ExtCore.ExtCore_Enum_TableType.Independent;
 		SkipExport = true;
 		base.SqlInitialize();
 	}

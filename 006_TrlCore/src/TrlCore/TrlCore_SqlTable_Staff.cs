@@ -11,10 +11,10 @@ public class TrlCore_SqlTable_Staff : TrlCore_SqlTable {
 	public const int _ID_StaffId = 9981;
 	public const int _ID_VoterId = 9982;
 	private static readonly ExtCore.ExtCore_SqlTableStaticData _StaticData = new ExtCore.ExtCore_SqlTableStaticData();
-	public ExtCore.ExtCore_DescInteger CandidateId;
-	public ExtCore.ExtCore_DescInteger StaffId;
-	public ExtCore.ExtCore_DescInteger VoterId;
-	public ExtCore.ExtCore_DescString Position;
+	[ExtCore.DynamicColumnDescriptor()] public ExtCore.ExtCore_DescInteger CandidateId;
+	[ExtCore.DynamicColumnDescriptor()] public ExtCore.ExtCore_DescInteger StaffId;
+	[ExtCore.DynamicColumnDescriptor()] public ExtCore.ExtCore_DescInteger VoterId;
+	[ExtCore.DynamicColumnDescriptor()] public ExtCore.ExtCore_DescString Position;
 
 	public TrlCore_Context context {
 		get { return (TrlCore_Context)base.context; }

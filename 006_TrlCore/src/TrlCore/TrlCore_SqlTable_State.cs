@@ -206,7 +206,7 @@ public class TrlCore_SqlTable_State : TrlCore_SqlTable {
 	public TrlCore_SqlTable_Nation Join_Nation() {
 		// A second join on the same instance throws instead of replacing the joined nation table.
 		if (sqlnation != null) {
-			throw new ExtCore.ExtCore_Exception("redundant join request", strSourceFileName: "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_State.CS");
+			throw new ExtCore.ExtCore_Exception("redundant join request", strPath: "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_State.CS");
 		}
 		sqlnation = new TrlCore_SqlTable_Nation(context);
 		Join(sqlnation, NationId, sqlnation.NationId);
@@ -362,7 +362,7 @@ public class TrlCore_SqlTable_State : TrlCore_SqlTable {
 		DisplayName = "State";
 		SymbolicName = "State";
 		TriggersSupplied = true;
-		TableBuildType = (int)TrlCore_Enum_SQL_TABLE_BUILD_TYPE.Extension;
+		TableBuildType = (int)ExtCore.ExtCore_Enum_TableType.Independent;
 		SkipExport = true;
 		base.SqlInitialize();
 	}

@@ -237,7 +237,7 @@ namespace TrlCore
 			
 			TrlCore_SqlTable_ListVoter sqllistvoter = new TrlCore_SqlTable_ListVoter(context);
 			string strlistvoter = ExtCore_SqlTable.StringFromRelation(context, sqllistvoter.VoterId, "=", sqlvoter.ContactId.SqlColName, false);
-			strlistvoter = ExtCore_SqlTable.StringFromRelationAnd(context, strlistvoter, sqllistvoter.ListDispositionId, "=", (int)TrlCore_Enum_CallDisposition.Completed);
+			strlistvoter = ExtCore_SqlTable.StringFromRelationAnd(context, strlistvoter, sqllistvoter.ListDispositionId, "=", (int)TrlCore_ListDisposition.TookSurvey);
 
 			string strexists = ExtCore_SqlTable.StringFromExists(context, "TB048928", strlistvoter);
 
@@ -288,7 +288,7 @@ namespace TrlCore
 
 			TrlCore_SqlTable_VoterLawnSign sqlvoterlawnsign = new TrlCore_SqlTable_VoterLawnSign(context);
 			string strvoterlawnsign = ExtCore_SqlTable.StringFromRelation(context, sqlvoterlawnsign.VoterId, "=", sqlvoter.ContactId.SqlColName, false);
-			strvoterlawnsign = ExtCore_SqlTable.StringFromRelationAnd(context, strvoterlawnsign, sqlvoterlawnsign.Status, "=", (int)TrlCore_Enum_VoterLawnSignStatus.Installed);
+			strvoterlawnsign = ExtCore_SqlTable.StringFromRelationAnd(context, strvoterlawnsign, sqlvoterlawnsign.Status, "=", (int)TrlCore_Enum_LawnSignStatus.Installed);
 			string strexists = ExtCore_SqlTable.StringFromExists(context, "TB009955", strvoterlawnsign);
 
 			// construct qualifier string for filtered list of calls

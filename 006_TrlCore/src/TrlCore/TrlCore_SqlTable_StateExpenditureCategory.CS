@@ -184,9 +184,9 @@ namespace TrlCore
             this.SymbolicName = "StateExpenditureCategory";
             this.DisplayName = "State Expenditure Category";
             this.TriggersSupplied = true;
-            this.TableBuildType = SqlTableBuildTypeKeys.GeneralPurpose;
-            this.ApplicationModes.AddIfNeeded(ExtCore_ApplicationModeKeys.Admin);
-            this.ApplicationModes.AddIfNeeded(ExtCore_ApplicationModeKeys.License);
+            this.TableBuildType = (int)ExtCore_Enum_TableType.Independent;
+            this.ApplicationModes.AddIfNeeded(43957);
+            this.ApplicationModes.AddIfNeeded(44182);
 
             this.SqlInitialize();
         }

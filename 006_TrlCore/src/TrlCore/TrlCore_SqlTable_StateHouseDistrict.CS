@@ -173,11 +173,11 @@ namespace TrlCore
             this.SymbolicName = "StateHouseDistrict";
             this.DisplayName = "State House District";
             this.TriggersSupplied = true;
-            this.TableBuildType = SqlTableBuildTypeKeys.GeneralPurpose;
+            this.TableBuildType = (int)ExtCore_Enum_TableType.Independent;
             this.RegisteredDatabasesOnly = true;
             this.RegisterDatabase("License");
-            this.ApplicationModes.AddIfNeeded(ExtCore_ApplicationModeKeys.Admin);
-            this.ApplicationModes.AddIfNeeded(ExtCore_ApplicationModeKeys.License);
+            this.ApplicationModes.AddIfNeeded(43957);
+            this.ApplicationModes.AddIfNeeded(44182);
 
             this.SqlInitialize();
         }

@@ -197,7 +197,7 @@ namespace TrlCore
             this.SymbolicName = "StateOccupationType";
             this.DisplayName = "State Occupation Type";
             this.TriggersSupplied = true;
-            this.TableBuildType = SqlTableBuildTypeKeys.GeneralPurpose;
+            this.TableBuildType = (int)ExtCore_Enum_TableType.Independent;
 
             this.SqlInitialize();
         }

@@ -1,7 +1,4 @@
 using System;
-using ExtCore.Data;
-using ExtCore.WinSys;
-using ExtMethods;
 using ExtCore;
 using System.Reflection;
 using System.Data.SqlClient;

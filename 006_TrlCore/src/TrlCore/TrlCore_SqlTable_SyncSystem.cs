@@ -147,7 +147,7 @@ namespace TrlCore {
         /// protected backing fields are found. Only public properties come back.
         /// </summary>
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() { return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() { return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
 
         /// <summary>
         /// Identity insert must be on to write explicit SyncSystemId values. The finally block

@@ -51,7 +51,7 @@ namespace TrlCore {
         public override void DefineConstraints() { }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo() { return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() { return (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)); }
 
         public override void Load(ExtCore_SqlConn sqlconn) {
             // Explicit SyncTranTypeId values need identity insert. The finally block switches it

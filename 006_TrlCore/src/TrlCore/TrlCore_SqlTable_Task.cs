@@ -905,7 +905,7 @@ namespace TrlCore
 
 
     [AutoUpdate ()]
-    protected override (PropertyInfo[] props,FieldInfo[] fields) GetReflectionInfo(
+    protected override (PropertyInfo[],FieldInfo[]) GetReflectionInfo(
       )
       {
       // GetProperties() with no flags returns public properties only, both instance and static.
@@ -930,7 +930,7 @@ namespace TrlCore
       // guard appears in every Join method.
       if(sqlproject!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","Join_Project",
-      lineNumber:754); };
+      intLineNumber:754); };
       
       sqlproject=new TrlCore_SqlTable_Project(context);
       
@@ -955,7 +955,7 @@ namespace TrlCore
       {
       if(sqlasset!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Asset",
-      lineNumber:771); };
+      intLineNumber:771); };
       
       sqlasset=new TrlCore_SqlTable_Asset(context);
       
@@ -974,7 +974,7 @@ namespace TrlCore
       {
       if(sqlevent!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Event",
-      lineNumber:788); };
+      intLineNumber:788); };
       
       sqlevent=new TrlCore_SqlTable_Event(context);
       
@@ -993,7 +993,7 @@ namespace TrlCore
       {
       if(sqlproduct!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Product",
-      lineNumber:805); };
+      intLineNumber:805); };
       
       sqlproduct=new TrlCore_SqlTable_ProductInternal(context);
       
@@ -1012,7 +1012,7 @@ namespace TrlCore
       {
       if(sqlprojectcategory!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_ProjectCategory",
-      lineNumber:822); };
+      intLineNumber:822); };
       
       sqlprojectcategory=new TrlCore_SqlTable_ProjectCategory(context);
       
@@ -1031,7 +1031,7 @@ namespace TrlCore
       {
       if(sqlrelease!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Release",
-      lineNumber:839); };
+      intLineNumber:839); };
       
       sqlrelease=new TrlCore_SqlTable_ProductRelease(context);
       
@@ -1050,7 +1050,7 @@ namespace TrlCore
       {
       if(sqltaskrecurrencecycle!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_TaskRecurrenceCycle",
-      lineNumber:856); };
+      intLineNumber:856); };
       
       sqltaskrecurrencecycle=new TrlCore_SqlTable_TaskRecurrenceCycle(context);
       
@@ -1069,7 +1069,7 @@ namespace TrlCore
       {
       if(sqltaskstatus!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_TaskStatus",
-      lineNumber:873); };
+      intLineNumber:873); };
       
       sqltaskstatus=new TrlCore_SqlTable_TaskStatus(context);
       
@@ -1089,7 +1089,7 @@ namespace TrlCore
       {
       if(sqlvoterAssign!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Voter_Assign",
-      lineNumber:891); };
+      intLineNumber:891); };
       
       sqlvoterAssign=new TrlCore_SqlTable_Voter(context);
       // Assignee, author and client all join the same Voter table. Each needs its own TableNameAs
@@ -1115,7 +1115,7 @@ namespace TrlCore
       {
       if(sqlvoterAuthor!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Voter_Author",
-      lineNumber:910); };
+      intLineNumber:910); };
       
       sqlvoterAuthor=new TrlCore_SqlTable_Voter(context);
       sqlvoterAuthor.TableNameAs="TB049697";
@@ -1136,7 +1136,7 @@ namespace TrlCore
       {
       if(sqlvoterClient!=null) { throw new ExtCore_Exception("redundant join request",
       @"C:\Users\torvonia\source\repos\Ext.TrailBlazer\Ext.TrlCore\TrlCore\Source\TrlCore_SqlTable\TrlCore_SqlTable_Task.CS","JoinOuter_Voter_Client",
-      lineNumber:929); };
+      intLineNumber:929); };
       
       sqlvoterClient=new TrlCore_SqlTable_Voter(context);
       sqlvoterClient.TableNameAs="TB047592";

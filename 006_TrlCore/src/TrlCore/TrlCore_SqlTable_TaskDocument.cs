@@ -50,9 +50,9 @@ namespace TrlCore
 		public const string _CL_OwnerId = "CL050236";
 		public const string _CL_ParentDocumentReferenceId = "CL052925";
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescBool IsFolder
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_IsFolder == null) 
@@ -61,11 +61,11 @@ namespace TrlCore
 			}
 		}
 
+		[VirtualColumnDescriptor()]
 		public override ExtCore_DescInteger ChildCount
 		{
 			// A virtual column: its value comes from GetDerivation_ChildCount, not from a stored
 			// column.
-			[VirtualColumnDescriptor()]
 			get
 			{
 				if (_ChildCount == null) 
@@ -74,9 +74,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescInteger DocumentId
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				// NullAllowed is set only when the descriptor is first created. DocumentId,
@@ -91,12 +91,12 @@ namespace TrlCore
 			}
 		}
 
+		[IdentityKey()]
+		[ColumnDescriptor()]
 		public override ExtCore_DescInteger DocumentReferenceId
 		{
 			// The database assigns this identity value, and it is the row key that other rows
 			// point to through ParentDocumentReferenceId.
-			[IdentityKey()]
-			[ColumnDescriptor()]
 			get
 			{
 				if (_DocumentReferenceId == null) 
@@ -105,9 +105,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescInteger OwnerId
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_OwnerId == null) 
@@ -119,9 +119,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescInteger ParentDocumentReferenceId
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_ParentDocumentReferenceId == null) 
@@ -133,9 +133,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescString Name
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				// Name holds up to 255 characters; Note holds up to 64000.
@@ -145,9 +145,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public override ExtCore_DescString Note
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_Note == null) 

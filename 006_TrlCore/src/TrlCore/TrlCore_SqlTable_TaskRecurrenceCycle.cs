@@ -23,10 +23,10 @@ namespace TrlCore
 		public const string _CL_Description = "CL049749";
 		public const string _CL_TaskRecurrenceCycleId = "CL049750";
 
+		[IdentityKey()]
+		[ColumnDescriptor()]
 		public ExtCore_DescInteger TaskRecurrenceCycleId
 		{
-			[IdentityKey()]
-			[ColumnDescriptor()]
 			get
 			{
 				if (_TaskRecurrenceCycleId == null) 
@@ -35,9 +35,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescString Description
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_Description == null) 

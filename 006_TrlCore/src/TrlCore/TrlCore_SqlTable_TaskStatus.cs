@@ -23,10 +23,10 @@ namespace TrlCore
 		public const string _CL_TaskStatus = "CL049700";
 		public const string _CL_TaskStatusId = "CL049701";
 
+		[IdentityKey()]
+		[ColumnDescriptor()]
 		public ExtCore_DescInteger TaskStatusId
 		{
-			[IdentityKey()]
-			[ColumnDescriptor()]
 			get
 			{
 				if (_TaskStatusId == null) 
@@ -35,9 +35,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescString TaskStatus
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_TaskStatus == null) 

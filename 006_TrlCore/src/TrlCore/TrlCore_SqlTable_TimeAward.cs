@@ -45,9 +45,9 @@ namespace TrlCore
 		public const string _CL_TimeTypeId = "CL049634";
 		public const string _CL_VoterId = "CL049635";
 
+		[ColumnDescriptor()]
 		public ExtCore_DescDateTime CreateDate
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_CreateDate == null) 
@@ -56,9 +56,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescDateTime Date
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_Date == null) 
@@ -67,9 +67,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescDateTime EndDate
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_EndDate == null) 
@@ -78,9 +78,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescDateTime StartDate
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_StartDate == null) 
@@ -89,9 +89,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescDecimal Hours
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_Hours == null) 
@@ -100,10 +100,10 @@ namespace TrlCore
 			}
 		}
 
+		[IdentityKey()]
+		[ColumnDescriptor()]
 		public ExtCore_DescInteger TimeAwardId
 		{
-			[IdentityKey()]
-			[ColumnDescriptor()]
 			get
 			{
 				if (_TimeAwardId == null) 
@@ -112,9 +112,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescInteger TimeTypeId
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_TimeTypeId == null) 
@@ -123,9 +123,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescInteger VoterId
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_VoterId == null) 
@@ -134,9 +134,9 @@ namespace TrlCore
 			}
 		}
 
+		[ColumnDescriptor()]
 		public ExtCore_DescString Comment
 		{
-			[ColumnDescriptor()]
 			get
 			{
 				if (_Comment == null) 

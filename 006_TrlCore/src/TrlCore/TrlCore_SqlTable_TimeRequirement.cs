@@ -191,7 +191,7 @@ namespace TrlCore
         }
 
     [ExtCore.AutoUpdateAttribute()]
-    protected override (PropertyInfo[] Properties, FieldInfo[] Fields) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
 
     [AutoUpdate()][JoinIdentity("TimeLog_Voter")][JoinInner()][JoinLinkage("VoterId","ContactId")][JoinTableReference("sqlvoter")]

@@ -100,7 +100,7 @@ namespace TrlCore
         }
 
     [ExtCore.AutoUpdateAttribute()]
-    protected override (PropertyInfo[] Properties, FieldInfo[] Fields) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
     public override void Load(ExtCore_SqlConn sqlconn)
         {

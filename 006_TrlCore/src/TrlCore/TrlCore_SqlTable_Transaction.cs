@@ -323,7 +323,7 @@ public override void Correct(ExtCore_SqlConn sqlconn)
         }
 
     [ExtCore.AutoUpdateAttribute()]
-    protected override (PropertyInfo[] Properties, FieldInfo[] Fields) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (Properties: this.GetType().GetProperties(), Fields: this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
     /// <summary>
     /// Returns true when at least one deposit row refers to transaction intId. The rows are loaded

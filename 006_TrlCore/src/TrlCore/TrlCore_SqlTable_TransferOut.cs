@@ -214,7 +214,7 @@ namespace TrlCore
 		/// descriptor fields and leaves out the const _ID and _CL values, which are static.
 		/// </summary>
 		[AutoUpdate]
-		protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
 		//
 		////////////////////////////////////////////////////////////////////////////////

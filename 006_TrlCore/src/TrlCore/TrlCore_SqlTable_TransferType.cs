@@ -94,7 +94,7 @@ namespace TrlCore
 		/// protected descriptor fields are included.
 		/// </summary>
 		[AutoUpdate]
-		protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
 		//
 		////////////////////////////////////////////////////////////////////////////////

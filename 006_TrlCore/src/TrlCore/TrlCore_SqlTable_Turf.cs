@@ -138,7 +138,7 @@ namespace TrlCore
 			}
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
 		/// <summary>
 		/// Returns a WHERE condition, not a full query, built from the stored well-known text of

@@ -171,7 +171,7 @@ namespace TrlCore
 			}
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] props, FieldInfo[] fields) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
+		protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo() => (GetType().GetProperties(), GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
 
 		//
 		////////////////////////////////////////////////////////////////////////////////

@@ -108,7 +108,7 @@ namespace TrlCore
         }
 
         [ExtCore.AutoUpdate]
-        protected override (PropertyInfo[] PropertyInfoArray, FieldInfo[] FieldInfoArray) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected backing fields are found.
             return (this.GetType().GetProperties(), this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance));

@@ -215,15 +215,15 @@ using System;
          // Each address slot is tied to a TB044698 row for the same contact, and the where clause
          // narrows it to one column per slot. The five slots mirror the five checks made by
          // PR008559.
-         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044790", "=", ExtCore_FormatOption.Sql_NonAssignment);
+         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044790", "=", 1);
          DefinePassiveConstraint_Foreign(ContactId, AddressMainHomeId, "TB044698", "CL044743", "CL044741", strWhereClause);
-         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044791", "=", ExtCore_FormatOption.Sql_NonAssignment);
+         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044791", "=", 1);
          DefinePassiveConstraint_Foreign(ContactId, AddressMainWorkId, "TB044698", "CL044743", "CL044741", strWhereClause);
-         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044792", "=", ExtCore_FormatOption.Sql_NonAssignment);
+         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044792", "=", 1);
          DefinePassiveConstraint_Foreign(ContactId, AddressRegistrationId, "TB044698", "CL044743", "CL044741", strWhereClause);
-         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044789", "=", ExtCore_FormatOption.Sql_NonAssignment);
+         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044789", "=", 1);
          DefinePassiveConstraint_Foreign(ContactId, AddressMailingId, "TB044698", "CL044743", "CL044741", strWhereClause);
-         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044786", "=", ExtCore_FormatOption.Sql_NonAssignment);
+         strWhereClause = ExtCore_SqlTable.StringFromRelation(context, "CL044786", "=", 1);
          DefinePassiveConstraint_Foreign(ContactId, AddressDefaultDisplayId, "TB044698", "CL044743", "CL044741", strWhereClause);
          DefinePassiveConstraint_Foreign(CandidateXid, "TB017475", "CL017483");
          DefinePassiveConstraint_Foreign(CreateContactId, "TB005498", _CL_ContactId);

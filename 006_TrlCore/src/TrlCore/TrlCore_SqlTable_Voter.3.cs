@@ -5,12 +5,7 @@ using System.Data.SqlClient;
 using System.Reflection;
 
 namespace TrlCore {
-	[ExtCore.AutoUpdate]
-	[ExtCore.SqlTable]
-	[ExtCore.SqlTableRetiredColumns]
-	[ExtCore.SqlTableStoredColumns]
-	[ExtCore.SqlTableVirtualColumns]
-	public class TrlCore_SqlTable_Voter : TrlCore_SqlTable {
+	public partial class TrlCore_SqlTable_Voter : TrlCore_SqlTable {
 
 		public override void FreeUserResources() {
 			sqladdressDefaultDisplay = null;

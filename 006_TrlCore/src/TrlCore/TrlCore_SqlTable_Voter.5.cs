@@ -6,12 +6,7 @@ using ExtCore;
 
 namespace TrlCore
 {
-	[AutoUpdate()]
-	[SqlTable()]
-	[SqlTableRetiredColumns()]
-	[SqlTableStoredColumns()]
-	[SqlTableVirtualColumns()]
-	public class TrlCore_SqlTable_Voter: TrlCore_SqlTable
+	public partial class TrlCore_SqlTable_Voter: TrlCore_SqlTable
 	{
 		/// <summary>
 		/// This function searches for a duplicate voter record as defined by <paramref name="sqlvoter"/>. If one is found, function will return 0.
@@ -194,41 +189,41 @@ namespace TrlCore
 		}
 		public override void RegisterTableNameAliases()
 		{
-			// Each alias ties an eSqlName role to a "Voter/..." name, so that the same table can
+			// Each alias ties a TrlCore_TableIds role to a "Voter/..." name, so that the same table can
 			// appear more than once in a query under different roles.
-			RegisterTableNameAlias((int)eSqlName.Voter_Any, "Voter/Any");
-            RegisterTableNameAlias((int)eSqlName.Voter_Appointment, "Voter/Appointment");
-            RegisterTableNameAlias((int)eSqlName.Voter_Assign, "Voter/Assign");
-			RegisterTableNameAlias((int)eSqlName.Voter_Attendee, "Voter/Attendee");
-            RegisterTableNameAlias((int)eSqlName.Voter_Author, "Voter/Author");
-            RegisterTableNameAlias((int)eSqlName.Voter_CampaignManager, "Voter/CampaignManager");
-			RegisterTableNameAlias((int)eSqlName.Voter_Candidate, "Voter/Candidate");
-			RegisterTableNameAlias((int)eSqlName.Voter_CanvassedBy, "Voter/CanvassedBy");
-			RegisterTableNameAlias((int)eSqlName.Voter_Canvassee, "Voter/Canvassee");
-			RegisterTableNameAlias((int)eSqlName.Voter_Client, "Voter/Client");
-            RegisterTableNameAlias((int)eSqlName.Voter_CommitteeDerivation, "Voter/CommitteeDerivation");
-			RegisterTableNameAlias((int)eSqlName.Voter_Creator, "Voter/Creator");
-			RegisterTableNameAlias((int)eSqlName.Voter_GuestOf, "Voter/GuestOf");
-			RegisterTableNameAlias((int)eSqlName.Voter_HouseholdDerivation, "Voter/HouseholdDerivation");
-			RegisterTableNameAlias((int)eSqlName.Voter_Interviewer, "Voter/Interviewer");
-			RegisterTableNameAlias((int)eSqlName.Voter_Join1, "Voter/Join1");
-			RegisterTableNameAlias((int)eSqlName.Voter_Join2, "Voter/Join2");
-			RegisterTableNameAlias((int)eSqlName.Voter_JoinFromDemo, "Voter/JoinFromDemo");
-			RegisterTableNameAlias((int)eSqlName.Voter_JoinFromDemoParticipant, "Voter/JoinFromDemoParticipant");
-			RegisterTableNameAlias((int)eSqlName.Voter_Lobbist, "Voter/Lobbist");
-			RegisterTableNameAlias((int)eSqlName.Voter_Match, "Voter/Match");
-			RegisterTableNameAlias((int)eSqlName.Voter_Memorial, "Voter/Memorial");
-			RegisterTableNameAlias((int)eSqlName.Voter_Notify, "Voter/Notify");
-			RegisterTableNameAlias((int)eSqlName.Voter_Notion, "Voter/Notion");
-			RegisterTableNameAlias((int)eSqlName.Voter_Object, "Voter/Object");
-			RegisterTableNameAlias((int)eSqlName.Voter_Owner, "Voter/Owner");
-            RegisterTableNameAlias((int)eSqlName.Voter_PledgeHeader, "Voter/PledgeHeader");
-			RegisterTableNameAlias((int)eSqlName.Voter_Primary, "Voter/Primary");
-			RegisterTableNameAlias((int)eSqlName.Voter_Purchaser, "Voter/Purchaser");
-			RegisterTableNameAlias((int)eSqlName.Voter_Secondary, "Voter/Secondary");
-			RegisterTableNameAlias((int)eSqlName.Voter_Subject, "Voter/Subject");
-			RegisterTableNameAlias((int)eSqlName.Voter_Temp, "Voter/Temp");
-			RegisterTableNameAlias((int)eSqlName.Voter_Treasurer, "Voter/Treasurer");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Any, "Voter/Any");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Appointment, "Voter/Appointment");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Assign, "Voter/Assign");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Attendee, "Voter/Attendee");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Author, "Voter/Author");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_CampaignManager, "Voter/CampaignManager");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Candidate, "Voter/Candidate");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_CanvassedBy, "Voter/CanvassedBy");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Canvassee, "Voter/Canvassee");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Client, "Voter/Client");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_CommitteeDerivation, "Voter/CommitteeDerivation");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Creator, "Voter/Creator");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_GuestOf, "Voter/GuestOf");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_HouseholdDerivation, "Voter/HouseholdDerivation");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Interviewer, "Voter/Interviewer");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Join1, "Voter/Join1");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Join2, "Voter/Join2");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_JoinFromDemo, "Voter/JoinFromDemo");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_JoinFromDemoParticipant, "Voter/JoinFromDemoParticipant");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Lobbist, "Voter/Lobbist");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Match, "Voter/Match");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Memorial, "Voter/Memorial");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Notify, "Voter/Notify");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Notion, "Voter/Notion");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Object, "Voter/Object");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Owner, "Voter/Owner");
+            RegisterTableNameAlias((int)TrlCore_TableIds.Voter_PledgeHeader, "Voter/PledgeHeader");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Primary, "Voter/Primary");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Purchaser, "Voter/Purchaser");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Secondary, "Voter/Secondary");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Subject, "Voter/Subject");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Temp, "Voter/Temp");
+			RegisterTableNameAlias((int)TrlCore_TableIds.Voter_Treasurer, "Voter/Treasurer");
 		}
 		/// <summary>
 		/// This function renames the legacy address columns. This function 

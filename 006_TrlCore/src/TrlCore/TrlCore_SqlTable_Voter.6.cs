@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using ExtCore;
-using TrlCore.Entities;
 
 namespace TrlCore
 {
@@ -199,6 +198,43 @@ namespace TrlCore
             PriorLastName.Text = straryName[1];
             LastName.Text = straryName[2];
             return true;
+        }
+
+        /// <summary>
+        /// Contributor type ids under the names the translation below uses; the same ids as
+        /// TrlCore_Enum_ContributorType.
+        /// </summary>
+        public enum ContributorTypeCodes
+        {
+            Individual = TrlCore_Enum_ContributorType.Individual,
+            Corporation = TrlCore_Enum_ContributorType.Corporation,
+            LocalPac = TrlCore_Enum_ContributorType.PAC,
+            Partnership = TrlCore_Enum_ContributorType.Partnership,
+            Candidate = TrlCore_Enum_ContributorType.Candidate,
+            Labor = TrlCore_Enum_ContributorType.Union,
+            PoliticalParty = TrlCore_Enum_ContributorType.Party,
+            FederalPoliticalCommittee = TrlCore_Enum_ContributorType.PACMultiCandidate,
+            Foundation = TrlCore_Enum_ContributorType.Foundation,
+            Anonymous = TrlCore_Enum_ContributorType.Anonymous,
+            Government = TrlCore_Enum_ContributorType.GovtGrant,
+            PoliticalCommittee = TrlCore_Enum_ContributorType.Committee,
+            FederalPac = TrlCore_Enum_ContributorType.PACFederal,
+            IndependentExpenditure = 22,
+            IndividualSmallContributor = 23,
+            SmallContributorCommittee = 24,
+            LaborPac = 25,
+        }
+
+        /// <summary>
+        /// Address type codes of Voter.DefaultDisplayAddressType: 1 main home, 3 main work as the
+        /// import sets them, then registration and corporate.
+        /// </summary>
+        public enum AddressTypeCodes
+        {
+            MainHome = TrlCore_Enum_AddressType.Home,
+            MainWork = TrlCore_Enum_AddressType.Work,
+            Registration = 5,
+            Corporate = 6,
         }
 
         /// <summary>

@@ -2,11 +2,6 @@ using ExtCore;
 
 namespace TrlCore
 {
-    [ExtCore.SqlTableAttribute()]
-    [ExtCore.SqlTableStoredColumnsAttribute()]
-    [ExtCore.SqlTableRetiredColumnsAttribute()]
-    [ExtCore.SqlTableVirtualColumnsAttribute()]
-    [ExtCore.AutoUpdateAttribute()]
     public partial class TrlCore_SqlTable_Voter: TrlCore_SqlTable 
 	{
         ///

@@ -1,10 +1,7 @@
 using System.Data.Common;
 
-using ExtCore_Class_DbSession = ExtCore.ExtCore_Class_DbSession;
 using ExtCore_Data = ExtCore.ExtCore_Data;
 
-using PropString = ExtCore.PropString;
-using PropDateTime = ExtCore.PropDateTime;
 
 using ExtCore_DataTable = ExtCore.ExtCore_DataTable;
 using ExtCore_DataRow = ExtCore.ExtCore_DataRow;
@@ -13,9 +10,6 @@ using ExtCore_DescString = ExtCore.ExtCore_DescString;
 using ExtCore_DescDateTime = ExtCore.ExtCore_DescDateTime;
 using ExtCore_DescBool = ExtCore.ExtCore_DescBool;
 
-using ExtCore_SqlTable_Action = ExtCore.ExtCore_SqlTable_Action;
-using ExtCore_SqlColumn = ExtCore.ExtCore_SqlColumn;
-using ExtCore_DbType = ExtCore.ExtCore_DbType;
 
 using ExtCore_Delegate_GetDerivation = ExtCore.ExtCore_Delegate_GetDerivation;
 

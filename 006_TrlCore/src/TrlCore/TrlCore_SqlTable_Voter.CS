@@ -10,7 +10,7 @@ namespace TrlCore
    [ExtCore.SqlTableVirtualColumnsAttribute()]
    [ExtCore.SqlTableRetiredColumnsAttribute()]
    [ExtCore.AutoUpdateAttribute()]
-   public class TrlCore_SqlTable_Voter : TrlCore_SqlTable
+   public partial class TrlCore_SqlTable_Voter : TrlCore_SqlTable
    {
       public new TrlCore_Context          context
       {

@@ -117,14 +117,14 @@ namespace TrlCore
 				{strrel=ExtCore_SqlTable.StringFromDateToAnd(context,strrel,sqlcontribution.ContributionDate,descobj.WhereDateTo.Date);}}
 		else
 			{switch (descobj.WhereDateSelection)
-				{case (int)ExtCore_Enum_DateFilter.DateFilterUnspecified:
-				case (int)ExtCore_Enum_DateFilter.DateFilterCustomRange:
-				case (int)ExtCore_Enum_DateFilter.DateFilterToday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterTomorrow:
-				case (int)ExtCore_Enum_DateFilter.DateFilterYesterday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterThisWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterNextWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterDaysAfterToday:
+				{case 0:
+				case (int)ExtCore_Enum_DateFilter.Custom:
+				case (int)ExtCore_Enum_DateFilter.Today:
+				case (int)ExtCore_Enum_DateFilter.Tomorrow:
+				case (int)ExtCore_Enum_DateFilter.Yesterday:
+				case (int)ExtCore_Enum_DateFilter.ThisWeek:
+				case (int)ExtCore_Enum_DateFilter.NextWeek:
+				case (int)ExtCore_Enum_DateFilter.OtherDay:
 					if (!descobj.WhereDateFromNullValue)
 						{strrel=ExtCore_SqlTable.StringFromDateFromAnd(context,strrel,sqlcontribution.ContributionDate,descobj.WhereDateFrom.Date);}
 					if (!descobj.WhereDateToNullValue)
@@ -184,14 +184,14 @@ namespace TrlCore
 				{strRel=ExtCore_SqlTable.StringFromDateToAnd(context,strRel,sqlcontribution.ContributionDate,descobj.WhereDateTo.Date);}}
 		else
 			{switch (descobj.WhereDateSelection)
-				{case (int)ExtCore_Enum_DateFilter.DateFilterUnspecified:
-				case (int)ExtCore_Enum_DateFilter.DateFilterCustomRange:
-				case (int)ExtCore_Enum_DateFilter.DateFilterToday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterTomorrow:
-				case (int)ExtCore_Enum_DateFilter.DateFilterYesterday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterThisWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterNextWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterDaysAfterToday:
+				{case 0:
+				case (int)ExtCore_Enum_DateFilter.Custom:
+				case (int)ExtCore_Enum_DateFilter.Today:
+				case (int)ExtCore_Enum_DateFilter.Tomorrow:
+				case (int)ExtCore_Enum_DateFilter.Yesterday:
+				case (int)ExtCore_Enum_DateFilter.ThisWeek:
+				case (int)ExtCore_Enum_DateFilter.NextWeek:
+				case (int)ExtCore_Enum_DateFilter.OtherDay:
 					if (!descobj.WhereDateFromNullValue)
 						{strRel=ExtCore_SqlTable.StringFromDateFromAnd(context,strRel,sqlcontribution.ContributionDate,descobj.WhereDateFrom.Date);}
 					if (!descobj.WhereDateToNullValue)
@@ -226,14 +226,14 @@ namespace TrlCore
 				{strrel=ExtCore_SqlTable.StringFromDateToAnd(context,strrel,sqlorder.OrderDate,descobj.WhereDateTo.Date);}}
 		else
 			{switch (descobj.WhereDateSelection)
-				{case (int)ExtCore_Enum_DateFilter.DateFilterUnspecified:
-				case (int)ExtCore_Enum_DateFilter.DateFilterCustomRange:
-				case (int)ExtCore_Enum_DateFilter.DateFilterToday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterTomorrow:
-				case (int)ExtCore_Enum_DateFilter.DateFilterYesterday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterThisWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterNextWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterDaysAfterToday:
+				{case 0:
+				case (int)ExtCore_Enum_DateFilter.Custom:
+				case (int)ExtCore_Enum_DateFilter.Today:
+				case (int)ExtCore_Enum_DateFilter.Tomorrow:
+				case (int)ExtCore_Enum_DateFilter.Yesterday:
+				case (int)ExtCore_Enum_DateFilter.ThisWeek:
+				case (int)ExtCore_Enum_DateFilter.NextWeek:
+				case (int)ExtCore_Enum_DateFilter.OtherDay:
 					if (!descobj.WhereDateFromNullValue)
 						{strrel=ExtCore_SqlTable.StringFromDateFromAnd(context,strrel,sqlorder.OrderDate,descobj.WhereDateFrom.Date);}
 					if (!descobj.WhereDateToNullValue)
@@ -269,14 +269,14 @@ namespace TrlCore
 				{strrel=ExtCore_SqlTable.StringFromDateToAnd(context,strrel,sqlpledgedetail.DateDue,descobj.WhereDateTo.Date);}}
 		else
 			{switch (descobj.WhereDateSelection)
-				{case (int)ExtCore_Enum_DateFilter.DateFilterUnspecified:
-				case (int)ExtCore_Enum_DateFilter.DateFilterCustomRange:
-				case (int)ExtCore_Enum_DateFilter.DateFilterToday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterTomorrow:
-				case (int)ExtCore_Enum_DateFilter.DateFilterYesterday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterThisWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterNextWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterDaysAfterToday:
+				{case 0:
+				case (int)ExtCore_Enum_DateFilter.Custom:
+				case (int)ExtCore_Enum_DateFilter.Today:
+				case (int)ExtCore_Enum_DateFilter.Tomorrow:
+				case (int)ExtCore_Enum_DateFilter.Yesterday:
+				case (int)ExtCore_Enum_DateFilter.ThisWeek:
+				case (int)ExtCore_Enum_DateFilter.NextWeek:
+				case (int)ExtCore_Enum_DateFilter.OtherDay:
 					if (!descobj.WhereDateFromNullValue)
 						{strrel=ExtCore_SqlTable.StringFromDateFromAnd(context,strrel,sqlpledgedetail.DateDue,descobj.WhereDateFrom.Date);}
 					if (!descobj.WhereDateToNullValue)
@@ -311,14 +311,14 @@ namespace TrlCore
 				{strrel=ExtCore_SqlTable.StringFromDateToAnd(context,strrel,sqlpledgedetail.DateDue,descobj.WhereDateTo.Date);}}
 		else
 			{switch (descobj.WhereDateSelection)
-				{case (int)ExtCore_Enum_DateFilter.DateFilterUnspecified:
-				case (int)ExtCore_Enum_DateFilter.DateFilterCustomRange:
-				case (int)ExtCore_Enum_DateFilter.DateFilterToday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterTomorrow:
-				case (int)ExtCore_Enum_DateFilter.DateFilterYesterday:
-				case (int)ExtCore_Enum_DateFilter.DateFilterThisWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterNextWeek:
-				case (int)ExtCore_Enum_DateFilter.DateFilterDaysAfterToday:
+				{case 0:
+				case (int)ExtCore_Enum_DateFilter.Custom:
+				case (int)ExtCore_Enum_DateFilter.Today:
+				case (int)ExtCore_Enum_DateFilter.Tomorrow:
+				case (int)ExtCore_Enum_DateFilter.Yesterday:
+				case (int)ExtCore_Enum_DateFilter.ThisWeek:
+				case (int)ExtCore_Enum_DateFilter.NextWeek:
+				case (int)ExtCore_Enum_DateFilter.OtherDay:
 					if (!descobj.WhereDateFromNullValue)
 						{strrel=ExtCore_SqlTable.StringFromDateFromAnd(context,strrel,sqlpledgedetail.DateDue,descobj.WhereDateFrom.Date);}
 					if (!descobj.WhereDateToNullValue)

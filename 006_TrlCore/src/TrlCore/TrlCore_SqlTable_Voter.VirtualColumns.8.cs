@@ -446,7 +446,7 @@ namespace TrlCore
             TrlCore_SqlTable_Demo tblDemo = new TrlCore_SqlTable_Demo(this.context);
             strWhere = ExtCore_SqlTable.StringFromRelation(this.context, tblDemo.VoterId, "=", this.ContactId);
             // The enum is cast to int because the status is stored and compared as an integer.
-            strWhere = ExtCore_SqlTable.StringFromRelationAnd(this.context, strWhere, tblDemo.Status, "=", (int)TrlCore_Def.DemoStatusType.Completed);
+            strWhere = ExtCore_SqlTable.StringFromRelationAnd(this.context, strWhere, tblDemo.Status, "=", (int)TrlCore_Enum_DemoStatus.Completed);
             return "(SELECT COUNT (*) FROM " + "TB048214 WHERE " + strWhere + ")";
         }
 

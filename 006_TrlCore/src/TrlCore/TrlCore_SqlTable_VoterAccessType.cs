@@ -89,7 +89,7 @@ namespace TrlCore
     }
 
     [AutoUpdate]
-    protected override (PropertyInfo[] propertyInfo, FieldInfo[] fieldInfo) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return (this.GetType().GetProperties(), 
               this.GetType().GetFields(

@@ -357,7 +357,7 @@ namespace TrlCore {   // Class Library namespace: TrlCore
          DefineConstraint_Unique (ContactId, AddressId);
          if (context.global.sqlcommitteeLogon != null) {
             if (context.global.sqlcommitteeLogon.CommitteeId.Data != 1) {
-               throw new ExtCore_Exception (source: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", method: "DefineConstraints", line: 425, message: null);
+               throw new ExtCore_Exception (strPath: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", strMember: "DefineConstraints", intLineNumber: 425, strMessage: null);
             }
             if (context.global.sqlcommitteeLogon.AristotleConversion.Data) {
                this.DefineConstraints_Aristotle ();
@@ -786,7 +786,7 @@ namespace TrlCore {   // Class Library namespace: TrlCore
       public TrlCore_SqlTable_Address Join_Address () {
          if (sqladdress != null) {
             // this step is redundant
-            throw new ExtCore_Exception (message: "redundant join request", source: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", method: "Join_Address", line: 925);
+            throw new ExtCore_Exception (strMessage: "redundant join request", strPath: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", strMember: "Join_Address", intLineNumber: 925);
          }
 
          sqladdress = new TrlCore_SqlTable_Address (context);
@@ -806,7 +806,7 @@ namespace TrlCore {   // Class Library namespace: TrlCore
       public TrlCore_SqlTable_Address Join_Address_AsExists () {
          if (sqladdress != null) {
             // this step is redundant
-            throw new ExtCore_Exception (message: "redundant join request", source: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", method: "Join_Address_AsExists", line: 942);
+            throw new ExtCore_Exception (strMessage: "redundant join request", strPath: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", strMember: "Join_Address_AsExists", intLineNumber: 942);
          }
 
          sqladdress = new TrlCore_SqlTable_Address(context);
@@ -826,7 +826,7 @@ namespace TrlCore {   // Class Library namespace: TrlCore
       public TrlCore_SqlTable_Voter Join_Voter () {
          if (sqlvoter != null) {
             // this step is redundant
-            throw new ExtCore_Exception (message: "redundant join request", source: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", method: "Join_Voter", line: 959);
+            throw new ExtCore_Exception (strMessage: "redundant join request", strPath: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", strMember: "Join_Voter", intLineNumber: 959);
          }
 
          sqlvoter = new TrlCore_SqlTable_Voter (context);
@@ -846,7 +846,7 @@ namespace TrlCore {   // Class Library namespace: TrlCore
       public TrlCore_SqlTable_Voter Join_Voter_AsPrimary () {
          if (sqlvoter != null) {
             // this step is redundant
-            throw new ExtCore_Exception (message: "redundant join request", source: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", method: "Join_Voter_AsPrimary", line: 976);
+            throw new ExtCore_Exception (strMessage: "redundant join request", strPath: "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterAddress.CS", strMember: "Join_Voter_AsPrimary", intLineNumber: 976);
          }
 
          sqlvoter = new TrlCore_SqlTable_Voter (context);

@@ -122,7 +122,7 @@ namespace TrlCore
     /// </summary>
     /// <returns></returns>
     [AutoUpdate()]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
     {
       return (this.GetType().GetProperties(), this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public));
     }

@@ -96,7 +96,7 @@ namespace TrlCore
   /// GetType() also covers members of subclasses.
   /// </summary>
   [AutoUpdate()]
-  protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+  protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
    { return((GetType().GetProperties(),GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))); }
   /// <summary>
   /// Inner join on VoterId = ContactId, so detail rows with no matching voter are left out. Only

@@ -75,7 +75,7 @@ namespace TrlCore
   #endregion Custom C# Code
   #region Persistence
   [AutoUpdate()]
-  protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+  protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
    { return((GetType().GetProperties(),GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))); }
   #endregion Persistence
   #region Join Methods

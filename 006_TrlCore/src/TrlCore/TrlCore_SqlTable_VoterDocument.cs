@@ -133,7 +133,7 @@ namespace TrlCore
   /// the overriding properties.
   /// </summary>
   [AutoUpdate()]
-  protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+  protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
    { return((GetType().GetProperties(),GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))); }
   #endregion Persistence
   #region Join Methods

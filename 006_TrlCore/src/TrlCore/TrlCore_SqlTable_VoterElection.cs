@@ -423,15 +423,15 @@ namespace TrlCore
 			{
 				string strElection = "";
 				// Builds a SQL CASE over the integer column. For example, a row whose ElectionType
-				// holds the integer value of ElectionTypeEnum.General shows as 'General'. Each
+				// holds the integer value of TrlCore_Enum_ElectionType.General shows as 'General'. Each
 				// enum member is cast to int, so the labels follow the enum's numbers. Renumbering
 				// the enum changes how stored rows are labelled.
-				strElection = "CASE  WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.Primary).ToString() + " THEN 'Primary'";
-				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.General).ToString() + " THEN 'General'";
-				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.Special).ToString() + " THEN 'Special'";
-				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.Runoff).ToString() + " THEN 'Runoff'";
-				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.Convention).ToString() + " THEN 'Convention'";
-				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)ExtCore_Global.ElectionTypeEnum.Other).ToString() + " THEN 'Other'";
+				strElection = "CASE  WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.Primary).ToString() + " THEN 'Primary'";
+				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.General).ToString() + " THEN 'General'";
+				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.Special).ToString() + " THEN 'Special'";
+				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.Runoff).ToString() + " THEN 'Runoff'";
+				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.Convention).ToString() + " THEN 'Convention'";
+				strElection += " WHEN " + ElectionType.SqlColName + " = " + ((int)TrlCore_Enum_ElectionType.Other).ToString() + " THEN 'Other'";
 				// Values outside the six members fall here, and so does a NULL column, because
 				// NULL = n is never true in SQL.
 				strElection += " ELSE  'Unknown'";
@@ -458,7 +458,7 @@ namespace TrlCore
 
 		/// <summary>Does initialization of properties and fields, used to guarantee auto-update order</summary>
 		[AutoUpdate]
-		protected override (System.Reflection.PropertyInfo[] pinfo, System.Reflection.FieldInfo[] finfo) GetReflectionInfo()
+		protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
 		{
 			// GetFields needs NonPublic | Instance so the protected descriptor fields such as
 			// _ElectionCode are found. Static fields such as _StaticData and the constants are

@@ -11,6 +11,7 @@ namespace TrlCore
 [SqlTableAttribute]
 public class TrlCore_SqlTable_VoterHistory: TrlCore_SqlTable
 {
+	private const string SourceFile = "C:\\Users\\devuser\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\TrlCore_SqlTable\\TrlCore_SqlTable_VoterHistory.CS";
 	public TrlCore_Context context
 	{
 		get

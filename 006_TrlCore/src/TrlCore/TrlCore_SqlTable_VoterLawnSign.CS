@@ -937,7 +937,7 @@ namespace TrlCore
         // Summary:
         //   Gets all properties
         [AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] piProperties, System.Reflection.FieldInfo[] fiFields) GetReflectionInfo()
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public));
         }

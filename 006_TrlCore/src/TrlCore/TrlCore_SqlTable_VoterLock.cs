@@ -157,7 +157,7 @@ namespace TrlCore
         }
 
         [ExtCore.AutoUpdate]
-        protected override (System.Reflection.PropertyInfo[] properties, System.Reflection.FieldInfo[] fields) GetReflectionInfo()
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
         {
             return (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public));
         }

@@ -611,7 +611,7 @@ namespace TrlCore
             }
             this.sqlpoll = new TrlCore_SqlTable_Poll(this.context);
             base.Join(52388, this.sqlpoll, this.PollId.SqlColName, this.sqlpoll.PollId.SqlColName);
-            TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, ("sqlpoll from voterpoll/join  " + this.sqlpoll));
+            TrlCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, ("sqlpoll from voterpoll/join  " + this.sqlpoll), ExtCore_Debug.GetSourceLoc());
             return this.sqlpoll;
         }
 

@@ -326,7 +326,7 @@ namespace TrlCore
         // This implementation uses GetProperties and GetFields to accomplish introspection.
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
             {
             // GetProperties with no flags returns only public properties. The field query asks for
             // instance fields only, so the constants and _StaticData are left out. Private fields

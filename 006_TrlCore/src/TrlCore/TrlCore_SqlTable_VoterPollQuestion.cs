@@ -340,7 +340,7 @@ namespace TrlCore
         // This implementation uses GetProperties and GetFields to accomplish introspection.
 
         [AutoUpdate]
-        protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
             {
             // Only public properties and instance fields are described, so constants and
             // _StaticData never take part in auto update.

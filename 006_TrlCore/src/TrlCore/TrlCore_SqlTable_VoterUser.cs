@@ -151,7 +151,7 @@ namespace TrlCore
 
 
     [AutoUpdate]
-    protected override (PropertyInfo[] properties, FieldInfo[] fields) GetReflectionInfo()
+    protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
       {
       return (GetType().GetProperties(), GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic));
       }

@@ -9,7 +9,7 @@ namespace TrlCore
 
     // Data
 
-    [ExtCore.SqlTable] [ExtCore.AutoUpdate]
+    [ExtCore.SqlTable] [ExtCore.SqlTableGeneric] [ExtCore.AutoUpdate]
     public class TrlCore_SqlTable_Voter_Import : TrlCore_SqlTable
     {
         // ---------- PUBLIC: - CONSTANT ----------
@@ -1765,7 +1765,7 @@ namespace TrlCore
         }
 
         [AutoUpdate]
-        protected override (PropertyInfo[] proparray, FieldInfo[] fieldarray) GetReflectionInfo()
+        protected override (PropertyInfo[], FieldInfo[]) GetReflectionInfo()
         {
             // The reflection uses the runtime type and includes non-public instance fields. Fields
             // declared in a subclass are picked up too.

@@ -408,7 +408,7 @@ namespace TrlCore
         }
 
         [AutoUpdateAttribute]
-        protected override (System.Reflection.PropertyInfo[] proparray, System.Reflection.FieldInfo[] fldarray) GetReflectionInfo()
+        protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
         {
             // Non-public instance fields are included so the protected descriptor fields above are
             // found along with the public members.

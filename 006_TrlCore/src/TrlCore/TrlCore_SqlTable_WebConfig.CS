@@ -1450,7 +1450,7 @@ namespace TrlCore
 		public TrlCore_SqlTable_WebConfig(TrlCore_Context context, ExtCore_SqlDatabase sqldatabase, bool flgSelect) : base(context, sqldatabase, flgSelect) { }
 
 		[AutoUpdate]
-		protected override (PropertyInfo[] PInfo,FieldInfo[] FInfo) GetReflectionInfo()
+		protected override (PropertyInfo[],FieldInfo[]) GetReflectionInfo()
 			{
 			return (GetType().GetProperties(), GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public));
 			}

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using ExtCore;
-using ExtCore.Data;
 using TrlCore;
 namespace TrlCore {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using ExtCore;
-using ExtCore.Data;
 using TrlCore;
 namespace TrlCore {
     /// <summary>

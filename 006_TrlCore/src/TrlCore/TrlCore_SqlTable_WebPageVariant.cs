@@ -52,7 +52,7 @@ namespace TrlCore
     // REFLECTION
     //==================================================
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] PropertyInfoArray, System.Reflection.FieldInfo[] FieldInfoArray) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
     {
       // Public properties, plus public and non-public instance fields so protected descriptor
       // fields such as _Html are found. Consts are static and are left out.

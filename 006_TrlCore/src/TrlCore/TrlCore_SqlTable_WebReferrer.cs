@@ -53,7 +53,7 @@ namespace TrlCore
     // REFLECTION
     //==================================================
     [AutoUpdate]
-    protected override (System.Reflection.PropertyInfo[] PropertyInfoArray, System.Reflection.FieldInfo[] FieldInfoArray) GetReflectionInfo()
+    protected override (System.Reflection.PropertyInfo[], System.Reflection.FieldInfo[]) GetReflectionInfo()
     {
       // Public properties, plus public and non-public instance fields. Static consts are left out.
       return (GetType().GetProperties(), GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public));

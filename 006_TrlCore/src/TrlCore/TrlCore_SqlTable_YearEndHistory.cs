@@ -353,7 +353,7 @@ public class    TrlCore_SqlTable_YearEndHistory : ExtCore_SqlTable
                                 SqlDelete ( sqlconn ) ;
                                 }
     [AutoUpdateAttribute]
-    protected override (PropertyInfo [] liproperty, FieldInfo [] lifields) GetReflectionInfo ( )
+    protected override (PropertyInfo [], FieldInfo []) GetReflectionInfo ( )
                                 {
                                 // Includes non-public instance fields so that the protected
                                 // descriptor fields (_OrgId and the rest) are found. Properties

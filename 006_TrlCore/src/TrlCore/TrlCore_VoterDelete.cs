@@ -280,7 +280,7 @@ namespace TrlCore
             }
          catch (Exception e)
             {
-            if (sqlconn.ConnectionType == SqlConnectionType.Transaction)
+            if (sqlconn.ConnectionType == SqlConnectionType.Dynamic)
                {
                ExceptionDispatchInfo.Capture(e).Throw();
                }

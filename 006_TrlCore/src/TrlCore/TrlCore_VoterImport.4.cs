@@ -72,7 +72,7 @@ public partial class TrlCore_VoterImport : TrlCore_ImportBase
                 // A shutdown asked for before the connection opens returns 0, the same as success.
                 if (ShutdownRequested) return 0;
 
-                SqlConnection_SaveIdentity sqlconnSave = context.@global.sqldatabasePrimary.OpenConnection(SqlConnectionType.Transact, SqlConnectionUsage.InputBlocking, true, "Import " + context.@global.VoterTitlePlural.ToLower(), true);
+                ExtCore_SqlConn sqlconnSave = context.@global.sqldatabasePrimary.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, true, "Import " + context.@global.VoterTitlePlural.ToLower(), true);
                 if (sqlconnSave == null)
                 {
                     ErrorMessage = "Unable to create bulk connection to database";

@@ -11,12 +11,8 @@ namespace TrlCore
     /// Applies one mapped import record to an existing voter row and resolves the attribute folders
     /// and items named by import column headings.
     /// </summary>
-    public class TrlCore_VoterImport : TrlCore_ImportBase
+    public partial class TrlCore_VoterImport : TrlCore_ImportBase
     {
-        public List<TrlCore_AttributeBuilder> listAttributeBuilders { get; } = new List<TrlCore_AttributeBuilder>();
-        public TrlCore_ImportRecord importrecord { get; set; } = null;
-        new public TrlCore_SqlTable_Voter sqlvoter { get; set; }
-        public TrlCore_SqlTable_VoterAttribute sqlvoterattribute { get; set; }
 
 
         //**************************** Import Detail Methods **********************************

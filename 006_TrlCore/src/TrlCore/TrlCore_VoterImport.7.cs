@@ -89,7 +89,7 @@ namespace TrlCore
             // The commit is reached only when no step has thrown first.
             context.global.sqldatabasePrimary.CommitTran(sqlconn);
             //end database transaction=========================================================
-            return SqlResult.Ok;
+            return SqlResult.OK;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using ExtCore;
 
 namespace TrlCore
     {
-    public class TrlCore_VoterImport: TrlCore_ImportBase
+    public partial class TrlCore_VoterImport: TrlCore_ImportBase
         {
 
         #region EVENT HANDLERS

@@ -119,8 +119,7 @@ namespace TrlCore
          }
          catch (Exception ex)
          {
-            if ((sqlconn.ConnectionType == SqlConnectionType.DynamicCore)
-               || (sqlconn.ConnectionType == SqlConnectionType.DynamicAppSupplied))
+            if (sqlconn.ConnectionType == SqlConnectionType.Dynamic)
             {
                if (ex.IsSqlConnectionError())
                   throw;
@@ -160,8 +159,7 @@ namespace TrlCore
 
          if (sqlconn == null)
             throw new ExtCore_Exception("sqlconn should not be null");
-         if ((sqlconn.ConnectionType != SqlConnectionType.DynamicCore) &&
-            (sqlconn.ConnectionType != SqlConnectionType.DynamicAppSupplied))
+         if (sqlconn.ConnectionType != SqlConnectionType.Dynamic)
             throw new ExtCore_Exception("should be an dynamic connection type");
 
          if (intVoterId == intVoterFromId)
@@ -224,7 +222,7 @@ namespace TrlCore
                   this.sqlvoterDest.GetDescription() + " <-- " +
                   this.sqlvoterFrom.GetDescription();
 
-               context.global.CommitAuditTran(sqlconn, (int)ExtCore_Clas.Id.AuditEvent_ContactMerge, intVoterId,
+               context.global.CommitAuditTran(sqlconn, this.sqlvoterDest.TableId, intVoterId,
                   strDescription);
             }
             else
@@ -631,7 +629,7 @@ namespace TrlCore
             sqltableLog.SelectColumn(sqltableLog.OwnerId);
             sqltableLog.SelectColumn(sqltableLog.ListContactId);
             sqltableLog.SelectColumn(sqltableLog.sqllistvoter.ListHeaderId);
-            sqltableLog.AltWhere(sqltableLog.OwnerType, "=", (int)ExtCore_Clas.Id.ListContact);
+            sqltableLog.AltWhere(sqltableLog.OwnerType, "=", sqlvoterFrom.GetClassId());
             sqltableLog.AltWhereAnd(sqltableLog.OwnerId, "=", sqlvoterFrom.ContactId.Data);
             sqltableLog.WhereAndNotNull(sqltableLog.ListContactId);
             sqltableLog.SqlLoad(sqlconn);
@@ -2458,7 +2456,7 @@ namespace TrlCore
          sqltableLog.OwnerId.Data = sqlvoterDest.ContactId.Data;
          sqltableLog.OwnerType.Data = sqlvoterDest.GetClassId();
          sqltableLog.Content.Text = strLogLine;
-         sqltableLog.LogTypeId.Data = (int)ExtCore_Clas.Id.LogType_Notes;
+         sqltableLog.LogTypeId.Data = (int)ExtCore_Enum_LogType.Note;
          sqltableLog.CreateId.Data = context.global.LogonUserIdFromVoterTable;
          sqltableLog.SqlInsert(sqlconn);
       }

@@ -38,7 +38,7 @@ namespace TrlCore
 			{ throw new ExtCore_Exception("sqlconn should not be null",
 					"C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\Other\\TrlCore_VoterMergeTable.CS", "Merge", 578);
 			}
-			if (sqlconn.ConnectionType != SqlConnectionType.ReadWrite && sqlconn.ConnectionType != SqlConnectionType.ReadWriteTriggers)
+			if (sqlconn.ConnectionType != SqlConnectionType.Dynamic)
 			{
 				throw new ExtCore_Exception("should be an dynamic connection type",
 					"C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\Ext.TrlCore\\TrlCore\\Source\\Other\\TrlCore_VoterMergeTable.CS", "Merge", 580);
@@ -114,7 +114,7 @@ namespace TrlCore
 				// earlier merge in this run, so it is skipped.
 				if (rc != 0)
 				{
-					if (context.global.PlatformType == ExtCore_PlatformType.Android && RecordProcessed != null)
+					if (context.global.PlatformType == ExtCore_PlatformType.Mobile && RecordProcessed != null)
 					{ MergedRecordEventArgs e = new MergedRecordEventArgs();
 						e.Status = TrlCore_Enum_MergedRecordStatus.NotFound;// 'deleted'
 						e.RestartReference = sqlvoter.ContactId.Data;	// contact id doesn't exist
@@ -135,9 +135,9 @@ namespace TrlCore
 					iprogress.SetText(strMessage);
 				}
 				// Rows without usable match data are skipped before any duplicate lookup; on
-				// Android the listener is told MissingData.
+				// mobile the listener is told MissingData.
 				if (IfMissingData())
-				{ if (context.global.PlatformType == ExtCore_PlatformType.Android && RecordProcessed != null)
+				{ if (context.global.PlatformType == ExtCore_PlatformType.Mobile && RecordProcessed != null)
 					{ MergedRecordEventArgs e = new MergedRecordEventArgs();
 						e.Status = TrlCore_Enum_MergedRecordStatus.MissingData;
 						e.RestartReference = sqlvoter.ContactId.Data;
@@ -167,9 +167,9 @@ namespace TrlCore
 				{ continue;
 				}
 			}
-			// The summary is shown only on Windows Forms; other platforms rely on the return value
+			// The summary is shown only on the desktop; other platforms rely on the return value
 			// and the RecordProcessed events.
-			if (context.global.PlatformType == ExtCore_PlatformType.WindowsForms)
+			if (context.global.PlatformType == ExtCore_PlatformType.Desktop)
 			{
 				strMessage = "Merge complete -- information merged for " + intRowsUpdated.ToString() + " " + context.global.VoterTitlePlural.ToLower() + ".";
 				if (Flg_Merge_MarkPotentialDuplicates && flgPossibleDup)
@@ -196,7 +196,7 @@ namespace TrlCore
 						}
 						flgPossibleDup = true;
 					}
-					if (context.global.PlatformType == ExtCore_PlatformType.Android && RecordProcessed != null)
+					if (context.global.PlatformType == ExtCore_PlatformType.Mobile && RecordProcessed != null)
 					{ MergedRecordEventArgs e = new MergedRecordEventArgs();
 						e.Status = TrlCore_Enum_MergedRecordStatus.DuplicateNotFound;
 						e.RestartReference = sqlvoter.ContactId.Data;
@@ -234,7 +234,7 @@ namespace TrlCore
 											args.RestartReference = sqlvoter.ContactId.Data;	
 											RecordProcessed(this,args);
 										}
-										return SqlResult.Success;
+										return SqlResult.OK;
 									}
 								}
 								else
@@ -251,7 +251,7 @@ namespace TrlCore
 									}
 									flgPossibleDup = true;
 									flgRunMergeAgain = false;
-									return SqlResult.Success; // just skip this one.
+									return SqlResult.OK; // just skip this one.
 								}
 							}
                             // if we are merging this one to be deleted, then need to mark the one that we are deleting this one to be deleted year.
@@ -279,7 +279,7 @@ namespace TrlCore
 											args.RestartReference = sqlvoter.ContactId.Data;	
 											RecordProcessed(this,args);
 										}
-										return SqlResult.Success;
+										return SqlResult.OK;
 									}
 								}
 								else
@@ -294,7 +294,7 @@ namespace TrlCore
 									}
 									flgPossibleDup = true;
 									flgRunMergeAgain = false;
-									return SqlResult.Success; // just skip this one.
+									return SqlResult.OK; // just skip this one.
 								}
 							}
                             // if we are merging this one to be deleted, then need to mark the one that we are deleting this one to be deleted 
@@ -323,7 +323,7 @@ namespace TrlCore
 											args.RestartReference = sqlvoter.ContactId.Data;	
 											RecordProcessed(this,args);
 										}
-										return SqlResult.Success;
+										return SqlResult.OK;
 									}
 								}
 								else
@@ -338,7 +338,7 @@ namespace TrlCore
 									}
 									flgPossibleDup = true;
 									flgRunMergeAgain = false;
-									return SqlResult.Success; // just skip this one.
+									return SqlResult.OK; // just skip this one.
 								}
 							}
                             // if we are merging this one to be deleted, then need to mark the one that we are deleting this one to be deleted.
@@ -364,7 +364,7 @@ namespace TrlCore
 											args.RestartReference = sqlvoter.ContactId.Data;	
 											RecordProcessed(this,args);
 										}
-										return SqlResult.Success;
+										return SqlResult.OK;
 									}
 								}
 								else
@@ -379,7 +379,7 @@ namespace TrlCore
 									}
 									flgPossibleDup = true;
 									flgRunMergeAgain = false;
-									return SqlResult.Success; // just skip this one.
+									return SqlResult.OK; // just skip this one.
 								}
 							}
                             // if we are merging this one to be deleted, then need to mark the one that we are deleting this one to be deleted
@@ -389,9 +389,9 @@ namespace TrlCore
 					// The count and the deleted set are updated even when MergeIfDuplicateFound is
 					// false and no merge ran.
 					intRowsUpdated++;
-					if (context.global.PlatformType == ExtCore_PlatformType.Android)
+					if (context.global.PlatformType == ExtCore_PlatformType.Mobile)
 					{
-						if (context.global.PlatformType == ExtCore_PlatformType.Android && RecordProcessed != null)
+						if (context.global.PlatformType == ExtCore_PlatformType.Mobile && RecordProcessed != null)
 						{ MergedRecordEventArgs e = new MergedRecordEventArgs();
 							e.Status = TrlCore_Enum_MergedRecordStatus.Merged;
 							e.RestartReference = sqlvoter.ContactId.Data;	
@@ -399,7 +399,7 @@ namespace TrlCore
 						}
 					}
 				}
-				return SqlResult.Success;
+				return SqlResult.OK;
 			}
 		}
 		#endregion
@@ -458,8 +458,8 @@ namespace TrlCore
 				sqlvoterDupl.SelectColumn(sqlvoterDupl.UserId);
 			}
 			sqlvoterDupl.CreateDataTable();
-			// On Android the main table is not widened to the duplicate's columns.
-			if (context.global.PlatformType == ExtCore_PlatformType.Android) { return; }
+			// On mobile the main table is not widened to the duplicate's columns.
+			if (context.global.PlatformType == ExtCore_PlatformType.Mobile) { return; }
 			sqlvoter.EnsureDataPresentOpen();
 			ExtCore_DescObj descobj;
 			Type t = sqlvoter.GetType();

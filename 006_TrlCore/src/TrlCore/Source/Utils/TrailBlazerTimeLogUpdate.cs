@@ -34,7 +34,7 @@ namespace TrlCore.Source.Utils
          TrlCore_SqlTable_Date sqldate;
 
          // do it always on final database only 
-         ExtCore.ExtCore_SqlConn sqlconn = context.global.sqldatabasePrimary.OpenConnection(SqlConnectionType.ReadWrite, SqlConnectionUsage.Utility);
+         ExtCore.ExtCore_SqlConn sqlconn = context.global.sqldatabasePrimary.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive);
          // Does nothing if no read-write connection could be opened.
          if (sqlconn == null) { return; }
 
@@ -48,8 +48,8 @@ namespace TrlCore.Source.Utils
             sqldate.SelectColumn(sqldate.OpenState_TimeLog);
             // Dates are compared as DateTime.ToString text, so the outcome depends on the current
             // culture's format.
-            sqldate.Where(sqldate.Date, ">=", now.ToString(), includeIfNull: true);
-            sqldate.WhereAnd(sqldate.Date, "<=", daysFromNow.ToString(), includeIfNull: true);
+            sqldate.Where(sqldate.Date, ">=", now.ToString(), true);
+            sqldate.WhereAnd(sqldate.Date, "<=", daysFromNow.ToString(), true);
             sqldate.WhereAnd(sqldate.OpenState_TimeLog, "=", false);
             sqldate.WhereAnd(sqldate.OpenState_TimeLog, "=", false);
             sqldate.SqlLoad(sqlconn);
@@ -83,7 +83,7 @@ namespace TrlCore.Source.Utils
             sqldate.SelectColumn(sqldate.Date);
             sqldate.SelectColumn(sqldate.DateId);
             sqldate.SelectColumn(sqldate.OpenState_TimeLog);
-            sqldate.Where(sqldate.Date, "<=", daysFromNow.ToString(), includeIfNull: true);
+            sqldate.Where(sqldate.Date, "<=", daysFromNow.ToString(), true);
             sqldate.WhereAnd(sqldate.OpenState_TimeLog, "=", true);
             sqldate.WhereAnd(sqldate.OpenState_TimeLog, "=", true);
             sqldate.SqlLoad(sqlconn);
