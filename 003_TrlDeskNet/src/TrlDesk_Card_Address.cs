@@ -517,6 +517,46 @@ namespace TrlDeskNet
       this.PrepareControls_User();
 
     }
+    public void PrepareControls_Voters()
+    {
+
+      ExtDesk_TabPage page;
+      ExtDesk_Layout Layout;
+      page = this.CreateTabPage("Voters");
+      Layout = page.OpenLayout();
+
+      Layout.y += 5;
+      Layout.OpenColumn();
+
+      //  The contacts living at this address, as read with the address; a click on the id or
+      //  name opens the contact card.
+      DatagridAddress = Layout.CreateDataGridUnit(page.Width, page.Height - 5);
+      DatagridAddress.AllowExport = context.global.AllowExport;
+      DatagridAddress.PrepareBase();
+      DatagridAddress.SetDataSource(sqlvoteraddress);
+      DatagridAddress.CaptionText = context.global.VoterTitle + "s at this address";
+      DatagridAddress.AnchorAllSides();
+
+      DatagridAddress.CreateLinkColumn(sqlvoteraddress.ContactId, "ID", 60, new ExtCore_Delegate_OpenExisting(OnClick_OpenVoter), sqlvoteraddress.ContactId);
+      DatagridAddress.CreateLinkColumn(sqlvoteraddress.sqlvoter.LastName, "Last Name", 110, new ExtCore_Delegate_OpenExisting(OnClick_OpenVoter), sqlvoteraddress.ContactId);
+      DatagridAddress.CreateTextBoxColumn(sqlvoteraddress.sqlvoter.FirstName, "First Name", 100);
+      DatagridAddress.CreateTextBoxColumn(sqlvoteraddress.sqlvoter.MiddleName, "Middle Name", 80);
+      DatagridAddress.CreateTextBoxColumn_Date(sqlvoteraddress.sqlvoter.BirthDate, "Birth Date");
+      DatagridAddress.CreateTextBoxColumn(sqlvoteraddress.sqlvoter.Sex, "Sex", 40);
+      DatagridAddress.CreateTextBoxColumn_Date(sqlvoteraddress.sqlvoter.DeleteDate, "Deleted");
+      DatagridAddress.PrepareHandlers();
+
+      Layout.CloseColumn();
+      page.CloseLayout();
+    }
+
+    public void OnClick_OpenVoter(int intRow, int intId)
+    {
+      TrlDesk_Card_Voter cardvoter = new TrlDesk_Card_Voter(context, this);
+      cardvoter.RecordID = intId;
+      cardvoter.LaunchAsMDIForm(true);
+    }
+
     public void PrepareControls_Education()
     {
 

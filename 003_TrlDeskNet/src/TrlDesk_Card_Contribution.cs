@@ -1201,7 +1201,7 @@ namespace TrlDeskNet
             Layout.OpenColumn();
             grpbox2 = Layout.OpenGroup();
 
-            Layout.OpenSection(openColumn: false, closeColumn: false);
+            Layout.OpenSection(false, false);
             Layout.OpenColumn(100);
             ctlDateReceived = Layout.CreateDateTimePicker("Date Received", 130, sqlcontribution.ContributionDate);
             // A new record whose default date falls outside the active receipt period is moved to
@@ -1243,22 +1243,22 @@ namespace TrlDeskNet
                 ctlAmount_TaxDeductible.AllowNegative = true;
             }
             Layout.CloseColumn();
-            Layout.CloseSection(openColumn: false, closeColumn: false);
+            Layout.CloseSection(false, false);
 
-            Layout.OpenSection(openColumn: false, closeColumn: false);
+            Layout.OpenSection(false, false);
             Layout.OpenColumn(100);
             ctlMemo = Layout.CreateTextBox("Memo", 250, sqlcontribution.MemoText);
             Layout.CloseColumn();
-            Layout.CloseSection(openColumn: false, closeColumn: false);
+            Layout.CloseSection(false, false);
 
-            Layout.OpenSection(openColumn: false, closeColumn: false);
+            Layout.OpenSection(false, false);
             if (ShowPCRFields)
             {
                 ctlPCRNumber = Layout.CreateTextBox("PCR Number", 70, sqlcontribution.PCRNumber);
                 ctlPCRDate = Layout.CreateTextBox("PCR Date", 70, sqlcontribution.PCRDate);
             }
 
-            Layout.CloseSection(openColumn: false, closeColumn: false);
+            Layout.CloseSection(false, false);
 
             Layout.CloseGroup();
             Layout.CloseColumn();

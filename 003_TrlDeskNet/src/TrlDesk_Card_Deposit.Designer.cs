@@ -727,6 +727,45 @@ namespace TrlDeskNet
 			sqldepositticket.CreateDataTable();
 		}
 
+		public void CreatePage_Contributions()
+		{
+			ExtDesk_TabPage tabpage;
+			ExtDesk_Layout layout;
+
+			tabpage = CreateTabPage("Contributions");
+			layout = tabpage.OpenLayout();
+			layout.y += 5;
+			layout.OpenColumn();
+			DatagridContribution = layout.CreateDataGridUnit(tabpage.Width, tabpage.Height - 5);
+			DatagridContribution.ShowSummary = true;
+			DatagridContribution.AllowExport = context.global.AllowExport;
+
+			DatagridContribution.PrepareBase();
+			DatagridContribution.SetDataSource(sqlcontribution);
+			DatagridContribution.CaptionText = "Contributions";
+			DatagridContribution.AnchorAllSides();
+
+			DatagridContribution.CreateTextBoxColumn(sqlcontribution.ContributionId, "ID", 40);
+			DatagridContribution.CreateTextBoxColumn(sqlcontribution.AccountFecTypeId, "Fec Use", 70);
+			DatagridContribution.RegisterTranslateIntegerHandler(PrepareGrid_FecAccountTypeUse);
+
+			DatagridContribution.CreateTextBoxColumn(sqlvoter.LastName, "Last Name", 75);
+			DatagridContribution.CreateTextBoxColumn(sqlvoter.FirstName, "First Name", 75);
+			DatagridContribution.CreateTextBoxColumn_Date(sqlcontribution.ContributionDate, "Date");
+			DatagridContribution.CreateTextBoxColumn(sqlcontribution.CheckNumber, "Check #", 50);
+			DatagridContribution.CreateTextBoxColumn(sqlcontribution.BatchCode, "Batch", 50);
+			DatagridContribution.CreateTextBoxColumn_Format(sqlcontribution.Amount, "Amount", 75, "c");
+			DatagridContribution.ActivateSummary_Total();
+			ctlIncludeCTR = DatagridContribution.CreateCheckBoxColumn(sqlcontribution.IncludeInDeposit, "Include in Deposit", 50);
+
+			DatagridContribution.PrepareSummaryGrid();
+			DatagridContribution.PrepareHandlers();
+			layout.CloseColumn();
+			tabpage.CloseLayout();
+
+			tabpage.RegisterBuildPage(CreatePage_Contributions_BuildPage);
+		}
+
 		public void CreatePage_Contributions_BuildPage(ExtDesk_TabPage tabpage)
 		{
 			DatagridContribution.PrepareSummaryGrid_Size();
@@ -776,6 +815,42 @@ namespace TrlDeskNet
 		public void CreatePage_ExpRefunds_BuildPage(ExtDesk_TabPage tabpage)
 		{
 			DatagridExpRefund.PrepareSummaryGrid_Size();
+		}
+
+		public void CreatePage_LoanReceipts()
+		{
+			ExtDesk_TabPage tabpage;
+			ExtDesk_Layout layout;
+
+			tabpage = CreateTabPage("Loan Payments");
+			layout = tabpage.OpenLayout();
+			layout.y += 5;
+			layout.OpenColumn();
+			DatagridLoanReceipt = layout.CreateDataGridUnit(tabpage.Width, tabpage.Height - 5);
+			DatagridLoanReceipt.ShowSummary = true;
+			DatagridLoanReceipt.AllowExport = context.global.AllowExport;
+
+			DatagridLoanReceipt.PrepareBase();
+			DatagridLoanReceipt.SetDataSource(sqlloanreceipt);
+			DatagridLoanReceipt.CaptionText = "Loan Payments";
+			DatagridLoanReceipt.AnchorAllSides();
+
+			DatagridLoanReceipt.CreateTextBoxColumn(sqlloanreceipt.LoanReceiptId, "ID", 40);
+			DatagridLoanReceipt.CreateTextBoxColumn(sqlloanreceipt.sqlvoter.LastName, "Last Name", 75);
+			DatagridLoanReceipt.CreateTextBoxColumn(sqlloanreceipt.sqlvoter.FirstName, "First Name", 75);
+			DatagridLoanReceipt.CreateTextBoxColumn_Date(sqlloanreceipt.Date, "Date");
+			DatagridLoanReceipt.CreateTextBoxColumn(sqlloanreceipt.CheckNumber, "Check #", 50);
+			DatagridLoanReceipt.CreateTextBoxColumn(sqlloanreceipt.Description, "Description", 120);
+			DatagridLoanReceipt.CreateTextBoxColumn_Format(sqlloanreceipt.AmountTotal, "Amount", 75, "c");
+			DatagridLoanReceipt.ActivateSummary_Total();
+			ctlIncludeLoanReceipt = DatagridLoanReceipt.CreateCheckBoxColumn(sqlloanreceipt.IncludeInDeposit, "Include in Deposit", 50);
+
+			DatagridLoanReceipt.PrepareSummaryGrid();
+			DatagridLoanReceipt.PrepareHandlers();
+			layout.CloseColumn();
+			tabpage.CloseLayout();
+
+			tabpage.RegisterBuildPage(CreatePage_LoanReceipts_BuildPage);
 		}
 
 		public void CreatePage_LoanReceipts_BuildPage(ExtDesk_TabPage tabpage)

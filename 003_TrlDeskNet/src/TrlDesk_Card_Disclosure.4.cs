@@ -344,9 +344,9 @@ namespace TrlDeskNet
             switch (sqlcommittee.OfficeSought.Data)
             {
                 // Federal
-                case TrlCore_Constants_Civicrm.OfficeSoughtPresident:
-                case TrlCore_Constants_Civicrm.OfficeSoughtUsSenate:
-                case TrlCore_Constants_Civicrm.OfficeSoughtUsHouseOfRepresentative:
+                case (int)TrlCore_Enum_Office.US_President:
+                case (int)TrlCore_Enum_Office.US_Senator:
+                case (int)TrlCore_Enum_Office.US_Representative:
                 // The literal ids here and in the other cases must match the ones in
                 // FindOfficeSought; there they all read "PAC/Party Unit".
                 case 11467:
@@ -359,60 +359,60 @@ namespace TrlDeskNet
                     break;
 
                 // State
-                case TrlCore_Constants_Civicrm.OfficeSoughtAgricultureCommissioner:
-                case TrlCore_Constants_Civicrm.OfficeSoughtGovernor:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateAttorneyGeneral:
-                case TrlCore_Constants_Civicrm.OfficeSoughtSecretaryOfState:
-                case TrlCore_Constants_Civicrm.OfficeSoughtAuditorGeneral:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateTreasurer:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateSenator:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateRepresentative:
-                case TrlCore_Constants_Civicrm.OfficeSoughtSupremeCourtJustice:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateBallotQuestion:
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateSlateMailer:
+                case (int)TrlCore_Enum_Office.State_CommissionerOfAgiculture:
+                case (int)TrlCore_Enum_Office.State_Governor:
+                case (int)TrlCore_Enum_Office.State_AttorneyGeneral:
+                case (int)TrlCore_Enum_Office.State_Secretary:
+                case (int)TrlCore_Enum_Office.State_Auditor:
+                case (int)TrlCore_Enum_Office.StateTreasurer:
+                case (int)TrlCore_Enum_Office.State_Senator:
+                case (int)TrlCore_Enum_Office.State_Representative:
+                case (int)TrlCore_Enum_Office.State_SupremeCourtJustice:
+                case (int)TrlCore_Enum_Office.State_Ballot:
+                case (int)TrlCore_Enum_Office.State_SlateMailer:
                 // These literal ids fall under State here, while their neighbors fall under
                 // Federal or Local.
                 case 11472:
                 case 44398:
                 case 44401:
                 case 44403:
-                case TrlCore_Constants_Civicrm.OfficeSoughtLieutenantGovernor:
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCommonPleas:
+                case (int)TrlCore_Enum_Office.State_LieutenantGovernor:
+                case (int)TrlCore_Enum_Office.Other_Judge_CourtOfCommonPleas:
                     strResult = "State";
                     break;
 
                 // County
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCommissioner:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCouncil:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyPresident:
+                case (int)TrlCore_Enum_Office.County_Commissioner:
+                case (int)TrlCore_Enum_Office.County_Council:
+                case (int)TrlCore_Enum_Office.County_President:
                     strResult = "County";
                     break;
 
                 // City
-                case TrlCore_Constants_Civicrm.OfficeSoughtMayor:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityCouncil:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityCommissioner:
-                case TrlCore_Constants_Civicrm.OfficeSoughtPoliceChief:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityController:
+                case (int)TrlCore_Enum_Office.City_Mayor:
+                case (int)TrlCore_Enum_Office.City_Council:
+                case (int)TrlCore_Enum_Office.City_Commissioner:
+                case (int)TrlCore_Enum_Office.City_PoliceChief:
+                case (int)TrlCore_Enum_Office.City_Controller:
                     strResult = "City";
                     break;
 
                 // Local
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyLibraryBoard:
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyParkBoard:
-                case TrlCore_Constants_Civicrm.OfficeSoughtSchoolBoardCouncil:
+                case (int)TrlCore_Enum_Office.Other_LibraryBoard:
+                case (int)TrlCore_Enum_Office.Other_ParkBoard:
+                case (int)TrlCore_Enum_Office.Other_BoardOfEducation:
                 case 44399:
                 case 44400:
                 case 44402:
-                case TrlCore_Constants_Civicrm.OfficeSoughtSheriff:
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudge:
-                case TrlCore_Constants_Civicrm.OfficeSoughtMunicipalCourtJudge:
-                case TrlCore_Constants_Civicrm.OfficeSoughtTrafficCourtJudge:
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeApp:
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCC:
-                case TrlCore_Constants_Civicrm.OfficeSoughtDistrictAttorney:
-                case TrlCore_Constants_Civicrm.OfficeSoughtRegisterOfWill:
-                case TrlCore_Constants_Civicrm.OfficeSoughtClerkOfQuarterSessions:
+                case (int)TrlCore_Enum_Office.Other_Sheriff:
+                case (int)TrlCore_Enum_Office.Other_Judge:
+                case (int)TrlCore_Enum_Office.Other_Judge_MunicipalCourt:
+                case (int)TrlCore_Enum_Office.Other_Judge_TrafficCourt:
+                case (int)TrlCore_Enum_Office.Other_Judge_SuperiorCourt:
+                case (int)TrlCore_Enum_Office.Other_Judge_CommonwealthCourt:
+                case (int)TrlCore_Enum_Office.Other_DistrictAttorney:
+                case (int)TrlCore_Enum_Office.Other_RegisterOfWills:
+                case (int)TrlCore_Enum_Office.Other_ClerkOfQuarterSessions:
                     strResult = "Local";
                     break;
             }
@@ -430,22 +430,22 @@ namespace TrlDeskNet
 
             switch (sqlcommittee.OfficeSought.Data)
             {
-                case TrlCore_Constants_Civicrm.OfficeSoughtUsHouseOfRepresentative:
+                case (int)TrlCore_Enum_Office.US_Representative:
                     strResult = "US Representative";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtUsSenate:
+                case (int)TrlCore_Enum_Office.US_Senator:
                     strResult = "US Senator";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateRepresentative:
+                case (int)TrlCore_Enum_Office.State_Representative:
                     strResult = "State Represenative";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateSenator:
+                case (int)TrlCore_Enum_Office.State_Senator:
                     strResult = "State Senator";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCommissioner:
+                case (int)TrlCore_Enum_Office.County_Commissioner:
                     strResult = "County Commissioner";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyCouncil:
+                case (int)TrlCore_Enum_Office.County_Council:
                     strResult = "County Council";
                     break;
                 // Every literal id that FindOfficeJurisdictionLevel splits across Federal, State
@@ -465,94 +465,94 @@ namespace TrlDeskNet
                 case 44403:
                     strResult = "PAC/Party Unit";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtGovernor:
+                case (int)TrlCore_Enum_Office.State_Governor:
                     strResult = "Governor";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateAttorneyGeneral:
+                case (int)TrlCore_Enum_Office.State_AttorneyGeneral:
                     strResult = "State Attorney General";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtSecretaryOfState:
+                case (int)TrlCore_Enum_Office.State_Secretary:
                     strResult = "Secretary of State";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtMayor:
+                case (int)TrlCore_Enum_Office.City_Mayor:
                     strResult = "Mayor";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityCouncil:
+                case (int)TrlCore_Enum_Office.City_Council:
                     strResult = "City Council";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityCommissioner:
+                case (int)TrlCore_Enum_Office.City_Commissioner:
                     strResult = "City Commissioner";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtPoliceChief:
+                case (int)TrlCore_Enum_Office.City_PoliceChief:
                     strResult = "Police Chief";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCityController:
+                case (int)TrlCore_Enum_Office.City_Controller:
                     strResult = "City Controller";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateTreasurer:
+                case (int)TrlCore_Enum_Office.StateTreasurer:
                     strResult = "State Treasurer";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtAuditorGeneral:
+                case (int)TrlCore_Enum_Office.State_Auditor:
                     strResult = "State Auditor";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtAgricultureCommissioner:
+                case (int)TrlCore_Enum_Office.State_CommissionerOfAgiculture:
                     strResult = "Commissioner of Agiculture";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtSheriff:
+                case (int)TrlCore_Enum_Office.Other_Sheriff:
                     strResult = "Sheriff";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudge:
+                case (int)TrlCore_Enum_Office.Other_Judge:
                     strResult = "Judge";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCommonPleas:
+                case (int)TrlCore_Enum_Office.Other_Judge_CourtOfCommonPleas:
                     strResult = "Superior Court Judge";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtSupremeCourtJustice:
+                case (int)TrlCore_Enum_Office.State_SupremeCourtJustice:
                     strResult = "Supreme Court Justice";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtSchoolBoardCouncil:
+                case (int)TrlCore_Enum_Office.Other_BoardOfEducation:
                     strResult = "Board of Education";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyLibraryBoard:
+                case (int)TrlCore_Enum_Office.Other_LibraryBoard:
                     strResult = "Library Board";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyParkBoard:
+                case (int)TrlCore_Enum_Office.Other_ParkBoard:
                     strResult = "Park Board";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtLieutenantGovernor:
+                case (int)TrlCore_Enum_Office.State_LieutenantGovernor:
                     strResult = "Lieutenant Governor";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtCountyPresident:
+                case (int)TrlCore_Enum_Office.County_President:
                     strResult = "County President";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtPresident:
+                case (int)TrlCore_Enum_Office.US_President:
                     strResult = "President";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtDistrictAttorney:
+                case (int)TrlCore_Enum_Office.Other_DistrictAttorney:
                     strResult = "District Attorney";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtTrafficCourtJudge:
+                case (int)TrlCore_Enum_Office.Other_Judge_TrafficCourt:
                     strResult = "Traffic Court Judge";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtMunicipalCourtJudge:
+                case (int)TrlCore_Enum_Office.Other_Judge_MunicipalCourt:
                     strResult = "Municipal Court Judge";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeCC:
+                case (int)TrlCore_Enum_Office.Other_Judge_CommonwealthCourt:
                     strResult = "Judge: Court Of Common Pleas";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtRegisterOfWill:
+                case (int)TrlCore_Enum_Office.Other_RegisterOfWills:
                     strResult = "Register of Wills";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtJudgeApp:
+                case (int)TrlCore_Enum_Office.Other_Judge_SuperiorCourt:
                     strResult = "Commonwealth Court Judge";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtClerkOfQuarterSessions:
+                case (int)TrlCore_Enum_Office.Other_ClerkOfQuarterSessions:
                     strResult = "Clerk Of Quarter Sessions";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateBallotQuestion:
+                case (int)TrlCore_Enum_Office.State_Ballot:
                     strResult = "State Ballot Question";
                     break;
-                case TrlCore_Constants_Civicrm.OfficeSoughtStateSlateMailer:
+                case (int)TrlCore_Enum_Office.State_SlateMailer:
                     strResult = "State Slate Mailer";
                     break;
             }

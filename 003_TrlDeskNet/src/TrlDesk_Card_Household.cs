@@ -435,6 +435,46 @@ namespace TrlDeskNet
          sqlvoter.CreateDataTable ();
          }
 
+      public void OnClick_OpenVoter (int intRow, int intId)
+         {
+         TrlDesk_Card_Voter cardvoter = new TrlDesk_Card_Voter (context, this);
+         cardvoter.RecordID = intId;
+         cardvoter.LaunchAsMDIForm (true);
+         }
+
+      public void PrepareControls_Voters ()
+         {
+         ExtDesk_TabPage tabpage;
+         ExtDesk_Layout  layout;
+
+         tabpage = CreateTabPage (context.@global.VoterTitle + "s");
+         layout = tabpage.OpenLayout ();
+         layout.y += 5;
+         layout.OpenColumn ();
+
+         // The members of the household; a click on the id or name opens the contact card.
+         DatagridVoter = layout.CreateDataGridUnit (tabpage.Width, tabpage.Height - 5);
+         DatagridVoter.AllowExport = context.@global.AllowExport;
+         DatagridVoter.PrepareBase ();
+         DatagridVoter.SetDataSource (sqlvoter);
+         DatagridVoter.AnchorAllSides ();
+
+         DatagridVoter.CreateLinkColumn (sqlvoter.ContactId, "ID", 60, new ExtCore_Delegate_OpenExisting (OnClick_OpenVoter), sqlvoter.ContactId);
+         DatagridVoter.CreateLinkColumn (sqlvoter.LastName, "Last Name", 110, new ExtCore_Delegate_OpenExisting (OnClick_OpenVoter), sqlvoter.ContactId);
+         DatagridVoter.CreateTextBoxColumn (sqlvoter.FirstName, "First Name", 100);
+         DatagridVoter.CreateTextBoxColumn (sqlvoter.MiddleName, "Middle Name", 80);
+         DatagridVoter.CreateTextBoxColumn_Date (sqlvoter.BirthDate, "Birth Date");
+         DatagridVoter.CreateTextBoxColumn (sqlvoter.Sex, "Sex", 40);
+         DatagridVoter.CreateCheckBoxColumn (sqlvoter.IsHouseholdMember1, "Member 1", 50);
+         DatagridVoter.CreateCheckBoxColumn (sqlvoter.IsHouseholdMember2, "Member 2", 50);
+         DatagridVoter.PrepareHandlers ();
+
+         layout.CloseColumn ();
+         tabpage.CloseLayout ();
+
+         SetVoterCaption ();
+         }
+
       public void SetVoterCaption ()
          {
          DatagridVoter.CaptionText = context.@global.VoterTitle + " List [" + this.sqlvoter.dataview.Count.ToString () + " records found]";

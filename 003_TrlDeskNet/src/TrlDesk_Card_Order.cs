@@ -616,7 +616,7 @@ public class TrlDesk_Card_Order:TrlDesk_Panel_Card
 
 		TrlDesk_Card_Contribution card;
 
-		card = new TrlDesk_Card_Contribution(this.context,this,this.sqlorder.sqldatabase);
+		card = new TrlDesk_Card_Contribution(this.context,this,this.sqlorder.sqldatabase,null,null);
 		card.CalledFromSalesOrder = true;
 
 		// With no linked contribution the card creates one prefilled from the order; otherwise it

@@ -16,8 +16,8 @@ namespace TrlDeskNet {
     public TrlCore_SqlTable_VoterAddress sqlvoteraddress;
 
     public TrlDesk_Compact_FixVoterAddressFlags(TrlCore_Context context, Control controlOwner) : base(context, controlOwner) {
-      this.WindowId = (int)DeskWindowId.TrlDesk_Compact_FixVoterAddressFlags;        // Must be set
-      this.WindowPreferenceVersion = (int)DeskWindowVersion.TrlDesk_Compact_FixVoterAddressFlags;  // Must be set
+      this.WindowId = (int)TrlCore_Enum_CompactWin.FixVoterAddressFlags;        // Must be set
+      this.WindowPreferenceVersion = 1;  // Must be set
     }
 
     // ************************************************************************
@@ -67,7 +67,7 @@ namespace TrlDeskNet {
         string strAuditName = "Fix " + context.global.VoterTitle + " Address Flags";
         // All updates go into one audit transaction; the connection is passed by ref because
         // checkpoints can replace it.
-        sqlvoter.BeginAuditTran(100, ref sqlconn, (int)GlobalTableId.TrlCore_SqlTable_Voter, sqlvoter.ContactId.Data, strAuditName);
+        sqlvoter.BeginAuditTran(100, ref sqlconn, sqlvoter.TableId, sqlvoter.ContactId.Data, strAuditName);
         for (intRecord = 0; intRecord < sqlvoter.ViewRowCount; intRecord++) {
           if (ProgressForm.Cancel) break;
           sqlvoter.GetDataThruView(intRecord);

@@ -15,8 +15,8 @@ namespace TrlDeskNet {
     public TrlCore_SqlTable_VoterAddress sqlvoteraddress;
 
     public TrlDesk_Compact_FixVoterAddressFlags_AdHoc(TrlCore_Context context, Control controlOwner) : base(context, controlOwner) {
-      this.WindowId = (int)DeskWindowId.TrlDesk_Compact_FixVoterAddressFlags_AdHoc;        // Must be set
-      this.WindowPreferenceVersion = (int)DeskWindowVersion.TrlDesk_Compact_FixVoterAddressFlags_AdHoc;  // Must be set
+      this.WindowId = (int)TrlCore_Enum_CompactWin.FixVoterAddressFlags_AdHoc;        // Must be set
+      this.WindowPreferenceVersion = 1;  // Must be set
     }
 
     // ************************************************************************
@@ -68,7 +68,7 @@ namespace TrlDeskNet {
       try {
         string strAuditName = "Fix " + context.global.VoterTitle + " Address Information";
         // Audit record id is 0 here, unlike the main fix, which passes the voter's ContactId.
-        sqlvoter.BeginAuditTran(100, ref sqlconn, (int)GlobalTableId.TrlCore_SqlTable_Voter, 0, strAuditName);
+        sqlvoter.BeginAuditTran(100, ref sqlconn, sqlvoter.TableId, 0, strAuditName);
         for (intRecord = 0; intRecord < sqlvoter.ViewRowCount; intRecord++) {
           if (ProgressForm.Cancel) break;
           sqlvoter.GetDataThruView(intRecord);

@@ -13,8 +13,8 @@ namespace TrlDeskNet {
     ExtDesk_WebBrowser ctlBrowser;
 
     public TrlDesk_Compact_FlashHelp(TrlCore_Context context,Control controlOwner) : base(context,controlOwner) {
-      this.WindowId = (int)DeskWindowId.TrlDesk_Compact_FlashHelp;        // Must be set
-      this.WindowPreferenceVersion = (int)DeskWindowVersion.TrlDesk_Compact_FlashHelp;  // Must be set
+      this.WindowId = (int)TrlCore_Enum_CompactWin.FlashHelp;        // Must be set
+      this.WindowPreferenceVersion = 1;  // Must be set
 
       // ctlBrowser is assigned only in PrepareControlsAsync, so this call needs that step to have
       // run before the constructor reaches it.

@@ -153,7 +153,7 @@ namespace TrlDeskNet
             string strDescription = "Retrieve contact record count";
             // The count is saved on a separate audit connection opened here, not on the connection
             // that was just closed.
-            sqlvoter.BeginAuditTran((int)Tbl.CONTACT, ref sqlconn, sqlvoter.TableId, sqlvoter.ContactId.Data, strDescription);
+            sqlvoter.BeginAuditTran(100, ref sqlconn, sqlvoter.TableId, sqlvoter.ContactId.Data, strDescription);
 
                 sqlorganization.ActualRecordCount.AssignIfDifferent(intColumnCount);
                 // Only the date is stored, so running twice on one day leaves the same date.

@@ -58,11 +58,11 @@ namespace TrlDeskNet
                 // Both connections are opened before the try block. If the destination fails to
                 // open, the source is closed here, because the finally block below does not cover
                 // it yet.
-                ExtCore_SqlConn sqlconnSource = sqldatabaseSource.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, blnAuditTransactions:true);
+                ExtCore_SqlConn sqlconnSource = sqldatabaseSource.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk);
                 if (sqlconnSource==null)
                     return DialogResult.Abort;
 
-                ExtCore_SqlConn sqlconnDest = context.global.sqldatabasePrimary.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, blnAuditTransactions:true, $"Import {context.global.VoterTitlePlural.ToLower ()} from shared database");
+                ExtCore_SqlConn sqlconnDest = context.global.sqldatabasePrimary.OpenConnection (SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false, $"Import {context.global.VoterTitlePlural.ToLower ()} from shared database");
                 if (sqlconnDest==null)
                 {
                     sqlconnSource.Close ();

@@ -669,8 +669,8 @@ namespace TrlDeskNet
 
 			if (FlgAddressProcessingRequired)
 				{
-				VoterImport.Create_Address(sqlconn);
-				if (VoterImport.FlgSecondAddress) VoterImport.Create_Address_2nd(sqlconn);
+				VoterImport.Create_Address(sqlconn, false);
+				if (VoterImport.FlgSecondAddress) VoterImport.Create_Address_2nd(sqlconn, false);
 				}
 
 #			endregion

@@ -269,7 +269,7 @@ namespace TrlDeskNet {
             if (FlgBulkLoad) {
                 if (VoterImport.sqladdress.AddressId.Data != 0) { 
                     if (VoterImport.sqladdress.AddressId.Data == 1)
-                        FlgAssert(@"Unknown Address-1; please email to support@helpdesk.example");
+                        System.Diagnostics.Debug.Assert(false, @"Unknown Address-1; please email to support@helpdesk.example");
                     VoterImport.CreateVoter_Addresses_Default(); }}
             else VoterImport.CreateVoter_Addresses_Default();
 
@@ -315,7 +315,7 @@ namespace TrlDeskNet {
             if (FlgBulkLoad) {
                 if (VoterImport.sqladdress.AddressId.Data != 0) {
                     if (VoterImport.sqladdress.AddressId.Data == 1)
-                        FlgAssert(@"Unknown Address-1; please email to support@helpdesk.example");
+                        System.Diagnostics.Debug.Assert(false, @"Unknown Address-1; please email to support@helpdesk.example");
                     VoterImport.CreateVoter_Addresses_Default(); }}
             else VoterImport.CreateVoter_Addresses_Default();
 

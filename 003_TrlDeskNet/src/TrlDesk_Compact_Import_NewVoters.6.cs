@@ -306,19 +306,19 @@ namespace TrlDeskNet
                     		try {
                                 StrErrorDesc = FindDescriptors(LineText);
                                 
-                                if (sqlvoterimport.SybeTroVoterIDstring != null) {
+                                if (sqlvoterimport.TrailBlazerVoterIDstring != null) {
                                     bool FlgIDError = false;
                                     // The record ID must be 1 to 9 characters and numeric. Nine
                                     // digits is the most that always fits an int, e.g. 999999999.
                                     // Ten digits could exceed Int32.MaxValue (2147483647).
-                                    if (sqlvoterimport.SybeTroVoterIDstring.Text.Length < 1) {FlgIDError=true;}
-                                    if (sqlvoterimport.SybeTroVoterIDstring.Text.Length > 9) {FlgIDError=true;}
+                                    if (sqlvoterimport.TrailBlazerVoterIDstring.Text.Length < 1) {FlgIDError=true;}
+                                    if (sqlvoterimport.TrailBlazerVoterIDstring.Text.Length > 9) {FlgIDError=true;}
                                     if (FlgIDError==false) {
-                                        if (!ExtCore_String.IsNumeric(context,sqlvoterimport.SybeTroVoterIDstring.Text)) {FlgIDError=true;}
+                                        if (!ExtCore_String.IsNumeric(context,sqlvoterimport.TrailBlazerVoterIDstring.Text)) {FlgIDError=true;}
                                     }
 
                                     if (FlgIDError==true) {
-                                        throw new ExtCore_Exception("Invalid SybeTro record ID = \"" + sqlvoterimport.SybeTroVoterIDstring.Text + '\u0022' , "C:\\Users\\devuser\\source\\repos\\Ext.SybeTro\\SybeTro\\Source\\TrlDesk_Compact\\TrlDesk_Compact_Import_NewVoters.CS", "ActionProcess_TBImportFile", 3233);
+                                        throw new ExtCore_Exception("Invalid SybeTro record ID = \"" + sqlvoterimport.TrailBlazerVoterIDstring.Text + '\u0022' , "C:\\Users\\devuser\\source\\repos\\Ext.SybeTro\\SybeTro\\Source\\TrlDesk_Compact\\TrlDesk_Compact_Import_NewVoters.CS", "ActionProcess_TBImportFile", 3233);
                                     }
                                 }
 

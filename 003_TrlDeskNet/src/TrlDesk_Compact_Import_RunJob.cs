@@ -87,14 +87,14 @@ namespace TrlDeskNet
 		/// </summary>
 		void OnLineProcessed (object sender, ImportLineEventArgs args)
 			{
-			if (args.Status == TrlCore_ImportRun.ImportLineStatusRejected)
+			if (args.Status == TrlCore_Enum_ImportLineStatus.Rejected)
 				{
 				sqlimportrun.LinesRejected.Data++;
 				sqlimportrun.SetData();
 				return;
 				}
 
-			if (args.Status == TrlCore_ImportRun.ImportLineStatusImported)
+			if (args.Status == TrlCore_Enum_ImportLineStatus.Imported)
 				{
 				sqlimportrun.LinesImported.Data++;
 				sqlimportrun.SetData();

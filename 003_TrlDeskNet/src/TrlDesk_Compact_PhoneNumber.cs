@@ -66,7 +66,7 @@ namespace TrlDeskNet
             ) : base(context, controlOwner)
         {
             this.sqlphonenumber = new TrlCore_SqlTable_PhoneNumber(this.context);
-            this.WindowId = DictionaryEntryId.Compact_PhoneNumber;
+            this.WindowId = (int)TrlCore_Enum_CompactWin.PhoneNumber;
             this.WindowPreferenceVersion = 1;
         }
 

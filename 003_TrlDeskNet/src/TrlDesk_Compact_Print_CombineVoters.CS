@@ -69,11 +69,11 @@ public void OnClickChangeImage ( object sender, EventArgs evArgs ) {
 protected override void PrepareControls ( ExtDeskNet.ExtDesk_Panel panel, ExtDeskNet.ExtDesk_Layout layout ) {
 	Text = "Combine Household";
 	var ctlGroupPanel = layout.OpenGroupPanel ( "Name Format", ExtDesk_Icon.calendar24, 335, 240 );
-	ctlFamilyName = layout.CreateRadioButton ( "The <Last Name> Family", 260, hasLine: true);
+	ctlFamilyName = layout.CreateRadioButton ( "The <Last Name> Family", 260, flgNewL: true);
 	ctlFamilyName.Checked = true;
 	ctlFamilyName.RegisterCheckedChanged(OnClickChangeImage);
 	layout.y -= 5;
-	layout.CreateRadioButton ( "<First Name> && <First Name> <Last Name>", 260, hasLine: true);
+	layout.CreateRadioButton ( "<First Name> && <First Name> <Last Name>", 260, flgNewL: true);
 	layout.y += 10;
 	layout.OpenGroup ( "Nick Name Option" );
 	layout.x += 5;

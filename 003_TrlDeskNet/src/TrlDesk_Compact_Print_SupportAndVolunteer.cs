@@ -22,7 +22,7 @@ namespace TrlDeskNet
       //#####################################################################---------------------------[Constructor]
       public TrlDesk_Compact_Print_SupportAndVolunteer(TrlCore_Context context, Control controlOwner) : base(context, controlOwner)
       {
-              WindowId = TrlCore_Glo.C_TrlRegistryKey_Window_PrintSupportVolunteer;
+              WindowId = (int)TrlCore_Enum_CompactWin.Print_SupportAndVolunteer;
               WindowPreferenceVersion = 1;
 
               // Both preview bitmaps are loaded once here so that toggling suppression only swaps

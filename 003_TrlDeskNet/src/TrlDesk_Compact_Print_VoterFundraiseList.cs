@@ -31,7 +31,7 @@ namespace TrlDeskNet {
       ProgressStep ();
 
       // Saves the checkbox state under the same key that PrepareControls reads.
-      ctlOnlyOne.SetUserRegistryBool (RegistryId.FundraisingListOnlyOne_Committee);
+      ctlOnlyOne.SetUserRegistryBool ((int)TrlCore_Enum_Key.Print_VoterFundraiseList_OnlyOne);
 
       ProgressStep ();
       ProgressClose ();
@@ -54,7 +54,7 @@ namespace TrlDeskNet {
       layout.CreateLabel (           "Leave unchecked to show all donations in system.", 275, true);
 
       // Defaults to unchecked, meaning all donations are shown.
-      ctlOnlyOne.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.FundraisingListOnlyOne_Committee, false);
+      ctlOnlyOne.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_VoterFundraiseList_OnlyOne, false);
       ctlOnlyOne.Checkpoint ();
     }
 

@@ -582,6 +582,12 @@ namespace ExtCore
               controlsetprogress.SetText("Creating table \"" + sqltable.DisplayName + "\" ...");
 
             sqltable.SqlCreate(sqlconn);
+          }
+
+          // a table's seed rows may go into tables later in the list, so every table is created first
+          foreach (object objectLoop in arraylistCreateAtUpgradeOnly)
+          {
+            sqltable = (ExtCore_SqlTable)objectLoop;
 
             if (sqltable.TableBuildType == 45808)
             {
@@ -596,6 +602,12 @@ namespace ExtCore
               sqltable.SelectAll();
               sqltable.Load(sqlconn);
             }
+          }
+
+          // the audit triggers come after every seed row, as a seed may go into another table
+          foreach (object objectLoop in arraylistCreateAtUpgradeOnly)
+          {
+            sqltable = (ExtCore_SqlTable)objectLoop;
 
             if (sqltable.TriggersSupplied)
               sqltable.CreateTrigger_All(sqlconn);

@@ -180,6 +180,12 @@ namespace ExtDeskNet
             }
         //-------------------------------------------------------------------------
 
+        public ExtDesk_ListBoxItem AddFull (string strText, int intId)
+            {
+            return checkedlistbox.AddFull(strText, intId, false);
+            }
+        //-------------------------------------------------------------------------
+
         public ExtDesk_ListBoxItem AddFull (string strText, int intId, bool flgChecked)
             {
             return checkedlistbox.AddFull(strText, intId, flgChecked);
@@ -480,6 +486,19 @@ namespace ExtDeskNet
                                   bool flgChecked)
             {
             checkedlistbox.LoadSqlTable(sqltable, descstr, descint, descboolHide, flgIncludeHidden, flgChecked);
+            }
+        //-------------------------------------------------------------------------
+
+        /// <summary>
+        /// Load from an SqlTable by using the attached descriptors, unchecked, leaving out the rows
+        /// whose descboolHide is set.
+        /// </summary>
+        public void LoadSqlTable (ExtCore_SqlTable sqltable,
+                                  ExtCore_DescString descstr,
+                                  ExtCore_DescInteger descint,
+                                  ExtCore_DescBool descboolHide)
+            {
+            checkedlistbox.LoadSqlTable(sqltable, descstr, descint, descboolHide, false, false);
             }
         //-------------------------------------------------------------------------
 

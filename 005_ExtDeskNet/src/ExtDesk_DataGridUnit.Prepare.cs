@@ -349,6 +349,40 @@ namespace ExtDeskNet
       return datagridviewlinkcolumn;
     }
 
+    public ExtDesk_DataGridViewLinkColumn CreateLinkColumn(ExtCore_DescObj descobj, string strHeading, int intWidth, ExtCore_Delegate_OpenExisting delegateopenexisting)
+    {
+      return CreateLinkColumn(descobj, strHeading, intWidth, delegateopenexisting, null);
+    }
+
+    public ExtDesk_DataGridViewLinkColumn CreateLinkColumn(ExtCore_DescObj descobj, string strHeading, int intWidth, ExtCore_Delegate_OpenExisting_Long delegateopenexistinglong)
+    {
+      return CreateLinkColumn(descobj, strHeading, intWidth, descobj.WordWrapDefault, delegateopenexistinglong, null);
+    }
+
+    /// <summary>
+    /// A link column for descobj at the grid's own default column width (100).
+    /// </summary>
+    public ExtDesk_DataGridViewLinkColumn CreateLinkColumn(ExtCore_DescObj descobj, string strHeading)
+    {
+      return CreateLinkColumn(descobj, strHeading, 100);
+    }
+
+    /// <summary>
+    /// A link column over the data column strName that no descriptor stands for.
+    /// </summary>
+    public ExtDesk_DataGridViewLinkColumn CreateLinkColumn(string strName, string strHeading, int intWidth)
+    {
+      return CreateLinkColumn(0, strName, strHeading, intWidth);
+    }
+
+    /// <summary>
+    /// A text box column for descobj at the grid's own default column width (100).
+    /// </summary>
+    public ExtDesk_DataGridViewTextBoxColumn CreateTextBoxColumn(ExtCore_DescObj descobj, string strHeading)
+    {
+      return CreateTextBoxColumn(descobj, strHeading, 100);
+    }
+
     public ExtDesk_DataGridViewLinkColumn CreateLinkColumn(int intId, string strName, string strHeading, int intWidth)
     {
       return CreateLinkColumn(intId, strName, strHeading, intWidth, false);
@@ -368,6 +402,58 @@ namespace ExtDeskNet
     public virtual void Prepare_SystemFormat()
     {
       ExtDesk_Util.DisplayError($"{ExtCore_Debug.GetSourceLoc()} - this method should have been overridden.");
+    }
+
+    /// <summary>
+    /// Selects on the table the columns the system format shows. Overridden by grid units; the
+    /// base selects nothing.
+    /// </summary>
+    public virtual void Prepare_SystemSelect()
+    {
+    }
+
+    /// <summary>
+    /// Registers the table's link handlers and owner before the data table is made. Overridden by
+    /// grid units; the base registers nothing.
+    /// </summary>
+    public virtual void Prepare_SetDataTableLinks()
+    {
+    }
+
+    /// <summary>
+    /// Creates the grid's columns when the caller builds them itself. Overridden by grid units;
+    /// the base creates none.
+    /// </summary>
+    public virtual void PrepareColumns()
+    {
+    }
+
+    /// <summary>
+    /// Lays out the grid for sqltableParm (made by Prepare_CreateTable): the saved default format
+    /// for the table and location when there is one (or the one set beforehand), else the system
+    /// format over a new data table bound to the grid. The system select runs either way, so the
+    /// keys the unit works with are always read.
+    /// </summary>
+    public void Prepare_Format(ExtCore_SqlTable sqltableParm)
+    {
+      sqltable = sqltableParm;
+      Prepare_SystemSelect();
+      Prepare_SetDataTableLinks();
+      if (FormatHeaderId == 0)
+      {
+        FormatHeaderId = ExtCore_SqlTable_FormatDefault.GetDefaultFormat(context, null, sqltable.TableId, LocationId);
+      }
+      if (FormatHeaderId != 0)
+      {
+        Prepare_CustomFormat(sqltable);
+        Prepare_AfterCustomFormat(sqltable);
+        return;
+      }
+      sqltable.CreateDataTable();
+      SetDataSource(sqltable);
+      sqltable.GridControl = this;
+      Prepare_SystemFormat();
+      SetFormatName(0, "<System Format>");
     }
 
     /// <summary>

@@ -73,6 +73,17 @@ namespace ExtDeskNet
         {
             Extension.ShowTotal = true;
         }
+        /// <summary>
+        /// The summary cell shows numerator total over denominator total as a percent; like the
+        /// unit's ActivateSummary_Percent it also turns on the total the cell is shown in.
+        /// </summary>
+        public void ActivateSummary_Percent(ExtDesk_DataGridViewTextBoxColumn datagridviewtextboxcolumnNumerator, ExtDesk_DataGridViewTextBoxColumn datagridviewtextboxcolumnDenominator)
+        {
+            Extension.ShowTotal = true;
+            Extension.ShowPercent = true;
+            Extension.datagridviewtextboxcolumnNumerator = datagridviewtextboxcolumnNumerator;
+            Extension.datagridviewtextboxcolumnDenominator = datagridviewtextboxcolumnDenominator;
+        }
         public override object Clone()
         {
             ExtDesk_DataGridViewTextBoxColumn datagridviewtextboxcol;

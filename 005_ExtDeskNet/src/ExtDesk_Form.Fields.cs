@@ -27,6 +27,10 @@ namespace ExtDeskNet
 			Initializing = true;
 		}
 
+		public ExtDesk_Form(ExtCore_Context context, ExtDesk_Form frmPar) : this(context) {
+			Construct_Prologue(frmPar);
+		}
+
 		public ExtCore_Context GetContext() {
 			return context;
 		}

@@ -11,6 +11,15 @@ namespace ExtDeskNet
 {
    public abstract partial class ExtDesk_Form_Menu : ExtDesk_Form
    {
+      public ExtDesk_Form_Menu(ExtCore_Context context) : base(context)
+      {
+      }
+      //----------------------------------------------
+      // Top of the bottom row of controls, laid out as ExtDesk_Panel_Form lays out its control buttons.
+      public int ControlButtonTop
+      {
+         get { return ClientRectangle.Height - (globalDesk.ButtonHeight + 4); }
+      }
       public string Title
       {
          set

@@ -8,7 +8,7 @@ namespace ExtDeskNet
     {
         public ExtDesk_Form_Menu MainMenu { get; set; }
 
-        public ExtDesk_Form_Menu formMain { get { return MainMenu; } }
+        public ExtDesk_Form_Menu formMain { get { return MainMenu; } set { MainMenu = value; } }
 
         public ExtDesk_Form MdiParent { get; set; }
     }

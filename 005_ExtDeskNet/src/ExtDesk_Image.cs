@@ -341,6 +341,10 @@ namespace ExtDeskNet
                 return null;
             }
         }
+        public static Image ResizeByFixedSize(ExtCore_Context context, Image OriginalImage, int intWidth, int intHeight)
+        {
+            return ResizeByFixedSize(context, OriginalImage, intWidth, intHeight, false, false, Color.White);
+        }
         public static Image ResizeByFixedSize(ExtCore_Context context, Image OriginalImage, int intWidth, int intHeight, bool UseBorders, Color bgColor)
         {
             return ResizeByFixedSize(context, OriginalImage, intWidth, intHeight, UseBorders, false, bgColor);
@@ -459,6 +463,10 @@ namespace ExtDeskNet
             }
             return bmpResult;
         }
+        public static byte[] ResizeImage(ExtCore_Context context, Image image, int intWidth, int intHeight)
+        {
+            return ResizeImage(context, image, intWidth, intHeight, false, false);
+        }
         public static byte[] ResizeImage(ExtCore_Context context, Image image, int intWidth, int intHeight, bool flgPreserveAspectRatio, bool IgnoreStretch)
         {
 	        return ResizeImage(context, BytesFromImage(image), intWidth, intHeight, flgPreserveAspectRatio, IgnoreStretch);
@@ -470,6 +478,10 @@ namespace ExtDeskNet
             int intOrientation;
             ExtCore_ImageMeta imagemeta = new ExtCore_ImageMeta(context);
 	        return ResizeImage(context, bytearrayImage, intWidth, intHeight, flgPreserveAspectRatio, IgnoreStretch, out intOriginalWidth, out intOriginalHeight, out intOrientation, imagemeta);
+        }
+        public static byte[] ResizeImage(ExtCore_Context context, byte[] bytearrayImage, int intWidth, int intHeight, bool flgPreserveAspectRatio, bool IgnoreStretch, out int intOriginalWidth, out int intOriginalHeight, out int intOrientation)
+        {
+            return ResizeImage(context, bytearrayImage, intWidth, intHeight, flgPreserveAspectRatio, IgnoreStretch, out intOriginalWidth, out intOriginalHeight, out intOrientation, new ExtCore_ImageMeta(context));
         }
         public static byte[] ResizeImage(ExtCore_Context context, byte[] bytearrayImage, int intWidth, int intHeight, bool flgPreserveAspectRatio, bool IgnoreStretch, out int intOriginalWidth, out int intOriginalHeight, out int intOrientation, ExtCore_ImageMeta imagemeta)
         {

@@ -107,6 +107,20 @@ namespace ExtDeskNet
 			return cExtDesk_CheckBox;
 		}
 
+		/// <summary>
+		/// As CreateCheckBox(str, intWidth, flgChecked, flgNewL); with anchorall the check box is
+		/// anchored on all sides, so it grows and shrinks with the layout's panel.
+		/// </summary>
+		public ExtDesk_CheckBox CreateCheckBox(string str, int intWidth, bool flgChecked = false, bool flgNewL = true, bool anchorall = false)
+		{
+			ExtDesk_CheckBox cExtDesk_CheckBox = CreateCheckBox(str, intWidth, flgChecked, flgNewL);
+			if (anchorall)
+			{
+				cExtDesk_CheckBox.AnchorAllSides();
+			}
+			return cExtDesk_CheckBox;
+		}
+
 		public ExtDesk_CheckBox CreateCheckBox(string str, int intWidth, bool flgChecked, bool flgNewL)
 		{
 			ExtDesk_CheckBox cExtDesk_CheckBox = new ExtDesk_CheckBox(context);
@@ -426,6 +440,11 @@ namespace ExtDeskNet
 			return CreateCheckedListPanel(strCaption, ExtDesk_Icon.orange_font_ascii_char38_16, intWidth, intHeight, intFilterWidth, flgNewL);
 		}
 
+		public ExtDesk_CheckedListPanel CreateCheckedListPanel_Or(string strCaption, int intWidth, int intHeight)
+		{
+			return CreateCheckedListPanel_Or(strCaption, intWidth, intHeight, true);
+		}
+
 		public ExtDesk_CheckedListPanel CreateCheckedListPanel_Or(string strCaption, int intWidth, int intHeight, bool flgNewL)
 		{
 			return CreateCheckedListPanel(strCaption, ExtDesk_Icon.green_font_ascii_char124_16, intWidth, intHeight, flgNewL);
@@ -434,6 +453,11 @@ namespace ExtDeskNet
 		public ExtDesk_CheckedListPanel CreateCheckedListPanel_Or(string strCaption, int intWidth, int intHeight, int intFilterWidth, bool flgNewL)
 		{
 			return CreateCheckedListPanel(strCaption, ExtDesk_Icon.green_font_ascii_char124_16, intWidth, intHeight, intFilterWidth, flgNewL);
+		}
+
+		public ExtDesk_ComboBox CreateComboBox(string strLabel, int intWidth)
+		{
+			return CreateComboBox(strLabel, intWidth, 0);
 		}
 
 		public ExtDesk_ComboBox CreateComboBox(string strLabel, int intWidth, int intMaxLength)
@@ -725,6 +749,57 @@ namespace ExtDeskNet
 			x += intButtonPadHorizontal;
 
 			return dataGridUnit;
+		}
+
+		/// <summary>
+		/// A labelled width/height picker for an image of the original size given, on a line of
+		/// its own.
+		/// </summary>
+		public ExtDesk_WidthHeightSelector CreateWidthHeightSelector(string strLabel, int intOriginalWidth, int intOriginalHeight)
+		{
+			VerifyReady("widthheightselector");
+			ExtDesk_WidthHeightSelector widthheightselector = new ExtDesk_WidthHeightSelector(context);
+			widthheightselector.LabelWidth = intLabelWidth;
+			widthheightselector.LabelText = strLabel;
+			widthheightselector.OriginalWidth = intOriginalWidth;
+			widthheightselector.OriginalHeight = intOriginalHeight;
+			widthheightselector.Prepare();
+			PlaceControl(widthheightselector);
+			NewLine();
+			return widthheightselector;
+		}
+
+		/// <summary>
+		/// A labelled track bar from intMinimum to intMaximum.
+		/// </summary>
+		public ExtDesk_TrackBar CreateTrackBar(string strLabel, int intWidth, int intHeight, int intMinimum, int intMaximum, bool flgNewL)
+		{
+			VerifyReady("trackbar");
+			ExtDesk_TrackBar trackbar = new ExtDesk_TrackBar(context);
+			if (strLabel != null)
+			{
+				CreateLabel(ExtCore_String.AppendColonIfNecessary(context, strLabel)).AssociateControl(trackbar);
+			}
+			trackbar.Minimum = intMinimum;
+			trackbar.Maximum = intMaximum;
+			trackbar.AutoSize = false;
+			PlaceControl(trackbar, intWidth, intHeight);
+			if (flgNewL)
+			{
+				NewLine();
+			}
+			return trackbar;
+		}
+
+		/// <summary>
+		/// A tab panel of the size given; the caller prepares it and creates its pages.
+		/// </summary>
+		public ExtDesk_TabPanel CreateTabPanel(int intWidth, int intHeight)
+		{
+			VerifyReady("tabpanel");
+			ExtDesk_TabPanel tabpanel = new ExtDesk_TabPanel(context);
+			PlaceControl(tabpanel, intWidth, intHeight);
+			return tabpanel;
 		}
 
 		public ExtDesk_DateRangeSelector CreateDateRangeSelector(string strLabel, DateTimeKind datetimekind = DateTimeKind.Local)

@@ -275,6 +275,12 @@ namespace ExtDeskNet
       }
 
 
+    public ExtDesk_HorizontalSeparator CreateHorizontalSeparator(int intWidth)
+      {
+      return CreateHorizontalSeparator(intWidth, true);
+      }
+
+
     public ExtDesk_HorizontalSeparator CreateHorizontalSeparator(int intWidth, bool flgNew)
       {
       var ctlHorizontalSeparator = new ExtDesk_HorizontalSeparator(context);

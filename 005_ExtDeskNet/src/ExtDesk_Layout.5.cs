@@ -1072,6 +1072,20 @@ namespace ExtDeskNet
 
 
 
+        /// <summary>
+        /// As CreateRichTextBox(intWidth, intHeight, flgNewL); with anchorall the box is anchored
+        /// on all sides, so it grows and shrinks with the layout's panel.
+        /// </summary>
+        public ExtDesk_RichTextBox CreateRichTextBox(int intWidth, int intHeight, bool flgNewL = false, bool anchorall = false)
+        {
+            ExtDesk_RichTextBox newcontrol = CreateRichTextBox(intWidth, intHeight, flgNewL);
+            if (anchorall)
+            {
+                newcontrol.AnchorAllSides();
+            }
+            return newcontrol;
+        }
+
         public ExtDesk_RichTextPanel CreateRichTextPanel(int intWidth, int intHeight, string strName)
         {
             ExtCore_DescObj descobj = GetDescriptor(strName);

@@ -22,7 +22,12 @@ namespace ExtDeskNet
         public bool ReadOnlySettingBeforeDisableEdit { get; set; }
         public Color ReadOnlyBackColor { get; set; } = SystemColors.Control;
         public string TransactionLogDescription { get; set; }
-        public string RegistryKey_Directory { get; set; }
+        /// <summary>The user registry key the save dialog's folder is remembered under (0: none).</summary>
+        public int RegistryKey_Directory { get; set; }
+        /// <summary>The file name the save dialog offers first.</summary>
+        public string SaveAsInitialFileName { get; set; }
+        /// <summary>The extension the save dialog offers first ("rtf" when none is set).</summary>
+        public string SaveAsInitialExt { get; set; } = "rtf";
         public PrintDocument myPrintDocument { get; set; }
 
         private int intPrintPosition;
@@ -173,13 +178,28 @@ namespace ExtDeskNet
         /// </summary>
         public void OnClick_SaveFile(object sender, EventArgs evArgs)
         {
+            SaveFile();
+        }
+
+        public void SaveFile()
+        {
             using (SaveFileDialog savefiledialog = new SaveFileDialog())
             {
                 savefiledialog.Filter = "Rich Text Format (*.rtf)|*.rtf|Text Files (*.txt)|*.txt";
-                savefiledialog.DefaultExt = "rtf";
+                savefiledialog.DefaultExt = SaveAsInitialExt;
+                savefiledialog.FileName = SaveAsInitialFileName;
+                if (RegistryKey_Directory != 0)
+                {
+                    savefiledialog.InitialDirectory = ExtCore_User.GetRegistry(context, RegistryKey_Directory, System.IO.Directory.GetCurrentDirectory());
+                }
                 if (savefiledialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
+                }
+                string strDirectory = System.IO.Path.GetDirectoryName(savefiledialog.FileName);
+                if (RegistryKey_Directory != 0 && savefiledialog.InitialDirectory != strDirectory)
+                {
+                    ExtCore_User.SetRegistry(context, RegistryKey_Directory, strDirectory);
                 }
                 bool flgRtf = savefiledialog.FileName.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase);
                 SaveFile(savefiledialog.FileName, flgRtf ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText);
@@ -293,6 +313,15 @@ namespace ExtDeskNet
         public void ShowPrintDialog(object sender, EventArgs evArgs)
         {
             ShowPrintDialog();
+        }
+
+        public void ShowPageSetup()
+        {
+            using (PageSetupDialog pagesetupdialog = new PageSetupDialog())
+            {
+                pagesetupdialog.Document = myPrintDocument;
+                pagesetupdialog.ShowDialog(this);
+            }
         }
 
         public void ShowPrintPreview()

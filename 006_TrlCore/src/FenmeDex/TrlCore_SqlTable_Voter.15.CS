@@ -397,6 +397,10 @@ namespace TrlCore
 
             return this.sqlpledgeheaderNest;
         }
+        public void OpenExisting_Org(int intRow, int intId)
+        {
+            this.sqlorg.OpenExisting(intRow, intId);
+        }
         public void OpenExisting_Database(int intRow, int intId)
         {
             this.GetDataThruView(intRow);

@@ -538,6 +538,10 @@ namespace TrlCore
         Address = 1,
         Contribution = 48692,
         Voter = 48691,
+        // Preset kinds of the upload dialog and the import job list; 2 to 4 are no row of TB048688.
+        BallotData = 2,
+        VoterRecord = 3,
+        VirtualElection = 4,
     }
 
     // =============================================================

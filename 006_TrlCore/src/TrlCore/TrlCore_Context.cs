@@ -26,5 +26,17 @@ namespace TrlCore
         {
 
         }
+
+        public void SetWhere(string strSql, ref string strWork, ref bool flgQualify) { ExtCore_SqlTable.SetWhere(this, strSql, ref strWork, ref flgQualify); }
+
+        public string StringFromAnd(string strRel1, string strRel2) { return ExtCore_SqlTable.StringFromAnd(this, strRel1, strRel2); }
+
+        public string StringFromRelation(string strColumn, string strRel, string strValue, bool flgQuote) { return ExtCore_SqlTable.StringFromRelation(this, strColumn, strRel, strValue, flgQuote); }
+
+        public string StringFromRelation(string strColumn, string strRel, int intId) { return ExtCore_SqlTable.StringFromRelation(this, strColumn, strRel, intId); }
+
+        public void DoEvents() { base.global.DoEvents(); }
+
+        public void DebugMes(string strMessage) { base.global.WriteDebugLine(strMessage); }
     }
 }

@@ -89,11 +89,12 @@ namespace TrlCore
             return Relations[intRelId];
         }
 
-        public void GetRelations(bool flgClear)
+        public ExtCore_DataList GetRelations(bool flgClear)
         {
             if (flgClear)
                 sqlrelationtrl = null;
             GetRelations();
+            return sqlrelationtrl.datalist;
         }
 
         public void GetRelations()

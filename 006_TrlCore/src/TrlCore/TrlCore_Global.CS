@@ -71,6 +71,7 @@ namespace TrlCore
         public bool AllowExport { get; set; }
         public bool AllowImport { get; set; }
         public bool AllowMassUpdate { get; set; }
+        public bool PromptOnDestructiveListModeOp { get; set; } = true;
         public bool AllowRead_Calendar { get; set; }
         public bool AllowRead_Contribution { get; set; }
         public bool AllowRead_Financial { get; set; }
@@ -399,7 +400,7 @@ namespace TrlCore
                 {
                     _sqlcommitteeLogon = new TrlCore_SqlTable_Committee(context, true);
                     ExtCore.ExtCore_SqlConn s = null;
-                    if (sqldatabasePrimary.TransactionActive)
+                    if (sqldatabasePrimary.TransactionActive || (sqldatabasePrimary.PrimaryConnectionLocked && sqldatabasePrimary.LockThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId))
                     {
                         s = sqldatabasePrimary.sqlconnPrimary;
                     }

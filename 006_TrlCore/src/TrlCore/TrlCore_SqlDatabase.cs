@@ -49,6 +49,11 @@ namespace TrlCore
 		public TrlCore_SqlTable_Fund sqlfund { get; set; }
 		public ExtCore_SqlTable_PaymentType sqlpaymenttype { get; set; }
 		public TrlCore_SqlTable_EmailCampaign sqlemailcampaign { get; set; }
+		public TrlCore_SqlTable_Product sqlmarketingnotion { get; set; }
+
+		// Campaign display names and tracked link descriptions, indexed by their id (null where no row).
+		public List<string> EmailCampaigns { get; set; } = new List<string>();
+		public List<string> EmailLinks { get; set; } = new List<string>();
 
 		// Drop-down values, read from the distinct value table (see LoadCached_GetDistinctValueArrays).
 		public List<string> Cities { get; set; } = new List<string>();
@@ -177,7 +182,88 @@ namespace TrlCore
 			LoadCached_GetDashboards(sqlconn, true);
 			LoadCached_GetLookups(sqlconn);
 			LoadCached_GetDistinctValueArrays(sqlconn);
+			LoadCached_GetMarketingNotions(sqlconn, true);
+			LoadCached_GetEmailCampaigns(sqlconn, true);
+			LoadCached_GetEmailLinks(sqlconn);
 			CachedDataLoaded = true;
+		}
+
+		/// <summary>
+		/// The voter list and its search panels read the cached tables; they are loaded once per database.
+		/// </summary>
+		public void LoadCached_VoterList()
+		{
+			if (!CachedDataLoaded)
+			{
+				LoadCached();
+			}
+		}
+
+		/// <summary>
+		/// Products (marketing notions) with the event name joined for DescriptionWithEventSuffix.
+		/// </summary>
+		public TrlCore_SqlTable_Product LoadCached_GetMarketingNotions(ExtCore_SqlConn sqlconn, bool flgClear)
+		{
+			if (sqlmarketingnotion != null && !flgClear)
+			{
+				return sqlmarketingnotion;
+			}
+			sqlmarketingnotion = new TrlCore_SqlTable_Product(context, this, true);
+			sqlmarketingnotion.JoinOuter_Event();
+			sqlmarketingnotion.SelectColumn(sqlmarketingnotion.DescriptionWithEventSuffix);
+			sqlmarketingnotion.SetOrder(sqlmarketingnotion.Description);
+			sqlmarketingnotion.SqlLoad(sqlconn);
+			return sqlmarketingnotion;
+		}
+
+		/// <summary>
+		/// EmailCampaigns holds "[yyyy/MM/dd] name" at each campaign id, test runs left out.
+		/// </summary>
+		public TrlCore_SqlTable_EmailCampaign LoadCached_GetEmailCampaigns(ExtCore_SqlConn sqlconn, bool flgClear)
+		{
+			if (sqlemailcampaign != null && !flgClear)
+			{
+				return sqlemailcampaign;
+			}
+			sqlemailcampaign = new TrlCore_SqlTable_EmailCampaign(context, this, true);
+			sqlemailcampaign.SetOrder(sqlemailcampaign.CampaignName);
+			sqlemailcampaign.SqlLoad(sqlconn);
+			List<string> listCampaigns = new List<string>();
+			for (int i = 0; i < sqlemailcampaign.dtable.Rows.Count; i++)
+			{
+				sqlemailcampaign.GetData(i);
+				if (sqlemailcampaign.TestRun.Data)
+				{
+					continue;
+				}
+				while (listCampaigns.Count <= sqlemailcampaign.EmailCampaignId.Data)
+				{
+					listCampaigns.Add(null);
+				}
+				listCampaigns[sqlemailcampaign.EmailCampaignId.Data] = "[" + sqlemailcampaign.DateCreated.Data.ToString("yyyy/MM/dd") + "] " + sqlemailcampaign.CampaignName.Text;
+			}
+			EmailCampaigns = listCampaigns;
+			return sqlemailcampaign;
+		}
+
+		/// <summary>
+		/// EmailLinks holds each tracked link's description at its link id.
+		/// </summary>
+		public void LoadCached_GetEmailLinks(ExtCore_SqlConn sqlconn)
+		{
+			TrlCore_SqlTable_EmailTrackedLink sqlemailtrackedlink = new TrlCore_SqlTable_EmailTrackedLink(context, this, true);
+			sqlemailtrackedlink.SqlLoad(sqlconn);
+			List<string> listLinks = new List<string>();
+			for (int i = 0; i < sqlemailtrackedlink.dtable.Rows.Count; i++)
+			{
+				sqlemailtrackedlink.GetData(i);
+				while (listLinks.Count <= sqlemailtrackedlink.LinkId.Data)
+				{
+					listLinks.Add(null);
+				}
+				listLinks[sqlemailtrackedlink.LinkId.Data] = sqlemailtrackedlink.Description.Text;
+			}
+			EmailLinks = listLinks;
 		}
 
 		public TrlCore_SqlTable_Committee LoadCached_GetCommittees(bool flgClear)
