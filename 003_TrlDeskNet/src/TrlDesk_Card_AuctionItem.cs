@@ -76,7 +76,7 @@ namespace TrlDeskNet
 
       // The delete runs inside an audit transaction, which writes the change log for this item.
       // The log text is built before the delete, while the description can still be read.
-      sqlauctionitem.BeginAuditTran(ref sqlconn, (int)LookupDef_AuditRecordType.AuctionItem, sqlauctionitem.AuctionItemId.Data, changelog);
+      sqlauctionitem.BeginAuditTran(ref sqlconn, sqlauctionitem.TableId, sqlauctionitem.AuctionItemId.Data, changelog);
       sqlauctionitem.SqlDelete(sqlconn, sqlauctionitem.AuctionItemId.Data);
       sqlauctionitem.CommitAuditTran(ref sqlconn);
 

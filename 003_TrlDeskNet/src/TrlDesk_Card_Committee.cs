@@ -893,7 +893,7 @@ namespace TrlDeskNet
 	layout.CreateTextBox_SmartLabel( context.globalLabel.General_CityStateZip, 100, sqlcommittee.TreasurerCity, false);
 	layout.CreateTextBox( null, 25, sqlcommittee.TreasurerState, false);
 	ctlTreasurerZipCode = layout.CreateMaskedTextBox( null, 70, sqlcommittee.TreasurerZipCode);
-	ctlTreasurerZipCode.InputMask = ExtDesk_MaskedTextBox.enMaskTypes.Zip;
+	ctlTreasurerZipCode.InputMask = 0;		// Zip code
 	ctlTreasurerZipCode.DebugOpt = false;
 	layout.CreateTextBox( "Phone   ", 100, sqlcommittee.TreasurerPhone, true);
 	layout.CloseGroup();

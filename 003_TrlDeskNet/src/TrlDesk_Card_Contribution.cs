@@ -990,7 +990,7 @@ namespace TrlDeskNet
 
             // Partnerships get the partner split page instead of earmark, redesignation,
             // reattribution and chargeback. Interest entries get none of those pages.
-            if (sqlcontribution.sqlvoter.ContributorTypeId.Data == (int)ExtEnum_ContributorType.Partnership)
+            if (sqlcontribution.sqlvoter.ContributorTypeId.Data == (int)TrlCore_Enum_ContributorType.Partnership)
             {
                 pagePartners = new TrlDesk_TabPage_Contribution_Disclosure_Partners(context, this);
                 pagePartners.sqlcontribution = sqlcontribution;
@@ -1158,7 +1158,7 @@ namespace TrlDeskNet
 
         public void CreatePage_General()
         {
-            if (CreateNewFlag) sqlcontribution.RecurrenceTypeId.Data = (int)ExtEnum_RecurringFrequency.NonRecurring;
+            if (CreateNewFlag) sqlcontribution.RecurrenceTypeId.Data = (int)TrlCore_SqlTable_Contribution.enumRecurrenceType.NonRecurring;
 
             pageGeneral = CreateTabPage("General");
             int i;
@@ -1977,7 +1977,7 @@ namespace TrlDeskNet
             // Only in-kind contributions count as deposited on the day they are received, so their
             // deposit date follows the received date.
             intTemp = ctlPaymentMethod.GetId();
-            if (intTemp != (int)ExtEnum_PaymentMethod.InKind) return;
+            if (intTemp != (int)TrlCore_Enum_PaymentMethod.NonMonetary) return;
 
             sqlcontribution.DepositDate.Data = ctlDateReceived.Value;
             if (UpdateExistingRecord) sqlcontribution.SetData();
@@ -2174,7 +2174,7 @@ namespace TrlDeskNet
             // The six ids starting at NonRecurring need no payment count. Any other frequency
             // shows the "for N period(s)" field. This test is repeated in PrepareControlsAfterBind
             // and the two must stay the same.
-            if (intFreq >= (int)ExtEnum_RecurringFrequency.NonRecurring && intFreq <= (int)ExtEnum_RecurringFrequency.NonRecurring + 5)
+            if (intFreq >= (int)TrlCore_SqlTable_Contribution.enumRecurrenceType.NonRecurring && intFreq <= (int)TrlCore_SqlTable_Contribution.enumRecurrenceType.NonRecurring + 5)
             {
                 ctlRecurringNumberOfPayments.HideControl();
                 ctlRecurringPrefix.Visible = false;
@@ -2241,7 +2241,7 @@ namespace TrlDeskNet
                 // A transfer-in payment adds a second Schedule A item above the main one, which is
                 // moved down below it. Switching away clears the transfer link and removes that
                 // item.
-                if (sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.TransferIn)
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.TransferIn)
                 {
                     fecScheduleATransferIn = new TrlDesk_Panel_FecScheduleAItem(context);
                     fecScheduleATransferIn.Prepare();
@@ -2364,7 +2364,7 @@ namespace TrlDeskNet
             {
                 if (UpdateExistingRecord)
                 {
-                    if (sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.TransferIn)
+                    if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.TransferIn)
                     {
                         fecScheduleATransferIn = new TrlDesk_Panel_FecScheduleAItem(context);
                         fecScheduleATransferIn.Prepare();
@@ -2399,7 +2399,7 @@ namespace TrlDeskNet
             // committees flagged as converted.
             if (sqlcontribution.sqldatabase == context.global.sqldatabasePrimary)
             {
-                if (context.global.sqlcommitteeLogon.AristotleConversion.Data) ctlPaymentMethod.Add("Aristotle Memo", (int)ExtEnum_PaymentMethod.AristotleMemo);
+                if (context.global.sqlcommitteeLogon.AristotleConversion.Data) ctlPaymentMethod.Add("Aristotle Memo", (int)TrlCore_Enum_PaymentMethod.AristotleMemo);
             }
             // The first method is selected so that SetByPaymentMethod always has a type to lay
             // out.
@@ -2414,7 +2414,7 @@ namespace TrlDeskNet
             {
                 int intFreq;
                 intFreq = ctlRecurringFrequency.GetId();
-                if (intFreq >= (int)ExtEnum_RecurringFrequency.NonRecurring && intFreq <= (int)ExtEnum_RecurringFrequency.NonRecurring + 5)
+                if (intFreq >= (int)TrlCore_SqlTable_Contribution.enumRecurrenceType.NonRecurring && intFreq <= (int)TrlCore_SqlTable_Contribution.enumRecurrenceType.NonRecurring + 5)
                 {
                     ctlRecurringNumberOfPayments.HideControl();
                     ctlRecurringPrefix.Visible = false;
@@ -2620,7 +2620,7 @@ namespace TrlDeskNet
             switch (intTemp)
             {
                 case (int)ExtEnum_PaymentMethod.MoneyOrderCashierCheck:
-                case (int)ExtEnum_PaymentMethod.Cash:
+                case (int)TrlCore_Enum_PaymentMethod.Cash:
                     ctlCheckNumber.ctlLabel.Text = "Receipt Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2638,7 +2638,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.CreditCard:
+                case (int)TrlCore_Enum_PaymentMethod.CreditCard:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2654,7 +2654,7 @@ namespace TrlDeskNet
                     ctlCreditName.ShowControl();
                     groupboxTypeSpecific.Visible = true;
                     break;
-                case (int)ExtEnum_PaymentMethod.InKind:
+                case (int)TrlCore_Enum_PaymentMethod.NonMonetary:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2718,7 +2718,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.TransferIn:
+                case (int)TrlCore_Enum_PaymentMethod.TransferIn:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2741,7 +2741,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.AristotleMemo:
+                case (int)TrlCore_Enum_PaymentMethod.AristotleMemo:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2870,7 +2870,7 @@ namespace TrlDeskNet
                 // When the master setting allows it, in-kind and transfer-in entries get the
                 // disclosure buttons and delete regardless of deposit state. This runs last, so it
                 // overrides the interest and deposit rules above.
-                if ((sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.InKind || sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.TransferIn) && FlgAllowNonMonRedesigReattrib)
+                if ((sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary || sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.TransferIn) && FlgAllowNonMonRedesigReattrib)
                 {
                     SetDisclosureButtonState(true);
                     StripButton_Delete.Enabled = true;

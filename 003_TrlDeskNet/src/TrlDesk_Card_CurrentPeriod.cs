@@ -47,7 +47,7 @@ layout.OpenColumn ();
 
 string s;
 // Campaign mode calls incoming money donations; other modes call it contributions.
-if (context.global.ApplMode == ApplicationMode.Campaign)
+if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.CampaignManager)
     s = "Incoming -- Donations, Vendor Refunds, Other Receipts";
 else
     s = "Incoming -- Contributions, Vendor Refunds, Other Receipts";
@@ -70,7 +70,7 @@ ctlGroupReceipt.SetFontBold ();
 
 
 
-if (context.global.ApplMode == ApplicationMode.Campaign)
+if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.CampaignManager)
     s = "Outgoing -- Payments, Donation Refunds, Other Expenditures";
 else
     s = "Outgoing -- Payments, Contribution Refunds, Other Expenditures";

@@ -21,7 +21,7 @@ namespace TrlDeskNet
 
             switch (((int)sqldisclosurespec.AggregateStartType.Data))
             {
-                case (int)TrlTyp_DisclosureAggregateStart.Calendar:
+                case (int)TrlCore_Enum_AggregateStartType.January1:
                     // Calendar aggregation runs from January 1 of the ending period's year. An
                     // ending period of 2022-06-30 gives a range of 2022-01-01 to 2022-06-30. The
                     // date is parsed from a "01/01/yyyy" string, so the result follows the current
@@ -29,7 +29,7 @@ namespace TrlDeskNet
                     dtBegin = DateTime.Parse("01/01/" + this.dtEndingPeriod.ToString("yyyy") + " 00:00:00");
                     dtEnd = this.dtEndingPeriod;
                     break;
-                case (int)TrlTyp_DisclosureAggregateStart.Election:
+                case (int)TrlCore_Enum_AggregateStartType.Period:
                     dtBegin = this.dtBeginPeriod;
                     dtEnd = this.dtEndingPeriod;
                     // For this one user id, election aggregation starts at the cycle rather than
@@ -38,7 +38,7 @@ namespace TrlDeskNet
                     break;
                 // Reset and any unlisted start type both use the whole cycle up to the end of the
                 // period.
-                case (int)TrlTyp_DisclosureAggregateStart.Reset:
+                case (int)TrlCore_Enum_AggregateStartType.Cycle:
                     dtBegin = this.dtBeginCycle;
                     dtEnd = this.dtEndingPeriod;
                     break;

@@ -128,15 +128,15 @@ namespace TrlDeskNet
 			// defaulting to -1.
 			if (Mode == 48865 && context.global.sqlcommitteeLogon.State.Text == "CO") sqldisclosurereport.ReportTypeId.Data = 47799;
 			else {
-					if (CreateNewFlag) sqldisclosurereport.ReportTypeId.Data = context.global.GetSqlRegistryInt(48863, -1);
+					if (CreateNewFlag) sqldisclosurereport.ReportTypeId.Data = context.global.GetSqlRegistryInt(null, 48863, 0, -1);
 				}
 
 			if (CreateNewFlag)
 			{
-					sqldisclosurereport.PeriodStartDate.Data = context.global.GetSqlRegistryDateTime(46411,DateTime.Now);
+					sqldisclosurereport.PeriodStartDate.Data = context.global.GetSqlRegistryDateTime(null, 46411,DateTime.Now);
 					// The end date falls back to the start picker's value, which the loop above
 					// has already moved before the end date.
-					sqldisclosurereport.PeriodEndDate.Data = context.global.GetSqlRegistryDateTime(46412,ctlDateBegin.Value);
+					sqldisclosurereport.PeriodEndDate.Data = context.global.GetSqlRegistryDateTime(null, 46412,ctlDateBegin.Value);
 			}
 			
 			// The amend and original-report handlers are registered only when those controls

@@ -217,12 +217,12 @@ namespace TrlDeskNet
 		if (context.global.IsModePolitical)
 			{
 			ctlElectionType = layout.CreateComboBox("Election Type", 200, 0, sqlelection.ElectionTypeId);
-			ctlElectionType.Add("General", TrlCore_SqlTable_Election.ElectionType_GENERAL);
-			ctlElectionType.Add("Primary", TrlCore_SqlTable_Election.ElectionType_PRIMARY);
-			ctlElectionType.Add("Runoff", TrlCore_SqlTable_Election.ElectionType_RUNOFF);
-			ctlElectionType.Add("Special", TrlCore_SqlTable_Election.ElectionType_SPECIAL);
-			ctlElectionType.Add("Convention", TrlCore_SqlTable_Election.ElectionType_CONVENTION);
-			ctlElectionType.Add("Other", TrlCore_SqlTable_Election.ElectionType_OTHER);
+			ctlElectionType.Add("General", (int)TrlCore_Enum_ElectionType.General);
+			ctlElectionType.Add("Primary", (int)TrlCore_Enum_ElectionType.Primary);
+			ctlElectionType.Add("Runoff", (int)TrlCore_Enum_ElectionType.Runoff);
+			ctlElectionType.Add("Special", (int)TrlCore_Enum_ElectionType.Special);
+			ctlElectionType.Add("Convention", (int)TrlCore_Enum_ElectionType.Convention);
+			ctlElectionType.Add("Other", (int)TrlCore_Enum_ElectionType.Other);
 			ctlElectionType.RegisterSelectedIndexChanged(OnElectionChanged);
 
 			ctlStateElectionType = layout.CreateComboBox("State Election Type", 200, 0, sqlelection.StateElectionTypeId);

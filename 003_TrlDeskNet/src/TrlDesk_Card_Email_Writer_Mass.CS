@@ -122,7 +122,7 @@ namespace TrlDeskNet
                return 0;
                } // if
             ctlFilterContent.Checked = false;
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateFilterContentOn);
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToFilterContent);
             ctlFilterContent.Checked = true;
             await GetEditorAsync();
             } // if
@@ -152,7 +152,7 @@ namespace TrlDeskNet
          try
             {
             if (await UpdatesOccurred() == true)
-               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateSave);
+               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.Save);
             ctlWebBrowserEditor.Modified = false;
             } // try
          catch (Exception)
@@ -285,7 +285,7 @@ namespace TrlDeskNet
                } // finally
 
             // create a mail send request
-            TrlDesk_Compact_MailSpin ctlFormMailSpin = new TrlDesk_Compact_MailSpin(context);
+            TrlDesk_Compact_MailSpin ctlFormMailSpin = new TrlDesk_Compact_MailSpin(context, null);
             ctlFormMailSpin.CampaignID = intTestCampaignID;
             ctlFormMailSpin.SuccessMessage = "A test run of campaign \"" + sqlemailcampaign.CampaignName.Text + "\" has been submitted for sending -- thank you!";
             ctlFormMailSpin.LaunchAsModalDialog();
@@ -329,7 +329,7 @@ namespace TrlDeskNet
 
          ctlFormEmailTemplateSave.Subject = ctlSubject.Text;
          ctlFormEmailTemplateSave.FilterContent = ctlFilterContent.Checked;
-         ctlFormEmailTemplateSave.DocumentType = (int)TrlCore_Enum_EmailTemplateDocumentType.MassEmail;
+         ctlFormEmailTemplateSave.DocumentType = 2;
          ctlFormEmailTemplateSave.Prepare();
          ctlFormEmailTemplateSave.LaunchAsModalDialog();
 
@@ -376,9 +376,9 @@ namespace TrlDeskNet
             } // if
          else
             {                         
-            if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.EntireDatabase)
+            if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.FullDatabase)
                strNote = "Your message will be sent to everyone in your database.";
-            else if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.SearchFavorite)
+            else if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.FavoriteSearch)
                strNote = "Your message will be sent to the " + context.@global.VoterTitlePlural.ToLower() + " identified by the search favorite \"" + sqlemailcampaign.sqlfavoritesearch.Name.Text + "\".";
             else
                throw new ExtCore_Exception();
@@ -460,7 +460,7 @@ namespace TrlDeskNet
          // Schedule send
 
          if (await UpdatesOccurred() == true)
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateSaveBeforeScheduled);
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToSchedule);
 
          string strUrl = "https://www.campaignmailhost.example/" + context.@global.sqldatabasePrimary.DatabaseNameProperty.Trim() + "/soap/sendmail.asmx";
          ExtDesk_WebSoapClient_SendMail websoapclientsendmail = new ExtDesk_WebSoapClient_SendMail(context, strUrl);
@@ -509,9 +509,9 @@ namespace TrlDeskNet
          // schedule send
 
          if (await UpdatesOccurred() == true)
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateSaveBeforeSend);
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToSend);
 
-         TrlDesk_Compact_MailSpin compactmailspin = new TrlDesk_Compact_MailSpin(context);
+         TrlDesk_Compact_MailSpin compactmailspin = new TrlDesk_Compact_MailSpin(context, null);
          compactmailspin.CampaignID = CampaignID;
          compactmailspin.SuccessMessage = "Campaign \"" + sqlemailcampaign.CampaignName.Text + "\" has been submitted for sending -- thank you!";
          compactmailspin.CloseFormOnError = true;
@@ -553,7 +553,7 @@ namespace TrlDeskNet
             {
             case TrlCore_Enum_CampaignSource.SelectedGroup:
             case TrlCore_Enum_CampaignSource.Imported:
-            case TrlCore_Enum_CampaignSource.DraftProof:
+            case TrlCore_Enum_CampaignSource.DraftReviewers:
                // response
                string s = "This email campaign has " + sqlemailcampaign.RecipientCount.Data.ToString() + " recipients.  Please press OK if you'd like to see a detail listing of these recipients.";
                DialogResult dr = ExtDesk_MessageBox.VerifyIntent(this, s);
@@ -579,13 +579,13 @@ namespace TrlDeskNet
 
                break;
                
-            case TrlCore_Enum_CampaignSource.EntireDatabase:
+            case TrlCore_Enum_CampaignSource.FullDatabase:
                s = "This email campaign will be sent to your full database, subject to the suppression criteria provided.  ";
                s += string.Format("The estimated recipient count is {0:N0}.", sqlemailcampaign.EstimatedRecipientCount.Data);
                MessageBox.Show(this, s, "Info", MessageBoxButtons.OK);
                break;
 
-            case TrlCore_Enum_CampaignSource.SearchFavorite:
+            case TrlCore_Enum_CampaignSource.FavoriteSearch:
                ExtCore_SqlTable_FavoriteSearch sqlfavoritesearch = new ExtCore_SqlTable_FavoriteSearch(context);
                sqlfavoritesearch.SelectColumn(sqlfavoritesearch.FavoriteSearchId);
                sqlfavoritesearch.SelectColumn(sqlfavoritesearch.Name);   
@@ -627,8 +627,8 @@ namespace TrlDeskNet
             ctlFormEmailSettings.ctlSMTPUserName.Text = this.SmtpUserName;
             ctlFormEmailSettings.ctlSMTPUserPassword.Text = this.SmtpUserPassword;
 
-            ctlFormEmailSettings.ctlPop3Checked.Checked = this.POP3Checked;
-            ctlFormEmailSettings.Pop3CheckChanged(POP3Checked);
+            ctlFormEmailSettings.ctlPop3Checked.Checked = this.context.global.POP3Checked;
+            ctlFormEmailSettings.Pop3CheckChanged(this.context.global.POP3Checked);
 
             ctlFormEmailSettings.ctlPop3Server.Text = this.Pop3Server;
             ctlFormEmailSettings.ctlPop3ServerUserName.Text = this.Pop3ServerUserName;
@@ -669,7 +669,7 @@ namespace TrlDeskNet
 
             // update
 
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateSettings);
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SaveAfterAdjustingSettings);
             } // try
          finally
             {
@@ -1120,7 +1120,7 @@ namespace TrlDeskNet
 
          // launch template selection form
          TrlDesk_Compact_EmailTemplate_Select ctlFormTemplateSelect = new TrlDesk_Compact_EmailTemplate_Select(context, this);
-         ctlFormTemplateSelect.DocumentType = (int)TrlCore_Enum_EmailTemplateDocumentType.MassEmail;
+         ctlFormTemplateSelect.DocumentType = 2;
          await ctlFormTemplateSelect.PrepareAsync();
          ctlFormTemplateSelect.LaunchAsModalDialog();
 
@@ -1140,7 +1140,7 @@ namespace TrlDeskNet
 
             // auto-save so that user can return to not-yet-saved version of campaign
             if (await UpdatesOccurred() == true)
-               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateAutoSaveBeforeTemplateInsert);
+               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToInsertTemplate);
 
             // import data
             await ctlWebBrowserEditor.GetCKEditorAsync(ctlFormTemplateSelect.FilterContent);
@@ -1177,8 +1177,8 @@ namespace TrlDeskNet
          if (rc != 0)
             return 0;
 
-         ctlFormEmailTemplateSave.DocumentType = (int)TrlCore_Enum_EmailTemplateDocumentType.MassEmail;
-         ctlFormEmailTemplateSave.GetSybeTroTemplates = true;
+         ctlFormEmailTemplateSave.DocumentType = 2;
+         ctlFormEmailTemplateSave.GetTrailBlazerTemplates = true;
 
          ctlFormEmailTemplateSave.LaunchAsModalDialog();
 
@@ -1206,7 +1206,7 @@ namespace TrlDeskNet
 
          // auto-save so that user can return to not-yet-saved version of campaign
          if (await UpdatesOccurred() == true)
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateAutoSaveBeforeTemplateInsert);
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToInsertTemplate);
 
          // import data
          await ctlWebBrowserEditor.GetCKEditorAsync(sqlemailtemplate.FilterContent.Data);
@@ -1440,9 +1440,9 @@ namespace TrlDeskNet
                strNote = "Your message has already been sent to [ " + sqlemailcampaign.QueuedCount.Data.ToString() + " ] recipient(s), and will now be sent to the [ " + (sqlemailcampaign.RecipientCount.Data - sqlemailcampaign.QueuedCount.Data).ToString() + " ] remaining recipients.";
          else
             {
-            if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.EntireDatabase)
+            if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.FullDatabase)
                strNote = "Your message will be sent to everyone in your database.";
-            else if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.SearchFavorite)
+            else if (sqlemailcampaign.CampaignSourceId.Data == (int)TrlCore_Enum_CampaignSource.FavoriteSearch)
                strNote = "Your message will be sent to the " + context.@global.VoterTitlePlural.ToLower() + " identified by the search favorite \"" + sqlemailcampaign.sqlfavoritesearch.Name.Text + "\".";
             else
                throw new ExtCore_Exception();
@@ -1544,7 +1544,7 @@ namespace TrlDeskNet
             sqlemailcampaign.TestCount.Data += 1;
 
             if (await UpdatesOccurred() == true)
-               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateSaveAsTestCampaign);
+               await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToTest);
 
             intTestCampaignID = CreateTestCampaign(ctlFormTestEmail.sqluser);
             if (intTestCampaignID == -1)
@@ -1557,7 +1557,7 @@ namespace TrlDeskNet
             } // finally
 
          // create a mail send request
-         TrlDesk_Compact_MailSpin ctlFormMailSpin = new TrlDesk_Compact_MailSpin(context);
+         TrlDesk_Compact_MailSpin ctlFormMailSpin = new TrlDesk_Compact_MailSpin(context, null);
          ctlFormMailSpin.CampaignID = intTestCampaignID;
          ctlFormMailSpin.SuccessMessage = "A test run of campaign \"" + sqlemailcampaign.CampaignName.Text + "\" has been submitted for sending -- thank you!";
          ctlFormMailSpin.CloseFormOnError = true;
@@ -1824,7 +1824,7 @@ namespace TrlDeskNet
       public async Task<int> RestoreCopy(int intEmailCampaignCopyID)
          {
          if (await UpdatesOccurred() == true)
-            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.UpdateAutoSaveBeforeRestore);   // auto-save so that user can return to not-yet-saved version of campaign
+            await SaveCampaignEmailAsync((int)TrlCore_Enum_EmailOperation.SavePriorToRestore);   // auto-save so that user can return to not-yet-saved version of campaign
 
          TrlCore_SqlTable_EmailCampaignCopy sqlemailcampaigncopy = new TrlCore_SqlTable_EmailCampaignCopy(context);
          sqlemailcampaigncopy.SelectColumn(sqlemailcampaigncopy.EmailCampaignCopyId);

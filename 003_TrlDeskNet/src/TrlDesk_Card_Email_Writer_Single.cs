@@ -367,7 +367,7 @@ namespace TrlDeskNet {
             string strComment = "Submitted e-mail to SMTP server";
             // The message row is marked as submitted inside its own audit transaction after the
             // SMTP send returns; if Send throws, the row is not marked.
-            sqlemailmessageload.BeginAuditTran(ref sqlconn, TrlCore_AuditCode.AUDIT_CODE_11157_EMAIL_MESSAGE_UPDATED_MANUALLY, sqlemailmessageload.MessageId.Data, strComment);
+            sqlemailmessageload.BeginAuditTran(ref sqlconn, 11157, sqlemailmessageload.MessageId.Data, strComment);
 
             sqlemailmessageload.SubmittedToHurricane.Data = true;
             sqlemailmessageload.DateSubmittedToHurricane.Data = DateTime.Now;
@@ -950,7 +950,7 @@ namespace TrlDeskNet {
             if (sqluserLogon.SignatureEmailTemplateId.Data != 0) {
                 rc = sqlemailtemplate.SqlReadConditional(sqlconn, sqluserLogon.SignatureEmailTemplateId.Data);
                 if (rc == 0) {
-                    sqlemailtemplate.BeginAuditTran(ref sqlconn, TrlCore_AuditCode.AUDIT_CODE_11062_EMAIL_TEMPLATE_UPDATED_MANUALLY, sqluserLogon.SignatureEmailTemplateId.Data, "Update email signature template");
+                    sqlemailtemplate.BeginAuditTran(ref sqlconn, 11062, sqluserLogon.SignatureEmailTemplateId.Data, "Update email signature template");
                     sqlemailtemplate.Subject.Text = ctlSubject.Text;
                     sqlemailtemplate.FilterContent.AssignIfDifferent(ctlFilterContent.Checked);
 
@@ -989,7 +989,7 @@ namespace TrlDeskNet {
                 sqluserLogon.SqlUpdate(sqlconn, sqluserLogon.UserId.Data);
                 sqlemailtemplate.CommitAuditTran(
                     ref sqlconn,
-                    TrlCore_AuditCode.AUDIT_CODE_11062_EMAIL_TEMPLATE_UPDATED_MANUALLY,
+                    11062,
                     sqluserLogon.SignatureEmailTemplateId.Data,
                     "Create email signature template");
             }
@@ -1175,7 +1175,7 @@ namespace TrlDeskNet {
             ctlToolStripFile.AddButton("Save Template", "Save the current message as a template.", ExtDesk_Icon.save16, OnClick_SaveTemplateAs);
             ctlToolStripFile.AddSeparator();
 
-            ctlToolStripFile.AddLabel("Priority");
+            ctlToolStripFile.AddLabel("Priority", null);
             ctlcomboPriority = ctlToolStripFile.AddComboBox();
             ctlcomboPriority.DropDownStyle = ComboBoxStyle.DropDownList;
             ctlcomboPriority.DropDownWidth += 15;

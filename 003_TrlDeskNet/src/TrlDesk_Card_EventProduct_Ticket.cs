@@ -160,7 +160,7 @@ namespace TrlDeskNet
 			string notion = "Event Product Record Deleted: " + sqleventproduct.GetDescription();
 			// The event product delete and the product delete share one audited transaction, so
 			// both are committed together by CommitAuditTran.
-			sqleventproduct.BeginAuditTran(ref sqlconn, LogAction.Card, sqleventproduct.EventProductId.Data, notion);
+			sqleventproduct.BeginAuditTran(ref sqlconn, sqleventproduct.TableId, sqleventproduct.EventProductId.Data, notion);
 			sqleventproduct.SqlDelete(sqlconn, (int)sqleventproduct.EventProductId.Data);
 			// The product row is deleted only when it belongs to this event; a product owned by
 			// another event is left in place and only the link is removed.
@@ -307,7 +307,7 @@ namespace TrlDeskNet
 				ctlDescription = layout.CreateTextBox
 				(
 					"Description", 240,
-					sqleventproduct.sqlproduct.Description, Checkpoint:true
+					sqleventproduct.sqlproduct.Description, true
 				);
 
 				ctlSequence = layout.CreateIntegerBox("Sequence", 60, sqleventproduct.Sequence);

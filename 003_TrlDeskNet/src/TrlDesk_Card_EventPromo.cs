@@ -103,7 +103,7 @@ namespace TrlDeskNet
 
 			ExtCore_SqlConn sqlconn = null;
 			string notion = "Event Promotion Record Deleted: " + sqleventpromo.GetDescription();
-			sqleventpromo.BeginAuditTran(ref sqlconn, LogAction.Card, sqleventpromo.EventPromoId.Data, notion);
+			sqleventpromo.BeginAuditTran(ref sqlconn, sqleventpromo.TableId, sqleventpromo.EventPromoId.Data, notion);
 			sqleventpromo.SqlDelete(sqlconn, (int)sqleventpromo.EventPromoId.Data);
 			sqleventpromo.CommitAuditTran(ref sqlconn);
 
@@ -176,13 +176,13 @@ namespace TrlDeskNet
 			ctlPromoCode = layout.CreateTextBox
 			(
 				"Promo Code", 120,
-				sqleventpromo.PromoCode, Checkpoint: true
+				sqleventpromo.PromoCode, true
 			);
 
 			ctlDescription = layout.CreateTextBox
 			(
 				"Description", 240,
-				sqleventpromo.Description, Checkpoint: true
+				sqleventpromo.Description, true
 			);
 
 			ctlStartDate = layout.CreateDateTimePicker(

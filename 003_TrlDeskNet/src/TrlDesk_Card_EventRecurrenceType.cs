@@ -85,7 +85,7 @@ namespace TrlDeskNet
 
 			ExtCore_SqlConn sqlconn = null;
 			string notion = "Event Recurring Period Record Deleted: " + sqleventrecurrencetype.GetDescription();
-			sqleventrecurrencetype.BeginAuditTran(ref sqlconn, LogAction.Card, sqleventrecurrencetype.EventRecurrenceTypeId.Data, notion);
+			sqleventrecurrencetype.BeginAuditTran(ref sqlconn, sqleventrecurrencetype.TableId, sqleventrecurrencetype.EventRecurrenceTypeId.Data, notion);
 			sqleventrecurrencetype.SqlDelete(sqlconn, (int)sqleventrecurrencetype.EventRecurrenceTypeId.Data);
 			sqleventrecurrencetype.CommitAuditTran(ref sqlconn);
 
@@ -134,7 +134,7 @@ namespace TrlDeskNet
 			ctlDescription = layout.CreateTextBox
 			(
 				"Description", 240,
-				sqleventrecurrencetype.Description, Checkpoint: true
+				sqleventrecurrencetype.Description, true
 			);
 
 			ctlNumberPayments = layout.CreateIntegerBox("Number Payments", 60, sqleventrecurrencetype.NumberPayments);

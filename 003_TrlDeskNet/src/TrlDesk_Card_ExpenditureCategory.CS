@@ -100,7 +100,7 @@ namespace TrlDeskNet
 			ctlState                         = layout.CreateInfoBox("State", 250, 255);
 			ctlStateCategoryDescription      = layout.CreateComboBox("State Category", 250, 255, sqlexpenditurecategory.StateExpenditureCategoryId);
 			ctlStateCategoryCode             = layout.CreateInfoBox("State Code", 250, 255);
-			ctlInvoiceCount = layout.CreateDecimalBox("# ofInvoices", 200);
+			ctlInvoiceCount = layout.CreateDecimalBox("# ofInvoices", 200, 0);
 			ctlInvoiceCount.Data = sqlexpenditurecategory.InvoiceCount.Data;
 			ctlInvoiceCount.ReadOnly = true;
 			layout.CloseGroup();

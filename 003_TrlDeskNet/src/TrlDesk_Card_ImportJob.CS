@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ExtDeskNet;
 using TrlDeskNet;
 
 
@@ -157,7 +158,7 @@ namespace TrlDeskNet
 
                 switch ((TrlCore.ImportRunStatus)sqlimportrun.ImportRunStatusId.Data)
                 {
-                    case TrlCore.ImportRunStatus.Canceled:
+                    case TrlCore.ImportRunStatus.Cancelled:
                     case TrlCore.ImportRunStatus.Processing:
                     case TrlCore.ImportRunStatus.Submitted:
                     case TrlCore.ImportRunStatus.Paused:
@@ -966,7 +967,7 @@ namespace TrlDeskNet
 
                 switch ((TrlCore.ImportRunStatus)sqlimportrun.ImportRunStatusId.Data)
                 {
-                    case TrlCore.ImportRunStatus.Canceled:
+                    case TrlCore.ImportRunStatus.Cancelled:
                     case TrlCore.ImportRunStatus.Processing:
                     case TrlCore.ImportRunStatus.Submitted:
                     case TrlCore.ImportRunStatus.Paused:
@@ -1493,7 +1494,7 @@ namespace TrlDeskNet
                         toolstripbuttonCancel.Enabled = true;
                         break;
 
-                    case TrlCore.ImportRunStatus.Canceled:
+                    case TrlCore.ImportRunStatus.Cancelled:
                     case TrlCore.ImportRunStatus.Processing:
                     case TrlCore.ImportRunStatus.Submitted:
                     case TrlCore.ImportRunStatus.Submitting:

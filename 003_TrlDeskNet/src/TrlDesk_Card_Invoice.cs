@@ -150,7 +150,7 @@ public override void ActionDelete()
 		;
 	this.sqlinvoice.BeginAuditTran(ref sqlconn, this.sqlinvoice.TableId, this.sqlinvoice.InvoiceId.Data, strTranDesc);
 	this.sqlinvoice.SqlDelete(sqlconn, this.sqlinvoice.InvoiceId.Data);
-	this.SignalRecordDeleted(sqlconn, this.sqlinvoice);
+	this.SignalRecordDeleted(sqlconn, this.sqlinvoice, null);
 	this.sqlinvoice.CommitAuditTran(ref sqlconn, 0, 0, null);
 
 	// Related lists are updated only after the audit transaction commits.
@@ -446,7 +446,7 @@ public void OnChargeCreated
     // Adding a credit card detail row marks the invoice as a credit card principal payment.
     if (this.ctlCreditCardPayment.Checked == false)
         this.ctlCreditCardPayment.Checked = true;
-    this.SignalRecordUpdated(null, this.sqlinvoice);
+    this.SignalRecordUpdated(null, this.sqlinvoice, null);
 }
 
 public void OnChargeDeleted
@@ -456,7 +456,7 @@ public void OnChargeDeleted
     this.SetTotal_ChargeDetail(out dec);
     this.sqlinvoice.CreditCardDetailExp.AssignIfDifferent(dec);
     this.sqlinvoice.SetData();
-    this.SignalRecordUpdated(null, this.sqlinvoice);
+    this.SignalRecordUpdated(null, this.sqlinvoice, null);
 }
 
 public void OnCommTypeChanged(object sender, EventArgs eventargs)
@@ -506,7 +506,7 @@ public void OnDeductionUpdated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltabl
     // the invoice update is left to SignalRecordUpdated.
     this.Button_Save.Enabled = false;
     this.Button_SaveAndClose.Enabled = false;
-    this.SignalRecordUpdated(sqlconn, this.sqlinvoice);
+    this.SignalRecordUpdated(sqlconn, this.sqlinvoice, null);
 }
 
 public void OnElectionExpChanged(object sender, EventArgs evArgs)
@@ -578,7 +578,7 @@ public void OnPaymentUpdated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable,
 	}
 	this.Button_Save.Enabled = false;
 	this.Button_SaveAndClose.Enabled = false;
-	this.SignalRecordUpdated(sqlconn, this.sqlinvoice);
+	this.SignalRecordUpdated(sqlconn, this.sqlinvoice, null);
 }
 
 public void OnRefundCreated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable, ExtCore_SqlTable sqltableAddedParm)
@@ -610,7 +610,7 @@ public void OnRefundUpdated(ExtCore_SqlConn sqlconn, ExtCore_SqlTable sqltable, 
 	}
 	this.Button_Save.Enabled = false;
 	this.Button_SaveAndClose.Enabled = false;
-	this.SignalRecordUpdated(sqlconn, this.sqlinvoice);
+	this.SignalRecordUpdated(sqlconn, this.sqlinvoice, null);
 }
 
 public void OnSelectedIndexChanged_Event(object sender, EventArgs evArgs)

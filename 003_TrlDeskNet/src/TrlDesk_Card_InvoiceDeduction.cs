@@ -73,7 +73,7 @@ public override void ActionDelete()
 
 		// Must run before the commit, because it decides whether related tables may be cleaned up
 		// inside the same transaction.
-		this.SignalRecordDeleted(sqlconn, this.sqlinvoicededuction);				//	must be called before commit, sets bool ok for deleting from related tables
+		this.SignalRecordDeleted(sqlconn, this.sqlinvoicededuction, null);				//	must be called before commit, sets bool ok for deleting from related tables
 		this.sqlinvoicededuction.CommitAuditTran(ref sqlconn);
 		// List rows are removed only after the commit succeeds, so a failed delete leaves the
 		// lists unchanged.
@@ -114,7 +114,7 @@ public override void Insert_After(ExtCore_SqlConn sqlconn)
 	sqlinvoice.Balance.AssignIfDifferent(sqlinvoice.FinalAmount.Data-(sqlinvoice.CashExpenditures.Data-sqlinvoice.ExpenditureRefunds.Data), ref noUpdate);
 	if (noUpdate) sqlinvoice.SqlUpdate(sqlconn, sqlinvoice.InvoiceId.Data);
 
-	this.SignalRecordCreated(sqlconn, this.sqlinvoicededuction);				//	must be called before commit
+	this.SignalRecordCreated(sqlconn, this.sqlinvoicededuction, null);				//	must be called before commit
 }
 //	-----------------------------------
 public override void Insert_Before(ExtCore_SqlConn sqlconn)
@@ -283,7 +283,7 @@ public override void Update_After(ExtCore_SqlConn sqlconn)
 	sqlinvoice.Balance.AssignIfDifferent(sqlinvoice.FinalAmount.Data-(sqlinvoice.CashExpenditures.Data-sqlinvoice.ExpenditureRefunds.Data), ref noUpdate);
 	if (noUpdate) sqlinvoice.SqlUpdate(sqlconn, sqlinvoice.InvoiceId.Data);
 
-	this.SignalRecordUpdated (sqlconn, this.sqlinvoicededuction);
+	this.SignalRecordUpdated (sqlconn, this.sqlinvoicededuction, null);
 }
 //	-----------------------------------
 public override void Update_Before(ExtCore_SqlConn sqlconn)

@@ -212,8 +212,8 @@ namespace TrlDeskNet
 
             layout.OpenGroup("Household Setting");
 
-            ctlOr = layout.CreateRadioButton("Household List", 150, 30);
-            ctlAnd = layout.CreateRadioButton("Selected Individual Only List", 150, 30);
+            ctlOr = layout.CreateRadioButton("Household List", 150, 30, true);
+            ctlAnd = layout.CreateRadioButton("Selected Individual Only List", 150, 30, true);
 
             if (sqlpoll.RecordID == 0)
             {

@@ -392,9 +392,9 @@ namespace TrlDeskNet
 			ExtDesk_ToolStripLabel ctlProductName;
 
 			if (CreateNewFlag)
-				ctlProductName = toolstrip.AddLabel("New Marketing Notion");
+				ctlProductName = toolstrip.AddLabel("New Marketing Notion", null);
 			else
-				ctlProductName = toolstrip.AddLabel(sqlproduct.GetDescription());
+				ctlProductName = toolstrip.AddLabel(sqlproduct.GetDescription(), null);
 
 			ctlProductName.SetFontBold();
 		}

@@ -171,9 +171,9 @@ namespace TrlDeskNet
             ExtDesk_ToolStripLabel label;
 
             if (sqlforeign.ForeignId.Data == 0)
-                label = toolstrip.AddLabel("New foreign database declaration");
+                label = toolstrip.AddLabel("New foreign database declaration", null);
             else
-                label = toolstrip.AddLabel(sqlforeign.GetDescription());
+                label = toolstrip.AddLabel(sqlforeign.GetDescription(), null);
 
             label.SetFontBold();
         }

@@ -37,7 +37,7 @@ namespace TrlDeskNet
             // for the value to reach the table.
             ctlDescription = layout.CreateTextBox(
                 strLabel: "Application", 
-                intWidthControlMax: 275, 
+                intWidth: 275, 
                 descobj: sqlfacebookapplication.Description);
 
             layout.CloseColumn();

@@ -75,7 +75,7 @@ namespace TrlDeskNet
         // This compares the text as typed, so how letter case is matched depends on the database.
         sqlsoftcredittype_check.AltWhere(sqlsoftcredittype_check.Description, "=", ctlDescription.Text);
 
-        if (sqlsoftcredittype_check.SqlReadConditional() == CnSql.SQL_FOUND)
+        if (sqlsoftcredittype_check.SqlReadConditional() == 0)
         {
           ExtDesk_Util.DisplayError("Soft credit type \"" + ctlDescription.Text + "\" already exists.");
           return 1;

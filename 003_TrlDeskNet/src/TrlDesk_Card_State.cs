@@ -97,7 +97,7 @@ namespace TrlDeskNet
         sqlstate_check.AltWhere(sqlstate_check.NationId, "=", ctlNation.GetId());
         sqlstate_check.AltWhereAnd(sqlstate_check.StateCode, "=", ctlStateCode.Text);
 
-        if (sqlstate_check.SqlReadConditional() == CnSql.SQL_FOUND)
+        if (sqlstate_check.SqlReadConditional() == 0)
         {
           ExtDesk_Util.DisplayError("State code \"" + ctlStateCode.Text + "\" already exists.");
           return 1;
@@ -114,7 +114,7 @@ namespace TrlDeskNet
         sqlstate_check.AltWhere(sqlstate_check.NationId, "=", ctlNation.GetId());
         sqlstate_check.AltWhereAnd(sqlstate_check.StateName, "=", ctlStateName.Text);
 
-        if (sqlstate_check.SqlReadConditional() == CnSql.SQL_FOUND)
+        if (sqlstate_check.SqlReadConditional() == 0)
         {
           ExtDesk_Util.DisplayError("State name \"" + ctlStateName.Text + "\" already exists.");
           return 1;

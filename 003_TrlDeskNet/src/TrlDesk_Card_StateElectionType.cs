@@ -24,7 +24,7 @@ namespace TrlDeskNet
 
         public TrlDesk_Card_StateElectionType(TrlCore_Context context, object objCreator) : base(context, objCreator)
         {
-            sqlstateelectiontype = new TrlCore_SqlTable_StateElectionType(context, includechildcolumns: true);
+            sqlstateelectiontype = new TrlCore_SqlTable_StateElectionType(context, true);
 
             this.WindowId = 52085;
             this.WindowPreferenceVersion = 1;

@@ -24,7 +24,7 @@ namespace TrlDeskNet
 
         public TrlDesk_Card_StateExpenditureCategory(TrlCore_Context context, object objCreator) : base(context, objCreator)
         {
-            sqlstateexpenditurecategory = new TrlCore_SqlTable_StateExpenditureCategory(context, includechildcolumns: true);
+            sqlstateexpenditurecategory = new TrlCore_SqlTable_StateExpenditureCategory(context, true);
 
             this.WindowId = 52086;
             this.WindowPreferenceVersion = 1;

@@ -134,7 +134,7 @@ namespace TrlDeskNet
 			// it.
 			layout.SyncWidths(group, group2);
 
-			TrlDesk_SqlTableExtension_Voter.LoadCombobox_SybeTroEmployees(context, ctlName);
+			TrlDesk_SqlTableExtension_Voter.LoadCombobox_TrailBlazerEmployees(context, ctlName);
 
 			// The ids given here must match TimeTypeId values stored in the table, or existing
 			// awards will show no type.

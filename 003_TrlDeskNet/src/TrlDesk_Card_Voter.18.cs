@@ -54,7 +54,7 @@ namespace TrlDeskNet
         }
 
         //------------------Update Web Credentials------------------
-        if (this.TabpageLogon.IsBuilt())
+        if (ExtDeskNet.ExtDesk_TabPage.IsBuilt(this.TabpageLogon))
         {
             // A new contact has no ContactId until its row is inserted, so the user row for a new
             // card is created here rather than in Update_Before. Existing cards are handled there.
@@ -89,7 +89,7 @@ namespace TrlDeskNet
             }
         }
         //------------------Update Voter Match Table------------------
-        if (this.TabpageOther.IsBuilt())
+        if (ExtDeskNet.ExtDesk_TabPage.IsBuilt(this.TabpageOther))
         {
             // A VoterMatchId of 0 means no match row exists yet. Checking the box inserts one, and
             // leaving it unchecked does nothing.
@@ -245,7 +245,7 @@ namespace TrlDeskNet
             {
                 int rtn = TrlCore.TrlCore_SqlTable_VoterLock.Lock(context, sqlconn, this.sqlvoter.RecordID, out string locktext);
                 if (rtn != ExtCore.ExtCore_Exc.ExcNoError)
-                    throw new ExtCore.ExtCore_Exception(source: "Update_After");
+                    throw new ExtCore.ExtCore_Exception(strMessage: "Update_After");
                 this.FlgLocked = true;
                 this.context.global.VoterLocks.Add(this.sqlvoter.RecordID);
             }
@@ -400,7 +400,7 @@ namespace TrlDeskNet
                     // card is treated as an error.
                     if (this.CreateNewFlag)
                         throw new ExtCore.ExtCore_Exception(
-                            source: "Update_After");
+                            strMessage: "Update_After");
                     sqllobbyist.AltWhere(sqllobbyist.VoterId, "=", this.sqlvoter.ContactId.Data);
                     // The delete happens only if a matching row was found. If none is found,
                     // nothing changes and nothing is thrown.
@@ -582,7 +582,7 @@ namespace TrlDeskNet
         }
 
         //------------------Update User Id & login name------------------
-        if (this.TabpageLogon.IsBuilt())
+        if (ExtDeskNet.ExtDesk_TabPage.IsBuilt(this.TabpageLogon))
         {
             // Existing contacts already have a ContactId, so a new user row can be inserted before
             // the contact itself is updated. New contacts are handled in Update_After.
@@ -609,7 +609,7 @@ namespace TrlDeskNet
                         if (this.sqluser.LogonUserId.Text.Trim() == "")
                             throw new ExtCore.ExtCore_Exception(
                                 context.global.VoterTitle + " = " + this.sqlvoter.GetDescription(),
-                                source: "Update_Before");
+                                strMember: "Update_Before");
 
                         if (this.sqluser.CommitteeId.Modified)
                         {

@@ -67,7 +67,7 @@ namespace TrlDeskNet
 			{
 				// A logical delete only stamps DeleteDate and keeps every dependent row, so none
 				// of the dependency checks apply to it.
-				if (this.DeleteType == ExtCore.DeleteType.eLogical)
+				if (this.DeleteType == ExtCore.DeleteType.Logical)
 				{
 					strDescription = "Delete " + context.global.VoterTitle + " Record: Id = " + sqlvoter.ContactId.Data.ToString() + ", Name = " + sqlvoter.GetFullName();
 					sqlvoter.BeginAuditTran(ref sqlconn, sqlvoter.TableId, sqlvoter.ContactId.Data, strDescription);
@@ -482,7 +482,7 @@ namespace TrlDeskNet
 
 			tabpage=tabcontrol.CreateTabPage("[Int] Row Update Activity",RC.CardPage_PrivateRow_Voter);
 			// The page is preselected when it matches the admin page asked for at launch.
-			if (this.InitialTabPageId_Admin==tabpage.TabPageId) tabcontrol.SelectedTab=tabpage;
+			if (InitialTabPageId_Admin==tabpage.TabPageId) tabcontrol.SelectedTab=tabpage;
 			tabpage.RegisterIsDataPresent(IsDataPresent_Admin_RowUpdateActivity);
 			tabpage.RegisterBuildPage(CreatePage_ActivityRow_BuildPage);
 		}

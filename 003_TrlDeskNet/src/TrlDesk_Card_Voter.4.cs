@@ -1,4 +1,5 @@
 using System;
+using ExtDeskNet;
 
 namespace TrlDeskNet
 

@@ -1,3 +1,4 @@
+using ExtDeskNet;
 namespace TrlDeskNet {
 	public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card {
 
@@ -32,7 +33,7 @@ namespace TrlDeskNet {
 				ExtDeskNet.ExtDesk_PhoneBox ctlPhoneboxHome = PhoneboxHome;
 				// The extension box has no label of its own. It shares the phone box's label and
 				// sits on the same row. The same pattern repeats for each number below.
-				ExtDeskNet.ExtDesk_TextBox ctlTextBherHomeExt = layout.CreateTextBox (text: null, 130, sqlvoter.PhoneHomeExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextBherHomeExt = layout.CreateTextBox (strLabel: null, 130, sqlvoter.PhoneHomeExt);
 				ctlTextBherHomeExt.ShareLabel (ctlPhoneboxHome);
 				// Changes to the phone or to its extension both go to OnTextChanged_Phone.
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextBherHomeExt, OnTextChanged_Phone);
@@ -40,49 +41,49 @@ namespace TrlDeskNet {
 				/*** Alt phone ***/
 				ExtDeskNet.ExtDesk_PhoneBox ctlPhoneBoxAlt = layout.CreatePhoneBox ("Alt Phone", 110, sqlvoter.PhoneAlt);
 				ctlPhoneBoxAlt.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextBoxAltExt = layout.CreateTextBox (text: null, 130, sqlvoter.PhoneAltExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextBoxAltExt = layout.CreateTextBox (strLabel: null, 130, sqlvoter.PhoneAltExt);
 				ctlTextBoxAltExt.ShareLabel (ctlPhoneBoxAlt);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextBoxAltExt, OnTextChanged_Phone);
 
 				/*** Alt phone 2 ***/
 				ExtDeskNet.ExtDesk_PhoneBox ctlPhoneboxAlt2 = layout.CreatePhoneBox ("Alt Phone 2", 110, sqlvoter.PhoneAlt2);
 				ctlPhoneboxAlt2.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxAlt2Ext = layout.CreateTextBox (text: null, 130, sqlvoter.PhoneAlt2Ext);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxAlt2Ext = layout.CreateTextBox (strLabel: null, 130, sqlvoter.PhoneAlt2Ext);
 				ctlTextboxAlt2Ext.ShareLabel (ctlPhoneboxAlt2);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxAlt2Ext, OnTextChanged_Phone);
 
 				/*** Cell phone ***/
-				PhoneboxCell = layout.CreatePhoneBox_SmartLabel(context.globalLabel.General_Cell, 110, sqlvoter.PhoneCell);
+				PhoneboxCell = layout.CreatePhoneBox_SmartLabel(context.globalLabel.General_Cell, 110, sqlvoter.PhoneCell, true);
 				PhoneboxCell.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxPhoneCellExt = layout.CreateTextBox (text: null, 130, sqlvoter.PhoneCellExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxPhoneCellExt = layout.CreateTextBox (strLabel: null, 130, sqlvoter.PhoneCellExt);
 				ctlTextboxPhoneCellExt.ShareLabel (PhoneboxCell);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxPhoneCellExt, OnTextChanged_Phone);
 
 				/*** Business (work) phone ***/
 				PhoneboxBusiness = layout.CreatePhoneBox("Work Phone", 110, sqlvoter.PhoneBus);
 				PhoneboxBusiness.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxWorkPhoneExt = layout.CreateTextBox(text: null, 130, sqlvoter.PhoneBusExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxWorkPhoneExt = layout.CreateTextBox(strLabel: null, 130, sqlvoter.PhoneBusExt);
 				ctlTextboxWorkPhoneExt.ShareLabel (PhoneboxBusiness);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxWorkPhoneExt, OnTextChanged_Phone);
 
 				/*** Business (work) Direct dial phone ***/
 				ExtDeskNet.ExtDesk_PhoneBox ctlWorkPhoneDirect = layout.CreatePhoneBox("Work Ph Direct", 110, sqlvoter.PhoneBusDirect);
 				ctlWorkPhoneDirect.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxWorkPhoneDirectExt = layout.CreateTextBox(text: null, 130, sqlvoter.PhoneBusDirectExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxWorkPhoneDirectExt = layout.CreateTextBox(strLabel: null, 130, sqlvoter.PhoneBusDirectExt);
 				ctlTextboxWorkPhoneDirectExt.ShareLabel (ctlWorkPhoneDirect);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxWorkPhoneDirectExt, OnTextChanged_Phone);
 
 				/*** Fax ***/
 				ExtDeskNet.ExtDesk_PhoneBox ctlPhoneboxFax = layout.CreatePhoneBox("Fax", 110, sqlvoter.PhoneFax);
 				ctlPhoneboxFax.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxFaxExt = layout.CreateTextBox(text: null, 130, sqlvoter.PhoneFaxExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxFaxExt = layout.CreateTextBox(strLabel: null, 130, sqlvoter.PhoneFaxExt);
 				ctlTextboxFaxExt.ShareLabel (ctlPhoneboxFax);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxFaxExt, OnTextChanged_Phone);
 
 				/*** Business fax ***/
 				ExtDeskNet.ExtDesk_PhoneBox ctlPhoneboxBusFax = layout.CreatePhoneBox("Work Fax", 110, sqlvoter.PhoneBusFax);
 				ctlPhoneboxBusFax.RegisterContentChanged (OnTextChanged_Phone);
-				ExtDeskNet.ExtDesk_TextBox ctlTextboxBusFaxExt = layout.CreateTextBox(text: null, 130, sqlvoter.PhoneBusFaxExt);
+				ExtDeskNet.ExtDesk_TextBox ctlTextboxBusFaxExt = layout.CreateTextBox(strLabel: null, 130, sqlvoter.PhoneBusFaxExt);
 				ctlTextboxBusFaxExt.ShareLabel (ctlPhoneboxBusFax);
 				ExtDeskNet.ExtDesk_Control_ExtensionMethods.RegisterTextChanged (ctlTextboxBusFaxExt, OnTextChanged_Phone);
 

@@ -144,9 +144,9 @@ namespace TrlDeskNet
             ctlDateResponded = layout.CreateDateTimePicker("Date Responded", 120, sqlvoterevent.DateResponded);
             ctlDidTheyActuallyAttend = layout.CreateComboBox("Actually Attend?", 120, 100, sqlvoterevent.DidTheyActuallyAttendId);
                 // Attendance choices are fixed: unsure, yes or no.
-                ctlDidTheyActuallyAttend.Add("Don't Know", (int)TrlCore_IdListEnum.DidTheyActuallyAttend_Unsure);
-                ctlDidTheyActuallyAttend.Add("Yes", (int)TrlCore_IdListEnum.DidTheyActuallyAttend_Yes);
-                ctlDidTheyActuallyAttend.Add("No", (int)TrlCore_IdListEnum.DidTheyActuallyAttend_No);
+                ctlDidTheyActuallyAttend.Add("Don't Know", (int)TrlCore_Enum_AttendType.DontKnow);
+                ctlDidTheyActuallyAttend.Add("Yes", (int)TrlCore_Enum_AttendType.Yes);
+                ctlDidTheyActuallyAttend.Add("No", (int)TrlCore_Enum_AttendType.No);
             ctlRole = layout.CreateComboBox("Role", 120, 100, sqlvoterevent.ParticipantRoleType);
             layout.CloseGroup();
             //

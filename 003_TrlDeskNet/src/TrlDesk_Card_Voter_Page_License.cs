@@ -89,15 +89,15 @@ namespace TrlDeskNet
             TrlDesk_SqlTableExtensionMethods_CongressionalDistrict.LoadComboBox(this.context.global.sqlcongressionaldistrict, ctlOfficeCD, sqlorganization.CandidateState.Text);
             TrlDesk_SqlTableExtensionMethods_StateSenateDistrict.LoadCombobox(this.context.global.sqlstatesenatedistrict, ctlOfficeSD, sqlorganization.CandidateState.Text);
             TrlDesk_SqlTableExtensionMethods_StateHouseDistrict.LoadComboBox(this.context.global.sqlstatehousedistrict, ctlOfficeLD, sqlorganization.CandidateState.Text);
-            ctlOfficeCD.PrepareAutoFill();
+            ctlOfficeCD.PrepareAutoFill(null);
             ctlOfficeCD.RegisterKeyPress(ctlOfficeCD.OnKeyPress_TranslateUpper);
             // District codes are bound as text, not as ids, and key presses are forced to upper
             // case so typed entries match the listed codes.
             ctlOfficeCD.BoundAsString = true;
-            ctlOfficeSD.PrepareAutoFill();
+            ctlOfficeSD.PrepareAutoFill(null);
             ctlOfficeSD.RegisterKeyPress(ctlOfficeSD.OnKeyPress_TranslateUpper);
             ctlOfficeSD.BoundAsString = true;
-            ctlOfficeLD.PrepareAutoFill();
+            ctlOfficeLD.PrepareAutoFill(null);
             ctlOfficeLD.RegisterKeyPress(ctlOfficeLD.OnKeyPress_TranslateUpper);
             ctlOfficeLD.BoundAsString = true;
             ExtDesk_Layout_1.CloseGroup();

@@ -130,7 +130,7 @@ namespace TrlDeskNet
             {
 				
                 string audittext = "Household " + this.context.global.VoterTitle;
-                sqlvoter_select.BeginAuditTran(ref sqlconn_selectVoter, (long)0, (long)0, audittext);
+                sqlvoter_select.BeginAuditTran(ref sqlconn_selectVoter, 0, 0, audittext);
                 for (int i = 0; i < sqlvoter_select.dtable.Rows.Count; i++)
                 {
                     sqlvoter_select.GetData(i);
@@ -398,7 +398,7 @@ namespace TrlDeskNet
                     // The transaction is begun through sqlvoter but shares sqlconn_selectVoter,
                     // and it is committed through sqlvoter_select. Both tables act on the same
                     // connection.
-                    sqlvoter.BeginAuditTran(ref sqlconn_selectVoter, (long)0, (long)0, audittext);
+                    sqlvoter.BeginAuditTran(ref sqlconn_selectVoter, 0, 0, audittext);
                     for (int i = 0; i < sqlvoter_select.ViewRowCount; i++)
                     {
                         sqlvoter_select.GetData(i);

@@ -131,8 +131,8 @@
         PrepareVoter(sqlvoterHousehold);
         
         // Add Exlcusion Criteria
-        TrlCore_SqlDatabase_Primary sqldatabasePrimary;
-        sqldatabasePrimary = context.global.sqldatabasePrimary;
+        TrlCore_SqlDatabase sqldatabasePrimary;
+        sqldatabasePrimary = (TrlCore_SqlDatabase)context.global.sqldatabasePrimary;
         sqlattrHousehold = sqldatabasePrimary.LoadCached_GetAttributes(true);
         // Voters holding any child attribute of this parent are excluded through a NOT EXISTS
         // filter. If the parent has no children, no exclusion is added.

@@ -59,7 +59,7 @@ namespace TrlDeskNet
                if (sqlmetadatabase.Include.Data == false) continue;
 
                // With the backup function on, only primary databases get a user.
-               if (ExtCore.Include.BackupFunction == true && (sqlmetadatabase.DatabaseTypeId.Data != ExtCore.ExtCore_DatabaseType.Primary)) continue;
+               if (ExtCore.Include.BackupFunction == true && (sqlmetadatabase.DatabaseTypeId.Data != (int)TrlCore.TrlCore_Enum_DatabaseType.TrailBlazer)) continue;
 
                var sqlcustomerdatabase = context.global.FindCustomerDatabase(sqlmetadatabase.DatabaseName.Text);
 

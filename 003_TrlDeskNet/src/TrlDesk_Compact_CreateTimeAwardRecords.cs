@@ -199,7 +199,7 @@ public class TrlDesk_Compact_CreateTimeAwardRecords : TrlDesk_Panel_Process
 
         layout.CloseColumn();
 
-        ctlName.LoadTrailBlazerEmployees();
+        ctlName.LoadSybeTroEmployees();
 
 	}
 

@@ -147,7 +147,7 @@ public class TrlDesk_Compact_CreateTimeRequirementRecords : TrlDesk_Panel_Proces
 
         layout.CloseColumn();
 
-        ctlName.LoadTrailBlazerEmployees();
+        ctlName.LoadSybeTroEmployees();
 
 	}
 

@@ -335,7 +335,7 @@ namespace TrlDeskNet
                // name parts is filled in.
                if (ctlPrimaryContactFirstName.Text != "" || ctlPrimaryContactMiddleName.Text != "" || ctlPrimaryContactLastName.Text != "")
                {
-                  sqlvoterprimarycontact.ContributorTypeId.Data = (int)ExtCore_Global_Voter_ContributorType.Individual;
+                  sqlvoterprimarycontact.ContributorTypeId.Data = (int)TrlCore_Enum_ContributorType.Individual;
                   sqlvoterprimarycontact.CreateContactId.Data = context.global.LogonUserIdFromVoterTable;
                   sqlvoterprimarycontact.CreateDate.Data      = datetimeNow;
                   if (sqlvoterprimarycontact.EmailAddress.Text != "") sqlvoterprimarycontact.EmailEnabled.Data = true;
@@ -360,10 +360,10 @@ namespace TrlDeskNet
             // The audit transaction is committed only after every insert has succeeded; an
             // exception before this point leaves it uncommitted.
             sqlvoter.CommitAuditTran(sqlconn);
-            return SqlResult.SqlStandard;
+            return SqlResult.OK;
          });
 
-         if (x != SqlResult.SqlStandard) return DialogResult.Abort;
+         if (x != SqlResult.OK) return DialogResult.Abort;
 
          // ListVoter is optional. When it is set, the new record is added to the open list without
          // reloading it.
@@ -403,7 +403,7 @@ namespace TrlDeskNet
 
          switch (x)
          {
-            case (int)ExtCore_Global_Voter_ContributorType.Corporation:
+            case (int)TrlCore_Enum_ContributorType.Corporation:
             case (int)ExtCore_Global_Voter_ContributorType.Government:
             case (int)ExtCore_Global_Voter_ContributorType.UnitedEmployee:
             case (int)ExtCore_Global_Voter_ContributorType.UnitedMerchant:
@@ -443,7 +443,7 @@ namespace TrlDeskNet
                IsOrganization = true;
                break;
 
-            case (int)ExtCore_Global_Voter_ContributorType.Individual:
+            case (int)TrlCore_Enum_ContributorType.Individual:
             case (int)ExtCore_Global_Voter_ContributorType.UnitedCorporation:
             case (int)ExtCore_Global_Voter_ContributorType.UnitedCouple:
             case (int)ExtCore_Global_Voter_ContributorType.UnitedLabor:
@@ -582,7 +582,7 @@ namespace TrlDeskNet
          layout.y = layout.y + 5;
 
          ctlPrimaryContactTitle = layout.CreateComboBox("Title", 100, sqlvoterprimarycontact.Title);
-         ctlPrimaryContactTitle.PrepareAutoFill();
+         ctlPrimaryContactTitle.PrepareAutoFill(null);
          PrepareControls_VoterTitlePrefix(ctlPrimaryContactTitle);
 
          ctlPrimaryContactFirstName = layout.CreateTextBox("First Name", 240, sqlvoterprimarycontact.FirstName);
@@ -595,7 +595,7 @@ namespace TrlDeskNet
          ctlPrimaryContactLastName.PrepareFirstCharUpper();
 
          ctlPrimaryContactSuffix = layout.CreateComboBox("Suffix", 100, sqlvoterprimarycontact.Suffix);
-         ctlPrimaryContactSuffix.PrepareAutoFill();
+         ctlPrimaryContactSuffix.PrepareAutoFill(null);
          PrepareControls_VoterTitleSuffix(ctlPrimaryContactSuffix);
 
          ctlPrimaryContactNickName = layout.CreateTextBox("Nickname", 240, sqlvoterprimarycontact.NickName);
@@ -711,7 +711,7 @@ namespace TrlDeskNet
          ctlContributorType.AutoSizeDropDownWidth();
 
          ctlTitle = layout.CreateComboBox("Title", 100, sqlvoter.Title);
-         ctlTitle.PrepareAutoFill();
+         ctlTitle.PrepareAutoFill(null);
          PrepareControls_VoterTitlePrefix(ctlTitle);
 
          // YPos_Name and YPos_FirstName save the title and first-name row positions for
@@ -741,7 +741,7 @@ namespace TrlDeskNet
          ctlLastName.PrepareFirstCharUpper();
 
          ctlSuffix = layout.CreateComboBox("Suffix", 100, sqlvoter.Suffix);
-         ctlSuffix.PrepareAutoFill();
+         ctlSuffix.PrepareAutoFill(null);
          PrepareControls_VoterTitleSuffix(ctlSuffix);
 
          ctlNickName = layout.CreateTextBox("Nickname", 240, sqlvoter.NickName);
@@ -850,7 +850,7 @@ namespace TrlDeskNet
          EventArgs evArgs
          )
       {
-         SetRegistryCacheBool(context, (int)ExtCore_Global_MemoryBitmask.CreateVoterForm_Option1, ctlFullVoterFormOption.Checked);
+         ExtCore_User.SetRegistryBool(context, (int)ExtCore_Global_MemoryBitmask.CreateVoterForm_Option1, ctlFullVoterFormOption.Checked);
       }
 
       #endregion

@@ -72,7 +72,7 @@ namespace TrlDeskNet
 
                if (sqlmetadatabase.Include.Data == false) continue;
 
-               if (ExtCore.Include.BackupFunction == true && (sqlmetadatabase.DatabaseTypeId.Data != ExtCore.ExtCore_DatabaseType.Primary)) continue;
+               if (ExtCore.Include.BackupFunction == true && (sqlmetadatabase.DatabaseTypeId.Data != (int)TrlCore.TrlCore_Enum_DatabaseType.TrailBlazer)) continue;
 
                // An empty Level marks a database that is skipped.
                if (sqlmetadatabase.Level.Text == "") continue;

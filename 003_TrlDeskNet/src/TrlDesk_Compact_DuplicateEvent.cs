@@ -92,7 +92,7 @@ namespace TrlDeskNet
                 sqleventproduct.SelectColumn(sqleventproduct.sqlproduct.VenuePriceLevelId);
                 // Product links and promotions are read before the transaction opens, so each loop
                 // below only inserts.
-                sqleventproduct.LoadRowsForEvent(eventId: sqleventsource.EventId.Data);
+                sqleventproduct.LoadRowsForEvent(sqlconn, sqleventsource.EventId.Data);
 
                 // These tables are reused for every insert. SqlInitialize clears them between rows
                 // so that values from one row do not carry into the next.
@@ -103,7 +103,7 @@ namespace TrlDeskNet
 
                 sqleventpromo               = new TrlCore_SqlTable_EventPromo(context);
                 sqleventpromo.SelectAll();
-                sqleventpromo.LoadRowsForEvent(eventId: sqleventsource.EventId.Data);
+                sqleventpromo.LoadRowsForEvent(sqlconn, sqleventsource.EventId.Data);
                 sqlfindeventpromo           = new TrlCore_SqlTable_EventPromo(context);
                 sqlfindeventpromo.SelectAll();
 
@@ -114,7 +114,7 @@ namespace TrlDeskNet
                 // The source key is copied only so the row is complete. The next line stops it
                 // from being written, so the insert gets a new EventId, which the product and
                 // promotion rows below then use.
-                sqlevent.CopySelected(sqleventsource, copyPrimaryKey: true, copyAddColumns: false);
+                sqlevent.CopySelected(sqleventsource, true, false);
                 sqlevent.EventId.Modified = false;     //  copy the primary key but don't update it
                 sqlevent.BeginTime.Data = ctlStartTime.Value;
                 sqlevent.EndTime.Data = ctlEndTime.Value;
@@ -173,7 +173,7 @@ namespace TrlDeskNet
                     sqleventpromo.GetData(row);
                     sqlfindeventpromo.SqlInitialize();
                     // The promotion is copied whole, then moved to the new event on the next line.
-                    sqlfindeventpromo.CopySelected(sqleventpromo, copyPrimaryKey: true, copyAddColumns: false);
+                    sqlfindeventpromo.CopySelected(sqleventpromo, true, false);
                     sqlfindeventpromo.EventId.Data = sqlevent.EventId.Data;
                     sqlfindeventpromo.SqlInsert(sqlconn);
                 }
@@ -209,7 +209,7 @@ namespace TrlDeskNet
             //    
             L.OpenGroup("Values to assign to new event -- please update");
 
-            ctlName                 = L.CreateTextBox("Event Name", 200, maxLength: 255);
+            ctlName                 = L.CreateTextBox("Event Name", 200, 255);
             // Starts from the source event's name. It has to be changed, or the uniqueness check
             // rejects it.
             ctlName.Text            = sqleventsource.EventName.Text;

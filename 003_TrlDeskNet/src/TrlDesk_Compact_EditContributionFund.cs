@@ -127,7 +127,7 @@ namespace TrlDeskNet
             DeleteRequested = true;
 
             ActionUnbind();
-            ReturnToParentForm(resultToReturn: DialogResult.OK);
+            ReturnToParentForm(DialogResult.OK);
         }
         /*  ----------------------------------------------------------------
          *  Prepare Controls
@@ -141,8 +141,8 @@ namespace TrlDeskNet
 
             Text = "Contribution Allocation";
 
-            L.OpenColumn(labelWidthToUse: 100);
-            ctlFund                 = L.CreateComboBox("Fund", 200, maxLength: 255, dfield: sqlcontributionallocation.FundId);
+            L.OpenColumn(100);
+            ctlFund                 = L.CreateComboBox("Fund", 200, 255, sqlcontributionallocation.FundId);
             ctlAmount               = L.CreateDecimalBox("Amount", 100, sqlcontributionallocation.Amount);
             L.CloseColumn();
 
@@ -169,9 +169,9 @@ namespace TrlDeskNet
         public override void PrepareToolStrip(
                             ExtDesk_ToolStrip toolstrip
         ){
-            ctlDelete               = toolstrip.AddButton(toolTip: "Delete this contribution allocation record.", 
-                                                image: ExtDesk_Icon.delete_x16, 
-                                                onClick: this.OnClickDelete);
+            ctlDelete               = toolstrip.AddButton(null, "Delete this contribution allocation record.", 
+                                                ExtDesk_Icon.delete_x16, 
+                                                this.OnClickDelete);
         }
         /*  ----------------------------------------------------------------
          *  Verify Parameters

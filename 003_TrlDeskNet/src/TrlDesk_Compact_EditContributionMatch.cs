@@ -148,7 +148,7 @@ namespace TrlDeskNet
             DeleteRequested = true;
 
             ActionUnbind();
-            ReturnToParentForm(resultToReturn: DialogResult.OK);
+            ReturnToParentForm(DialogResult.OK);
         }
         /*  ----------------------------------------------------------------
          *  ctlMatch
@@ -208,8 +208,8 @@ namespace TrlDeskNet
 
             Text = "Contribution Match";
 
-            L.OpenColumn(labelWidthToUse: 120);
-            ctlMatch = L.CreateComboBox("Match Organization", 200, maxLength: 255, dfield: sqlcontributionmatch.MatchContactId);
+            L.OpenColumn(120);
+            ctlMatch = L.CreateComboBox("Match Organization", 200, 255, sqlcontributionmatch.MatchContactId);
             ctlAmountExpected = L.CreateDecimalBox("Amount Expected", 100, sqlcontributionmatch.AmountExpected);
          
             L.CloseColumn();
@@ -240,9 +240,9 @@ namespace TrlDeskNet
         public override void PrepareToolStrip(
                             ExtDesk_ToolStrip toolstrip
         ){
-            ctlDelete               = toolstrip.AddButton(toolTip: "Delete this contribution match record.", 
-                                                image: ExtDesk_Icon.delete_x16, 
-                                                onClick: this.OnClickDelete);
+            ctlDelete               = toolstrip.AddButton(null, "Delete this contribution match record.", 
+                                                ExtDesk_Icon.delete_x16, 
+                                                this.OnClickDelete);
         }
 
         /*  ----------------------------------------------------------------

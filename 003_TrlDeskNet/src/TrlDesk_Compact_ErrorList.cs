@@ -38,7 +38,7 @@ namespace TrlDeskNet
 
             layout.OpenColumn();
 
-            textpanel = layout.CreateRichTextPanel(400, 200, blnMultiline: true);
+            textpanel = layout.CreateRichTextPanel(400, 200, true);
             // The panel is read-only, so the list can be selected and copied but not edited.
             textpanel.SetReadOnly(true);
 

@@ -1,3 +1,4 @@
+using ExtDeskNet;
 namespace TrlDeskNet
 {
     public class TrlDesk_Compact_FindVoter : TrlDesk_Panel_Form

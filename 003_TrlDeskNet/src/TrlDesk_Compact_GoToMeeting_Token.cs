@@ -34,13 +34,13 @@ namespace TrlDeskNet
 
             // The audit transaction is opened before any write, so all changed tokens are saved
             // together.
-            context.global.sqlregistry.BeginAuditTran(ref sqlconn, (int)Tbl.REGISTRY, 0, "Update registry: Goto Meeting Tokens");
+            context.global.sqlregistry.BeginAuditTran(ref sqlconn, context.global.sqlregistry.TableId, 0, "Update registry: Goto Meeting Tokens");
 
             // Only keys changed since loading are written, so keys left as they were add no
             // registry writes.
-            if (ctlMark.Text != ctlMark.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_MARK_TOKEN, ctlMark.Text);
-            if (ctlJoel.Text != ctlJoel.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_JOEL_TOKEN, ctlJoel.Text);
-            if (ctlJim.Text != ctlJim.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_JIM_TOKEN, ctlJim.Text);
+            if (ctlMark.Text != ctlMark.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Mark, ctlMark.Text);
+            if (ctlJoel.Text != ctlJoel.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Joel, ctlJoel.Text);
+            if (ctlJim.Text != ctlJim.Checkpoint_Text) context.global.sqlregistry.SetRegistry(sqlconn, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Jim, ctlJim.Text);
 
 
 
@@ -60,18 +60,18 @@ namespace TrlDeskNet
 
             layout.OpenColumn(160);
             ctlMark = layout.CreateTextBox("Alex's token key", 300, 60);
-            ctlMark.Text = context.global.sqlregistry.GetRegistry(null, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_MARK_TOKEN);
+            ctlMark.Text = context.global.sqlregistry.GetRegistry(null, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Mark);
             // The checkpoint records the value as loaded; ActionProcess compares against it to see
             // which keys changed.
             ctlMark.Checkpoint();
 
             ctlJoel = layout.CreateTextBox("Robin's token key", 300, 60);
-            ctlJoel.Text = context.global.sqlregistry.GetRegistry(null, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_JOEL_TOKEN);
+            ctlJoel.Text = context.global.sqlregistry.GetRegistry(null, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Joel);
             ctlJoel.Checkpoint();
 
 
             ctlJim = layout.CreateTextBox("Casey's token key", 300, 60);
-            ctlJim.Text = context.global.sqlregistry.GetRegistry(null, (int)SystemUser.SystemAdmin, (int)Reg.GOTOMEETING_JIM_TOKEN);
+            ctlJim.Text = context.global.sqlregistry.GetRegistry(null, ExtCore_GoToMeeting_API.TokenUserKey, (int)TrlCore_Enum_Key.GoToMeeting_Access_token_Jim);
             ctlJim.Checkpoint();
             layout.CloseColumn();
         }

@@ -369,7 +369,7 @@ if (ctlImageLocGallery.Checked == true)
     strUrl = "https://www.docs-host.example/" + sqldocument.sqldatabase.DatabaseNameProperty + "/";
     // The width and height requested from the dialog are passed into the encoded document URL, so
     // the served image carries the chosen size.
-    strUrl += sqldocument.GetDocumentUrlEncrypted(ctlWidth.Data, ctlHeight.Data);
+    strUrl += sqldocument.GetDocumentUrlEncrypted(ctlWidth.Data, ctlHeight.Data, 0);
     }
 else
     {

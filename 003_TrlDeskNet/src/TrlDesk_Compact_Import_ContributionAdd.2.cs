@@ -513,7 +513,7 @@ using TrlCore;
                 // A file whose first ReadLine returns null has no header. This throws, and the
                 // finally blocks close the reader and the connection.
                 if (StrLine == null)
-                    throw new ExtCore_Exception(ExtCore_Debug.GetSourceRef() );
+                    throw new ExtCore_Exception(ExtCore_Debug.GetSourceLoc() );
 
                 while (true)
                  {

@@ -547,7 +547,7 @@ namespace TrlDeskNet
                 {
                     ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + ": blank line");
                 }
-                string[] strField = ExtCore_Util.ParseDelimited(context, strTemp);
+                string[] strField = ExtCore_Util.ParseDelimited(context, strTemp, ',');
                 ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + ": # of items in line - " + strField.Length.ToString());
                 for (i = 0; i < strField.Length; i++)
                 {

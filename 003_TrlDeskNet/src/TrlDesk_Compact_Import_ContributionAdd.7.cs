@@ -512,7 +512,7 @@ namespace TrlDeskNet
 
             switch (IntPrecision)
             {
-                case TrlCore_Const.ImportPrecision_HighPrecision:
+                case 1:
                     {
                         // For high precision, any one of the three key ids is enough. Without a
                         // key id, the row needs an address or street name and also a city.
@@ -542,8 +542,8 @@ namespace TrlDeskNet
 
                         break;
                     }
-                case TrlCore_Const.ImportPrecision_MediumPrecision:
-                case TrlCore_Const.ImportPrecision_LowPrecision:
+                case 2:
+                case 3:
                     {
                         // For medium and low precision a missing address or city only triggers a
                         // warning. Answering Yes continues the import. Max and Ask precision are
@@ -636,9 +636,9 @@ namespace TrlDeskNet
                     {
                         switch (ImportFileTypeId)
                         {
-                            case TrlCore_Const.ImportFileType_CSV:
+                            case SqlCodes._IMPORTFILETYPE_CSV_2:
                                 ActionImport_CSV(); break;
-                            case TrlCore_Const.ImportFileType_TBFILE:
+                            case SqlCodes._IMPORTFILETYPE_TBIMPORTFILE_13:
                                 ActionImport_TBImportFile(); break;
                             default:
                                 ActionImport(); break;
@@ -677,19 +677,19 @@ namespace TrlDeskNet
 
             switch (ImportFileTypeId)
             {
-                case TrlCore_Const.ImportFileType_Excel:
+                case SqlCodes._IMPORTFILETYPE_EXCEL_3:
                     StrTable = this.ctlTable.Text;
                     GetColumnNames();
                     break;
-                case TrlCore_Const.ImportFileType_CSV:
+                case SqlCodes._IMPORTFILETYPE_CSV_2:
                     FlgColumnsFound = GetColumnNames_CSV();
                     break;
-                case TrlCore_Const.ImportFileType_SQLServer:
+                case SqlCodes._IMPORTFILETYPE_SQLGENERAL_10:
                     // SQL Server table names get the schema prefix.
                     StrTable = "alroloruser." + this.ctlTable.Text;
                     GetColumnNamesSQL_General();
                     break;
-                case TrlCore_Const.ImportFileType_TBFILE:
+                case SqlCodes._IMPORTFILETYPE_TBIMPORTFILE_13:
                     FlgColumnsFound = GetColumnNames_TBImportFile(); 
                     break;
                 default:
@@ -786,7 +786,7 @@ TrlCore_Const.ApplMode_LouisianaSOS_Official))
                 ctlTable.RegisterSelectedIndexChanged(
             new EventHandler(this.OnSelectedTableChanged));
                 ctlTable.DropDownWidth = 250;
-                if (ImportFileTypeId == TrlCore_Const.ImportFileType_CSV)
+                if (ImportFileTypeId == SqlCodes._IMPORTFILETYPE_CSV_2)
                     ctlTable.ReadOnly = true;
                 ctlPaymentType = Layout.CreateComboBox("Payment Type", 150, 
             150);
@@ -873,14 +873,14 @@ TrlCore_Const.ApplMode_LouisianaSOS_Official))
             ctlPrecision = Layout.CreateComboBox("Precision", 200, 200, false);
 
             ctlPrecision.Add("Max-All Available Fields",
-        TrlCore_Const.ImportPrecision_MaxPrecision);
+        0);
             ctlPrecision.Add("High-Most Available Fields",
-        TrlCore_Const.ImportPrecision_HighPrecision);
+        1);
             ctlPrecision.Add("Medium - Available Fields",
-        TrlCore_Const.ImportPrecision_MediumPrecision);
+        2);
             ctlPrecision.Add("Low - First, Last Name only",
-        TrlCore_Const.ImportPrecision_LowPrecision);
-            ctlPrecision.Add("Ask", TrlCore_Const.ImportPrecision_Ask);
+        3);
+            ctlPrecision.Add("Ask", 4);
             // Index 1 follows the order of the items added above, so High precision is selected by
             // default.
             ctlPrecision.SelectedIndex = 1;

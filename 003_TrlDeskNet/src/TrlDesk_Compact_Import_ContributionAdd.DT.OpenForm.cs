@@ -365,7 +365,7 @@ namespace TrlDeskNet
             sqlimportline.AltWhere(sqlimportline.ImportJobId, "=", this_ImportJobId);
             sqlimportline.AltWhereAnd(sqlimportline.LineNumber, "=", 1);
             sqlimportline.WhereAnd(
-                sqlimportline.ImportLineStatusId, "=", SqlCodes._IMPORTLINESTATUSID_IMP_NOT_ATTEMPTED_YET_54166);
+                sqlimportline.ImportLineStatusId, "=", (int)TrlCore_Enum_ImportLineStatus.Header);
             tabRc = sqlimportline.SqlReadConditional(null);
             // A non-zero code from SqlReadConditional means no row matched.
             if (tabRc != 0)
@@ -753,6 +753,18 @@ namespace TrlDeskNet
             }
             else rbflag = false;
             return rbflag;
+        }
+
+        // Import file type ids as the file type list holds them; each name ends in its id.
+        private static class SqlCodes
+        {
+            public const int _IMPORTFILETYPE_ACCESS_1 = 1;
+            public const int _IMPORTFILETYPE_CSV_2 = 2;
+            public const int _IMPORTFILETYPE_EXCEL_3 = 3;
+            public const int _IMPORTFILETYPE_XML_4 = 4;
+            public const int _IMPORTFILETYPE_SQLGENERAL_10 = 10;
+            public const int _IMPORTFILETYPE_SQLTREASURERCH_11 = 11;
+            public const int _IMPORTFILETYPE_TBIMPORTFILE_13 = 13;
         }
     }
 }

@@ -133,7 +133,7 @@ namespace TrlDeskNet
                     if (sqlimportline != null)
                     {
                         sqlimportline.ImportLineStatusId.Data =
-                            (int)ImportLineStatuses.ProcessedSuccess;
+                            (int)TrlCore_Enum_ImportLineStatus.Imported;
                         sqlimportline.ImportRunId.Data = sqlimportrun.ImportRunId.Data;
                         if (sqlimportline.ErrorText.Text != "")
                             sqlimportline.ErrorText.Text = "";

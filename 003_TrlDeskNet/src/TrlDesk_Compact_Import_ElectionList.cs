@@ -245,7 +245,7 @@ ExtDesk_ComboBox ctlName;
     IntId      = this.FormSelectImport.ctlImportFileType.GetId();
     // SQL Server column names arrive wrapped in brackets, which are stripped for display and name
     // matching.
-    if (IntId == (int)ImportType.SqlServerGeneral)
+    if (IntId == (int)TrlCore_Enum_ImportFileType.SQL)
       StrColName = StrColName.Trim(StrTxt.ToCharArray());
     //---------------
     ctlName = ListBoxChoices(StrColName);
@@ -587,23 +587,23 @@ public void GetTableNameSQL_MN() {
 
 public void Import() {
   if (!IsValid()) return;
-  switch ((ImportType)FormSelectImport.ctlImportFileType.GetId()) {
-  case ImportType.Access:
+  switch ((TrlCore_Enum_ImportFileType)FormSelectImport.ctlImportFileType.GetId()) {
+  case TrlCore_Enum_ImportFileType.MSAccess:
     Import_DataType_Access();
     break;
-  case ImportType.Delimited:
+  case TrlCore_Enum_ImportFileType.CSV:
     Import_Delimited();
     break;
-  case ImportType.Excel:
+  case TrlCore_Enum_ImportFileType.Excel:
     MessageBox.Show("Excel not supported");
     break;
   case ImportType.Xml:
     MessageBox.Show("Xml not supported");
     break;
-  case ImportType.MNSOS:
+  case TrlCore_Enum_ImportFileType.MNSOS:
     Import_DataType_MNSOS();
     break;
-  case ImportType.SqlServerGeneral:
+  case TrlCore_Enum_ImportFileType.SQL:
     Import_DataType_SQLGeneral();
     break;
   default:
@@ -1044,15 +1044,15 @@ public void OnClickOK(object sender, EventArgs evArgs) {
 int intId = this.FormSelectImport.ctlImportFileType.GetId();
 
   switch (intId) {
-  case (int)ImportType.Access:                    // call data source specific method
+  case (int)TrlCore_Enum_ImportFileType.MSAccess:                    // call data source specific method
     this.StrTable = this.ctlTable.Text;
     GetColumnNames();
     break;
-  case (int)ImportType.MNSOS:
+  case (int)TrlCore_Enum_ImportFileType.MNSOS:
     this.StrTable = this.ctlTable.Text;
     GetColumnNamesSQL_MN();
     break;
-  case (int)ImportType.SqlServerGeneral:
+  case (int)TrlCore_Enum_ImportFileType.SQL:
     // The SQL Server table is always read under the alroloruser schema.
     this.StrTable = "alroloruser."+this.ctlTable.Text;
     GetColumnNamesSQL_General();

@@ -1194,22 +1194,22 @@ namespace TrlDeskNet
             int intImportFileType = FormSelectImport.ctlImportFileType.GetId();
             switch (intImportFileType)
             {
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_Access:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess:
                     Import_DataType_Access();
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV:
+                case (int)TrlCore_Enum_ImportFileType.CSV:
                     Import_DataType_CSV();
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_Excel:
+                case (int)TrlCore_Enum_ImportFileType.Excel:
                     MessageBox.Show("Excel not supported");
                     break;
                 case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_Xml:
                     MessageBox.Show("Xml not supported");
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_MNSOS:
+                case (int)TrlCore_Enum_ImportFileType.MNSOS:
                     Import_DataType_MNSOS();
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_SQLGeneral:
+                case (int)TrlCore_Enum_ImportFileType.SQL:
                     Import_DataType_SQLGeneral();
                     break;
                 default:
@@ -1743,7 +1743,7 @@ namespace TrlDeskNet
             {
                 switch (intImportFileType)
                 {
-                    case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV:
+                    case (int)TrlCore_Enum_ImportFileType.CSV:
                         ActionImport_CSV();
                         return;
                 }
@@ -1757,22 +1757,22 @@ namespace TrlDeskNet
 
             switch (intImportFileType)
             {
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_Access:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess:
                     StrTable = ctlTable.Text;
                     GetColumnNames();
                     ctlImport.Enabled = true;
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV:
+                case (int)TrlCore_Enum_ImportFileType.CSV:
                     GetColumnNames_CSV();
                     ctlPreImportCheck.Enabled = true;
                     ctlImport.Enabled = false;
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_MNSOS:
+                case (int)TrlCore_Enum_ImportFileType.MNSOS:
                     StrTable = ctlTable.Text;
                     GetColumnNamesSQL_MN();
                     ctlImport.Enabled = true;
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_SQLGeneral:
+                case (int)TrlCore_Enum_ImportFileType.SQL:
                     StrTable = "alroloruser." + ctlTable.Text;
                     GetColumnNamesSQL_General();
                     ctlImport.Enabled = true;
@@ -2223,7 +2223,7 @@ namespace TrlDeskNet
             Layout.OpenColumn();
             ctlTable = Layout.CreateComboBox("Tables", 365, 0);
             ctlTable.DropDownWidth = 250;
-            if (intImportFileType == (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV)
+            if (intImportFileType == (int)TrlCore_Enum_ImportFileType.CSV)
             {
                 ctlTable.ctlLabel.Text = "File";
                 ctlTable.ReadOnly = true;
@@ -2239,20 +2239,20 @@ namespace TrlDeskNet
             ctlWhere = Layout.CreateTextBox("Load SQL Where", 150, 200, false);
             Layout.x += 20;
             ctlOrder = Layout.CreateTextBox("Load SQL Order", 150, 200);
-            if (intImportFileType == (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV)
+            if (intImportFileType == (int)TrlCore_Enum_ImportFileType.CSV)
             {
                 ctlWhere.HideControl();
                 ctlOrder.HideControl();
             }
-            if (intImportFileType == (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV) Layout.y = Layout.y-20;
+            if (intImportFileType == (int)TrlCore_Enum_ImportFileType.CSV) Layout.y = Layout.y-20;
             ctlOK = Layout.CreateButton("Match Fields", 110, OnClickOK);
-            if (intImportFileType == (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV)
+            if (intImportFileType == (int)TrlCore_Enum_ImportFileType.CSV)
             {
                 ctlPreImportCheck = Layout.CreateButton("Pre-Import Check", 110, OnClickPreImportCheck);
                 ctlPreImportCheck.Enabled = false;
             }
             ctlImport = Layout.CreateButton("Import", 110, OnClickImport);
-            if (intImportFileType == (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_CSV) ctlImport.Enabled = false;
+            if (intImportFileType == (int)TrlCore_Enum_ImportFileType.CSV) ctlImport.Enabled = false;
             ctlCancel = Layout.CreateButton("Cancel", 110, OnClickCancel);
             Layout.NewLine();
             Layout.CloseColumn();

@@ -11,6 +11,8 @@ namespace TrlDeskNet
 {
     public partial class TrlDesk_Compact_Import_NewVoters : TrlDesk_Panel_Process
     {
+        private const string constModuleName = "TrlDesk_Compact_Import_NewVoters";
+
         /// <summary>
         /// Validates the selection, loads source column names for the chosen import type, then sets
         /// which of Pre-Import Check, Match Columns and Process are enabled.
@@ -24,11 +26,11 @@ namespace TrlDeskNet
             {
                 // Every table-based type needs a table picked before columns can be read; CSV
                 // reads its columns from the file, so it skips this check.
-                case TrlCore_SqlTable_Import.constImportMethodType_Access:
-                case TrlCore_SqlTable_Import.constImportMethodType_DBF:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess:
+                case (int)TrlCore_Enum_ImportFileType.DBF:
                 case TrlCore_SqlTable_Import.constImportMethodType_SQLExportNew:
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLGeneral:
-                case TrlCore_SqlTable_Import.constImportMethodType_TBImportFile:
+                case (int)TrlCore_Enum_ImportFileType.SQL:
+                case (int)TrlCore_Enum_ImportFileType.TBImportFile:
                     {
                         if ( ( ctlTable.Text.Trim() == "" ) )
                         {
@@ -37,7 +39,7 @@ namespace TrlDeskNet
                         }
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_CSV:
+                case (int)TrlCore_Enum_ImportFileType.CSV:
                     {
                         break;
                     }
@@ -52,20 +54,20 @@ namespace TrlDeskNet
             // later import use it as the source table name.
             switch (intValue)
             {
-                case TrlCore_SqlTable_Import.constImportMethodType_Access:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess:
                     {
                         StrTable = ctlTable.Text;
                         GetColumnNames();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_CSV:
+                case (int)TrlCore_Enum_ImportFileType.CSV:
                     {
                         // Only the CSV and import-file readers report success; the table-based
                         // readers leave b true, so the Process button is enabled after them.
                         b = GetColumnNames_CSV();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_DBF:
+                case (int)TrlCore_Enum_ImportFileType.DBF:
                     {
                         StrTable = ctlTable.Text;
                         GetColumnNames();
@@ -77,7 +79,7 @@ namespace TrlDeskNet
                         GetColumnNamesSQL_MN();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLGeneral:
+                case (int)TrlCore_Enum_ImportFileType.SQL:
                     {
                         // SQL Server general imports read the table through the alroloruser
                         // schema, so the schema is prefixed to the picked name.
@@ -85,7 +87,7 @@ namespace TrlDeskNet
                         GetColumnNamesSQL_General();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_TBImportFile:
+                case (int)TrlCore_Enum_ImportFileType.TBImportFile:
                     {
                         b = GetColumnNames_TBImportFile();
                         break;
@@ -117,7 +119,7 @@ namespace TrlDeskNet
             // For CSV the Pre-Import Check must be enabled before Process, which overrides the
             // state set above. Developers may process straight away; others get Process only after
             // the check has run.
-            if (intValue == TrlCore_SqlTable_Import.constImportMethodType_CSV)
+            if (intValue == (int)TrlCore_Enum_ImportFileType.CSV)
             {
                 // The first match turns on Pre-Import Check. A later match, after the check is
                 // already on, leaves Process disabled for non-developers.
@@ -454,22 +456,22 @@ namespace TrlDeskNet
             // Excel only shows a message and opens no source, so sqldatabase_source stays unset.
             switch ( FormSelectImport.ctlImportFileType.GetId() )
             {
-                case TrlCore_SqlTable_Import.constImportMethodType_Access:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess:
                     {
                         PrepareControls_DataType_Access();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_CSV:
+                case (int)TrlCore_Enum_ImportFileType.CSV:
                     {
                         PrepareControls_DataType_CSV();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_Excel:
+                case (int)TrlCore_Enum_ImportFileType.Excel:
                     {
                         MessageBox.Show("Excel not supported");
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_DBF:
+                case (int)TrlCore_Enum_ImportFileType.DBF:
                     {
                         PrepareControls_DataType_DBF();
                         break;
@@ -479,17 +481,17 @@ namespace TrlDeskNet
                         PrepareControls_DataType_MNSOS();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLGeneral:
+                case (int)TrlCore_Enum_ImportFileType.SQL:
                     {
                         PrepareControls_DataType_SQLGeneral();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_Access2007:
+                case (int)TrlCore_Enum_ImportFileType.MSAccess2007:
                     {
                         PrepareControls_DataType_Access2007();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_TBImportFile:
+                case (int)TrlCore_Enum_ImportFileType.TBImportFile:
                     {
                         PrepareControls_DataType_TBImportFile();
                         break;

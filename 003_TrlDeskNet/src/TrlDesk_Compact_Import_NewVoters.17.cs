@@ -177,7 +177,7 @@ namespace TrlDeskNet
 				context.global.sqldatabasePrimary.BeginAuditTran(ref sqlconn, 0, 0, "Set Registry for Show Wireless Warning - Show " + context.global.VoterTitlePlural);
 				// The registry write runs inside the audit transaction begun just above, keyed to
 				// the logged-on user, so the change is recorded against that user.
-				context.global.SetRegistryBool(sqlconn, context.global.LogonUserIdFromVoterTable, (int)TrlCore_Global_Registry.TrlCore_Global_RegistryCode.RegFlgDisplayWirelessMsg, 0, flgDoNotShowAgain);
+				context.global.SetRegistryBool(sqlconn, context.global.LogonUserIdFromVoterTable, (int)TrlCore_Enum_Key.Import_WirelessWarningOptOut, 0, flgDoNotShowAgain);
 				// Commit must follow the write; the registry value is only persisted once this
 				// returns.
 				context.global.sqldatabasePrimary.CommitAuditTran(ref sqlconn);

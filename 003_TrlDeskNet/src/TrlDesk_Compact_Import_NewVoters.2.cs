@@ -493,5 +493,18 @@ namespace TrlDeskNet
 				this.EnableProcessButton();
 			}
 		}
+
+		/// <summary>
+		/// Counts the data lines, excluding the header, from the current position of streamreader;
+		/// the caller closes the reader.
+		/// </summary>
+		public Int32 ActionProcess_CSV_GetFileCount(FileInfo fileinfo, StreamReader streamreader)
+		{
+			Int32 IntCount = 0;
+			streamreader.ReadLine();
+			while (streamreader.ReadLine() != null)
+				IntCount++;
+			return IntCount;
+		}
 	}
 }

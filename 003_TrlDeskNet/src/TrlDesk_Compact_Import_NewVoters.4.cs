@@ -200,7 +200,7 @@ namespace TrlDeskNet
               {
                 sqlimportline.SqlInitialize();
                 sqlimportline.ImportJobId.Data = sqlimportfile.ImportJobId.Data;
-                sqlimportline.FileRow.Text = strline;
+                sqlimportline.LineText.Text = strline;
 
                 sqlimportline.SqlInsert(sqlconn);
               }
@@ -229,7 +229,7 @@ namespace TrlDeskNet
             {
               sqlimportline.SqlInitialize();
               sqlimportline.ImportJobId.Data = sqlimportfile.ImportJobId.Data;
-              sqlimportline.FileRow.Text = strline;
+              sqlimportline.LineText.Text = strline;
 
               sqlimportline.SqlInsert(sqlconn);
             }

@@ -506,11 +506,11 @@ namespace TrlDeskNet
 				// The parts are trimmed and cut to each field's length, so a long name part is
 				// shortened, not rejected.
 				ExtCore_Util.ExtractNameParts(context, sqlvoterimport.FullName.Text, ref OutTitle, ref OutFirst, ref OutMiddle, ref OutLast, ref OutSuffix);
-				sqlvoterimport.Title = new ExtCore_DescString(context, (int)PropValues.TITLE, "Title", "Title", 20);
-				sqlvoterimport.FirstName = new ExtCore_DescString(context, (int)PropValues.NAMEFIRST, "FirstName", "FirstName", 50);
-				sqlvoterimport.MiddleName = new ExtCore_DescString(context, (int)PropValues.NAMEMIDDLE, "MiddleName", "MiddleName", 50);
-				sqlvoterimport.LastName = new ExtCore_DescString(context, (int)PropValues.NAMELAST, "LastName", "LastName", 50);
-				sqlvoterimport.Suffix = new ExtCore_DescString(context, (int)PropValues.NAMESUFFIX, "Suffix", "Suffix", 20);
+				sqlvoterimport.Title = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_Title, "Title", "Title", 20);
+				sqlvoterimport.FirstName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_FirstName, "FirstName", "FirstName", 50);
+				sqlvoterimport.MiddleName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_MiddleName, "MiddleName", "MiddleName", 50);
+				sqlvoterimport.LastName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_LastName, "LastName", "LastName", 50);
+				sqlvoterimport.Suffix = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_Suffix, "Suffix", "Suffix", 20);
                 sqlvoterimport.Title.Assign_Trim_Truncate(OutTitle);
                 sqlvoterimport.FirstName.Assign_Trim_Truncate(OutFirst);
                 sqlvoterimport.MiddleName.Assign_Trim_Truncate(OutMiddle);
@@ -523,9 +523,9 @@ namespace TrlDeskNet
 			if (sqlvoterimport.NameLastFirstandMiddle != null)
 			{
 				ExtCore_Util.ExtractNameParts_LastFirstMiddle(context, sqlvoterimport.NameLastFirstandMiddle.Text, ref OutLast, ref OutFirst, ref OutMiddle);
-				sqlvoterimport.FirstName = new ExtCore_DescString(context, (int)PropValues.NAMEFIRST, "FirstName", "FirstName", 50);
-				sqlvoterimport.MiddleName = new ExtCore_DescString(context, (int)PropValues.NAMEMIDDLE, "MiddleName", "MiddleName", 50);
-				sqlvoterimport.LastName = new ExtCore_DescString(context, (int)PropValues.NAMELAST, "LastName", "LastName", 50);
+				sqlvoterimport.FirstName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_FirstName, "FirstName", "FirstName", 50);
+				sqlvoterimport.MiddleName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_MiddleName, "MiddleName", "MiddleName", 50);
+				sqlvoterimport.LastName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_LastName, "LastName", "LastName", 50);
 				sqlvoterimport.FirstName.Assign_Trim_Truncate(OutFirst);
 				sqlvoterimport.MiddleName.Assign_Trim_Truncate(OutMiddle);
 				sqlvoterimport.LastName.Assign_Trim_Truncate(OutLast);
@@ -535,10 +535,10 @@ namespace TrlDeskNet
 			if (sqlvoterimport.NameLastFirstandMiddleSuffix != null)
 			{
 				ExtCore_Util.ExtractNameParts_LastFirstMiddleSuffix(context, sqlvoterimport.NameLastFirstandMiddleSuffix.Text, ref OutLast, ref OutFirst, ref OutMiddle, ref OutSuffix);
-				sqlvoterimport.FirstName = new ExtCore_DescString(context, (int)PropValues.NAMEFIRST, "FirstName", "FirstName", 50);
-				sqlvoterimport.MiddleName = new ExtCore_DescString(context, (int)PropValues.NAMEMIDDLE, "MiddleName", "MiddleName", 50);
-				sqlvoterimport.LastName = new ExtCore_DescString(context, (int)PropValues.NAMELAST, "LastName", "LastName", 50);
-				sqlvoterimport.Suffix = new ExtCore_DescString(context, (int)PropValues.NAMESUFFIX, "Suffix", "Suffix", 20);
+				sqlvoterimport.FirstName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_FirstName, "FirstName", "FirstName", 50);
+				sqlvoterimport.MiddleName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_MiddleName, "MiddleName", "MiddleName", 50);
+				sqlvoterimport.LastName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_LastName, "LastName", "LastName", 50);
+				sqlvoterimport.Suffix = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_Suffix, "Suffix", "Suffix", 20);
 				sqlvoterimport.FirstName.Assign_Trim_Truncate(OutFirst);
 				sqlvoterimport.MiddleName.Assign_Trim_Truncate(OutMiddle);
 				sqlvoterimport.LastName.Assign_Trim_Truncate(OutLast);
@@ -559,8 +559,8 @@ namespace TrlDeskNet
 
 				// These fields allow 100 characters, against 50 for the same fields in the sources
 				// above.
-				sqlvoterimport.FirstName = new ExtCore_DescString(context, (int)PropValues.NAMEFIRST, "FirstName", "FirstName", 100);
-				sqlvoterimport.MiddleName = new ExtCore_DescString(context, (int)PropValues.NAMEMIDDLE, "MiddleName", "MiddleName", 100);
+				sqlvoterimport.FirstName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_FirstName, "FirstName", "FirstName", 100);
+				sqlvoterimport.MiddleName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_MiddleName, "MiddleName", "MiddleName", 100);
                 sqlvoterimport.FirstName.Assign_Trim_Truncate(OutFirst);
                 sqlvoterimport.MiddleName.Assign_Trim_Truncate(OutMiddle);
 
@@ -572,8 +572,8 @@ namespace TrlDeskNet
 				retv = ExtCore_Util.ExtractNameParts_LastSuffix(context, sqlvoterimport.NameLastandSuffix.Text, ref OutLast, ref OutSuffix);
 				if (retv == false)
 					throw new ExtCore_Exception("Last Suffix Name not found.");
-				sqlvoterimport.LastName = new ExtCore_DescString(context, (int)PropValues.NAMELAST, "LastName", "LastName", 100);
-				sqlvoterimport.Suffix = new ExtCore_DescString(context, (int)PropValues.NAMESUFFIX, "Suffix", "Suffix", 100);
+				sqlvoterimport.LastName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_LastName, "LastName", "LastName", 100);
+				sqlvoterimport.Suffix = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_Suffix, "Suffix", "Suffix", 100);
                 sqlvoterimport.LastName.Assign_Trim_Truncate(OutLast);
                 sqlvoterimport.Suffix.Assign_Trim_Truncate(OutSuffix);
 			}
@@ -583,9 +583,9 @@ namespace TrlDeskNet
 				retv = ExtCore_Util.ExtractNameParts_FirstMiddleNick(context, sqlvoterimport.NameFirstandMiddleandNick.Text, ref OutFirst, ref OutMiddle, ref OutNick);
 				if (retv == false)
 					throw new ExtCore_Exception("First Middle Name not found.");
-				sqlvoterimport.FirstName = new ExtCore_DescString(context, (int)PropValues.NAMEFIRST, "FirstName", "FirstName", 100);
-				sqlvoterimport.MiddleName = new ExtCore_DescString(context, (int)PropValues.NAMEMIDDLE, "MiddleName", "MiddleName", 100);
-				sqlvoterimport.NickName = new ExtCore_DescString(context, (int)PropValues.NAMENICKNAME, "NickName", "NickName", 50);
+				sqlvoterimport.FirstName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_FirstName, "FirstName", "FirstName", 100);
+				sqlvoterimport.MiddleName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_MiddleName, "MiddleName", "MiddleName", 100);
+				sqlvoterimport.NickName = new ExtCore_DescString(context, TrlCore_SqlTable_Voter_Import._ID_NickName, "NickName", "NickName", 50);
                 sqlvoterimport.FirstName.Assign_Trim_Truncate(OutFirst);
                 sqlvoterimport.MiddleName.Assign_Trim_Truncate(OutMiddle);
                 sqlvoterimport.NickName.Assign_Trim_Truncate(OutNick);

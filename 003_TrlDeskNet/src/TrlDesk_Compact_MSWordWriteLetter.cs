@@ -268,7 +268,7 @@ namespace TrlDeskNet
                     if (datagridviewcolumnExt.MergeKeyword != null) strHeader = datagridviewcolumnExt.MergeKeyword;
                     // Each header is passed through GetLiteralDouble before it is joined with
                     // commas into the CSV header row.
-                    strColumnHeads += strHeader.GetLiteralDouble(context);
+                    strColumnHeads += ExtCore_String.GetLiteralDouble(context, strHeader);
                 }
 
                 writer.WriteLine(strColumnHeads);
@@ -452,7 +452,7 @@ namespace TrlDeskNet
                 layout.y += 10;
 
                 layout.OpenIndent();
-                ctlKeywords = layout.CreateCheckedListPanel("Merge Keywords", 300, 140, blnUseFullArea: true);
+                ctlKeywords = layout.CreateCheckedListPanel("Merge Keywords", 300, 140, true);
                 layout.CloseIndent();
                 layout.y += 10;
             }

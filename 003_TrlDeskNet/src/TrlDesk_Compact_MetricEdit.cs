@@ -329,13 +329,13 @@ namespace TrlDeskNet
          if (IncludeLicenseLengthFilter)
             {
             ctlLicenseLength.Add("", 0);
-            ctlLicenseLength.Add("all except future year", ExtCore_Enum_LicenseLength.AllExceptFuture);
-            ctlLicenseLength.Add("future year", ExtCore_Enum_LicenseLength.Future);
-            ctlLicenseLength.Add("initial license term", ExtCore_Enum_LicenseLength.Initial);
-            ctlLicenseLength.Add("year after initial license term", ExtCore_Enum_LicenseLength.Third);
-            ctlLicenseLength.Add("second year after initial license term", ExtCore_Enum_LicenseLength.Second);
-            ctlLicenseLength.Add("third year after initial license term", ExtCore_Enum_LicenseLength.Fourth);
-            ctlLicenseLength.Add("four or more years after initial license term", ExtCore_Enum_LicenseLength.FourPlus);
+            ctlLicenseLength.Add("all except future year", ExtCore_Enum_LicenseLength.AllExceptFutureYear);
+            ctlLicenseLength.Add("future year", ExtCore_Enum_LicenseLength.FutureYear);
+            ctlLicenseLength.Add("initial license term", ExtCore_Enum_LicenseLength.OneYear);
+            ctlLicenseLength.Add("year after initial license term", ExtCore_Enum_LicenseLength.TwoYears);
+            ctlLicenseLength.Add("second year after initial license term", ExtCore_Enum_LicenseLength.ThreeYears);
+            ctlLicenseLength.Add("third year after initial license term", ExtCore_Enum_LicenseLength.FourYears);
+            ctlLicenseLength.Add("four or more years after initial license term", ExtCore_Enum_LicenseLength.FiveOrMoreYears);
             ctlLicenseLength.AutoSizeDropDownWidth();
             }
 

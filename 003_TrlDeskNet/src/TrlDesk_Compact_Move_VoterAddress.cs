@@ -213,8 +213,8 @@ namespace TrlDeskNet
 		{
 			switch (strNationCode)
 			{
-				case TrlCore_Global.Nation_Code_CA:
-				case TrlCore_Global.Nation_Code_US:
+				case "CA":
+				case "US":
 					TrlDesk_TextBox.SetupComboboxOverlay_States(context, ctlState, strNationCode);
 					break;
 				default:
@@ -845,8 +845,8 @@ namespace TrlDeskNet
 
 			switch(strNationCode)
 			{
-				case TrlCore_Global.Nation_Code_CA:
-				case TrlCore_Global.Nation_Code_US:
+				case "CA":
+				case "US":
 					TrlDesk_TextBox.SetupComboboxOverlay_States(context, ctlCurState, strNationCode);
 					ctlCurState.SetReadOnly(true);
 					break;
@@ -922,8 +922,8 @@ namespace TrlDeskNet
 
 			switch(itemNationCode)
 			{
-				case TrlCore_Global.Nation_Code_CA:
-				case TrlCore_Global.Nation_Code_US:
+				case "CA":
+				case "US":
 					TrlDesk_TextBox.SetupComboboxOverlay_States(context, ctlCurState, itemNationCode);
 					break;
 				default:

@@ -57,61 +57,61 @@ namespace TrlDeskNet
       if (ctlPrintElection.Checked != ctlPrintElection.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Election,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintElection,
            ctlPrintElection.Checked);
 
       if (ctlPrintContribution.Checked != ctlPrintContribution.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Contribution,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintContribution,
            ctlPrintContribution.Checked);
 
       if (ctlPrintLawnSign.Checked != ctlPrintLawnSign.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_LawnSign,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintLawnSign,
            ctlPrintLawnSign.Checked);
 
       if (ctlPrintGroup.Checked != ctlPrintGroup.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Group,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintGroup,
            ctlPrintGroup.Checked);
 
       if (ctlPrintIssue.Checked != ctlPrintIssue.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Issue,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintIssue,
            ctlPrintIssue.Checked);
 
       if (ctlPrintParty.Checked != ctlPrintParty.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Party,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintParty,
            ctlPrintParty.Checked);
 
       if (ctlPrintSupport.Checked != ctlPrintSupport.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Support,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintSupport,
            ctlPrintSupport.Checked);
 
       if (ctlPrintVolunteer.Checked != ctlPrintVolunteer.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Volunteer,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintVolunteer,
            ctlPrintVolunteer.Checked);
 
       if (ctlPrintNote.Checked != ctlPrintNote.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Note,
+           (int)TrlCore_Enum_Key.Print_Voter_PrintNote,
            ctlPrintNote.Checked);
 
       if (ctlLogNote_Private.Checked != ctlLogNote_Private.Checkpoint_Checked)
         ExtCore.ExtCore_User.SetRegistryBool
           (context,
-           RegistryId.Compact_Attribute_Print_Log_LogTypePrivateOnly,
+           (int)TrlCore_Enum_Key.Print_Voter_LogNote_Private,
            ctlLogNote_Private.Checked);
 
 
@@ -182,25 +182,25 @@ namespace TrlDeskNet
       ctlPrintElection =     layout.CreateCheckBox ("Elections",     125);
       // Default values used when no registry value exists: Contributions and LawnSigns start off,
       // every other attribute starts on.
-      ctlPrintElection.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Election,     true);
+      ctlPrintElection.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintElection,     true);
       // Checkpoint must come after Checked is loaded, because ActionProcess compares against this
       // snapshot.
       ctlPrintElection.Checkpoint ();
 
       ctlPrintContribution = layout.CreateCheckBox ("Contributions", 125);
-      ctlPrintContribution.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Contribution, false);
+      ctlPrintContribution.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintContribution, false);
       ctlPrintContribution.Checkpoint ();
 
       ctlPrintGroup =        layout.CreateCheckBox ("Groups",        125);
-      ctlPrintGroup.Checked =    ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Group,        true);
+      ctlPrintGroup.Checked =    ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintGroup,        true);
       ctlPrintGroup.Checkpoint ();
 
       ctlPrintSupport =      layout.CreateCheckBox ("Support Choices",      125);
-      ctlPrintSupport.Checked =  ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Support,     true);
+      ctlPrintSupport.Checked =  ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintSupport,     true);
       ctlPrintSupport.Checkpoint ();
 
       ctlPrintIssue =        layout.CreateCheckBox ("Issues",        125);
-      ctlPrintIssue.Checked =    ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Issue,        true);
+      ctlPrintIssue.Checked =    ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintIssue,        true);
       ctlPrintIssue.Checkpoint ();
 
       layout.
@@ -210,19 +210,19 @@ namespace TrlDeskNet
         OpenColumn ();
 
       ctlPrintVolunteer =    layout.CreateCheckBox ("Volunteer Choices",    125);
-      ctlPrintVolunteer.Checked =ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Volunteer,   true);
+      ctlPrintVolunteer.Checked =ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintVolunteer,   true);
       ctlPrintVolunteer.Checkpoint ();
 
       ctlPrintParty =        layout.CreateCheckBox ("Party",         125);
-      ctlPrintParty.Checked =      ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Party,        true);
+      ctlPrintParty.Checked =      ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintParty,        true);
       ctlPrintParty.Checkpoint ();
 
       ctlPrintNote =         layout.CreateCheckBox ("Notes",         125);
-      ctlPrintNote.Checked =       ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Note,         true);
+      ctlPrintNote.Checked =       ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintNote,         true);
       ctlPrintNote.Checkpoint ();
 
       ctlPrintLawnSign =     layout.CreateCheckBox ("LawnSigns",     125);
-      ctlPrintLawnSign.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_LawnSign,    false);
+      ctlPrintLawnSign.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintLawnSign,    false);
       // In Development mode LawnSigns is forced off and disabled before the checkpoint. If a
       // stored true is loaded here, it counts as a change and false is written back on OK.
       if (context.@global.ApplMode == ApplEmbed.Development) {
@@ -294,7 +294,7 @@ namespace TrlDeskNet
         CloseGroupPanel ();
 
       ctlLogNote_Private = layout.CreateCheckBox ("Block Log types with Private Flag", 225);
-      ctlLogNote_Private.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, RegistryId.Compact_Attribute_Print_Log_LogTypePrivateOnly, true);
+      ctlLogNote_Private.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_LogNote_Private, true);
       ctlLogNote_Private.Checkpoint ();
 
       // PrepareAfter is called last, after the private-flag box has been created below the list.

@@ -753,7 +753,7 @@ namespace TrlDeskNet
           //
           sqlvoter.SqlInitialize();
           sqlvoter.CopySelected(sqlvoter_centralfiltered);
-          sqlvoter.ContributorTypeId.Data = (int)TrlCore_Enum_KeyedInContributorType.Individual;
+          sqlvoter.ContributorTypeId.Data = (int)TrlCore_Enum_ContributorType.Individual;
           // One client address fills the registration, mailing, home and default-display slots.
           // The work address is set to null rather than 0.
           sqlvoter.AddressRegistrationId.Data = sqladdress_central.ClientAddressId.Data;
@@ -1529,7 +1529,7 @@ namespace TrlDeskNet
     public void LoadCentralAddressRecords()
     {
       StepOverall("Loading addresses from central database...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqladdress_central.ProgressControlSet = ControlSet_Phase;
       sqladdress_central.SqlLoad(null);
@@ -1548,7 +1548,7 @@ namespace TrlDeskNet
     public void LoadCentralVoterRecordsFiltered()
     {
       StepOverall("Loading voters from central database / filtered...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqlvoter_centralfiltered.ProgressControlSet = ControlSet_Phase;
       // Voters are filtered by the jurisdiction of their registration address, which is
@@ -1566,7 +1566,7 @@ namespace TrlDeskNet
     public void LoadCentralVoterRecordsFull()
     {
       StepOverall("Loading voters from central database / full...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqlvoter_centralfull.ProgressControlSet = ControlSet_Phase;
       sqlvoter_centralfull.SqlLoad(null);
@@ -1584,7 +1584,7 @@ namespace TrlDeskNet
     public void LoadClientAddressRecords()
     {
       StepOverall("Loading addresses from client database...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqladdress_client.ProgressControlSet = ControlSet_Phase;
       sqladdress_client.SqlLoad(null);
@@ -1595,7 +1595,7 @@ namespace TrlDeskNet
     public void LoadClientVoterAddressRecords()
     {
       StepOverall("Loading voter address records from client database...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqlvoteraddress_client.ProgressControlSet = ControlSet_Phase;
       sqlvoteraddress_client.SqlLoad(null);
@@ -1609,7 +1609,7 @@ namespace TrlDeskNet
     public void LoadClientVoterRecords()
     {
       StepOverall("Loading voters from client database...");
-      ResetPhase();
+      ResetPhase("", 0);
 
       sqlvoter_client.ProgressControlSet = ControlSet_Phase;
       sqlvoter_client.SqlLoad(null);
@@ -2286,7 +2286,7 @@ namespace TrlDeskNet
         // individual, but processing continues.
         switch (sqlvoter_client.ContributorTypeId.Data)
         {
-          case (int)TrlCore_Enum_KeyedInContributorType.Individual:
+          case (int)TrlCore_Enum_ContributorType.Individual:
           case 5:
           case 6:
             break;

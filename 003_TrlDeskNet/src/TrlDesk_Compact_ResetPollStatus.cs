@@ -48,7 +48,7 @@ namespace TrlDeskNet
              // The Left to Call row supplies the status text written back to each updated row;
              // without it the display text could not be refreshed.
              sqlvpstatus = context.global.GetVoterPollStatuses();
-             sqlvpstatus.FindRow((int)Advance.AdvanceStatus.LeftToCall);
+             sqlvpstatus.FindRow((int)TrlCore_Enum_Poll_Status.LeftToCall);
              // A missing Left to Call status stops the run before any transaction opens.
              if (sqlvpstatus.drow == null) throw new ExtCore_Exception(null);
 
@@ -82,7 +82,7 @@ namespace TrlDeskNet
                      found = this.ctlPollStatus.GetIDChecked(this.sqlvoterpoll.StatusId.Data);
                      if (found)
                      {
-                         sqlvoterpoll.StatusId.Data = (int)Advance.AdvanceStatus.LeftToCall;
+                         sqlvoterpoll.StatusId.Data = (int)TrlCore_Enum_Poll_Status.LeftToCall;
                          // The database update runs on the transaction's connection, keyed by the
                          // poll record id.
                          sqlvoterpoll.SqlUpdate(sqlconn, sqlvoterpoll.VoterPollId.Data);
@@ -116,12 +116,12 @@ namespace TrlDeskNet
             this.ctlPollStatus.Sorted = true;
             layout.CloseColumn();
             // Only these outcomes can be reset; Left to Call itself is not offered.
-            this.ctlPollStatus.AddFull("Call Back", (int)Advance.AdvanceStatus.LetMsgToCallBack);
-            this.ctlPollStatus.AddFull("Declined", (int)Advance.AdvanceStatus.Declined);
-            this.ctlPollStatus.AddFull("Disconnected Number", (int)Advance.AdvanceStatus.Disconnected);
-            this.ctlPollStatus.AddFull("No Answer", (int)Advance.AdvanceStatus.NoAnswer);
-            this.ctlPollStatus.AddFull("Voice Mail", (int)Advance.AdvanceStatus.VoiceMail);
-            this.ctlPollStatus.AddFull("Wrong Number", (int)Advance.AdvanceStatus.WrongNumber);
+            this.ctlPollStatus.AddFull("Call Back", (int)TrlCore_Enum_Poll_Status.CallBack);
+            this.ctlPollStatus.AddFull("Declined", (int)TrlCore_Enum_Poll_Status.Decline);
+            this.ctlPollStatus.AddFull("Disconnected Number", (int)TrlCore_Enum_Poll_Status.DisconnectedNumber);
+            this.ctlPollStatus.AddFull("No Answer", (int)TrlCore_Enum_Poll_Status.NoAnswer);
+            this.ctlPollStatus.AddFull("Voice Mail", (int)TrlCore_Enum_Poll_Status.VoiceMail);
+            this.ctlPollStatus.AddFull("Wrong Number", (int)TrlCore_Enum_Poll_Status.WrongNumber);
             this.ctlPollStatus.ShowAll();
         }
          public override void PrepareControls_After()

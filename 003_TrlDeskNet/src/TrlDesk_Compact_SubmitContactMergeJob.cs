@@ -57,32 +57,32 @@ namespace TrlDeskNet
 					// the last one tested wins; the plain merge type stays only when none is
 					// checked.
 					sqlimportjob.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgContactMerge;
-					sqlimportjob.ImportJobStatusId.Data = (int)TrlCore.Enum_ImportJobStatus.Queued;
+					sqlimportjob.ImportJobStatusId.Data = (int)ImportJobStatus.Queued;
 
 					if (compactMerge.ctlMergeByEmail.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgContactMerge_Email;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByEmail;
 
 					if (compactMerge.ctlMergeByEmployeeID.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)TrlCore.Enum_JobQueueType.BgContactMerge_EmployeeID;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByEmployeeId;
 
 					if (compactMerge.ctlMergeByPhoneNumber.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgContactMerge_PhoneNumber;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByPhone;
 
 					if (compactMerge.ctlMergeByNameHomeAddress.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)TrlCore.Enum_JobQueueType.BgContactMerge_NameHomeAddress;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByNameAndHomeAddress;
 
 					if (compactMerge.ctlMergeByNameWorkAddress.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)TrlCore.Enum_JobQueueType.BgContactMerge_NameWorkAddress;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByNameAndWorkAddress;
 
 					if (compactMerge.ctlMergeBySOSNumber.Checked)
-						sqlimportjob.JobQueueTypeId.Data = (int)TrlCore.Enum_JobQueueType.BgContactMerge_SOSNumber;
+						sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_BySOSNumber;
 
 					// The user-defined rule and the two options below are honoured only for
 					// developer logons; other users' checks are ignored.
 					if (context.global.Developer)
 					{
 						if (compactMerge.ctlMergeByUser001.Checked)
-							sqlimportjob.JobQueueTypeId.Data = (int)TrlCore.Enum_JobQueueType.BgContactMerge_UserDefined_001;
+							sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.Merge_Contact_ByUser001;
 					}
 
 					// A type of zero means no rule was resolved; throwing rolls back the

@@ -168,7 +168,7 @@ namespace TrlDeskNet
 					switch ((TrlCore_Enum_ImportType)sqlimportjob.ImportTypeId.Data)
 					{
 						case TrlCore_Enum_ImportType.Voter:
-							sqltable_jobqueue.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgImportVoter;
+							sqltable_jobqueue.JobQueueTypeId.Data = (int)JobQueueType.Import_Contact;
 							break;
 						case TrlCore_Enum_ImportType.CivicHQ:
 							sqltable_jobqueue.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgImportCivicHQ;
@@ -183,7 +183,7 @@ namespace TrlDeskNet
 				else
 					sqltable_jobqueue.JobQueueTypeId.Data = sqlimportjob.JobQueueTypeId.Data;
 
-				sqltable_jobqueue.JobQueueStatusId.Data = (int)Enum_JobQueueStatus.Queued;
+				sqltable_jobqueue.JobQueueStatusId.Data = (int)JobQueueStatus.Queued;
 				sqltable_jobqueue.SqlInsert(sqlconn);
 				// The queue row commits in its own transaction, so a failure in the job update
 				// below leaves the queue row already committed.
@@ -199,12 +199,12 @@ namespace TrlDeskNet
 				// queued.
 				if (sqlimportrun.ImportRunId.Data != 0)
 				{
-					sqlimportrun.ImportRunStatusId.Data = (int)Enum_ImportRunStatus.Queued;
+					sqlimportrun.ImportRunStatusId.Data = (int)ImportRunStatus.Queued;
 					sqlimportrun.DateJobQueued.Data = sqltable_jobqueue.TimeQueued.Data;
 					sqlimportrun.SqlUpdate(sqlconn1, sqlimportrun.ImportRunId.Data);
 				}
 
-				sqlimportjob.ImportJobStatusId.Data = (int)Enum_ImportJobStatus.Queued;
+				sqlimportjob.ImportJobStatusId.Data = (int)ImportJobStatus.Queued;
 				sqlimportjob.SqlUpdate(sqlconn1, sqlimportjob.ImportJobId.Data);
 
 				sqlimportrun.CommitTran(ref sqlconn1);

@@ -68,7 +68,7 @@ namespace TrlDeskNet
                     else
                     {
                         ExtCore_Console.WriteLine(context,
-                            ExtCore_Debug.GetSourceLoc_Text() + " list box item " + lbi.Text);
+                            ExtCore_Debug.GetSourceLoc() + " list box item " + lbi.Text);
                     }
                 }
             }
@@ -438,12 +438,12 @@ namespace TrlDeskNet
         {
             string strNumber = sqlvoter.VoterNumber.Text.Trim();
 
-            ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc_Text() + " voter number before " + strNumber);
+            ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " voter number before " + strNumber);
 
             strNumber = strNumber.TrimStart(new Char[] { '0' });
             sqlvoter.VoterNumber.AssignIfDifferent(strNumber, ref RowUpdated);
 
-            ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc_Text() + " voter number after " + sqlvoter.VoterNumber.Text);
+            ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " voter number after " + sqlvoter.VoterNumber.Text);
         }
 
         public void Update_FixPhone(ExtCore_SqlConn sqlconn)
@@ -506,14 +506,14 @@ namespace TrlDeskNet
                 || sqllog.LogTypeId.Data == 8
                 )
             {
-                ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc_Text() + " log id = " + sqllog.LogId.Data.ToString());
-                ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc_Text() + " log text = " + sqllog.Content.Text);
+                ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " log id = " + sqllog.LogId.Data.ToString());
+                ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " log text = " + sqllog.Content.Text);
                 try
                 {
                     strText = sqllog.Content.Text.Trim();
                     decHours = ExtCore_Decimal.Parse(context, strText, out flgError);
                     if (!flgError) sqllog.UserDecimal001.Data = decHours;
-                    ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc_Text() + " dec after = " + decHours.ToString());
+                    ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " dec after = " + decHours.ToString());
 
                 }
                 finally

@@ -40,7 +40,7 @@ namespace TrlDeskNet {
             if ( RaiseOpeningRecord() != ExtCore.ExtCore_DialogResult.OK ) return;
 
             // Lines may only be added while the order is still a cart. Any other status throws.
-            if ( sqlorder.OrderStatusId.Data != (int)TrlCore.TrlCore_Enum_OrderStatus.Cart )
+            if ( sqlorder.OrderStatusId.Data != (int)TrlCore.TrlCore_Enum_OrderStatus.Open )
                 throw new ExtCore.ExtCore_Exception();
 
             card = new TrlDesk_Card_OrderLine(context, panelformOwner);
@@ -49,7 +49,7 @@ namespace TrlDeskNet {
                 card.OrderId = sqlorder.OrderId.Data;
                 card.sqlorderlineCaller = sqlorderline;
                 card.sqlorderCaller = sqlorder;
-                card.OrderStatus = TrlCore.TrlCore_Enum_OrderStatus.Cart;
+                card.OrderStatus = TrlCore.TrlCore_Enum_OrderStatus.Open;
 
                 card.RegisterRecordCreated(new ExtCore.ExtCore_Delegate_RecordCreated(OnRecordCreated));
 
@@ -113,7 +113,7 @@ namespace TrlDeskNet {
             // The product type is checked through ProductTypeId, which is why Prepare_SystemSelect
             // selects that column even though it is not displayed. gridTicket must be set for
             // orders that include event lines.
-            if ( sqlorderline.sqlproduct.ProductTypeId.Data == (int) TrlCore.TrlCore_Enum_ProductType.Event ) gridTicket.PrepareSummaryGrid_Refresh();
+            if ( sqlorderline.sqlproduct.ProductTypeId.Data == (int) TrlCore.TrlCore_Enum_ProductType.Ticket ) gridTicket.PrepareSummaryGrid_Refresh();
         }
         public void OnRecordDeleted( ExtCore.ExtCore_SqlConn sqlconn, ExtCore.ExtCore_SqlTable sqltable, ExtCore.ExtCore_SqlTable sqltableAddedParm ) {
             PrepareSummaryGrid_Refresh();

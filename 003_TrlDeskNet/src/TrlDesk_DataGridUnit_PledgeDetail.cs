@@ -261,7 +261,7 @@ namespace TrlDeskNet
 
             // The detail update and contribution delete share one audited transaction, so both
             // apply together or not at all.
-            sqlpledgeheader.BeginAuditTran(ref sqlconn, (int)TrlCore_SqlTable_AuditEvent.EnumTrailBlazerAuditEventType.Grid_DataChanged, PledgeHeaderId, "Delete application of pledge payments (pledgedetail)");
+            sqlpledgeheader.BeginAuditTran(ref sqlconn, sqlpledgeheader.TableId, PledgeHeaderId, "Delete application of pledge payments (pledgedetail)");
 
             // These field values become the SET list for every detail row of the pledge: received
             // goes to zero and the paid date is cleared.

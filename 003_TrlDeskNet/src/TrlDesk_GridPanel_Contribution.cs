@@ -187,7 +187,7 @@ public override void ActionNew_SqlTable()
  }
  
 	sqlcontributionx.ContributionDate.Data  = DateTime.Now;
-	sqlcontributionx.PaymentMethodId.Data   = TrlCore.TrlCore_SqlTable_PaymentMethod.CHECK;
+	sqlcontributionx.PaymentMethodId.Data   = (int)TrlCore.TrlCore_Enum_PaymentMethod.Check;
 	sqlcontributionx.AccountFecTypeId.Data  = 1;
 
 	if(context.global.sqlcommitteeLogon.ElectionId.Data > 0)
@@ -249,7 +249,7 @@ public void CheckContributionLimits()
     context.global.sqlelection.GetElectionName(ctlElection.GetId());
 	switch(ctlContributorType.GetId())
 	{
-		case TrlCore.TrlCore_SqlTable_ContributorType.INDIVIDUAL:
+		case TrlCore.TrlCore_Enum_ContributorType.Individual:
 		case TrlCore.TrlCore_SqlTable_ContributorType.INDIVIDUAL_JURISDICTION:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeIndividual.Data)
@@ -266,7 +266,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 				 
-		case TrlCore.TrlCore_SqlTable_ContributorType.CANDIDATE:
+		case TrlCore.TrlCore_Enum_ContributorType.Candidate:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeCandidate.Data)
 		    {
@@ -282,7 +282,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 				  
-		case TrlCore.TrlCore_SqlTable_ContributorType.MCPC:
+		case TrlCore.TrlCore_Enum_ContributorType.PACMultiCandidate:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeMCPC.Data)
 		    {
@@ -298,7 +298,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_ContributorType.STATE_POLITICAL_COMMITTEE_NONFEDERAL_ACCOUNTS:
+		case TrlCore.TrlCore_Enum_ContributorType.PACNonFederal:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypePolCmmt_NonFederal.Data)
 		    {
@@ -314,7 +314,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 				 
-		case TrlCore.TrlCore_SqlTable_ContributorType.POLITICAL_COMMITTEE_FEDERAL_ACCOUNT:
+		case TrlCore.TrlCore_Enum_ContributorType.PACFederal:
 		{
 
                     if(totalContributions_Election > context.global.sqlelection.LimitCtrTypePolCmmt_Federal.Data)
@@ -347,7 +347,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_ContributorType.CORPORATION:
+		case TrlCore.TrlCore_Enum_ContributorType.Corporation:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeCorporation.Data)
 		    {
@@ -363,7 +363,7 @@ public void CheckContributionLimits()
 		    break;
 		}
 				  
-		case TrlCore.TrlCore_SqlTable_ContributorType.PARTNERSHIP:
+		case TrlCore.TrlCore_Enum_ContributorType.Partnership:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypePartnership.Data)
 		    {
@@ -590,7 +590,7 @@ public void DisableControls()
 		{
 			switch(sqlvoter.ContributorTypeId.Data)
 			{
-				case TrlCore.TrlCore_SqlTable_ContributorType.PARTNERSHIP:
+				case TrlCore.TrlCore_Enum_ContributorType.Partnership:
 				{
 					ctlButtonPartnerCtr.Enabled = true;
 					break;
@@ -668,7 +668,7 @@ public void EnableControls()
 		{
 			switch(sqlvoter.ContributorTypeId.Data)
 			{
-				case TrlCore.TrlCore_SqlTable_ContributorType.PARTNERSHIP:
+				case TrlCore.TrlCore_Enum_ContributorType.Partnership:
 				{
 					ctlButtonPartnerCtr.Enabled = true;
 					break;
@@ -1022,7 +1022,7 @@ public void OnClickEarmark(Object sender, EventArgs eventargs)
 			intContributionId   = (int) Datagridunit.GetCellValue(Datagridunit.ColumnIdPosition, Datagridunit.CurrentRowIndex);
 	 }
 
-	FormCompactEarmark = new TrlDesk_Card_CtrEarmark(context as TrlCore.TrlCore_Context);
+	FormCompactEarmark = new TrlDesk_Card_CtrEarmark(context as TrlCore.TrlCore_Context, FormCardVoter.formContainer);
 	FormCompactEarmark.formCreator = FormCardVoter.formContainer;
 	FormCompactEarmark.RecordID = intContributionId;
 	FormCompactEarmark.Prepare();
@@ -1120,7 +1120,7 @@ public void OnDateReceivedValueChanged(Object sender, EventArgs eventargs)
 
 	int intPaymentMethodId = ctlPaymentMethod.GetId();
 
-	if(intPaymentMethodId != TrlCore.TrlCore_SqlTable_PaymentMethod.NON_MONETARY)
+	if(intPaymentMethodId != (int)TrlCore.TrlCore_Enum_PaymentMethod.NonMonetary)
 		return;
 
 	sqlcontributionx.DepositDate.Data = ctlDateReceived.Value;
@@ -1937,7 +1937,7 @@ public void RefreshGrid()
 	sqlcontributionx.SqlClear();
 	sqlcontributionx.strWhere = "CL010595 = " + sqlvoter.ContactId.Data.ToString();
 	if(context.global.ShowMostRecentDateFirst)
-		sqlcontributionx.SetOrder(sqlcontributionx.ContributionDate, DESCENDING, sqlcontributionx.ContributionId, DESCENDING);
+		sqlcontributionx.SetOrder(sqlcontributionx.ContributionDate, ExtCore_SortOrder.Descending, sqlcontributionx.ContributionId, ExtCore_SortOrder.Descending);
 	else
 		sqlcontributionx.SetOrder(sqlcontributionx.ContributionDate, sqlcontributionx.ContributionId);
 	sqlcontributionx.SqlLoad(null);
@@ -2068,25 +2068,25 @@ public void SetByPaymentMethod()
 
 	switch(paymentTypeId)
 	{
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.CASH:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.Cash:
 		{
 			SetByPaymentMethod_Panel(PanelCash);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.CHECK:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.Check:
 		{
 			SetByPaymentMethod_Panel(PanelCheck);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.CREDIT:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.CreditCard:
 		{
 			SetByPaymentMethod_Panel(PanelCredit);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.NON_MONETARY:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.NonMonetary:
 		{
 			SetByPaymentMethod_Panel(PanelNonMonetary);
 
@@ -2097,31 +2097,31 @@ public void SetByPaymentMethod()
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.BILL_FORGIVEN:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.BillForgiven:
 		{
 			SetByPaymentMethod_Panel(PanelBillForgiven);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.LOAN_FORGIVEN:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.LoanForgiven:
 		{
 			SetByPaymentMethod_Panel(PanelLoanForgiven);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.HOUSEKEEPING:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.Housekeeping:
 		{
 			SetByPaymentMethod_Panel(PanelHousekeeping);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.PAYROLL:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.PayrollDeduction:
 		{
 			SetByPaymentMethod_Panel(PanelPayroll);
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.TRANSFER_IN:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.TransferIn:
 		{
 			SetByPaymentMethod_Panel(PanelTransferIn);
 			break;

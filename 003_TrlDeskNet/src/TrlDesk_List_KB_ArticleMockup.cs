@@ -112,7 +112,7 @@ namespace TrlDeskNet {
 
             // The Title column passes ArticleId as its link value, so both link columns give
             // OnClick_KBQuestion the same ID.
-            CreateLinkColumn(sqlkbarticle.ArticleId, "Article ID", 45, OnClick_KBQuestion);
+            CreateLinkColumn(sqlkbarticle.ArticleId, "Article ID", 45, false, OnClick_KBQuestion, null);
             CreateTextBoxColumn(sqlkbarticle.sqlKBArticleCategory.sqlKBCategory.CategoryName, "Category", 145);
             CreateLinkColumn(sqlkbarticle.Title, "KB Article Title", 420, OnClick_KBQuestion, sqlkbarticle.ArticleId);
             // Columns created before this call stay fixed when the grid scrolls sideways.

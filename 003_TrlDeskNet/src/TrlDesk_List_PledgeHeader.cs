@@ -233,7 +233,7 @@ namespace TrlDeskNet
 
 					// Each row gets its own audit transaction, committed before the next row is
 					// read. A failure partway through leaves the earlier rows updated and logged.
-					sqlpledgeheader.BeginAuditTran(ref sqlconnAudit, (int)TrlCore_Defn.TransactionType.UpdatePledgeConfirmationSent, sqlpledgeheader.PledgeHeaderId.Data, "Set confirmation-sent flag: " + sqlpledgeheader.GetDescription());
+					sqlpledgeheader.BeginAuditTran(ref sqlconnAudit, sqlpledgeheader.TableId, sqlpledgeheader.PledgeHeaderId.Data, "Set confirmation-sent flag: " + sqlpledgeheader.GetDescription());
 
 					sqlpledgeheader.PledgeConfirmationSent.Data = true;
 					sqlpledgeheader.SqlUpdate(sqlconnAudit, sqlpledgeheader.PledgeHeaderId.Data);

@@ -54,7 +54,7 @@ namespace TrlDeskNet
 			// The lookup table is pointed at the Colorado voter database before its connection is
 			// opened. The listed voters stay in the campaign's own database.
 			tmpsqlvoter.sqldatabase = context.global.sqldatabaseUSAColorado;
-			sqlconnection2 = tmpsqlvoter.OpenConnection(SqlConnectionType.UseAlways,SqlConnectionUsage.ForSelect);
+			sqlconnection2 = tmpsqlvoter.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk, false);
 
 			// Every column the matcher compares, and every column later written back, must be
 			// loaded before the loop. Otherwise GetDataThruView would hand back rows without them.
@@ -182,7 +182,7 @@ namespace TrlDeskNet
 			// The lookup table is pointed at the Washington D.C. voter database before its
 			// connection is opened. The listed voters stay in the campaign's own database.
 			tmpsqlvoter.sqldatabase = context.global.sqldatabaseUSADC;
-			sqlconnection2 = tmpsqlvoter.OpenConnection(SqlConnectionType.UseAlways,SqlConnectionUsage.ForSelect);
+			sqlconnection2 = tmpsqlvoter.OpenConnection(SqlConnectionType.Dynamic,SqlConnectionUsage.Bulk, false);
 
 			sqlvoter.EnsureDataPresentOpen();
 			sqlvoter.EnsureSelected(sqlvoter.ContactId);

@@ -62,7 +62,7 @@ namespace TrlDeskNet
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAFlorida;
             // The state database is assigned before the connection opens, so the connection
             // targets the Florida data and not the campaign database.
-            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Read, SqlConnectionUsage.Record, false);
+            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // ensure data available
             sqlvoter.EnsureDataPresentOpen();
@@ -247,7 +247,7 @@ namespace TrlDeskNet
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAIdaho;
             // The connection targets the Idaho database because sqldatabase is set just before it
             // opens.
-            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Read, SqlConnectionUsage.Record, false);
+            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // ensure data available
             sqlvoter.EnsureDataPresentOpen();
@@ -404,7 +404,7 @@ namespace TrlDeskNet
             // open the connection for the database where we will look for the duplicate
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAIndiana;
             // The connection targets the Indiana database because sqldatabase is set first.
-            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Read, SqlConnectionUsage.Record, false);
+            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // ensure data available
             sqlvoter.EnsureDataPresentOpen();
@@ -557,7 +557,7 @@ namespace TrlDeskNet
 
             // open the connection for the database where we will look for the duplicate
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSALouisiana;
-            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Read, SqlConnectionUsage.Record, false);
+            sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
             // ensure data available
             sqlvoter.EnsureDataPresentOpen();

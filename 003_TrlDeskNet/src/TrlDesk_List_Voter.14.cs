@@ -39,7 +39,7 @@ namespace TrlDeskNet {
                 sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAMichigan;
 
                 ExtCore_SqlConn sqlconn = null;
-                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.BatchUpdates, SqlConnectionUsage.Maintain, false);
+                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
                 // These fields must be in the loaded view data before the loop. Matching reads the
                 // names and home address, and the audit text comes from GetDescription.
@@ -202,7 +202,7 @@ namespace TrlDeskNet {
                 sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAMinnesota;
 
                 ExtCore_SqlConn sqlconn = null;
-                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.BatchUpdates, SqlConnectionUsage.Maintain, false);
+                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
                 sqlvoter.EnsureDataPresentOpen();
                 sqlvoter.EnsureSelected(sqlvoter.ContactId);
@@ -367,7 +367,7 @@ namespace TrlDeskNet {
                 sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAMissouri;
 
                 ExtCore_SqlConn sqlconn = null;
-                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.BatchUpdates, SqlConnectionUsage.Maintain, false);
+                ExtCore_SqlConn sqlconnDupl = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
                 sqlvoter.EnsureDataPresentOpen();
                 sqlvoter.EnsureSelected(sqlvoter.ContactId);

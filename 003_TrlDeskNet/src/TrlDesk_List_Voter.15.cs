@@ -46,7 +46,7 @@ namespace TrlDeskNet
             // The duplicate table reads the North Carolina state voter file, not the campaign
             // database, so matches come from that file.
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSANorthCarolina;
-            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.AppIdentity, SqlConnectionUsage.Read, false);
+            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             // Every column used for matching, copying or the update must be loaded into the list
             // before the loop reads rows. Adding a match field means adding it here and in the
             // SelectColumn list below.
@@ -210,7 +210,7 @@ namespace TrlDeskNet
                 return;
             // Matches come from the New Jersey state voter file.
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSANewJersey;
-            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.AppIdentity, SqlConnectionUsage.Read, false);
+            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             sqlvoter.EnsureDataPresentOpen();
             sqlvoter.EnsureSelected(sqlvoter.ContactId);
             sqlvoter.EnsureSelected(sqlvoter.ContributorTypeId);
@@ -324,7 +324,7 @@ namespace TrlDeskNet
                 return;
             // Matches come from the New York state voter file.
             sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSANewYork;
-            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.AppIdentity, SqlConnectionUsage.Read, false);
+            sqlconnEvent = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
             sqlvoter.EnsureDataPresentOpen();
             sqlvoter.EnsureSelected(sqlvoter.ContactId);
             sqlvoter.EnsureSelected(sqlvoter.ContributorTypeId);

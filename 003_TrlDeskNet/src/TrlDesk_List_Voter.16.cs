@@ -55,8 +55,8 @@ namespace TrlDeskNet
 			sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAOhio;
 			// Closed in the finally block once the loop ends, whether it finishes, is cancelled or
 			// throws.
-			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.SqlCommand,
-				SqlConnectionUsage.SelectChangeUpdate, false);
+			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.Dynamic,
+				SqlConnectionUsage.Bulk, false);
 
 // ===============
 // Adjust selected distinct
@@ -217,8 +217,8 @@ namespace TrlDeskNet
 			if (result1 == DialogResult.Cancel) return;
 
 			sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAOklahoma;
-			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.SqlCommand,
-				SqlConnectionUsage.SelectChangeUpdate, false);
+			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.Dynamic,
+				SqlConnectionUsage.Bulk, false);
 
 // ===============
 // Adjust selected distinct
@@ -382,8 +382,8 @@ namespace TrlDeskNet
 			if (result1 == DialogResult.Cancel) return;
 
 			sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSARhodeIsland;
-			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.SqlCommand,
-				SqlConnectionUsage.SelectChangeUpdate, false);
+			sqlcon = sqlvoterDupl.OpenConnection (SqlConnectionType.Dynamic,
+				SqlConnectionUsage.Bulk, false);
 
 // ===============
 // Adjust selected distinct

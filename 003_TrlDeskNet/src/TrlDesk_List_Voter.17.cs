@@ -246,7 +246,7 @@ namespace TrlDeskNet
 			sqlvoterdestination.sqldatabase = context.global.sqldatabaseUSAVermont;
 			// This connection goes to the Vermont registration database and is closed in the
 			// finally block.
-			sqlconnvtr = sqlvoterdestination.OpenConnection(SqlConnectionType.Microsoft, SqlConnectionUsage.Sql, false);
+			sqlconnvtr = sqlvoterdestination.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
 			// key
 			sqlvoter.EnsureDataPresentOpen();
@@ -403,7 +403,7 @@ namespace TrlDeskNet
 
 			sqlvoterdestination.sqldatabase = context.global.sqldatabaseUSAWashington;
 			// This connection goes to the Washington database and is closed in the finally block.
-			sqlconndest = sqlvoterdestination.OpenConnection(SqlConnectionType.Microsoft, SqlConnectionUsage.Sql, false);
+			sqlconndest = sqlvoterdestination.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
 			// key
 			sqlvoter.EnsureDataPresentOpen();

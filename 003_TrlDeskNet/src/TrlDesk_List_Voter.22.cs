@@ -29,7 +29,7 @@ namespace TrlDeskNet
             {
                 // The address type is drawn from the column's image set rather than as text. The
                 // Mark and NonProfit layouts translate it to text instead.
-                CreateImageColumn(sqlvoter.DefaultDisplayAddressType, "Address Type", 55, sqlvoter.DefaultDisplayAddressType.Images);
+                CreateImageColumn(sqlvoter.DefaultDisplayAddressType, "Address Type", 55, (System.Drawing.Image[])sqlvoter.DefaultDisplayAddressType.Images);
                 CreateTextBoxColumn(sqlvoter.sqladdressDefaultDisplay.Street, "Street", 120);
                 CreateTextBoxColumn(sqlvoter.sqladdressDefaultDisplay.Street2, "Street 2", 80);
                 CreateTextBoxColumn(sqlvoter.sqladdressDefaultDisplay.City, "City", 80);
@@ -118,7 +118,7 @@ namespace TrlDeskNet
 
             // Uses the application mode, not the user, to pick the trailing columns. The Mark
             // selection loads the columns for both outcomes.
-            if (context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.NonProfit)
+            if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit)
             {
                 CreateTextBoxColumn(sqlvoter.PhoneBus, "Bus Phone", 85);
                 CreateTextBoxColumn(sqlvoter.PhoneCell, "Cell Phone", 85);
@@ -248,8 +248,8 @@ namespace TrlDeskNet
 
             // Select columns by application mode
             if (context.global.User == "Internal/Mark") SetSqlSelect_Basic_Mark();
-            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.Campaign || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.CampaignStateParty) SetSqlSelect_Basic_Campaign();
-            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.NonProfit || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.NonProfitBooster) SetSqlSelect_Basic_NonProfit();
+            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.CampaignStateParty) SetSqlSelect_Basic_Campaign();
+            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.NonProfitBooster) SetSqlSelect_Basic_NonProfit();
         }
 
         public void SetSqlSelect_Basic_Campaign()

@@ -690,7 +690,7 @@ namespace TrlDeskNet
         {
           strMsgAudit = 
             "Include " + context.global.VoterTitle + ": " + sqlvoter.GetDescription();
-          sqlvoterinclude.BeginAuditTran(ref sqlconn,TrlCore_Object.VOTER,intContactId,strMsgAudit);
+          sqlvoterinclude.BeginAuditTran(ref sqlconn,sqlvoterinclude.TableId,intContactId,strMsgAudit);
         }
 
         try
@@ -725,7 +725,7 @@ namespace TrlDeskNet
           strMsgAudit = 
           "Exclude " + context.global.VoterTitle + ": Id = " + intContactId.ToString() +
             ", Name = " + strMsgInfo;
-          sqlvoterinclude.BeginAuditTran(ref sqlconn,TrlCore_Object.VOTER,intContactId,strMsgAudit);
+          sqlvoterinclude.BeginAuditTran(ref sqlconn,sqlvoterinclude.TableId,intContactId,strMsgAudit);
         }
        
         try

@@ -41,14 +41,14 @@ namespace TrlDeskNet {
 
 			switch (context.global.sqlcommitteeLogon.State.Text) {
 			case "LA":
-				sqliteVoterOld.sqldatabase = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.MYSQL, "legacy-voters.example", 43695, "TrailBlazer.USA.Louisiana_v1");
+				sqliteVoterOld.sqldatabase = new TrlDesk_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_Other, "legacy-voters.example", 43695, "TrailBlazer.USA.Louisiana_v1");
 				break;
 			default:
 				MessageBox.Show("For LA only, using old LA database to get birth dates");
 				return;
 			} //	switch
 
-			rcJoin = sqliteVoterOld.OpenConnection(SqlConnectionType.ReadOnly, SqlConnectionUsage.SqlBulk, false);
+			rcJoin = sqliteVoterOld.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
 			sqlvoter.EnsureDataPresentOpen();
 			sqlvoter.EnsureSelected(sqlvoter.ContactId);
@@ -342,7 +342,7 @@ namespace TrlDeskNet {
 				return;
 
 			sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAAlaska;
-			rcJoin = sqlvoterDupl.OpenConnection(SqlConnectionType.ReadOnly, SqlConnectionUsage.SqlBulk, false);
+			rcJoin = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
 			sqlvoter.EnsureDataPresentOpen();
 			sqlvoter.EnsureSelected(sqlvoter.ContactId);
@@ -461,7 +461,7 @@ namespace TrlDeskNet {
 				return;
 
 			sqlvoterDupl.sqldatabase = context.global.sqldatabaseUSAArkansas;
-			rcJoin = sqlvoterDupl.OpenConnection(SqlConnectionType.ReadOnly, SqlConnectionUsage.SqlBulk, false);
+			rcJoin = sqlvoterDupl.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Bulk, false);
 
 			sqlvoter.EnsureDataPresentOpen();
 			sqlvoter.EnsureSelected(sqlvoter.ContactId);

@@ -399,7 +399,7 @@ namespace TrlDeskNet
                             continue;
 
                         // v8.6.050   include name fix
-                        SqlResult sqlresult = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, delegate
+                        SqlResult sqlresult = ExtDesk_SqlRecovery.Execute(context, this, sqlconn, delegate ()
                         {
                             bool flgupdate = false;
                             //Fix Contact Information

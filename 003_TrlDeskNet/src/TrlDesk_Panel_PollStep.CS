@@ -44,8 +44,8 @@ public class TrlDesk_Panel_PollStep : TrlDesk_Panel
       : base(context)
    {
       ArraylistAnswers = new(context);
-      sqlvoterpollanswer = new(context, useprefix: true);
-      sqlvoterpollquestion = new(context, useprefix: true);
+      sqlvoterpollanswer = new(context, true);
+      sqlvoterpollquestion = new(context, true);
    }
 
    public void OnCheckAnswer(object sender, EventArgs evArgs)

@@ -113,12 +113,12 @@ public void OnClickNew(Object sender, EventArgs eventargs)
 	{
 		sqlvoteraddress.GetData(x);
 		if (sqlvoteraddress.drow.RowState == DataRowState.Deleted) continue;
-		if (((TrlCore_Flag)sqlvoteraddress.Flag_Former).Data) { continue; }
+		if (((ExtCore_DescBool)sqlvoteraddress.Flag_Former).Data) { continue; }
 		if (ReferenceEquals(sqlvoteraddress.drow, gpaddress.Datarow) ) continue;
-		if (((TrlCore_Flag)sqlvoteraddress.Flag_MainHome).Data) boolMainHome = true;
-		if (((TrlCore_Flag)sqlvoteraddress.Flag_MainWork).Data) boolMainWork = true;
-		if (((TrlCore_Flag)sqlvoteraddress.Flag_Mailing).Data) boolMailing = true;
-		if (((TrlCore_Flag)sqlvoteraddress.Flag_DefaultDisplay).Data) boolDefault = true;
+		if (((ExtCore_DescBool)sqlvoteraddress.Flag_MainHome).Data) boolMainHome = true;
+		if (((ExtCore_DescBool)sqlvoteraddress.Flag_MainWork).Data) boolMainWork = true;
+		if (((ExtCore_DescBool)sqlvoteraddress.Flag_Mailing).Data) boolMailing = true;
+		if (((ExtCore_DescBool)sqlvoteraddress.Flag_DefaultDisplay).Data) boolDefault = true;
 	}
 	
 	// The loop above moved the table cursor to the last row, so it is pointed back at the new
@@ -131,13 +131,13 @@ public void OnClickNew(Object sender, EventArgs eventargs)
 		// single main work address among current rows.
 		if (boolMainWork)
 		{
-			((TrlCore_Flag)sqlvoteraddress.Flag_OtherWork).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_OtherWork).Data = true;
 			gpaddress.ctlFlag_Work.Checked = true;
 			gpaddress.ctlFlag_OtherWork.Checked = true;
 		}
 		else
 		{
-			((TrlCore_Flag)sqlvoteraddress.Flag_MainWork).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_MainWork).Data = true;
 			gpaddress.ctlFlag_Work.Checked = true;
 			gpaddress.ctlFlag_MainWork.Checked = true;
 		}
@@ -145,13 +145,13 @@ public void OnClickNew(Object sender, EventArgs eventargs)
 	else
 	if (boolMainHome)
 	{
-			((TrlCore_Flag)sqlvoteraddress.Flag_OtherHome).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_OtherHome).Data = true;
 			gpaddress.ctlFlag_Home.Checked = true;
 			gpaddress.ctlFlag_OtherHome.Checked = true;
 	}
 	else
 	{
-			((TrlCore_Flag)sqlvoteraddress.Flag_MainHome).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_MainHome).Data = true;
 			gpaddress.ctlFlag_Home.Checked = true;
 			gpaddress.ctlFlag_MainHome.Checked = true;
 	}
@@ -160,12 +160,12 @@ public void OnClickNew(Object sender, EventArgs eventargs)
 	// them yet.
 	if (!boolMailing)
 	{
-			((TrlCore_Flag)sqlvoteraddress.Flag_Mailing).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_Mailing).Data = true;
 			gpaddress.ctlFlag_Mailing.Checked = true;
 	}
 	if (!boolDefault)
 	{
-			((TrlCore_Flag)sqlvoteraddress.Flag_DefaultDisplay).Data = true;
+			((ExtCore_DescBool)sqlvoteraddress.Flag_DefaultDisplay).Data = true;
 			gpaddress.ctlFlag_DefaultDisplay.Checked = true;
 	}
 
@@ -207,7 +207,7 @@ protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layo
 
 		if (CheckboxCurrentOnly.Checked)
 			{
-			if (((TrlCore_Flag)sqlvoteraddress.Flag_Former).Data)
+			if (((ExtCore_DescBool)sqlvoteraddress.Flag_Former).Data)
 				{
 				// The row itself stands in the list in place of a card, so Refresh can build its
 				// card later if former addresses are shown.
@@ -275,7 +275,7 @@ public void Refresh()
 			{
 				DataRow drow = (DataRow)o;
 				sqlvoteraddress.GetData(drow);
-				if ((CheckboxCurrentOnly.Checked) && (((TrlCore_Flag)sqlvoteraddress.Flag_Former).Data)) { continue; }
+				if ((CheckboxCurrentOnly.Checked) && (((ExtCore_DescBool)sqlvoteraddress.Flag_Former).Data)) { continue; }
 				gpaddress = PrepareControls_Panel();
 				ArraylistGroupPanels[x] = gpaddress;
 			}
@@ -283,7 +283,7 @@ public void Refresh()
 			{
 				gpaddress = (TrlDesk_GroupPanel_VoterAddress)o;
 				sqlvoteraddress.GetData(gpaddress.Datarow);
-				if ((CheckboxCurrentOnly.Checked) && (((TrlCore_Flag)sqlvoteraddress.Flag_Former).Data)) { continue; }
+				if ((CheckboxCurrentOnly.Checked) && (((ExtCore_DescBool)sqlvoteraddress.Flag_Former).Data)) { continue; }
 			}
 
 			layout.PlaceControl(gpaddress);

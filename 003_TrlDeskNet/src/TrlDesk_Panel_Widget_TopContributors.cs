@@ -75,7 +75,7 @@ namespace TrlDeskNet
 		{
       // The progress dialog is shown before the widget is built, and it is closed in finally so
       // that a failed Prepare does not leave it open.
-      ExtDesk_Compact_Progress                     compactProgress = new ExtDesk_Compact_Progress((ExtCore_Context)(TrlCore_Context)context, this);
+      ExtDesk_Compact_Progress                     compactProgress = new ExtDesk_Compact_Progress((ExtCore_Context)(TrlCore_Context)context, null);
       TrlDesk_Panel_Widget_TopContributors         compactCommitteeInfo;
 
       compactProgress.LaunchAsModelessDialog();  

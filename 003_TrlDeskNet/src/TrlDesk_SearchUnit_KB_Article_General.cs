@@ -72,15 +72,15 @@ namespace TrlDeskNet
           // Inserting % after the opening quote turns the prefix LIKE from GetSql into a contains
           // match; this assumes GetSql produced "LIKE '" exactly.
           subwhere_search = where_title.Replace("LIKE '", "LIKE '%");
-          ExtCore_Console.WriteLine(context, ExtCore_Debug.LineInfo() + " >>> 1 >>> " + subwhere_search);
+          ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " >>> 1 >>> " + subwhere_search);
 
           if (where_keywords != "")
             subwhere_search = subwhere_search + " OR " + where_keywords.Replace("LIKE '", "LIKE '%");
-          ExtCore_Console.WriteLine(context, ExtCore_Debug.LineInfo() + " >>> 2 >>> " + subwhere_search);
+          ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " >>> 2 >>> " + subwhere_search);
 
           if (where_text != "")
             subwhere_search = subwhere_search + " OR " + where_text.Replace("LIKE '", "LIKE '%");
-          ExtCore_Console.WriteLine(context, ExtCore_Debug.LineInfo() + " >>> 3 >>> " + subwhere_search);
+          ExtCore_Console.WriteLine(context, ExtCore_Debug.GetSourceLoc() + " >>> 3 >>> " + subwhere_search);
           }
 
         else

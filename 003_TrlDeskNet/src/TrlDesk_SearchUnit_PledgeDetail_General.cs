@@ -157,7 +157,7 @@ ctlAmountFrom.AllowEdit();
 ctlAmountFrom.RegisterKeyPress(OnKeyPress_AmountFrom);
 
 layout0.CreateLabel("to", 15);
-ctlAmountTo = layout0.CreateComboBox(TrlCore_Object.StringNull, 102, 10, true);
+ctlAmountTo = layout0.CreateComboBox(null, 102, 10, true);
 ctlAmountTo.AllowEdit();
 ctlAmountTo.RegisterKeyPress(OnKeyPress_AmountTo);
 ctlAmountTo.ctlLabel = ctlAmountFrom.ctlLabel;

@@ -71,7 +71,7 @@ if (ctlUnpaidPledges.Checked)
 	{
 	// Unpaid also keeps pledges with a zero amount, which never have an open balance above zero.
 	s = ExtCore_SqlTable.StringFromRelation(context, sqlpledgeheader.GetDerivation_AmountOpen(), ">", "0");
-	s = ExtCore_SqlTable.StringFromRelationOr(context, s, sqlpledgeheader.Amount.Derivation, "=", TrlCore_Object.NumberZero);
+	s = ExtCore_SqlTable.StringFromRelationOr(context, s, sqlpledgeheader.Amount.Derivation, "=", "0");
 	sqlfinal = ExtCore_SqlTable.StringFromAnd(context, sqlfinal, s);
 	}
 s = ctlDateRange.GetSql(sqlpledgeheader.PledgeDate);
@@ -180,7 +180,7 @@ ctlAmountFrom.AllowEdit();
 ctlAmountFrom.RegisterKeyPress(OnKeyPress_AmountFrom);
 
 layout0.CreateLabel("to", 15);
-ctlAmountTo = layout0.CreateComboBox(TrlCore_Object.StringNull, 102, 10, true);
+ctlAmountTo = layout0.CreateComboBox(null, 102, 10, true);
 ctlAmountTo.AllowEdit();
 ctlAmountTo.RegisterKeyPress(OnKeyPress_AmountTo);
 ctlAmountTo.ctlLabel = ctlAmountFrom.ctlLabel;

@@ -393,12 +393,12 @@ namespace TrlDeskNet
 
             CheckedListPanelInclude = layout.CreateCheckedListPanel_Or("Address Types", 150, 130, true);
             CheckedListPanelInclude.AddFull("Default Display", 44786, null, "CL044786", true);
-            CheckedListPanelInclude.AddFull("Main Home", Global.Constants.constFld_Voter_Address_Main_Home, null, "CL044790");
-            CheckedListPanelInclude.AddFull("Mailing", Global.Constants.constFld_Voter_Address_Mailing, null, "CL044789");
-            CheckedListPanelInclude.AddFull("Main Work", Global.Constants.constFld_Voter_Address_Main_Work, null, "CL044791");
-            CheckedListPanelInclude.AddFull("Other Home", Global.Constants.constFld_Voter_Address_Other_Home, null, "CL044807");
-            CheckedListPanelInclude.AddFull("Other Work", Global.Constants.constFld_Voter_Address_Other_Work, null, "CL044808");
-            CheckedListPanelInclude.AddFull("Registration", Global.Constants.constFld_Voter_Address_Registration, null, "CL044792");
+            CheckedListPanelInclude.AddFull("Main Home", TrlCore_SqlTable_VoterAddress._ID_Flag_MainHome, null, "CL044790", false);
+            CheckedListPanelInclude.AddFull("Mailing", TrlCore_SqlTable_VoterAddress._ID_Flag_Mailing, null, "CL044789", false);
+            CheckedListPanelInclude.AddFull("Main Work", TrlCore_SqlTable_VoterAddress._ID_Flag_MainWork, null, "CL044791", false);
+            CheckedListPanelInclude.AddFull("Other Home", TrlCore_SqlTable_VoterAddress._ID_Flag_OtherHome, null, "CL044807", false);
+            CheckedListPanelInclude.AddFull("Other Work", TrlCore_SqlTable_VoterAddress._ID_Flag_OtherWork, null, "CL044808", false);
+            CheckedListPanelInclude.AddFull("Registration", TrlCore_SqlTable_VoterAddress._ID_Flag_Registration, null, "CL044792", false);
 
             ctlFlag_Current = layout.CreateCheckBox("Current Addresses", 140);
             // Current addresses are filtered by default; see the CL044787 check in GetSql.
@@ -623,13 +623,13 @@ namespace TrlDeskNet
             layout.y += 2;
 
             CheckedListPanelRestrict = layout.CreateCheckedListPanel_And("Address Types", 160, 120, false);
-            CheckedListPanelRestrict.AddFull("Default Display", 44786, null, "CL044786");
-            CheckedListPanelRestrict.AddFull("Mailing", Global.Constants.constFld_Voter_Address_Mailing, null, "CL044789");
-            CheckedListPanelRestrict.AddFull("Main Home", Global.Constants.constFld_Voter_Address_Main_Home, null, "CL044790");
-            CheckedListPanelRestrict.AddFull("Main Work", Global.Constants.constFld_Voter_Address_Main_Work, null, "CL044791");
-            CheckedListPanelRestrict.AddFull("Other Home", Global.Constants.constFld_Voter_Address_Other_Home, null, "CL044807");
-            CheckedListPanelRestrict.AddFull("Other Work", Global.Constants.constFld_Voter_Address_Other_Work, null, "CL044808");
-            CheckedListPanelRestrict.AddFull("Registration", Global.Constants.constFld_Voter_Address_Registration, null, "CL044792");
+            CheckedListPanelRestrict.AddFull("Default Display", 44786, null, "CL044786", false);
+            CheckedListPanelRestrict.AddFull("Mailing", TrlCore_SqlTable_VoterAddress._ID_Flag_Mailing, null, "CL044789", false);
+            CheckedListPanelRestrict.AddFull("Main Home", TrlCore_SqlTable_VoterAddress._ID_Flag_MainHome, null, "CL044790", false);
+            CheckedListPanelRestrict.AddFull("Main Work", TrlCore_SqlTable_VoterAddress._ID_Flag_MainWork, null, "CL044791", false);
+            CheckedListPanelRestrict.AddFull("Other Home", TrlCore_SqlTable_VoterAddress._ID_Flag_OtherHome, null, "CL044807", false);
+            CheckedListPanelRestrict.AddFull("Other Work", TrlCore_SqlTable_VoterAddress._ID_Flag_OtherWork, null, "CL044808", false);
+            CheckedListPanelRestrict.AddFull("Registration", TrlCore_SqlTable_VoterAddress._ID_Flag_Registration, null, "CL044792", false);
 
             layout.CloseColumn();
 

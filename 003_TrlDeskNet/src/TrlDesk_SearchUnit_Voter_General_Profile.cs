@@ -108,7 +108,7 @@ namespace TrlDeskNet
             // In non-profit mode, unless political fields are switched on for the committee, the
             // panel is built without the jurisdiction notice. Both layouts create the same three
             // controls that GetSql reads.
-            if (context.global.ApplMode == (long)TrlCore_Const.ApplicationMode.NonProfit && !context.global.sqlcommitteeMaster.DisplayPoliticalFields.Data)
+            if (context.global.ApplMode == (long)TrlCore_Enum_ApplMode.NonProfit && !context.global.sqlcommitteeMaster.DisplayPoliticalFields.Data)
                 {
                 Prepare_NonProfit();
                 return;

@@ -60,7 +60,7 @@ public override string GetSql()
 	strWhere=context.StringFromRelation("CL010624",
 					 								 		"=",sqlvoter.ContactId.SqlColName,false);
 
-	context.SetWhere(ctlLogText.GetSql(sqllog.Content),ref strWhere,ref wherePresent);
+	context.SetWhere(ctlLogText.GetSql(sqllog.Content.SqlColName),ref strWhere,ref wherePresent);
 
 	string str;
 

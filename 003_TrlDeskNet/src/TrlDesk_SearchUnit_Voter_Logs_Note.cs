@@ -41,7 +41,7 @@ public override string GetSql()
 	string strWhere="";
 	bool wherePresent=false;
 
-	context.SetWhere(ctlNote.GetSql(sqlvoter.Notes),ref strWhere,ref wherePresent);
+	context.SetWhere(ctlNote.GetSql(sqlvoter.Notes.SqlColName),ref strWhere,ref wherePresent);
 
 	strWhere=base.GetSql_Common(strWhere);
 

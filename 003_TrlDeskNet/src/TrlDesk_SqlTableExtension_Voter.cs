@@ -170,7 +170,7 @@ namespace TrlDeskNet
 
       if (intCount != 0)
         {
-        TrlDesk_MessageBox.DisplayError
+        ExtDesk_MessageBox.DisplayError
           (
           null,
           context.global.VoterTitle +
@@ -183,7 +183,7 @@ namespace TrlDeskNet
       // A non-null DeleteDate marks the voter as deleted; the date is shown as MM/dd/yyyy.
       if (!sqlvoterRecord.DeleteDate.NullValue)
         {
-        TrlDesk_MessageBox.DisplayError
+        ExtDesk_MessageBox.DisplayError
           (
           null,
           context.global.VoterTitle + " \"" +

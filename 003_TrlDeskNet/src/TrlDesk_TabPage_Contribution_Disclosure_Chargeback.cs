@@ -135,7 +135,7 @@ if (ctlChargeback.Checked)
 	sqlcontributionChargeback.ReturnedCheck.Data=true;
 	// Check payments are labelled "Returned check" and all other payment methods are labelled
 	// "Chargeback". The same memo is copied to the bank transaction on save.
-	if(sqlcontribution.PaymentMethodId.Data==ePaymentMethod.Check)
+	if(sqlcontribution.PaymentMethodId.Data==(long)TrlCore_Enum_PaymentMethod.Check)
 		sqlcontributionChargeback.MemoText.Text="Returned check";
 	else
 		sqlcontributionChargeback.MemoText.Text="Chargeback";

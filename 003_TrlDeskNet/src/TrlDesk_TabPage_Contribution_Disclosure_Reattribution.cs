@@ -86,7 +86,7 @@ namespace TrlDeskNet
             sqlcontributionChild.SelectColumn(sqlcontributionChild.Reattributed); /// AltCond
             sqlcontributionChild.AltWhere   (sqlcontributionChild.ContactId, "=", this.sqlcontribution.ContactId.Data);
             sqlcontributionChild.AltWhereAnd(sqlcontributionChild.Reattributed, "=", true);
-            sqlcontributionChild.SetOrder(sqlcontributionChild.ContributionDate, DescOrder.desc, sqlcontributionChild.ContributionId, DescOrder.desc);
+            sqlcontributionChild.SetOrder(sqlcontributionChild.ContributionDate, ExtCore_SortOrder.Descending, sqlcontributionChild.ContributionId, ExtCore_SortOrder.Descending);
             // Only the newest reattribution by this contact is considered; ties on date go to the
             // higher contribution id.
             sqlcontributionChild.strTop = "1";

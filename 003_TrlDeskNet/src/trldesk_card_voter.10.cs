@@ -339,71 +339,71 @@ namespace TrlDeskNet
 
             // The selected tab id is remembered so the card can reopen on the same tab. The
             // handlers below do the same per sub-tab control.
-            this.InitialTabPageId = tabpage.TabPageId; 
+            InitialTabPageId = tabpage.TabPageId; 
               
         }
         
         public void OnSelected_TabPage_Admin( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Admin = tabpage.TabPageId; 
+            InitialTabPageId_Admin = tabpage.TabPageId; 
         }
         
 
         public void OnSelected_TabPage_Attachment( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Attachment = tabpage.TabPageId; 
+            InitialTabPageId_Attachment = tabpage.TabPageId; 
         }
         
         public void OnSelected_TabPage_Contribute( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Contribute = tabpage.TabPageId; 
+            InitialTabPageId_Contribute = tabpage.TabPageId; 
         }
         
         
         public void OnSelected_TabPage_Financial( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Financial = tabpage.TabPageId; 
+            InitialTabPageId_Financial = tabpage.TabPageId; 
         }
         
         
         public void OnSelected_TabPage_General( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_General = tabpage.TabPageId; 
+            InitialTabPageId_General = tabpage.TabPageId; 
         }
         
         public void OnSelected_TabPage_Household( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Household = tabpage.TabPageId; 
+            InitialTabPageId_Household = tabpage.TabPageId; 
         }
 
         public void OnSelected_TabPage_License(object sender, TabControlEventArgs tabcontroleventargs)
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_License = tabpage.TabPageId;
+            InitialTabPageId_License = tabpage.TabPageId;
         }
 
         public void OnSelected_TabPage_Logs( object sender, TabControlEventArgs tabcontroleventargs )
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Logs = tabpage.TabPageId; 
+            InitialTabPageId_Logs = tabpage.TabPageId; 
         }
         
         public void OnSelected_TabPage_Pledges( object sender, TabControlEventArgs tabcontroleventargs )
         {
            ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-           this.InitialTabPageId = tabpage.TabPageId; 
+           InitialTabPageId = tabpage.TabPageId; 
         }
 
         public void OnSelected_TabPage_Sales(object sender, TabControlEventArgs tabcontroleventargs)
         {
             ExtDesk_TabPage tabpage = (ExtDesk_TabPage)tabcontroleventargs.TabPage;
-            this.InitialTabPageId_Sales = tabpage.TabPageId;
+            InitialTabPageId_Sales = tabpage.TabPageId;
         }
         
 

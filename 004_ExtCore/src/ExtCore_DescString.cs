@@ -389,6 +389,22 @@ namespace ExtCore
             AssignIfDifferent(descstr.Text);
         }
 
+        /// <summary>
+        /// Moves the source text to this descriptor and leaves the source empty, as the
+        /// ExtCore_DescBool counterparts do with a true flag.
+        /// </summary>
+        public void Assign_ClearSource(ExtCore_DescString descstrSource)
+        {
+            Assign(descstrSource);
+            descstrSource.AssignIfDifferent("");
+        }
+
+        public void AssignIfDifferent_ClearSource(ExtCore_DescString descstrSource)
+        {
+            AssignIfDifferent(descstrSource);
+            descstrSource.AssignIfDifferent("");
+        }
+
         public void AssignIfDifferent(string strValue, ref bool flgUpdate)
         {
             if (strValue == null)

@@ -13,6 +13,7 @@ namespace ExtDeskNet
 
 		public bool AllowAttachments;
 		public bool EditorActive;
+		public bool EnableEditor;
 		public string LogMsg;
 		public string Pop3Server;
 		public string Pop3ServerUserName;
@@ -21,7 +22,9 @@ namespace ExtDeskNet
 		public bool ShowDataMerge;
 		public bool ShowFromAndTo;
 		public string SmtpOrganizationName;
+		public bool SmtpEnableSsl;
 		public int SmtpPort;
+		public bool SmtpRequiresAuthenication;
 		public string SmtpReplyAddress;
 		public string SmtpSenderName;
 		public string SmtpServer;
@@ -656,6 +659,7 @@ namespace ExtDeskNet
 			ExtDesk_Layout layoutWebPanel = panelWeb.OpenLayout();
 			// create web browser editor
 			ctlWebBrowserEditor = new ExtDesk_WebBrowserEditor(context);
+			ctlWebBrowserEditor.EnableEditor = EnableEditor;
 			// Ensure final initialization is successful
 			await ctlWebBrowserEditor.InitializeAsync();
 			ctlWebBrowserEditor.Top = 100;

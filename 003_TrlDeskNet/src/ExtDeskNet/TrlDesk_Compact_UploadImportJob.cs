@@ -725,7 +725,7 @@ namespace ExtDeskNet
             layout.OpenSection();
             layout.OpenColumn(80);
 
-            ctlFilePath                     = layout.CreateTextBox("File Path:", layout.intLabelWidth, 260, 40, 1024);
+            ctlFilePath                     = layout.CreateTextBox("File Path:", layout.intLabelWidth, 260, 40, 1024, true);
             layout.x                       += 2;
             ctlBrowse                       = layout.CreateButton("Browse", OnClickBrowse);
             ctlBrowse.Top                  += (ctlFilePath.Height - ctlBrowse.Height) / 2;

@@ -328,7 +328,7 @@ namespace TrlDeskNet
 
 			layoutSetup.CreateCheckBox("Is Phone Number *Required"      , 350, this.sqlwebconfig.DonationIsPhoneRequired, true);
 
-			if (context.global.ApplMode == ExtCore_Global.c_ApplNonProfit)
+			if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.NonProfit)
       {
 				layoutSetup.CreateCheckBox(
           "Include Restricted Funds (Allocations) Dropdown Style"
@@ -1277,8 +1277,8 @@ namespace TrlDeskNet
 			ExtDesk_GroupBox ctlLawnSignOptions = null;
       ExtDesk_GroupBox ctlMerchantGroup = null;
 
-      if (context.global.ApplMode == ExtCore_Global.c_ApplCampaign
-        || context.global.ApplMode == ExtCore_Global.c_ApplPac)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.CampaignManager
+        || context.global.ApplMode == (int)ExtCore_Enum_ApplMode.PACManager)
       {
         ctlLawnSignOptions = layout.OpenGroup("Lawn Sign Component Options");
         layout.CreateTextBox("Component Label"    , 200, this.sqlwebconfig.LawnSignComponentLabel, true);
@@ -2117,7 +2117,7 @@ namespace TrlDeskNet
 				return;
 			}
 
-      if (context.global.ApplMode==ExtCore_Global.c_ApplNonProfit)
+      if (context.global.ApplMode==(int)ExtCore_Enum_ApplMode.NonProfit)
 			{
 				ctlDisclaimer.Text =
 					"<b>Disclaimer:</b><br><ul><li>Donations to "

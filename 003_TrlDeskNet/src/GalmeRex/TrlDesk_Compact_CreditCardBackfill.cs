@@ -108,7 +108,7 @@ namespace TrlDeskNet
 				}
 
 				// Proceed only for prod databases
-				if ((Include.BackupFunction) && (sqlmetadatabase.DatabaseTypeId.Data != DatabaseType_Enum.Production))
+				if ((Include.BackupFunction) && (sqlmetadatabase.DatabaseTypeId.Data != (int)TrlCore_Enum_DatabaseType.TrailBlazer))
 				{
 					continue;
 				}
@@ -161,7 +161,7 @@ namespace TrlDeskNet
 					}
 
 					// Continue only if provider type is Vanco
-					if(sqlccprovider.ProviderTypeId.Data != CreditCardProviderType_Enum.Vanco)
+					if(sqlccprovider.ProviderTypeId.Data != ExtCore_CreditCard_Provider_Enum.Vanco)
 					{
 						continue;
 					}

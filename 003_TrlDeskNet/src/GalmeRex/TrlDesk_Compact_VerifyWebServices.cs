@@ -85,7 +85,7 @@ namespace TrlDeskNet
 				}
 
 				// Proceed only for prod databases
-				if ((Include.BackupFunction) && (sqlmetadatabase.DatabaseTypeId.Data != DatabaseType_Enum.Production))
+				if ((Include.BackupFunction) && (sqlmetadatabase.DatabaseTypeId.Data != (int)TrlCore_Enum_DatabaseType.TrailBlazer))
 				{
 					continue;
 				}

@@ -48,6 +48,7 @@ namespace TrlCore
 		public TrlCore_SqlTable_Gender sqlgender { get; set; }
 		public TrlCore_SqlTable_Fund sqlfund { get; set; }
 		public ExtCore_SqlTable_PaymentType sqlpaymenttype { get; set; }
+		public TrlCore_SqlTable_ContributionNotifyReason sqlnotifyreason { get; set; }
 		public TrlCore_SqlTable_EmailCampaign sqlemailcampaign { get; set; }
 		public TrlCore_SqlTable_Product sqlmarketingnotion { get; set; }
 
@@ -419,6 +420,8 @@ namespace TrlCore
 			sqlfund.SqlLoad(sqlconn);
 			sqlpaymenttype = new ExtCore_SqlTable_PaymentType(context, this, true);
 			sqlpaymenttype.SqlLoad(sqlconn);
+			sqlnotifyreason = new TrlCore_SqlTable_ContributionNotifyReason(context, this, true);
+			sqlnotifyreason.SqlLoad(sqlconn);
 		}
 
 		public void LoadCached_GetDistinctValueArrays(ExtCore_SqlConn sqlconn)
