@@ -512,12 +512,6 @@ namespace TrlCore
       // provides no comparison. The sort is not stable, so tables that compare as equal may come
       // out in either order.
       context.global.TableList.Sort();
-      // The contact table's seed (TrlCore_SqlTable_Voter.Load) inserts the Admin logon into the
-      // user table (TB042562) and its attribute and rights rows, and Upgrade creates and seeds
-      // the tables in list order, so the contact table is moved behind all the others.
-      ExtCore_SqlTable sqltableContact = context.global.TableList.Find(sqltableX => sqltableX.GetType() == typeof(TrlCore_SqlTable_Voter));
-      context.global.TableList.Remove(sqltableContact);
-      context.global.TableList.Add(sqltableContact);
 
     }
 
