@@ -44,6 +44,10 @@ namespace TrlDeskNet {
 
 		private Assembly Assembly = System.Reflection.Assembly.GetCallingAssembly();
 		private ImageList ImageList = new ImageList();
+		// Category ids the schedule colours: the campaign ones follow the icon order of ImageList,
+		// which is the seed order of TrlCore_SqlTable_AppointmentCategory (icon index + 1); the
+		// license-database ones have no seeded id here.
+		private enum AppointmentCategory { Campaign = 1, Telephone = 2, Outreach = 3, Research = 4, Event = 5, Training = 6, PotentialReferralTask = 83600, Housekeeping = 83601, Invoice = 83602 }
 
 		//Container Reference
 
@@ -85,7 +89,7 @@ namespace TrlDeskNet {
 		public void LoadAfterLaunch() {
 			if (formContainer == null) throw new ExtCore_Exception();
 			formContainer.WindowState = FormWindowState.Maximized;
-			if (globalDesk.WindowManagementStyle != TrlManagementStyle.Form) formContainer.MdiParent = globalDesk.MdiParent;
+			if (globalDesk.WindowManagementStyle != ExtDesk_Enum_WindowManagementStyle.Original) formContainer.MdiParent = globalDesk.MdiParent;
 			this.formContainer.HideParent = false;
 			this.formContainer.Modeless = true;
 			this.formContainer.ControlBox = true;

@@ -435,13 +435,13 @@ namespace TrlDeskNet
             {
                 sqlcontribution.ContactId.Data = sqlvoter.ContactId.Data;
 
-                if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+                if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
                 {
                     TrlCore_SqlTable_Account sqlaccount = context.global.sqlaccount;
 
                     sqlaccount.FindRow(context.global.sqlcommitteeLogon.AccountId.Data);
                     if (sqlaccount.drow == null)
-                        sqlcontribution.AccountFecTypeId.Data = (int)ExtEnum_AccountFecType.Committee_Candidate;
+                        sqlcontribution.AccountFecTypeId.Data = TrlCore_Enum.FecTypeId.E;
                     else
                         sqlcontribution.AccountFecTypeId.Data = sqlaccount.AccountFecTypeId.Data;
                 }
@@ -714,8 +714,8 @@ namespace TrlDeskNet
 
             // Limit warnings apply only to the political modes, and not to amounts fixed by a
             // sales order. The return value is true when a warning was shown.
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) return false; // Judicial
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Financial) return false; // Financial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) return false; // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Financial) return false; // Financial
 
             if (CalledFromSalesOrder) return false;
 
@@ -954,9 +954,9 @@ namespace TrlDeskNet
                 Layout.CreateLabel("Category", 90);
                 ctlContributionType =
                 Layout.CreateComboBox(null, 175, -1, sqlcontribution.ContributionTypeId);
-                ctlContributionType.Add("Campaign Paraphernalia", (int)ExtEnum_ContributionType.CampaignParaphernalia);
-                ctlContributionType.Add("Ticket Sale", (int)ExtEnum_ContributionType.EventTicket);
-                ctlContributionType.Add("Normal", (int)ExtEnum_ContributionType.Normal);
+                ctlContributionType.Add("Campaign Paraphernalia", (int)TrlCore_Enum_ContributionType.CampaignParaphernalia);
+                ctlContributionType.Add("Ticket Sale", (int)TrlCore_Enum_ContributionType.TicketSale);
+                ctlContributionType.Add("Normal", (int)TrlCore_Enum_ContributionType.Normal);
                 ctlContributionType.DropDownWidth += 30;
             }
 
@@ -1000,7 +1000,7 @@ namespace TrlDeskNet
             }
             else
             {
-                if (sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.Interest)
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.Interest)
                 {
 
                 }
@@ -1070,7 +1070,7 @@ namespace TrlDeskNet
             gridContributionAllocate.Size = new Size(TabControl.Width - 10, TabControl.Height - 30);
 
             gridContributionAllocate.PrepareBase();
-            gridContributionAllocate.LocationId = (int)ExtEnum_WindowId.Data_Allocation;
+            gridContributionAllocate.LocationId = (int)ExtCore_Enum_Window.Data_Allocation;
             gridContributionAllocate.Prepare();
             gridContributionAllocate.InheritReadOnlyState(DenyUpdateAccess);
             // The grid may replace the table it was given, so the card takes the grid's table back
@@ -1237,7 +1237,7 @@ namespace TrlDeskNet
             ctlAmount = Layout.CreateDecimalBox("Amount", 80, sqlcontribution.Amount, false);
             if (sqlcontribution.Deposited.Data) ctlAmount.ReadOnly = true;
             ctlAmount.AllowNegative = true;
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
             {
                 ctlAmount_TaxDeductible = Layout.CreateDecimalBox("Tax Deduct Amt", 75, sqlcontribution.AmountTaxDeductible);
                 ctlAmount_TaxDeductible.AllowNegative = true;
@@ -1274,12 +1274,12 @@ namespace TrlDeskNet
             ctlNonMonDescription = Layout.CreateTextBox("Description", 250, sqlcontribution.NonMonetaryDescription);
             Layout.CreateLabel("", false);
             ctlNonMonExempt = Layout.CreateCheckBox("Exempt Legal or Accounting", 165, sqlcontribution.ExemptLegalServiceFlag);
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
                 ctlExpense = Layout.CreateComboBox("InKind Type", 250, -1, null, sqlcontribution.NonMonetaryTypeId);
             else
                 ctlExpense = Layout.CreateComboBox("Expense Code", 250, -1, null, sqlcontribution.NonMonetaryTypeId);
             ctlExpense.Sorted = true;
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
             {
                 ctlNonMonetaryDecimal = Layout.CreateDecimalBox_SmartLabel(context.globalLabel.ContributionNonMonetaryDecimal, 150, sqlcontribution.NonMonetaryItemQuantity, 2);
                 ctlNonMonetaryDecimal.RegisterTextChanged(OnChange_NonMonetaryQty);
@@ -1414,7 +1414,7 @@ namespace TrlDeskNet
             gridContributionMatch.ctlAmountAfterRefunds = ctlAmountAfterRefunds;
             gridContributionMatch.Size = new Size(TabControl.Width - 10, TabControl.Height - 30);
             gridContributionMatch.PrepareBase();
-            gridContributionMatch.LocationId = (int)ExtEnum_WindowId.Data_Match;
+            gridContributionMatch.LocationId = (int)ExtCore_Enum_Window.Data_Match;
             gridContributionMatch.Prepare();
             gridContributionMatch.InheritReadOnlyState(DenyUpdateAccess);
             sqlcontributionmatch = gridContributionMatch.sqlcontributionmatch;
@@ -1547,7 +1547,7 @@ namespace TrlDeskNet
             gridContributionRefund.ctlAmountAfterRefunds = ctlAmountAfterRefunds;
             gridContributionRefund.Size = new Size(TabControl.Width - 10, TabControl.Height - 30);
             gridContributionRefund.PrepareBase();
-            gridContributionRefund.LocationId = (int)ExtEnum_WindowId.Data_Refund;
+            gridContributionRefund.LocationId = (int)ExtCore_Enum_Window.Data_Refund;
             gridContributionRefund.Prepare();
             gridContributionRefund.InheritReadOnlyState(DenyUpdateAccess);
             sqlcontributionrefund = gridContributionRefund.sqlcontributionrefund;
@@ -1594,7 +1594,7 @@ namespace TrlDeskNet
             gridContributionSoftCredit.ctlAmountAfterRefunds = ctlAmountAfterRefunds;
             gridContributionSoftCredit.Size = new Size(TabControl.Width - 10, TabControl.Height - 30);
             gridContributionSoftCredit.PrepareBase();
-            gridContributionSoftCredit.LocationId = (int)ExtEnum_WindowId.Data_SoftCredit;
+            gridContributionSoftCredit.LocationId = (int)ExtCore_Enum_Window.Data_SoftCredit;
             gridContributionSoftCredit.Prepare();
             gridContributionSoftCredit.InheritReadOnlyState(DenyUpdateAccess);
             sqlsoftcredit = gridContributionSoftCredit.sqlsoftcredit;
@@ -1942,7 +1942,7 @@ namespace TrlDeskNet
 
         public void OnChange_Amount(object sender, EventArgs eventargs)
         {
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
                 ctlAmount_TaxDeductible.Assign(ctlAmount.Data);
 
             if (context.global.DisclosureMode)
@@ -1992,7 +1992,7 @@ namespace TrlDeskNet
 
             // In judicial mode an in-kind amount is worked out as unit value times quantity. For
             // example, 12.50 per unit times 4 units gives 50.00.
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
             {
                 intId = ctlExpense.GetId();
                 sqlnonmonetarytype.FindRow(intId);
@@ -2343,7 +2343,7 @@ namespace TrlDeskNet
             CreatePage_Refund();
 
             if (context.global.DisclosureMode) CreatePage_Disclosure();
-            else if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+            else if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
             {
                 CreatePage_Fund();
                 CreatePage_Match();
@@ -2619,7 +2619,7 @@ namespace TrlDeskNet
             intTemp = ctlPaymentMethod.GetId();
             switch (intTemp)
             {
-                case (int)ExtEnum_PaymentMethod.MoneyOrderCashierCheck:
+                case (int)TrlCore_Enum_PaymentMethod.MoneyOrderCashierCheck:
                 case (int)TrlCore_Enum_PaymentMethod.Cash:
                     ctlCheckNumber.ctlLabel.Text = "Receipt Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
@@ -2629,7 +2629,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.PersonalCheck:
+                case (int)TrlCore_Enum_PaymentMethod.Check:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2666,18 +2666,18 @@ namespace TrlDeskNet
                     groupboxTypeSpecific.PositionVertical_TextBox(ctlNonMonDescription);
                     groupboxTypeSpecific.PositionVertical(ctlNonMonExempt);
                     groupboxTypeSpecific.PositionVertical_ComboBox(ctlExpense);
-                    if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+                    if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
                         groupboxTypeSpecific.PositionVertical_TextBox(ctlNonMonetaryDecimal);
                     groupboxTypeSpecific.PositionVerticalClose();
                     ctlNonMonDescription.ShowControl();
                     ctlNonMonExempt.Visible = true;
                     ctlExpense.ShowControl();
-                    if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) // Judicial
+                    if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) // Judicial
                         ctlNonMonetaryDecimal.ShowControl();
                     groupboxTypeSpecific.Visible = true;
                     sqlcontribution.DepositDate.Data = ctlDateReceived.Value;
                     break;
-                case (int)ExtEnum_PaymentMethod.Prepaid:
+                case (int)TrlCore_Enum_PaymentMethod.Prepaid:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2691,7 +2691,7 @@ namespace TrlDeskNet
                     ctlNonMonDescription.ShowControl();
                     groupboxTypeSpecific.Visible = true;
                     break;
-                case (int)ExtEnum_PaymentMethod.Investment:
+                case (int)TrlCore_Enum_PaymentMethod.Investment:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2700,7 +2700,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.Other:
+                case (int)TrlCore_Enum_PaymentMethod.Other:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2709,7 +2709,7 @@ namespace TrlDeskNet
                     }
                     groupboxTypeSpecific.Visible = false;
                     break;
-                case (int)ExtEnum_PaymentMethod.Refund:
+                case (int)TrlCore_Enum_PaymentMethod.Refund:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2732,7 +2732,7 @@ namespace TrlDeskNet
                     ctlTransferInId.ShowControl();
                     groupboxTypeSpecific.Visible = true;
                     break;
-                case (int)ExtEnum_PaymentMethod.Interest:
+                case (int)TrlCore_Enum_PaymentMethod.Interest:
                     ctlCheckNumber.ctlLabel.Text = "Check Number";
                     if (!DenyUpdateAccess && !DateOutsidePeriod)
                     {
@@ -2853,7 +2853,7 @@ namespace TrlDeskNet
 
                 // Interest entries never allow disclosure actions or deletion. This check comes
                 // after the branches above so that it overrides them.
-                if (sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.Interest)
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.Interest)
                 {
                     SetDisclosureButtonState(false);
                     DisableDeleteButton();
@@ -2892,8 +2892,8 @@ namespace TrlDeskNet
 
         public void SetReadOnlyPolitical()
         {
-            if (context.global.ApplMode != ExtEnum_ApplMode.TrailBlazer_Political &&
-                context.global.ApplMode != ExtEnum_ApplMode.TrailBlazer_COC2) return;
+            if (context.global.ApplMode != TrlCore_Enum.ApplMode.Campaign &&
+                context.global.ApplMode != TrlCore_Enum.ApplMode.COC2) return;
 
             if (!context.global.AllowUpdate_Contribution)
             {
@@ -2917,13 +2917,13 @@ namespace TrlDeskNet
                 // When access is already denied, the interest check is not needed.
                 if (DenyUpdateAccess) return;
 
-                if (sqlcontribution.PaymentMethodId.Data == (int)ExtEnum_PaymentMethod.Interest) DenyUpdateAccess = true;
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.Interest) DenyUpdateAccess = true;
             }
         }
 
         public void SetWindowTitle()
         {
-            if (context.global.ApplMode == ExtEnum_ApplMode.TrailBlazer_Judicial) return; // Judicial
+            if (context.global.ApplMode == TrlCore_Enum.ApplMode.Judicial) return; // Judicial
 
             if (CreateNewFlag)
                 base.SetWindowTitle("Create New Contribution");
@@ -2983,8 +2983,8 @@ namespace TrlDeskNet
                 {
                     sqleventvoter.VoterId.Data = sqlcontribution.ContactId.Data;
                     sqleventvoter.EventId.Data = sqlcontribution.EventId.Data;
-                    sqleventvoter.ResponseTypeId.Data = (int)ExtEnum_ResponseType.NoResponse;
-                    sqleventvoter.ParticipantRoleType.Data = (int)ExtEnum_ParticipantRole.Contributer;
+                    sqleventvoter.ResponseTypeId.Data = (int)TrlCore_Enum_ResponseType.None;
+                    sqleventvoter.ParticipantRoleType.Data = (int)TrlCore_Enum_EventParticipantType.Other;
                     sqleventvoter.DateCreated.Data = DateTime.Now;
                     sqleventvoter.SqlInsert(sqlconn);
                 }

@@ -255,7 +255,7 @@ namespace TrlDeskNet
 
       // In ConsumerMode the election and use boxes are never created, and their fields keep
       // whatever they held before.
-      if (context.global.ApplMode != ExtDeskNet.AppMode.ConsumerMode)
+      if (context.global.ApplMode != TrlCore_Enum.ApplMode.ConsumerMode)
       {
         ctlelection = LayoutContrib.CreateComboBox(context.global.GetElectionLabel(), 120, 0, null, sqlcontributiongrid.ElectionId,true);
         // The first element of the Elections array is skipped when the box is filled.

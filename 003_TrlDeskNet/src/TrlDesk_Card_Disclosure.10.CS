@@ -124,6 +124,52 @@ namespace TrlDeskNet
             sqlreceipt.strWhere = sTemp;
         }
 
+        /// <summary>
+        /// Loads every bank account with its account type, for the account lines.
+        /// </summary>
+        public void GetSqlBankAccounts()
+        {
+            frmProgressxx.SetText(@"Loading Bank information");
+            sqlaccountxx = new TrlCore_SqlTable_Account(context);
+            sqlaccountxx.SelectAll();
+            sqlaccountxx.Join_AccountType();
+            sqlaccountxx.SelectColumn(sqlaccountxx.sqlAccountType.AccountTypeId);
+            sqlaccountxx.SelectColumn(sqlaccountxx.sqlAccountType.AccountType);
+            sqlaccountxx.SqlLoad();
+            frmProgressxx.Step();
+        }
+
+        /// <summary>
+        /// Loads the filing committee (intCommitteeID) and makes its row current.
+        /// </summary>
+        public void GetSqlCommittee()
+        {
+            frmProgressxx.SetText(@"Loading Committee information");
+            sqlcommittee = new TrlCore_SqlTable_Committee(context, true);
+            sqlcommittee.AltWhere(sqlcommittee.CommitteeId, "=", intCommitteeID);
+            sqlcommittee.SqlLoad();
+            if (sqlcommittee.dtable.Rows.Count > 0) sqlcommittee.GetData(0);
+            frmProgressxx.Step();
+        }
+
+        /// <summary>
+        /// Loads the transfers between the committee's accounts dated in the period, with the bank
+        /// names of both accounts, in date order.
+        /// </summary>
+        public void GetSqlAccountTransfers()
+        {
+            frmProgressxx.SetText(@"Loading Account Transfer information");
+            sqlaccounttransfer = new TrlCore_SqlTable_AccountTransfer(context, true);
+            sqlaccounttransfer.JoinOuter_DepositAccount();
+            sqlaccounttransfer.JoinOuter_PaymentAccount();
+            sqlaccounttransfer.SelectColumn(sqlaccounttransfer.sqlaccountDeposit.BankName);
+            sqlaccounttransfer.SelectColumn(sqlaccounttransfer.sqlaccountPayment.BankName);
+            sqlaccounttransfer.AltWhereDateRange(sqlaccounttransfer.Date, dtBeginPeriod, dtEndingPeriod);
+            sqlaccounttransfer.SetOrder(sqlaccounttransfer.Date, sqlaccounttransfer.AccountTransferId);
+            sqlaccounttransfer.SqlLoad();
+            frmProgressxx.Step();
+        }
+
         public void GetSqlVtrRelations()
         {
             frmProgressxx.SetText(@"Loading Relation information");

@@ -905,5 +905,296 @@ namespace TrlDeskNet
         public virtual void Generate_Expenditures_Detail(int intPhase, TrlCore_SqlTable_DisclosureExpenditure sqldisclosureexpenditure)
         {
         }
+        /// <summary>
+        /// Builds one staged contribution row per source contribution, in table order, and adds
+        /// the contributions to the cycle totals and, when dated in the period and not zero, to the
+        /// period totals (itemized once the cycle aggregate passes the spec's threshold, monetary
+        /// unless paid in kind). Returns false only on cancel.
+        /// </summary>
+        public virtual bool Generate_Contributions_Calculate()
+        {
+            frmProgressxx.Reset(sqlcontributionxx.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Contributions, Calculating...");
+
+            for (int i = 0; i < sqlcontributionxx.dtable.Rows.Count; ++i)
+            {
+                sqlcontributionxx.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                try
+                {
+                    sqldisclosurecontributionxx.SqlInitialize();
+
+                    flgItemized = sqlcontributionxx.Disclosure_CycleAggregate.Data > sqldisclosurespec.ContributionItemizationTh.Data;
+
+                    sqldisclosurecontributionxx.Amount.Data = sqlcontributionxx.Amount.Data;
+                    sqldisclosurecontributionxx.CheckNumber.Text = sqlcontributionxx.CheckNumber.Text;
+                    sqldisclosurecontributionxx.ContributionDate.Data = sqlcontributionxx.ContributionDate.Data;
+                    sqldisclosurecontributionxx.ContributionId.Data = sqlcontributionxx.ContributionId.Data;
+                    sqldisclosurecontributionxx.ContributionType.Text = GetContributionType();
+                    sqldisclosurecontributionxx.ContributorType.Text = GetContributorType();
+                    sqldisclosurecontributionxx.CycleAggregateFull.Data = sqlcontributionxx.Disclosure_CycleAggregate.Data;
+                    sqldisclosurecontributionxx.PeriodAggregateFull.Data = sqlcontributionxx.Disclosure_PeriodAggregate.Data;
+                    sqldisclosurecontributionxx.DepositAccountId.Data = sqlcontributionxx.DepositAccountId.Data;
+                    sqldisclosurecontributionxx.DepositDate.Data = sqlcontributionxx.DepositDate.Data;
+                    sqldisclosurecontributionxx.ElectionId.Data = sqlcontributionxx.ElectionId.Data;
+                    sqldisclosurecontributionxx.MemoText.Text = sqlcontributionxx.MemoText.Text;
+                    sqldisclosurecontributionxx.NonMonetaryDescription.Text = sqlcontributionxx.NonMonetaryDescription.Text;
+                    sqldisclosurecontributionxx.PaymentMethodId.Data = sqlcontributionxx.PaymentMethodId.Data;
+                    sqldisclosurecontributionxx.PaymentMethod.Text = GetContributionPaymentMethod();
+                    sqldisclosurecontributionxx.MonetaryContribution.Data = sqlcontributionxx.PaymentMethodId.Data != (int)TrlCore_Enum_PaymentMethod.NonMonetary;
+                    sqldisclosurecontributionxx.Itemized.Data = flgItemized;
+                    sqldisclosurecontributionxx.IsOrganization.Data = IsContributorAnOrganization(sqlcontributionxx.sqlvoter);
+                    sqldisclosurecontributionxx.IsCommittee.Data = IsContributorACommittee(sqlcontributionxx.sqlvoter);
+
+                    sqldisclosurecontributionxx.VoterId.Data = sqlcontributionxx.sqlvoter.ContactId.Data;
+                    sqldisclosurecontributionxx.FirstName.Text = sqlcontributionxx.sqlvoter.FirstName.Text;
+                    sqldisclosurecontributionxx.MiddleName.Text = sqlcontributionxx.sqlvoter.MiddleName.Text;
+                    sqldisclosurecontributionxx.LastName.Text = sqlcontributionxx.sqlvoter.LastName.Text;
+                    sqldisclosurecontributionxx.Title.Text = sqlcontributionxx.sqlvoter.Title.Text;
+                    sqldisclosurecontributionxx.Suffix.Text = sqlcontributionxx.sqlvoter.Suffix.Text;
+                    sqldisclosurecontributionxx.BirthDate.Data = sqlcontributionxx.sqlvoter.BirthDate.Data;
+                    sqldisclosurecontributionxx.Sex.Text = sqlcontributionxx.sqlvoter.Sex.Text;
+                    sqldisclosurecontributionxx.EmailAddress.Text = sqlcontributionxx.sqlvoter.EmailAddress.Text;
+                    sqldisclosurecontributionxx.Employer.Text = sqlcontributionxx.sqlvoter.Employer.Text;
+                    sqldisclosurecontributionxx.JobTitle.Text = sqlcontributionxx.sqlvoter.JobTitle.Text;
+                    sqldisclosurecontributionxx.Occupation.Text = sqlcontributionxx.sqlvoter.Occupation.Text;
+                    sqldisclosurecontributionxx.VoterNumber.Text = sqlcontributionxx.sqlvoter.VoterNumber.Text;
+                    sqldisclosurecontributionxx.CorporationTypeId.Data = sqlcontributionxx.sqlvoter.CorporationTypeId.Data;
+                    sqldisclosurecontributionxx.VoterRelatedCommitteeId.Data = sqlcontributionxx.sqlvoter.RelatedCommitteeId.Data;
+                    sqldisclosurecontributionxx.Street.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.Street.Text;
+                    sqldisclosurecontributionxx.Street2.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.Street2.Text;
+                    sqldisclosurecontributionxx.City.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.City.Text;
+                    sqldisclosurecontributionxx.CountyName.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.County.Text;
+                    sqldisclosurecontributionxx.State.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.State.Text;
+                    sqldisclosurecontributionxx.ZipCode.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.ZipCode.Text;
+                    sqldisclosurecontributionxx.NationCode.Text = sqlcontributionxx.sqlvoter.sqladdressDefaultDisplay.NationCode.Text;
+                    // Organizations report their business phone and individuals their home phone.
+                    if (sqldisclosurecontributionxx.IsOrganization.Data)
+                    {
+                        sqldisclosurecontributionxx.PhoneNumber.Text = sqlcontributionxx.sqlvoter.PhoneBus.Text;
+                        sqldisclosurecontributionxx.PhoneNumberExt.Text = sqlcontributionxx.sqlvoter.PhoneBusExt.Text;
+                    }
+                    else
+                    {
+                        sqldisclosurecontributionxx.PhoneNumber.Text = sqlcontributionxx.sqlvoter.PhoneHome.Text;
+                        sqldisclosurecontributionxx.PhoneNumberExt.Text = sqlcontributionxx.sqlvoter.PhoneHomeExt.Text;
+                    }
+                    sqldisclosurecontributionxx.sqlvoter.ContactId.Data = sqlcontributionxx.sqlvoter.ContactId.Data;
+                    sqldisclosurecontributionxx.sqlvoter.ContributorTypeId.Data = sqlcontributionxx.sqlvoter.ContributorTypeId.Data;
+                    sqldisclosurecontributionxx.sqlvoter.FirstName.Text = sqlcontributionxx.sqlvoter.FirstName.Text;
+                    sqldisclosurecontributionxx.sqlvoter.LastName.Text = sqlcontributionxx.sqlvoter.LastName.Text;
+
+                    decCycleTotalContributions += sqlcontributionxx.Amount.Data;
+                    if (sqldisclosurecontributionxx.MonetaryContribution.Data) decCycleTotalMonContributions += sqlcontributionxx.Amount.Data;
+                    else decCycleTotalNonMonContributions += sqlcontributionxx.Amount.Data;
+
+                    // Contributions before the period and zero amounts still get a staged row
+                    // (the finally block), left unsubmitted.
+                    if (sqlcontributionxx.ContributionDate.Data < dtBeginPeriod)
+                        continue;
+                    if (sqlcontributionxx.Amount.Data == 0)
+                        continue;
+
+                    if (flgItemized) decPeriodItemizedContributions += sqlcontributionxx.Amount.Data;
+                    else decPeriodNonItemizedContributions += sqlcontributionxx.Amount.Data;
+                    if (sqldisclosurecontributionxx.MonetaryContribution.Data)
+                    {
+                        if (flgItemized) decPeriodMonItemizedContributions += sqlcontributionxx.Amount.Data;
+                        else decPeriodMonNonItemizedContributions += sqlcontributionxx.Amount.Data;
+                    }
+                    else
+                    {
+                        if (flgItemized) decPeriodNonMonItemizedContributions += sqlcontributionxx.Amount.Data;
+                        else decPeriodNonMonNonItemizedContributions += sqlcontributionxx.Amount.Data;
+                    }
+
+                    sqldisclosurecontributionxx.Submitted.Data = true;
+                }
+                finally
+                {
+                    sqldisclosurecontributionxx.CreateDataRow();
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Builds one staged expenditure row per source expenditure and adds the expenditures to
+        /// the cycle total and, when dated in the period and not zero, to the period totals
+        /// (itemized once the payee's cycle aggregate passes the spec's threshold). Returns false
+        /// only on cancel.
+        /// </summary>
+        public virtual bool Generate_Expenditures_Calculate()
+        {
+            frmProgressxx.Reset(sqlexpenditure.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Expenditures, Calculating...");
+
+            for (int i = 0; i < sqlexpenditure.dtable.Rows.Count; ++i)
+            {
+                sqlexpenditure.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                try
+                {
+                    sqldisclosureexpenditurexx.SqlInitialize();
+
+                    flgItemized = sqlexpenditure.sqlpayeeMemo.ExpendituresCycleThruPeriodEnd.Data > sqldisclosurespec.ExpenditureItemizationTh.Data;
+
+                    sqldisclosureexpenditurexx.AccountId.Data = sqlexpenditure.PaymentAccountId.Data;
+                    sqldisclosureexpenditurexx.Amount.Data = sqlexpenditure.Amount.Data;
+                    sqldisclosureexpenditurexx.BankName.Text = sqlexpenditure.sqlAccount.BankName.Text;
+                    sqldisclosureexpenditurexx.CheckNumber.Text = sqlexpenditure.CheckNumber.Text;
+                    sqldisclosureexpenditurexx.CycleAggregate.Data = sqlexpenditure.sqlpayeeMemo.ExpendituresCycleThruPeriodEnd.Data;
+                    sqldisclosureexpenditurexx.Description.Text = sqlexpenditure.Description.Text;
+                    sqldisclosureexpenditurexx.DisbursementType.Text = GetExpenditureDisbursementType();
+                    sqldisclosureexpenditurexx.ElectionId.Data = sqlexpenditure.sqlinvoice.ElectionId.Data;
+                    sqldisclosureexpenditurexx.ExpenditureDate.Data = sqlexpenditure.ExpenditureDate.Data;
+                    sqldisclosureexpenditurexx.ExpenditureId.Data = sqlexpenditure.ExpenditureId.Data;
+                    sqldisclosureexpenditurexx.InvoiceId.Data = sqlexpenditure.InvoiceId.Data;
+                    sqldisclosureexpenditurexx.InvoiceCoordinatedCommitteeId.Data = sqlexpenditure.sqlinvoice.CoordinatedCommitteeId.Data;
+                    sqldisclosureexpenditurexx.InvoiceExpenditureCategoryId.Data = sqlexpenditure.sqlinvoice.ExpenditureCategoryId.Data;
+                    sqldisclosureexpenditurexx.InvoiceExpenditureTypeId.Data = sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data;
+                    sqldisclosureexpenditurexx.InvoiceStateDate1.Data = sqlexpenditure.sqlinvoice.StateDate1.Data;
+                    sqldisclosureexpenditurexx.StateExpenditureCategoryId.Data = sqlexpenditure.sqlinvoice.StateExpenditureCategoryId.Data;
+                    sqldisclosureexpenditurexx.StateExpenditureCategoryCode.Text = sqlexpenditure.sqlinvoice.sqlstateexpenditurecategory.ExpenditureCode.Text;
+                    sqldisclosureexpenditurexx.ExpenditureCategory.Text = sqlexpenditure.sqlexpenditurecategory.ExpenditureCategoryDescription.Text;
+                    sqldisclosureexpenditurexx.Itemized.Data = flgItemized;
+                    sqldisclosureexpenditurexx.PaymentType.Text = GetExpenditurePaymentType();
+
+                    sqldisclosureexpenditurexx.PayeeId.Data = sqlexpenditure.PayeeId.Data;
+                    sqldisclosureexpenditurexx.IsOrganization.Data = IsPayeeAnOrganization(sqlexpenditure.sqlpayeeMemo);
+                    sqldisclosureexpenditurexx.PayeeType.Text = GetPayeeType(sqlexpenditure.sqlpayeeMemo);
+                    sqldisclosureexpenditurexx.CompanyName.Text = sqlexpenditure.sqlpayeeMemo.CompanyName.Text;
+                    sqldisclosureexpenditurexx.FirstName.Text = sqlexpenditure.sqlpayeeMemo.FirstName.Text;
+                    sqldisclosureexpenditurexx.LastName.Text = sqlexpenditure.sqlpayeeMemo.LastName.Text;
+                    sqldisclosureexpenditurexx.Street.Text = sqlexpenditure.sqlpayeeMemo.Street.Text;
+                    sqldisclosureexpenditurexx.Street2.Text = sqlexpenditure.sqlpayeeMemo.Street2.Text;
+                    sqldisclosureexpenditurexx.City.Text = sqlexpenditure.sqlpayeeMemo.City.Text;
+                    sqldisclosureexpenditurexx.State.Text = sqlexpenditure.sqlpayeeMemo.State.Text;
+                    sqldisclosureexpenditurexx.ZipCode.Text = sqlexpenditure.sqlpayeeMemo.ZipCode.Text;
+                    sqldisclosureexpenditurexx.NationCode.Text = sqlexpenditure.sqlpayeeMemo.NationCode.Text;
+                    sqldisclosureexpenditurexx.PhoneNumber.Text = sqlexpenditure.sqlpayeeMemo.Phone.Text;
+                    sqldisclosureexpenditurexx.EmailAddress.Text = sqlexpenditure.sqlpayeeMemo.Email.Text;
+                    sqldisclosureexpenditurexx.PayeeCorporationTypeId.Data = sqlexpenditure.sqlpayeeMemo.CorporationTypeId.Data;
+                    sqldisclosureexpenditurexx.PayeeCreditorTypeCode.Text = sqlexpenditure.sqlpayeeMemo.CreditorTypeCode.Text;
+                    sqldisclosureexpenditurexx.PayeeEntityTypeCode.Text = sqlexpenditure.sqlpayeeMemo.EntityTypeCode.Text;
+                    sqldisclosureexpenditurexx.PayeeRelatedCommitteeId.Data = sqlexpenditure.sqlpayeeMemo.RelatedCommitteeId.Data;
+                    sqldisclosureexpenditurexx.PayeeStateRelationId.Data = sqlexpenditure.sqlpayeeMemo.StateRelationId.Data;
+
+                    decCycleExpenditures += sqlexpenditure.Amount.Data;
+
+                    if (sqlexpenditure.ExpenditureDate.Data < dtBeginPeriod)
+                        continue;
+                    if (sqlexpenditure.Amount.Data == 0)
+                        continue;
+
+                    sqldisclosureexpenditurexx.WithinPeriod.Data = true;
+                    if (flgItemized) decPeriodItemizedExpenditures += sqlexpenditure.Amount.Data;
+                    else decPeriodNonItemizedExpenditures += sqlexpenditure.Amount.Data;
+                    decPeriodExpenditures += sqlexpenditure.Amount.Data;
+                    decPeriodTotalExpenditures += sqlexpenditure.Amount.Data;
+
+                    sqldisclosureexpenditurexx.Submitted.Data = true;
+                }
+                finally
+                {
+                    sqldisclosureexpenditurexx.CreateDataRow();
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Builds one staged refund row per source expenditure refund and adds the refunds to the
+        /// cycle total and, when dated in the period and not zero, to the period totals (monetary
+        /// unless the refund was deposited nowhere). Returns false only on cancel.
+        /// </summary>
+        public virtual bool Generate_ExpenditureRefunds_Calculate()
+        {
+            frmProgressxx.Reset(sqlexpenditurerefundxx.dtable.Rows.Count);
+            frmProgressxx.SetText("Processing Expenditure Refunds, Calculating...");
+
+            for (int i = 0; i < sqlexpenditurerefundxx.dtable.Rows.Count; ++i)
+            {
+                sqlexpenditurerefundxx.GetData(i);
+
+                frmProgressxx.Step();
+
+                if (frmProgressxx.Cancel)
+                {
+                    return false;
+                }
+
+                try
+                {
+                    sqldisclosureexpenditurerefund.SqlInitialize();
+
+                    sqldisclosureexpenditurerefund.Amount.Data = sqlexpenditurerefundxx.Amount.Data;
+                    sqldisclosureexpenditurerefund.CheckNumber.Text = sqlexpenditurerefundxx.CheckNumber.Text;
+                    sqldisclosureexpenditurerefund.Date.Data = sqlexpenditurerefundxx.Date.Data;
+                    sqldisclosureexpenditurerefund.DepositAccountId.Data = sqlexpenditurerefundxx.DepositAccountId.Data;
+                    sqldisclosureexpenditurerefund.DepositDate.Data = sqlexpenditurerefundxx.DepositDate.Data;
+                    sqldisclosureexpenditurerefund.DepositBankName.Text = sqlexpenditurerefundxx.sqldeposit.sqlaccount.BankName.Text;
+                    sqldisclosureexpenditurerefund.Description.Text = sqlexpenditurerefundxx.Description.Text;
+                    sqldisclosureexpenditurerefund.DisbursementType.Text = GetExpenditureIDForRefund();
+                    sqldisclosureexpenditurerefund.ExpenditureRefundId.Data = sqlexpenditurerefundxx.RefundId.Data;
+                    sqldisclosureexpenditurerefund.InvoiceId.Data = sqlexpenditurerefundxx.InvoiceId.Data;
+
+                    sqldisclosureexpenditurerefund.PayeeId.Data = sqlexpenditurerefundxx.PayeeId.Data;
+                    sqldisclosureexpenditurerefund.IsOrganization.Data = IsPayeeAnOrganization(sqlexpenditurerefundxx.sqlPayee);
+                    sqldisclosureexpenditurerefund.PayeeType.Text = GetPayeeType(sqlexpenditurerefundxx.sqlPayee);
+                    sqldisclosureexpenditurerefund.CompanyName.Text = sqlexpenditurerefundxx.sqlPayee.CompanyName.Text;
+                    sqldisclosureexpenditurerefund.FirstName.Text = sqlexpenditurerefundxx.sqlPayee.FirstName.Text;
+                    sqldisclosureexpenditurerefund.LastName.Text = sqlexpenditurerefundxx.sqlPayee.LastName.Text;
+                    sqldisclosureexpenditurerefund.Street.Text = sqlexpenditurerefundxx.sqlPayee.Street.Text;
+                    sqldisclosureexpenditurerefund.Street2.Text = sqlexpenditurerefundxx.sqlPayee.Street2.Text;
+                    sqldisclosureexpenditurerefund.City.Text = sqlexpenditurerefundxx.sqlPayee.City.Text;
+                    sqldisclosureexpenditurerefund.State.Text = sqlexpenditurerefundxx.sqlPayee.State.Text;
+                    sqldisclosureexpenditurerefund.ZipCode.Text = sqlexpenditurerefundxx.sqlPayee.ZipCode.Text;
+                    sqldisclosureexpenditurerefund.NationCode.Text = sqlexpenditurerefundxx.sqlPayee.NationCode.Text;
+                    sqldisclosureexpenditurerefund.Phone.Text = sqlexpenditurerefundxx.sqlPayee.Phone.Text;
+                    sqldisclosureexpenditurerefund.Email.Text = sqlexpenditurerefundxx.sqlPayee.Email.Text;
+                    sqldisclosureexpenditurerefund.PayeeCorporationTypeId.Data = sqlexpenditurerefundxx.sqlPayee.CorporationTypeId.Data;
+                    sqldisclosureexpenditurerefund.PayeeCreditorTypeCode.Text = sqlexpenditurerefundxx.sqlPayee.CreditorTypeCode.Text;
+                    sqldisclosureexpenditurerefund.PayeeEntityTypeCode.Text = sqlexpenditurerefundxx.sqlPayee.EntityTypeCode.Text;
+                    sqldisclosureexpenditurerefund.PayeeRelatedCommitteeId.Data = sqlexpenditurerefundxx.sqlPayee.RelatedCommitteeId.Data;
+                    sqldisclosureexpenditurerefund.PayeeStateRelationId.Data = sqlexpenditurerefundxx.sqlPayee.StateRelationId.Data;
+
+                    decCycleExpenditureRefunds += sqlexpenditurerefundxx.Amount.Data;
+
+                    if (sqlexpenditurerefundxx.Date.Data < dtBeginPeriod)
+                        continue;
+                    if (sqlexpenditurerefundxx.Amount.Data == 0)
+                        continue;
+
+                    decPeriodExpenditureRefunds += sqlexpenditurerefundxx.Amount.Data;
+                    if (sqlexpenditurerefundxx.DepositAccountId.Data != 0) decPeriodMonetaryExpenditureRefunds += sqlexpenditurerefundxx.Amount.Data;
+                    else decPeriodNonMonetaryExpenditureRefunds += sqlexpenditurerefundxx.Amount.Data;
+
+                    sqldisclosureexpenditurerefund.Submitted.Data = true;
+                }
+                finally
+                {
+                    sqldisclosureexpenditurerefund.CreateDataRow();
+                }
+            }
+
+            return true;
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace TrlDeskNet
             // loaded. Fully paid invoices and invoices on other account types are dropped no
             // matter what their period totals are.
             sqlinvoicefor.AltWhere(sqlinvoicefor.Balance, ">", 0M);
-            sqlinvoicefor.AltWhereAnd(sqlinvoicefor.AccountFecTypeId, "=", (int)TrlCore_Enumerations.FecCodeAccountEnum.Operating);
+            sqlinvoicefor.AltWhereAnd(sqlinvoicefor.AccountFecTypeId, "=", (int)TrlCore_Enum.FecTypeId.E);
             // The order uses a raw column name rather than a typed member, so it has to be kept in
             // step with the invoice table by hand.
             sqlinvoicefor.strOrder = "CL010996";
@@ -229,7 +229,7 @@ namespace TrlDeskNet
             sqlloanpayment.AltWhereDateTo(sqlloanpayment.Date, dtEndingPeriod);
             // The account filter tests the paying account's type, not the loan's own
             // AccountFecTypeId. The loan's type is only selected and is not filtered on.
-            sqlloanpayment.AltWhereAnd(sqlloanpayment.sqlaccount.AccountFecTypeId, "=", (int)TrlCore_Enumerations.FecCodeAccountEnum.Operating);
+            sqlloanpayment.AltWhereAnd(sqlloanpayment.sqlaccount.AccountFecTypeId, "=", (int)TrlCore_Enum.FecTypeId.E);
             // Rows are sorted by the two raw columns in the order given, and any code that reads
             // them in sequence depends on that order.
             sqlloanpayment.strOrder = "CL011680 , CL011683";

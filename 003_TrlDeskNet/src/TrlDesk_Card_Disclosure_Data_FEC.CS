@@ -123,8 +123,8 @@ namespace TrlDeskNet
 			GetSqlCommitteeRelated(sqlconn);
 		}
 		public void Form3(ExtCore_SqlConn sqlconn) {
-			ExtDesk_Compact_Progress formCompact = new ExtDesk_Compact_Progress(context, null, 0);
-			formCompact.Launch(25);
+			ExtDesk_Compact_Progress formCompact = new ExtDesk_Compact_Progress(context, null, 25);
+			formCompact.Launch();
 			try {
 				formCompact.Step("Loading Bank information...");
 				GetSqlBankAccounts(sqlconn);
@@ -170,8 +170,8 @@ namespace TrlDeskNet
 
 		public void Form3L(ExtCore_SqlConn sqlconn)
 		{
-			ExtDesk_Compact_Progress formCompact = new ExtDesk_Compact_Progress( context, null, 0 );
-			formCompact.Launch(3);
+			ExtDesk_Compact_Progress formCompact = new ExtDesk_Compact_Progress( context, null, 3 );
+			formCompact.Launch();
 			try {
 				formCompact.Step("Loading Contribution information...");
 				GetSqlBundledContributions(sqlconn);

@@ -573,7 +573,7 @@ namespace TrlDeskNet
 						if (DisclosureData.sqlcontribution.sqlvoter.ContributorTypeId.Data == 4 || DisclosureData.sqlcontribution.sqlvoter.ContributorTypeId.Data == 20)
 							decCtrOtherComm += DisclosureData.sqlcontribution.Amount.Data;//C1516F 02/01/2017
 
-						Create_F102_SchA1(DisclosureData);
+						CreateRow_F102_SchA1(DisclosureData);
 					}
 					else
 					{
@@ -583,7 +583,7 @@ namespace TrlDeskNet
 						if (DisclosureData.sqlcontribution.sqlvoter.ContributorTypeId.Data == 4 || DisclosureData.sqlcontribution.sqlvoter.ContributorTypeId.Data == 20)
 							decCtrNonMonComm += DisclosureData.sqlcontribution.Amount.Data;
 
-						Create_F102_SchA2(DisclosureData);
+						CreateRow_F102_SchA2(DisclosureData);
 					}
 				}
 			}
@@ -983,9 +983,9 @@ namespace TrlDeskNet
 					DisclosureData.sqlexpenditure.sqlpayeeMemo.EntityTypeCode.Text == "COM" ||
 					DisclosureData.sqlexpenditure.sqlpayeeMemo.EntityTypeCode.Text == "PAC" ||
 					DisclosureData.sqlexpenditure.sqlpayeeMemo.EntityTypeCode.Text == "PTY" ||
-					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlCore_SqlTable_ExpenditureType.ExpenditureType.COMMITTEE_LIKE_ENTITY ||
-					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlCore_SqlTable_ExpenditureType.ExpenditureType.LOBBYIST ||
-					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlCore_SqlTable_ExpenditureType.ExpenditureType.ORGANIZATION)
+					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlDesk_Card_Disclosure_State_LA_Enum.ExpenditureType.COMMITTEE_LIKE_ENTITY ||
+					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlDesk_Card_Disclosure_State_LA_Enum.ExpenditureType.LOBBYIST ||
+					DisclosureData.sqlexpenditure.sqlinvoice.ExpenditureTypeId.Data == (int)TrlDesk_Card_Disclosure_State_LA_Enum.ExpenditureType.ORGANIZATION)
 				{
 					FindAggregateExpRCAmount();
 

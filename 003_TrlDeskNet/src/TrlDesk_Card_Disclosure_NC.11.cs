@@ -298,17 +298,17 @@ namespace TrlDeskNet
             if (CreateNewFlag == true)
             {
                 int intCtr;
-                intCtr = context.global.GetSqlRegistryInt(null, (int)TRL_CONST.REGISTRY.NC_REPORT_TYPE);
+                intCtr = context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Disclosure_ReportType);
 
                 // A stored value of 0 or 1 is treated as unset and leaves the control's default
                 // selection.
                 if (intCtr > 1) ctlReportType.SetIndex_Id(intCtr);
 
-                ctlCycleBeginningBalance.Data = context.global.GetSqlRegistryDecimal(null, (int)TRL_CONST.REGISTRY.NC_CYCLE_BEGIN_AMOUNT);
-                ctlAmendNcReport.Checked = context.global.GetSqlRegistryBool(null, (int)TRL_CONST.REGISTRY.NC_AMEND_REP, false);
-                ctlAmendmentSequence.Data = context.global.GetSqlRegistryInt(null, (int)TRL_CONST.REGISTRY.NC_AMEND_SEQUENCE_NUM, 0);
-                ctlNumberFundraisers.Data = context.global.GetSqlRegistryInt(null, (int)TRL_CONST.REGISTRY.NC_NUMBER_FUNDRAISER, 0);
-                ctlReportVersionCodeDIS.Checked = context.global.GetSqlRegistryBool(null, (int)TRL_CONST.REGISTRY.NC_VERSION_DIS, true);
+                ctlCycleBeginningBalance.Data = context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Disclosure_CycleBeginBalance);
+                ctlAmendNcReport.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Disclosure_Amendment, false);
+                ctlAmendmentSequence.Data = context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Disclosure_AmendmentNumber, 0);
+                ctlNumberFundraisers.Data = context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Disclosure_NC_FundraisersHeld, 0);
+                ctlReportVersionCodeDIS.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Disclosure_NC_ReportVersionDIS, true);
                 // The report type flags must be known before the special name is read, because the
                 // name is restored only for special reports.
                 if (ctlReportType.SelectedIndex > -1) GetNcReportType();
@@ -316,7 +316,7 @@ namespace TrlDeskNet
                 string strTemp;
 
                 // Get local special report name
-                if (isSpecialReport) strTemp = context.global.GetSqlRegistry(null, (int)TRL_CONST.REGISTRY.NC_SPECIAL_OTHER_NAME);
+                if (isSpecialReport) strTemp = context.global.GetSqlRegistry(null, (int)TrlCore_Enum_Key.Disclosure_NC_SpecialReportName);
                 else strTemp = null;
 
                 if (strTemp == null) strTemp = "";
@@ -326,7 +326,7 @@ namespace TrlDeskNet
                 if (isSpecialReport) ctlSpecialReportName.Enabled = true;
 
                 // Get local election year
-                intCtr = context.global.GetSqlRegistryInt(null, (int)TRL_CONST.REGISTRY.NC_YEAR);
+                intCtr = context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Disclosure_ReportYear);
                 // A missing or unset year falls back to the current year. That year is always
                 // among the entries added in PrepareControlsAfterBind, which span 14 years either
                 // side of it.
@@ -337,7 +337,7 @@ namespace TrlDeskNet
                     ctlReportYear.SetIndex_Id(intCtr);
                 }
 
-                ctlUserSegregatedAccount.Checked = context.global.GetSqlRegistryBool(null, (int)TRL_CONST.REGISTRY.NC_FRE_USE_SEG_ACC, false);
+                ctlUserSegregatedAccount.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Disclosure_NC_UserSegregatedAccount, false);
             }
         }
         //-------------------------------------------------------------------------
@@ -412,15 +412,15 @@ namespace TrlDeskNet
             // All settings are written inside one audit transaction, and this call opens the
             // connection passed to each write.
             context.global.sqldatabasePrimary.BeginAuditTran(ref sqlconn, 0, 0, "Set Registry");
-            context.global.SetRegistryDecimal(sqlconn, (int)TRL_CONST.REGISTRY.NC_CYCLE_BEGIN_AMOUNT, ctlCycleBeginningBalance.Data);
-            context.global.SetRegistryBool(sqlconn, (int)TRL_CONST.REGISTRY.NC_AMEND_REP, ctlAmendNcReport.Checked);
-            context.global.SetRegistryInt(sqlconn, (int)TRL_CONST.REGISTRY.NC_AMEND_SEQUENCE_NUM, ctlAmendmentSequence.Data);
-            context.global.SetRegistryInt(sqlconn, (int)TRL_CONST.REGISTRY.NC_NUMBER_FUNDRAISER, ctlNumberFundraisers.Data);
-            context.global.SetRegistryBool(sqlconn, (int)TRL_CONST.REGISTRY.NC_VERSION_DIS, ctlReportVersionCodeDIS.Checked);
+            context.global.SetRegistryDecimal(sqlconn, (int)TrlCore_Enum_Key.Disclosure_CycleBeginBalance, ctlCycleBeginningBalance.Data);
+            context.global.SetRegistryBool(sqlconn, (int)TrlCore_Enum_Key.Disclosure_Amendment, ctlAmendNcReport.Checked);
+            context.global.SetRegistryInt(sqlconn, (int)TrlCore_Enum_Key.Disclosure_AmendmentNumber, ctlAmendmentSequence.Data);
+            context.global.SetRegistryInt(sqlconn, (int)TrlCore_Enum_Key.Disclosure_NC_FundraisersHeld, ctlNumberFundraisers.Data);
+            context.global.SetRegistryBool(sqlconn, (int)TrlCore_Enum_Key.Disclosure_NC_ReportVersionDIS, ctlReportVersionCodeDIS.Checked);
             // Unlike the other writes, this call passes an extra 0 before the year value.
-            context.global.SetRegistryInt(sqlconn, (int)TRL_CONST.REGISTRY.NC_YEAR, 0, ctlReportYear.GetId());
-            context.global.SetRegistryBool(sqlconn, (int)TRL_CONST.REGISTRY.NC_FRE_USE_SEG_ACC, ctlUserSegregatedAccount.Checked);
-            context.global.SetRegistry(sqlconn, (int)TRL_CONST.REGISTRY.NC_SPECIAL_OTHER_NAME, ctlSpecialReportName.Text);
+            context.global.SetRegistryInt(sqlconn, (int)TrlCore_Enum_Key.Disclosure_ReportYear, 0, ctlReportYear.GetId());
+            context.global.SetRegistryBool(sqlconn, (int)TrlCore_Enum_Key.Disclosure_NC_UserSegregatedAccount, ctlUserSegregatedAccount.Checked);
+            context.global.SetRegistry(sqlconn, (int)TrlCore_Enum_Key.Disclosure_NC_SpecialReportName, ctlSpecialReportName.Text);
             context.global.sqldatabasePrimary.CommitAuditTran(ref sqlconn);
         }
         //-------------------------------------------------------------------------
@@ -595,9 +595,9 @@ namespace TrlDeskNet
             {
                 // Is In Kind || Is Gift
                 //  Note: Currently unavaialable
-                case (int)TRL_CONST.NC_Expend_Type.NC_M_Y_IS_IN_KIND_SVCS:
+                case (int)TrlCore_Enum_ExpType.InKindContrToFederalCandidate_Com:
                 // Both of these types count as in-kind. No path here sets isGift.
-                case (int)TRL_CONST.NC_Expend_Type.NC_M_N_EXP_HON:
+                case (int)TrlCore_Enum_ExpType.InKindContrToNonFedCandidate_Comm:
                     isInKind = true;
                     isGift = false;
                     break;

@@ -398,7 +398,7 @@ namespace TrlDeskNet
         {
             // Ties this card to the North Carolina disclosure window. Saved window preferences
             // follow this ID and version.
-            WindowId = (int)ExtCore_WinApp.WindowId.disclosureReport_North_Carolina;
+            WindowId = (int)TrlCore_Enum_CardWin.Disclosure_NC;
             WindowPreferenceVersion = 1;
             Mode = (int)ExtCore_Data.ModeId.generate;
 
@@ -414,13 +414,13 @@ namespace TrlDeskNet
 
             #region Disclosure Spec NC-specific
             sqldisclosurespec.DisclosureSpecId.Data = (int)TrlCore_Data.DataId.stateNorthCarolina;
-            sqldisclosurespec.Format.Data = (int)TrlCore_Data.DataId.formatGeneric;
-            sqldisclosurespec.SubmissionType.Data = (int)TrlCore_Data.DataId.submissionTypeDesktop;
+            sqldisclosurespec.Format.Data = (int)TrlCore_Enum_DisclosureFormat.CSV;
+            sqldisclosurespec.SubmissionType.Data = (int)TrlCore_Enum_SubmissionType.UploadTransactions;
             sqldisclosurespec.UseDepositDate.Data = false;
             sqldisclosurespec.UseRunningAggregate.Data = false;
             sqldisclosurespec.UseFullAggregate.Data = true;
             sqldisclosurespec.LimitAggregateToElection.Data = false;
-            sqldisclosurespec.AggregateStartType.Data = (int)TrlCore_Data.DataId.aggregateStartSincePrist;
+            sqldisclosurespec.AggregateStartType.Data = (int)TrlCore_Enum_AggregateStartType.Cycle;
             sqldisclosurespec.ReportAllTransactions.Data = true;
             // A large negative threshold means every amount is at or above it, so all
             // contributions are itemized.

@@ -37,5 +37,16 @@ namespace TrlDeskNet
         public const int TicketSale = (int)2;
         public const int Workers = (int)2;
 
+        /// <summary>
+        /// Expenditure type ids (Invoice.ExpenditureTypeId) of the payees that F103 lists; the
+        /// seeded FEC types (1 to 15) hold none of them.
+        /// </summary>
+        public enum ExpenditureType
+        {
+            COMMITTEE_LIKE_ENTITY = 83101,
+            LOBBYIST = 83102,
+            ORGANIZATION = 83103,
+        }
+
     }
 }

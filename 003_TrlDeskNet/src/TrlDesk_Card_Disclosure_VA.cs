@@ -401,7 +401,7 @@ namespace TrlDeskNet
             for (int i = 0; i < sqlcontribution.dtable.Rows.Count; i++)
             {
                 sqlcontribution.GetData(i);
-                if (sqlcontribution.PaymentMethodId.Data == SqlcPaymentMethod_Codes_FEC.InKind) { continue; }
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary) { continue; }
                 if (sqlcontribution.ContributionDate.Data.Date >= DiscData.dtBeginPeriod)
                 {
                     flgSchedA = true;
@@ -460,7 +460,7 @@ namespace TrlDeskNet
 
 
                     //Exclude the inkinds...
-                    if (sqlcontribution.PaymentMethodId.Data == SqlcPaymentMethod_Codes_FEC.InKind) { continue; }
+                    if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary) { continue; }
                     ExtCore_Util.OutputConsoleStringToTextFile_MarkOnly(context, "after inkind checkk  ", ExtCore.ExtCore_Debug.GetSourceLoc());
 
 
@@ -650,7 +650,7 @@ namespace TrlDeskNet
             {
                 sqlcontribution.GetData(i);
                 if (sqlcontribution.ContributionDate.Data.Date < DiscData.dtBeginPeriod) { continue; }
-                if (sqlcontribution.PaymentMethodId.Data == SqlcPaymentMethod_Codes_FEC.InKind)
+                if (sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary)
                 {
                     flgSchedB = true;
                     break;
@@ -690,7 +690,7 @@ namespace TrlDeskNet
                 // pay for a database query here.
                 Find_Aggregate_ContributionAmount_Ver2(sqlcontribution.ContactId.Data, sqlcontribution.ContributionDate.Data);
 
-                if (sqlcontribution.PaymentMethodId.Data != SqlcPaymentMethod_Codes_FEC.InKind) { continue; }
+                if (sqlcontribution.PaymentMethodId.Data != (int)TrlCore_Enum_PaymentMethod.NonMonetary) { continue; }
 
                 strContributorName = sqlcontribution.NonMonetaryDescription.Text;
 
@@ -2785,7 +2785,7 @@ namespace TrlDeskNet
                     frmProgress.Refresh();
 
                     DiscData.sqlcontribution.GetData(i);
-                    if ((DiscData.sqlcontribution.PaymentMethodId.Data != SqlcPaymentMethod_Codes_FEC.InKind) && (DiscData.sqlcontribution.Deposited.Data == false))
+                    if ((DiscData.sqlcontribution.PaymentMethodId.Data != (int)TrlCore_Enum_PaymentMethod.NonMonetary) && (DiscData.sqlcontribution.Deposited.Data == false))
                     {
                         continue;
                     }

@@ -189,9 +189,9 @@ namespace TrlDeskNet
 			{
 			switch (context.global.sqlcommitteeLogon.OfficeSought.Data)
 				{
-					case TrlCore_SqlTable_Committee.OfficeSought_PRESIDENT:
-					case TrlCore_SqlTable_Committee.OfficeSought_HOUSE:					// 10526
-					case TrlCore_SqlTable_Committee.OfficeSought_SENATE:				// 11467
+					case (int)TrlCore_Enum_Office.US_President:
+					case (int)TrlCore_Enum_Office.US_Representative:
+					case (int)TrlCore_Enum_Office.US_Senator:
 
 						// The name box is created in PrepareControls before this page, so its
 						// length limit can be narrowed here for presidential, House and Senate

@@ -23,6 +23,8 @@ namespace TrlDeskNet
       {
       public ExtDesk_Button ctlSchedule;
       public ExtDesk_Button ctlSkipTest;
+      public ExtDesk_Button ctlSaveAndContinue;
+      public bool SocialMediaSupport;
       public ExtDesk_Button ctlTest;
 
       const int WindowPreferenceVersion = 1;
@@ -435,7 +437,7 @@ namespace TrlDeskNet
             } // if
 
          string strWork;
-         if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Queued)
+         if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Sending)
          {
             strWork = "The email campaign you're trying to send has already been queued for sending.";
             MessageBox.Show(strWork,
@@ -443,7 +445,7 @@ namespace TrlDeskNet
             return true;
          } // if
          else
-            if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Sent)
+            if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Completed)
             {
                strWork = "The email campaign you're trying to send has already been sent.";
                MessageBox.Show(strWork,
@@ -482,10 +484,10 @@ namespace TrlDeskNet
          SqlResult sqlresult = ProcessTransaction(sqlemailcampaign.sqldatabase,
             (ExtCore_SqlConn sqlconn) =>
             {
-            sqlemailcampaign.BeginAuditTran(sqlconn, (int)TrlCore_Enum_AuditType.AutoEmailUpdate, sqlemailcampaign.EmailCampaignId.Data, "Update Email Campaign " + sqlemailcampaign.GetDescription());
+            sqlemailcampaign.BeginAuditTran(sqlconn, sqlemailcampaign.TableId, sqlemailcampaign.EmailCampaignId.Data, "Update Email Campaign " + sqlemailcampaign.GetDescription());
             sqlemailcampaign.ResetModifiedFlags();
             sqlemailcampaign.DateScheduled.Data = dateScheduled;
-            sqlemailcampaign.Status.Data = (int)TrlCore_Enum_CampaignStatus.Scheduled;
+            sqlemailcampaign.Status.Data = (int)TrlCore_Enum_Campaign_CampaignStatus.Scheduled;
             sqlemailcampaign.SqlUpdate(sqlconn, sqlemailcampaign.EmailCampaignId.Data);
             sqlemailcampaign.CommitAuditTran(sqlconn);
             return SqlResult.OK;
@@ -534,7 +536,7 @@ namespace TrlDeskNet
 
                return 0;
                } // if
-            sqlemailcampaign.Status.Data = (int)TrlCore_Enum_CampaignStatus.Queued;
+            sqlemailcampaign.Status.Data = (int)TrlCore_Enum_Campaign_CampaignStatus.Sending;
             DestroyEditor();
             } // try
          finally
@@ -551,8 +553,8 @@ namespace TrlDeskNet
          {         
          switch ((TrlCore_Enum_CampaignSource)sqlemailcampaign.CampaignSourceId.Data)
             {
-            case TrlCore_Enum_CampaignSource.SelectedGroup:
-            case TrlCore_Enum_CampaignSource.Imported:
+            case TrlCore_Enum_CampaignSource.DisplayedVoterList:
+            case TrlCore_Enum_CampaignSource.DisplayedContributionList:
             case TrlCore_Enum_CampaignSource.DraftReviewers:
                // response
                string s = "This email campaign has " + sqlemailcampaign.RecipientCount.Data.ToString() + " recipients.  Please press OK if you'd like to see a detail listing of these recipients.";
@@ -597,7 +599,7 @@ namespace TrlDeskNet
                MessageBox.Show(this, s, "Info", MessageBoxButtons.OK);
                break;
 
-            case TrlCore_Enum_CampaignSource.None: // create early in the game to facilitate keyword updates etc., but that don't have recip list yet
+            case 0: // create early in the game to facilitate keyword updates etc., but that don't have recip list yet
             default:
                break;
             } // switch
@@ -607,7 +609,7 @@ namespace TrlDeskNet
       public override async Task<int> ActionViewSettings()
          {
          TrlDesk_Compact_Email_Settings ctlFormEmailSettings = new TrlDesk_Compact_Email_Settings(context, this);
-         if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Sent || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Scheduled || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Queued)
+         if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Completed || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Scheduled || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Sending)
             ctlFormEmailSettings.DisplayOnly = true;
          ctlFormEmailSettings.IsSmtpUseServerSideEmail = true;
          ctlFormEmailSettings.Prepare();
@@ -711,7 +713,7 @@ namespace TrlDeskNet
          SqlResult sqlResult = ProcessTransaction(sqlvoter.sqldatabase,
             (ExtCore_SqlConn sqlconn) =>
             {
-            sqlemailcampaignTest.BeginAuditTran(sqlconn, (int)TrlCore_Enum_AuditType.AutoNone, 0, "Create test email campaign");
+            sqlemailcampaignTest.BeginAuditTran(sqlconn, 0, 0, "Create test email campaign");
 
             sqlemailcampaignTest.AddressFrom.Text = sqlemailcampaign.AddressFrom.Text;
             sqlemailcampaignTest.AddressReply.Text = sqlemailcampaign.AddressReply.Text;
@@ -733,7 +735,7 @@ namespace TrlDeskNet
             sqlemailcampaignTest.ProductionCampaignId.Data = sqlemailcampaign.EmailCampaignId.Data;
             sqlemailcampaignTest.TestRun.Data = true;
             sqlemailcampaignTest.CreateContactId.Data = context.@global.LogonUserIdFromVoterTable;
-            sqlemailcampaignTest.CampaignSourceId.Data = (int)TrlCore_Enum_CampaignSource.Imported;
+            sqlemailcampaignTest.CampaignSourceId.Data = (int)TrlCore_Enum_CampaignSource.DraftReviewers;
             sqlemailcampaignTest.ListBuilt.Data = true;
             sqlemailcampaignTest.SqlInsert(sqlconn);
 
@@ -905,7 +907,7 @@ namespace TrlDeskNet
       public override bool IsScheduledSendingOrSent()
          {
          if ( sqlemailcampaign == null ) return true;
-         if ( sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Sent || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Scheduled || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_CampaignStatus.Queued )
+         if ( sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Completed || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Scheduled || sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Sending )
             return true;
 
          return false;
@@ -978,7 +980,7 @@ namespace TrlDeskNet
             { // campaign is upgrade from older style campaigns
                sqlemailcampaign.BeginAuditTran(ref sqlconn, sqlemailcampaign.TableId, sqlemailcampaign.EmailCampaignId.Data, "Upgrade email campaign: " + sqlemailcampaign.GetDescription());
                sqlemailcampaign.CampaignStatusId.Data = 50836;
-               sqlemailcampaign.CampaignSourceId.Data = (int)TrlCore_Enum_CampaignSource.SelectedGroup;
+               sqlemailcampaign.CampaignSourceId.Data = (int)TrlCore_Enum_CampaignSource.DisplayedVoterList;
                sqlemailcampaign.ListBuilt.Data = true;
                sqlemailcampaign.SqlUpdate(sqlconn, sqlemailcampaign.EmailCampaignId.Data);
                sqlemailcampaign.CommitAuditTran(ref sqlconn);
@@ -1309,7 +1311,7 @@ namespace TrlDeskNet
          SqlResult sqlresult = ProcessTransaction(sqlemailmessage.sqldatabase,
             (ExtCore_SqlConn sqlconn) =>
             {
-            sqlemailmessage.BeginAuditTran(sqlconn, (int)TrlCore_Enum_AuditType.AutoNone, 0, ExtCore_Debug.GetSourceLoc());
+            sqlemailmessage.BeginAuditTran(sqlconn, 0, 0, ExtCore_Debug.GetSourceLoc());
 
             // first pass, change all SubmittedToHurricane=true to SubmittedToHurricane=false
             int intId;

@@ -80,7 +80,7 @@ finally
 public override void Insert_Before (ExtCore_SqlConn sqlconn)
 {
 // Every new alias gets the Basic import type.
-sqlimportcolumnalias.ImportTypeId.Data = (int) ImportType.Basic;
+sqlimportcolumnalias.ImportTypeId.Data = (int) TrlCore_Enum_ImportType.Voter;
 }
 
 

@@ -285,8 +285,8 @@ namespace TrlDeskNet
 
             var sqlimportmap = new TrlCore.TrlCore_SqlTable_ImportMap(context);
             sqlimportmap.SelectAll();
-            sqlimportmap.AltWhere(sqlimportmap.ImportTypeId, EXTCONST.EQUAL, sqlimportrun.ImportTypeId.Data);
-            sqlimportmap.AltWhereAnd(sqlimportmap.MapDefinition, EXTCONST.EQUAL, strDefinition);
+            sqlimportmap.AltWhere(sqlimportmap.ImportTypeId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportrun.ImportTypeId.Data);
+            sqlimportmap.AltWhereAnd(sqlimportmap.MapDefinition, ExtCore.ExtCore_Const._cSQLEqualTo, strDefinition);
             int intRowsRead = sqlimportmap.SqlReadConditional(sqlconn);
 
             if (intRowsRead == 0)
@@ -297,7 +297,7 @@ namespace TrlDeskNet
 
                 var sqljobcolumninner = new TrlCore.TrlCore_SqlTable_ImportJobColumn(context, true);
                 sqljobcolumninner.AltWhere(sqljobcolumninner.ImportMapId,
-                    EXTCONST.EQUAL, sqlimportmap.ImportMapId.Data);
+                    ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportmap.ImportMapId.Data);
                 sqljobcolumninner.SetOrder(sqljobcolumninner.ImportJobColumnId);
                 sqljobcolumninner.SqlLoad(sqlconn);
 
@@ -516,11 +516,11 @@ namespace TrlDeskNet
             if (!IsAddressTypeSpecifiedInFileColumn())
             {
                 ctlAddressTypeAddr1 = layout.CreateComboBox("Address Type", 100, 100, sqlimportjob.Addr1_AddressType);
-                ctlAddressTypeAddr1.Add("Commercial", (int)TrlCore.VoterAddressType.Commercial);
-                ctlAddressTypeAddr1.Add("choose by last name present", (int)TrlCore.VoterAddressType.SpecifiedInFileColumn);
-                ctlAddressTypeAddr1.Add("Other", (int)TrlCore.VoterAddressType.Other);
-                ctlAddressTypeAddr1.Add("Residential", (int)TrlCore.VoterAddressType.Residential);
-                ctlAddressTypeAddr1.SetIndex_Id((int)TrlCore.VoterAddressType.Residential);
+                ctlAddressTypeAddr1.Add("Commercial", (int)TrlCore.TrlCore_Enum_AddrType.Commercial);
+                ctlAddressTypeAddr1.Add("choose by last name present", (int)TrlCore.TrlCore_Enum_AddrType.SpecifiedInFileColumn);
+                ctlAddressTypeAddr1.Add("Other", (int)TrlCore.TrlCore_Enum_AddrType.Other);
+                ctlAddressTypeAddr1.Add("Residential", (int)TrlCore.TrlCore_Enum_AddrType.Residential);
+                ctlAddressTypeAddr1.SetIndex_Id((int)TrlCore.TrlCore_Enum_AddrType.Residential);
                 ctlAddressTypeAddr1.AutoSizeDropDownWidth();
             }
             layout.CloseColumn();
@@ -569,11 +569,11 @@ namespace TrlDeskNet
             if (!IsAddressTypeSpecifiedInFileColumn())
             {
                 ctlAddressTypeAddr2 = layout.CreateComboBox("Address Type", 100, 100, sqlimportjob.Addr2_AddressType);
-                ctlAddressTypeAddr2.Add("Commercial", (int)TrlCore.VoterAddressType.Commercial);
-                ctlAddressTypeAddr2.Add("Choose by last name present", (int)TrlCore.VoterAddressType.SpecifiedInFileColumn);
-                ctlAddressTypeAddr2.Add("Other", (int)TrlCore.VoterAddressType.Other);
-                ctlAddressTypeAddr2.Add("Residential", (int)TrlCore.VoterAddressType.Residential);
-                ctlAddressTypeAddr2.SetIndex_Id((int)TrlCore.VoterAddressType.Residential);
+                ctlAddressTypeAddr2.Add("Commercial", (int)TrlCore.TrlCore_Enum_AddrType.Commercial);
+                ctlAddressTypeAddr2.Add("Choose by last name present", (int)TrlCore.TrlCore_Enum_AddrType.SpecifiedInFileColumn);
+                ctlAddressTypeAddr2.Add("Other", (int)TrlCore.TrlCore_Enum_AddrType.Other);
+                ctlAddressTypeAddr2.Add("Residential", (int)TrlCore.TrlCore_Enum_AddrType.Residential);
+                ctlAddressTypeAddr2.SetIndex_Id((int)TrlCore.TrlCore_Enum_AddrType.Residential);
                 ctlAddressTypeAddr2.AutoSizeDropDownWidth();
             }
             layout.CloseColumn();
@@ -648,7 +648,7 @@ namespace TrlDeskNet
             sqlimportmaptable.SelectColumn(sqlimportmaptable.ImportMapId);
             sqlimportmaptable.SelectColumn(sqlimportmaptable.ImportJobId);
             sqlimportmaptable.SelectColumn(sqlimportmaptable.ImportRunId);
-            sqlimportmaptable.AltWhere(sqlimportmaptable.ImportJobId, EXTCONST.EQUAL, sqlimportjob.ImportJobId.Data);
+            sqlimportmaptable.AltWhere(sqlimportmaptable.ImportJobId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportjob.ImportJobId.Data);
             sqlimportmaptable.SqlLoad(sqlconn);
             for (int i = 0; i < sqlimportmaptable.dtable.Rows.Count; ++i)
             {
@@ -659,18 +659,18 @@ namespace TrlDeskNet
             }
 
             var sqljobcolura = new TrlCore.TrlCore_SqlTable_ImportJobColumn(context);
-            sqljobcolura.AltWhere(sqljobcolura.ImportJobId, EXTCONST.EQUAL, sqlimportjob.ImportJobId.Data);
+            sqljobcolura.AltWhere(sqljobcolura.ImportJobId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportjob.ImportJobId.Data);
             sqljobcolura.SqlDelete(sqlconn);
 
             var sqlimportline = new TrlCore.TrlCore_SqlTable_ImportLine(context);
-            sqlimportline.AltWhere(sqlimportline.ImportJobId, EXTCONST.EQUAL, sqlimportjob.ImportJobId.Data);
+            sqlimportline.AltWhere(sqlimportline.ImportJobId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportjob.ImportJobId.Data);
             sqlimportline.SqlDelete(sqlconn);
 
             sqlimportjob.LatestImportRunId.NullValue = true;
             sqlimportjob.SqlUpdate(sqlconn, sqlimportjob.ImportJobId.Data);
 
             sqlimportrun = new TrlCore.TrlCore_SqlTable_ImportRun(context);
-            sqlimportrun.AltWhere(sqlimportrun.ImportJobId, EXTCONST.EQUAL, sqlimportjob.ImportJobId.Data);
+            sqlimportrun.AltWhere(sqlimportrun.ImportJobId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportjob.ImportJobId.Data);
             sqlimportrun.SqlDelete(sqlconn);
         }
         public bool IsAddressTypeSpecifiedInFileColumn()
@@ -721,7 +721,7 @@ namespace TrlDeskNet
             invention.SelectColumn(invention.AttributeId);
             invention.SelectColumn(invention.AttributeName);
             invention.SelectColumn(invention.AttributeParentId);
-            invention.AltWhere(invention.AttributeParentId, EXTCONST.EQUAL, TrlCore.SpecialAttribute.Source);
+            invention.AltWhere(invention.AttributeParentId, ExtCore.ExtCore_Const._cSQLEqualTo, (int)TrlCore.TrlCore_Enum_Attr.Source);
             invention.SqlLoad(null);
             ctlSourceAttribute.BeginUpdate();
             try
@@ -865,7 +865,7 @@ namespace TrlDeskNet
 
             var card = new TrlDesk_Compact_VoterAttributeCreate(context, this);
             card.sqlvoterattribute = sqlvoterattribute;
-            card.ParentAttributeID = TrlCore.SpecialAttribute.Source;
+            card.ParentAttributeID = (int)TrlCore.TrlCore_Enum_Attr.Source;
             DialogResult dlg = card.LaunchAsModalDialog();
             try
             {
@@ -927,7 +927,7 @@ namespace TrlDeskNet
                                                     System.EventArgs args)
         {
             int rcValidate;
-            if (ctlImportType.GetId() == (int)TrlCore.VoterImportType.Contribution)
+            if (ctlImportType.GetId() == (int)TrlCore.TrlCore_Enum_ImportType.Contribution)
             {
                 ExtCore.ExtCore_MessageBox.DisplayError(context, this, "The contribution import function is still in development");
                 if (context.global.UserId != 5)
@@ -949,7 +949,7 @@ namespace TrlDeskNet
         public void OnClick_ImportInBackground(object sender, System.EventArgs args)
         {
             int rcValidate;
-            if (ctlImportType.GetId() == (int)TrlCore.VoterImportType.Contribution)
+            if (ctlImportType.GetId() == (int)TrlCore.TrlCore_Enum_ImportType.Contribution)
             {
                 ExtCore.ExtCore_MessageBox.DisplayError(context, this, "The contribution import function is still in development");
                 if (context.global.UserId != 5)
@@ -1163,9 +1163,9 @@ namespace TrlDeskNet
             if (ExtCore.Include.ImportMessageProject)
                 this.CreatePage_Messages();
 
-            ctlImportType.Add("Add/Update " + context.global.VoterTitle + " Records", (int)TrlCore.VoterImportType.VoterLicense);
-            ctlImportType.Add("Add/Update Address Records", (int)TrlCore.VoterImportType.Address);
-            ctlImportType.Add("Contribution Add", (int)TrlCore.VoterImportType.Contribution);
+            ctlImportType.Add("Add/Update " + context.global.VoterTitle + " Records", (int)TrlCore.TrlCore_Enum_ImportType.Voter);
+            ctlImportType.Add("Add/Update Address Records", (int)TrlCore.TrlCore_Enum_ImportType.Address);
+            ctlImportType.Add("Contribution Add", (int)TrlCore.TrlCore_Enum_ImportType.Contribution);
             ctlImportType.Enabled = false;
 
             LoadSourceAttributes();
@@ -1548,7 +1548,7 @@ namespace TrlDeskNet
             sqljobcolumn.SelectColumn(sqljobcolumn.sqlimportcolumn.DataType);
             sqljobcolumn.SelectColumn(sqljobcolumn.sqlimportdateformat.ImportDateFormatId);
             sqljobcolumn.SelectColumn(sqljobcolumn.sqlimportdateformat.Format);
-            sqljobcolumn.AltWhere(sqljobcolumn.ImportJobId, EXTCONST.EQUAL, sqlimportjob.ImportJobId.Data);
+            sqljobcolumn.AltWhere(sqljobcolumn.ImportJobId, ExtCore.ExtCore_Const._cSQLEqualTo, sqlimportjob.ImportJobId.Data);
             sqljobcolumn.WhereAndNull(sqljobcolumn.ImportRunId);
             sqljobcolumn.SetOrder(sqljobcolumn.ColumnNumber);
             sqljobcolumn.SqlLoad(null);

@@ -127,7 +127,7 @@ namespace TrlDeskNet
       /// </summary>
       public void LoadFormats()
       {
-         TrlCore.TrlCore_SqlTable_ImportDateFormat sqlformat = context.global.GetImportDateFormats();
+         TrlCore.TrlCore_SqlTable_ImportDateFormat sqlformat = context.global.GetImportDateFormats(null);
 
          ctlFormat.BeginUpdate();
          ctlFormat.Add("", 0);

@@ -336,8 +336,7 @@ namespace TrlDeskNet
 			// display-only, and it cannot be deleted.
 			if (!CreateNewFlag)                                        // only if not new loan
 			{
-				string strError2; string strError3;
-				if ((context.global.sqlcommitteeLogon.IsDateWithinActiveReceiptPeriod(sqlloan.Date.Data, out strError2, out strError3) > 0))
+				if (!context.global.sqlcommitteeLogon.IsDateWithinActiveReceiptPeriod(sqlloan.Date.Data))
 				{
 					layout.DisplayOnly = true;
 					DisableDeleteButton();

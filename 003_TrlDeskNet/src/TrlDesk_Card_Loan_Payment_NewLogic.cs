@@ -77,7 +77,7 @@ namespace TrlDeskNet
 
 				sqlloanowner.TotalPayments.Data = decPaymentTotal;
 
-				SignalRecordDeleted(sqlconn, sqlloanpayment);
+				SignalRecordDeleted(sqlconn, sqlloanpayment, null);
 
  				sqlloanpayment.CommitAuditTran(ref sqlconn);
 
@@ -103,7 +103,7 @@ namespace TrlDeskNet
 			sqlloanowner.Balance.Data = decBalance;
 			sqlloanowner.Balance.Modified = false;
 
-			SignalRecordCreated(sqlconn, sqlloanpayment);
+			SignalRecordCreated(sqlconn, sqlloanpayment, null);
 		}
 
 		public override void Insert_Before(ExtCore_SqlConn sqlconn)
@@ -419,7 +419,7 @@ namespace TrlDeskNet
 			sqlloanowner.Balance.Data = decBalance;
 			sqlloanowner.Balance.Modified = false;
 
-			SignalRecordUpdated(sqlconn, sqlloanpayment);
+			SignalRecordUpdated(sqlconn, sqlloanpayment, null);
 		}
 
 		public override void Update_BeforeBindUpdate()

@@ -1988,8 +1988,7 @@ public class TrlDesk_Card_Logon : TrlDesk_Panel_Form
             ctlSource = layout.CreateComboBox("Source", 320, 255);
             ctlSource.DropDownStyle = ComboBoxStyle.DropDown;
             ctlSource.Add("(local)", 0);
-            ctlSource.Add("192.168.39.203");
-            ctlSource.Add("192.168.39.223");
+            ctlSource.Add(context.global.Settings.DBSource);
             ctlSource.Add("mssql.vendor-site.example");
             ctlSource.Add("mssql1.vendor-site.example");
             ctlSource.Add("mssql2.vendor-site.example");

@@ -324,8 +324,8 @@ namespace TrlDeskNet
 			TrlCore_SqlTable_Contribution sqlcontrib ;
 			TrlCore_SqlTable_Voter sqlcontrib_donor ;
 
-			ExtCore_SqlConn sqlconn = this.context.global.sqldatabasePrimary.OpenConnection ( SqlConnectionType.SqlClient ,
-			                                     SqlConnectionUsage.ExclusivePersistent ,
+			ExtCore_SqlConn sqlconn = this.context.global.sqldatabasePrimary.OpenConnection ( SqlConnectionType.Dynamic ,
+			                                     SqlConnectionUsage.Interactive ,
 								     	           true) ;
 			// OpenConnection can return null; the handler then does nothing for this tick, and the
 			// timer fires again on its next interval.
@@ -498,8 +498,8 @@ namespace TrlDeskNet
 			sqlupdateheader = new ExtCore_SqlTable_UpdateHeader ( context ) ;
 			sqlupdatetransaction = new ExtCore_SqlTable_UpdateTransaction ( context ) ;
 
-			sqlconn = this.context.global.sqldatabasePrimary.OpenConnection ( SqlConnectionType.SqlClient ,
-							          SqlConnectionUsage.ExclusivePersistent ,
+			sqlconn = this.context.global.sqldatabasePrimary.OpenConnection ( SqlConnectionType.Dynamic ,
+							          SqlConnectionUsage.Interactive ,
 							     	       true) ;
 			if ( sqlconn == null )  return ;
 			try

@@ -525,7 +525,7 @@ namespace TrlDeskNet {
             // Delete is unavailable without voter update rights or when the order is closed.
             if (!context.global.AllowUpdate_Voter)
                 DisableDeleteButton();
-            if (OrderStatus == TrlCore_Enum_OrderStatus.Closed)
+            if (OrderStatus == TrlCore_Enum_OrderStatus.Completed)
                 DisableDeleteButton();
         } // ^
 

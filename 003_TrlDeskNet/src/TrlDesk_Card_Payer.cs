@@ -145,7 +145,7 @@ namespace TrlDeskNet
 		{
 			// The relation-to-candidate rule only runs in NC mode, for an NC or blank
 			// jurisdiction; a blank jurisdiction is treated the same as NC.
-			if ( context.global.ApplMode == ExtCore_Global.GLOBAL_APPLMODE_NC )
+			if ( context.global.ApplMode == TrlCore_Enum.ApplMode.NC )
 			{		switch ( context.global.sqlcommitteeMaster.JurisdictionState.Text )
 					{
 						case "" :
@@ -249,7 +249,7 @@ namespace TrlDeskNet
 			ctlEntityType.RegisterSelectedIndexChanged(new EventHandler(this.OnIndexChanged_EntityType));
 			// Corporation type, related committee and relation to candidate are never created in
 			// IRS mode. Later code must therefore allow these fields to be null.
-			if ( context.global.ApplMode != ExtCore_Global.GLOBAL_APPLMODE_IRS )
+			if ( context.global.ApplMode != TrlCore_Enum.ApplMode.Irs )
 			{
 				switch ( context.global.sqlcommitteeMaster.JurisdictionState.Text )
 				{
@@ -268,7 +268,7 @@ namespace TrlDeskNet
 						PrepareControls_RelatedCommittee(false) ;
 						ctlRelatedCommittee.RegisterSelectedIndexChanged(new EventHandler(this.OnSelectedIndexChanged_RelatedCommittee));
 
-						if ( context.global.ApplMode == ExtCore_Global.GLOBAL_APPLMODE_NC )
+						if ( context.global.ApplMode == TrlCore_Enum.ApplMode.NC )
 						{
 							ctlStateRelationType = layout.CreateComboBox("Relation to Cand.",240,240,sqlpayer.StateRelationId);
 							TrlDesk_Global.LoadComboBox_NC_Relations(context,ctlStateRelationType) ;
@@ -381,14 +381,14 @@ namespace TrlDeskNet
 			// that id enables corporation type. Other modes add no types at all.
 			switch ( context.global.ApplMode )
 			{
-				case ExtCore_Global.GLOBAL_APPLMODE_IRS :
+				case TrlCore_Enum.ApplMode.Irs :
 				case 44184 :
 					ctlEntityType.Add("Individual",1);
 					ctlEntityType.Add("Corporation",3);
 					ctlEntityType.Add("Foundation",11);
 					break;
-				case ExtCore_Global.GLOBAL_APPLMODE_NC :
-			    case ExtCore_Global.GLOBAL_APPLMODE_NC_WRITEIN :
+				case TrlCore_Enum.ApplMode.NC :
+			    case TrlCore_Enum.ApplMode.NcWriteIn :
 			    	ctlEntityType.Add("Individual",1);                    		//	INDIV
 			    	ctlEntityType.Add("Candidate",6);                     		//	CAND
 		    		// CA and CO only change labels or add ids 100 to 102; the shared ids keep

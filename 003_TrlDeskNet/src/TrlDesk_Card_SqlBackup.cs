@@ -30,7 +30,7 @@ namespace TrlDeskNet
 
     public TrlDesk_Card_SqlBackup(TrlCore_Context context, object objCreator) : base(context, objCreator)
     {
-      sqlbackup = new TrlCore_SqlTable_SqlBackup(context, includechildcolumns: true);
+      sqlbackup = new TrlCore_SqlTable_SqlBackup(context, flgSelect: true);
 
       WindowId = 57536;
       WindowPreferenceVersion = 1;
@@ -77,10 +77,10 @@ namespace TrlDeskNet
       ctlExistsOnMSSQL01 = layout.CreateCheckBox("Exists on MSSQL01", 200, sqlbackup.ExistsOnMSSQL01);
       ctlExistsOnMSSQL02 = layout.CreateCheckBox("Exists on MSSQL02", 200, sqlbackup.ExistsOnMSSQL02);
       ctlExistsOnNAS = layout.CreateCheckBox("Exists on NAS", 200, sqlbackup.ExistsOnNAS);
-      ctlExistsOnJGIBSON = layout.CreateCheckBox("Exists on XPS8940-DEV01", 200, sqlbackup.ExistsOnJGIBSON);
-      ctlExistsOnExternalDisk1 = layout.CreateCheckBox("Exists on TB External Disk 1", 200, sqlbackup.ExistsOnJGIBSON_ExternalDisk1);
-      ctlExistsOnExternalDisk2 = layout.CreateCheckBox("Exists on TB External Disk 2", 200, sqlbackup.ExistsOnJGIBSON_ExternalDisk2);
-      ctlExistsOnExternalDisk3 = layout.CreateCheckBox("Exists on TB External Disk 3", 200, sqlbackup.ExistsOnJGIBSON_ExternalDisk3);
+      ctlExistsOnJGIBSON = layout.CreateCheckBox("Exists on XPS8940-DEV01", 200, sqlbackup.ExistsOnVELRODOR);
+      ctlExistsOnExternalDisk1 = layout.CreateCheckBox("Exists on TB External Disk 1", 200, sqlbackup.ExistsOnVELRODOR_ExternalDisk1);
+      ctlExistsOnExternalDisk2 = layout.CreateCheckBox("Exists on TB External Disk 2", 200, sqlbackup.ExistsOnVELRODOR_ExternalDisk2);
+      ctlExistsOnExternalDisk3 = layout.CreateCheckBox("Exists on TB External Disk 3", 200, sqlbackup.ExistsOnVELRODOR_ExternalDisk3);
       layout.CloseGroup();
 
       layout.CloseColumn();

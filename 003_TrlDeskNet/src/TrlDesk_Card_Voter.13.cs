@@ -205,7 +205,7 @@ public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card
     // Teaching lab mode and the new receipt logic use the shared contribution grid setup. Other
     // modes build their own contribution table with outer joins. Either way sqldeposit ends up
     // pointing at the deposit join.
-    if (context.global.ApplMode == ApplMode.RapidSuiteTeachingLabDesk || context.global.UseNewReceiptLogic == true)
+    if (context.global.ApplMode == TrlCore_Enum.ApplMode.RapidSuiteTeachingLabDesk || context.global.UseNewReceiptLogic == true)
          {
            TrlDesk_DataGridUnit_Contribution.PrepareStatic_SystemSelect (context,
                                                                          sqlcontribution);
@@ -473,7 +473,7 @@ public partial class TrlDesk_Card_Voter : TrlDesk_Panel_Card
       // created only in that mode, further down in the preparation.
       if (IsInternalMarketingMode == true) 
         { SqlGroupRead (sqlvoterrelation, sqlvoterrelation.SelectRowsForSubject_ExcludeTBUserAndClient(sqlparmVoterId));
-          SqlGroupRead (sqllog, sqllog.SelectRowsForOwner_DateSequence ((int)ExtCore.DataProperties.ReferenceType.Voter,sqlparmVoterId));
+          SqlGroupRead (sqllog, sqllog.SelectRowsForOwner_DateSequence ((int)TrlCore_TableClassIds.Voter,sqlparmVoterId));
         }
 
       if (ctlProgressLabel != null) ctlProgressLabel.Text = "Waiting for data from SQL Server...";

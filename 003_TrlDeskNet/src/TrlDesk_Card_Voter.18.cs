@@ -244,7 +244,7 @@ namespace TrlDeskNet
             if (this.CreateNewFlag)
             {
                 int rtn = TrlCore.TrlCore_SqlTable_VoterLock.Lock(context, sqlconn, this.sqlvoter.RecordID, out string locktext);
-                if (rtn != ExtCore.ExtCore_Exc.ExcNoError)
+                if (rtn != 0)
                     throw new ExtCore.ExtCore_Exception(strMessage: "Update_After");
                 this.FlgLocked = true;
                 this.context.global.VoterLocks.Add(this.sqlvoter.RecordID);
@@ -392,7 +392,7 @@ namespace TrlDeskNet
                     sqllobbyist.SqlInsert(sqlconn);
                     // The global lobbyist list is reloaded after each change so other views see
                     // the new status.
-                    this.context.global.GetLobbyist(sqlconn, LowRecordsOnly: true);
+                    this.context.global.GetLobbyist(sqlconn);
                 }
                 else
                 {
@@ -404,11 +404,11 @@ namespace TrlDeskNet
                     sqllobbyist.AltWhere(sqllobbyist.VoterId, "=", this.sqlvoter.ContactId.Data);
                     // The delete happens only if a matching row was found. If none is found,
                     // nothing changes and nothing is thrown.
-                    int errnum = sqllobbyist.SqlReadConditional(sqlconn, LowRecordsOnly: true);
-                    if (errnum == ExtCore.ExtCore_Exc.ExcNoError)
+                    int errnum = sqllobbyist.SqlReadConditional(sqlconn, flgDeferEventProcessing: true);
+                    if (errnum == 0)
                     {
                         sqllobbyist.SqlDelete(sqlconn, sqllobbyist.LobbyistId.Data);
-                        this.context.global.GetLobbyist(sqlconn, LowRecordsOnly: true);
+                        this.context.global.GetLobbyist(sqlconn);
                     }
                 }
             }
@@ -516,7 +516,7 @@ namespace TrlDeskNet
             for (int i = 0; i < this.sqlpledgedetail.dtable.Rows.Count; i++)
             {
                 Found = this.sqlpledgedetail.GetData(i);
-                if (Found != ExtCore.ExtCore_Exc.ExcNoError)
+                if (Found != 0)
                     continue;
 
                 // A detail row with a PledgeHeaderId of 0 or less is not yet linked. Its tag holds

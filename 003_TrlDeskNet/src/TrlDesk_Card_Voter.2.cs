@@ -222,7 +222,7 @@ namespace TrlDeskNet {
                 if (sqldatabasetrl.DatabaseNameProperty.ToLower() != "license") this.IsInternalMarketingMode = false;
             }
             // License databases switch this card to complex deletes.
-            if (sqldatabasetrl.IsLicense == true) this.DeleteType = DeleteType.Complex;
+            if (sqldatabasetrl.IsLicense == true) this.DeleteType = DeleteType.Physical;
 
             this.sqlvoter = new TrlCore_SqlTable_Voter(context, sqldatabasetrl);
             // Alias under which the voter table appears in generated queries. Other joins may

@@ -377,17 +377,17 @@ namespace TrlDeskNet
 		public void BuildContextMenuStrip_Voter(object objStrip)
 		{
 			ExtDesk_ContextMenuStrip strip = (ExtDesk_ContextMenuStrip)objStrip;
-			ctlShowPage_Dashboard = strip.CreateMenuItem("Dashboard", TrlCore_Enum_Key.ePage_Card_Voter_Dashboard, OnContextMenuItemClicked);
+			ctlShowPage_Dashboard = strip.CreateMenuItem("Dashboard", TrlCore_Enum_Key.TabPage_Voter_Dashboard, OnContextMenuItemClicked);
 			ctlShowPage_Dashboard.CheckOnClick = true;
-			ctlShowPage_Dashboard.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)RegKey.VoterCardContextMenu, (int)TrlCore_Enum_Key.ePage_Card_Voter_Dashboard, true);
+			ctlShowPage_Dashboard.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)TrlCore_Enum_Key.VoterCardContextMenu, (int)TrlCore_Enum_Key.TabPage_Voter_Dashboard, true);
 
-			ctlShowPage_General = strip.CreateMenuItem("General", TrlCore_Enum_Key.ePage_Card_Voter, OnContextMenuItemClicked);
+			ctlShowPage_General = strip.CreateMenuItem("General", TrlCore_Enum_Key.TabPage_Voter_General, OnContextMenuItemClicked);
 			ctlShowPage_General.CheckOnClick = true;
-			ctlShowPage_General.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)RegKey.VoterCardContextMenu, (int)TrlCore_Enum_Key.ePage_Card_Voter, true);
+			ctlShowPage_General.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)TrlCore_Enum_Key.VoterCardContextMenu, (int)TrlCore_Enum_Key.TabPage_Voter_General, true);
 
-			ctlShowPage_Household = strip.CreateMenuItem("Household", TrlCore_Enum_Key.ePage_Card_Voter_Household, OnContextMenuItemClicked);
+			ctlShowPage_Household = strip.CreateMenuItem("Household", TrlCore_Enum_Key.TabPage_Voter_Household, OnContextMenuItemClicked);
 			ctlShowPage_Household.CheckOnClick = true;
-			ctlShowPage_Household.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)RegKey.VoterCardContextMenu, (int)TrlCore_Enum_Key.ePage_Card_Voter_Household, true);
+			ctlShowPage_Household.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)TrlCore_Enum_Key.VoterCardContextMenu, (int)TrlCore_Enum_Key.TabPage_Voter_Household, true);
 
 		}
 
@@ -399,7 +399,7 @@ namespace TrlDeskNet
 		{
 			ToolStripMenuItem item = (ToolStripMenuItem)sender;
 			int intPageId = (int)item.Tag;
-			ExtCore_User.SetRegistryBool(context, (int)RegKey.VoterCardContextMenu, intPageId, item.Checked);
+			ExtCore_User.SetRegistryBool(context, (int)TrlCore_Enum_Key.VoterCardContextMenu, intPageId, item.Checked);
 		}
 
 		/// <summary>
@@ -457,7 +457,7 @@ namespace TrlDeskNet
 			if (ctlContributorType!=null)
 			{
 				if (sqlvoter.ContributorTypeId.Data==0)
-					ctlContributorType.SelectedIndex=ctlContributorType.FindIndex_Id((int) FundType.eIndividual);
+					ctlContributorType.SelectedIndex=ctlContributorType.FindIndex_Id((int) TrlCore_Enum_ContributorType.Individual);
 			}
 			if (ReadOnlyFlag== true)
 			{
@@ -480,7 +480,7 @@ namespace TrlDeskNet
 			// demand through the registered callback.
 			if (Prefer.ShowAdminActivityRowPage==false) return;
 
-			tabpage=tabcontrol.CreateTabPage("[Int] Row Update Activity",RC.CardPage_PrivateRow_Voter);
+			tabpage=tabcontrol.CreateTabPage("[Int] Row Update Activity",(int)TrlCore_Enum_Key.TabPage_Voter_Admin_ActivityRow);
 			// The page is preselected when it matches the admin page asked for at launch.
 			if (InitialTabPageId_Admin==tabpage.TabPageId) tabcontrol.SelectedTab=tabpage;
 			tabpage.RegisterIsDataPresent(IsDataPresent_Admin_RowUpdateActivity);
@@ -497,7 +497,7 @@ namespace TrlDeskNet
 			datagridupdateheader.IncludeTableColumns=false;
 			datagridupdateheader.IncludeTransactionColumns=true;
 			datagridupdateheader.IncludeSessionColumns=true;
-			datagridupdateheader.LocationId=(int)LocationId.CardPage_Private_Voter_FullScreen;
+			datagridupdateheader.LocationId=(int)TrlCore_Enum_Location.CardPage_Private_Voter_FullScreen;
 			datagridupdateheader.SpecifyParentForm(formContainer);
 			datagridupdateheader.SpecifyOwner(this);
 			datagridupdateheader.Prepare();
@@ -527,7 +527,7 @@ namespace TrlDeskNet
 
 			if (Prefer.ShowAdminActivityTranPage==false) return;
 
-			tabpage=tabcontrol.CreateTabPage("[Int] Activity",RC.CardPage_PrivateTran_Voter);
+			tabpage=tabcontrol.CreateTabPage("[Int] Activity",(int)TrlCore_Enum_Key.TabPage_Voter_Admin_ActivityTran);
 			if (InitialTabPageId_Admin==tabpage.TabPageId) tabcontrol.SelectedTab=tabpage;
 			tabpage.RegisterIsDataPresent(IsDataPresent_Admin_Activity);
 			tabpage.RegisterBuildPage(CreatePage_ActivityTran_BuildPage);

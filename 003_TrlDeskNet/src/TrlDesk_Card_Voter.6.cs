@@ -137,7 +137,7 @@ namespace TrlDeskNet
             TreegridunitattributecardUser.AllowAttributeUpdates = false;
             if (ReadOnlyFlag) TreegridunitattributecardUser.AllowAttributeAssignment = false;
 
-            TreegridunitattributecardUser.Event_IsAttributeDisabled = mx;
+            TreegridunitattributecardUser.Event_IsAttributeDisabled = IsSpecialAttribute;
             TreegridunitattributecardUser.Prepare();
             TreegridunitattributecardUser.PrepareAfter();
 
@@ -258,7 +258,7 @@ namespace TrlDeskNet
 
                     if (ShowPage_Work_Full)
                     {
-                        if (context.global.ApplMode == (int)ApplMode.Campaign || context.global.ApplMode == (int)ApplMode.Ethics)
+                        if (context.global.ApplMode == (int)TrlCore_Enum.ApplMode.Campaign || context.global.ApplMode == (int)TrlCore_Enum.ApplMode.Ethics)
                         {
                             string value = "Lobbyist";
 
@@ -278,7 +278,7 @@ namespace TrlDeskNet
 
                         layout.CreateTextBox("Employee Number", 270, sqlvoter.EmployeeId);
 
-                        if (context.global.ApplMode == (int)ApplMode.Ethics)
+                        if (context.global.ApplMode == (int)TrlCore_Enum.ApplMode.Ethics)
                         {
                             ctlPayrollFrequency = layout.CreateComboBox("PayrollFrequency", 240, 240, sqlvoter.PayrollFrequency);
                             // Payroll frequency is stored as an id from 0 to 4. Id 0 is the blank
@@ -335,7 +335,7 @@ namespace TrlDeskNet
         {
             // LGL mode has no financial pages, so reaching this method in that mode raises an
             // exception instead of building tabs.
-            if (context.global.ApplMode == (int)ApplMode.LGL) throw new ExtCore_Exception(null, @"C:\Users\devuser\source\repos\Ext.TrailBlazer\TrailBlazer\Source\TrlDesk_Card\TrlDesk_Card_Voter.CS", "CreatePages_Financial", 5788);
+            if (context.global.ApplMode == (int)TrlCore_Enum.ApplMode.LGL) throw new ExtCore_Exception(null, @"C:\Users\devuser\source\repos\Ext.TrailBlazer\TrailBlazer\Source\TrlDesk_Card\TrlDesk_Card_Voter.CS", "CreatePages_Financial", 5788);
 
 
             ExtDesk_TabPage tabpage;

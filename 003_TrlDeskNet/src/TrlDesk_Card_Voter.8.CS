@@ -201,7 +201,7 @@ namespace TrlDeskNet
 			pt.X = mouseeventargs.X;
 			pt.Y = mouseeventargs.Y;
 			ExtDesk_ContextMenuStrip menustrip = new ExtDesk_ContextMenuStrip(context);
-			menustrip.CreateMenuItem("Test Menu", 1);
+			menustrip.CreateMenuItem("Test Menu", 1, (System.EventHandler)null);
 			menustrip.Show(TreeviewAttributes, pt);
 		}
 		public void OnClick_ClearPhoto(System.Object sender, System.EventArgs evArgs)

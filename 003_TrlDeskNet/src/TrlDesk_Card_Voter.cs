@@ -96,10 +96,10 @@ namespace TrlDeskNet
         /// </summary>
         public bool TBData { get; set; } = false;
         /// <summary>
-        /// A new card starts with DeleteType.Inactivate rather than any other member of DeleteType.
+        /// A new card starts with DeleteType.Logical rather than any other member of DeleteType.
         /// Code that needs a different delete behaviour must assign it before a delete runs.
         /// </summary>
-        public DeleteType DeleteType { get; set; } = DeleteType.Inactivate;
+        public DeleteType DeleteType { get; set; } = DeleteType.Logical;
         /// <summary>
         /// The action buttons are private, so other classes cannot replace or reach them through
         /// these properties. Only code inside this class wires them up.

@@ -86,7 +86,7 @@ namespace TrlDeskNet
             ccc = "Event Participant Record Deleted: " + sqlvoterevent.GetDescription();
             // The audit entry and the delete share one connection and transaction, so the audit
             // row is written only if the delete commits with it.
-            sqlvoterevent.BeginAuditTran(ref sqlconn, (Int32)TrlCore_AuditType.VoterEvent_DELETE, sqlvoterevent.VoterEventId.Data, ccc);
+            sqlvoterevent.BeginAuditTran(ref sqlconn, (Int32)TrlCore_TableClassIds.EventVoter, sqlvoterevent.VoterEventId.Data, ccc);
             //with the help of an alt update, any one of our sql update or delete calls can take the sqlconn
             sqlvoterevent.SqlDelete(sqlconn, sqlvoterevent.VoterEventId.Data);
             sqlvoterevent.CommitAuditTran(ref sqlconn);
@@ -199,12 +199,12 @@ namespace TrlDeskNet
         {
             if (CreateNewFlag)
             {
-                // New records default to a verbal response dated now with a verbal role.
-                ctlResponse.SetIndex_Id((int)TrlCore_IdListEnum.Response_Verbal);
+                // New records default to response Yes dated now with role Other (ids 1 and 5, as on the card opened from the event).
+                ctlResponse.SetIndex_Id((int)TrlCore_Enum_ResponseType.Yes);
                 ctlDateResponded.Checked = true;
                 ctlDateResponded.Value = DateTime.Now;
                 ctlDateResponded.SetFormatNormal();
-                ctlRole.SetIndex_Id((int)TrlCore_IdListEnum.EventParticipantType_Verbal);
+                ctlRole.SetIndex_Id((int)TrlCore_Enum_EventParticipantType.Other);
             }
             // The handler is registered after the defaults are set so setting them does not fire
             // the response logic and reset the date.

@@ -98,12 +98,12 @@ namespace TrlDeskNet
         }
 
         /// <summary>
-        /// Loads the products with GetMembershipProducts called without arguments. No filter is
+        /// Loads the products with GetMembershipProducts on no open connection. No filter is
         /// registered here.
         /// </summary>
         public override void Prepare_User()
         {
-            TrlCore_SqlTable_Product sqltable = context.global.GetMembershipProducts();
+            TrlCore_SqlTable_Product sqltable = context.global.GetMembershipProducts(null);
 
             this.Caption = "Membership Products";
             labelCaption.Text = base.Caption;

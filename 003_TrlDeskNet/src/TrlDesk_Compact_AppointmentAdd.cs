@@ -1128,7 +1128,7 @@ namespace TrlDeskNet
             this.ctlLabelWarning.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ctlLabelWarning.Height = this.ctlLabelWarning.Height - 4;
 
-            this.ctlDescription = layout.CreateRichTextPanel(origintolastclose: true, heightminus: 179, width: 480, createnewlayout: false);
+            this.ctlDescription = layout.CreateRichTextPanel(480, panel.Height - 179, false);
             ctlDescription.AnchorAllSides();
             ctlDescription.Name = "ctlDescription";
             ctlDescription.TabIndex = 10;

@@ -75,9 +75,9 @@ namespace TrlDeskNet
         public TrlDesk_Compact_CreateLicenseVoter(TrlCore_Context context, Control controlOwner)
             : base(context, controlOwner)
         {
-            sqladdress = new TrlCore_SqlTable_Address(context, emptytableforsorting: true);
-            sqlvoterorganization = new TrlCore_SqlTable_Voter(context, emptytableforsorting: true);
-            sqlvoterparticipant = new TrlCore_SqlTable_Voter(context, emptytableforsorting: true);
+            sqladdress = new TrlCore_SqlTable_Address(context, flgSelect: true);
+            sqlvoterorganization = new TrlCore_SqlTable_Voter(context, flgSelect: true);
+            sqlvoterparticipant = new TrlCore_SqlTable_Voter(context, flgSelect: true);
             WindowId = 51600;
             WindowPreferenceVersion = 2;
             AutoAccept = true;

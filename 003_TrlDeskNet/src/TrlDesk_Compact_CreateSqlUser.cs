@@ -68,7 +68,7 @@ namespace TrlDeskNet
                ExtCore.ExtCore_Application.DoEvents(context);
 
                // A failure here propagates out of the loop and skips the completion message.
-               sqlcustomerdatabase.CreateDatabaseUser(sqlconn);
+               sqlcustomerdatabase.AddUser(sqlconn);
 
                count++;
 

@@ -92,7 +92,7 @@ namespace TrlDeskNet
          sqlvoter = new TrlCore_SqlTable_Voter(context, true);
          sqlvoterprimarycontact = new TrlCore_SqlTable_Voter(context, true);
          
-         WindowId = (int)ExtCore_Global_MemoryBitmask.CreateVoterForm;
+         WindowId = (int)TrlCore_Enum_CompactWin.CreateVoter;
          WindowPreferenceVersion = 1;
          AutoAccept = true;
          VerifyIfUpdated = true;
@@ -312,7 +312,7 @@ namespace TrlDeskNet
             // The comment tab binds to sqllog.Content; an empty comment writes no log row.
             if (sqllog.Content.Text != "")
             {
-               sqllog.LogTypeId.Data = (int)ExtCore_Global_LogType.Contact;
+               sqllog.LogTypeId.Data = (int)ExtCore_Enum_LogType.Note;
                sqllog.CreateId.Data = context.global.LogonUserIdFromVoterTable;
                sqllog.DateTimeCreated.Data = datetimeNow;
                sqllog.OwnerType.Data = (int)TrlCore_TableClassIds.Voter;
@@ -322,7 +322,7 @@ namespace TrlDeskNet
 
             // Every record created here is tagged with a creation-source attribute, whatever the
             // user picks on the Attributes tab.
-            sqlvoterattributeassignment.AttributeId.Data = (int)ExtCore_Global_Attribute.Voter_CreationSourceAgentUpdate;
+            sqlvoterattributeassignment.AttributeId.Data = (int)TrlCore_Enum_Attr.Source_ManuallyEntered;
             sqlvoterattributeassignment.DateTimeSet.Data = datetimeNow;
             sqlvoterattributeassignment.ContactId.Data = sqlvoter.ContactId.Data;
             sqlvoterattributeassignment.SqlInsert(sqlconn);
@@ -344,16 +344,16 @@ namespace TrlDeskNet
                   // The assignment object already holds the organization's values, so it is reset
                   // before the same attribute is written for the contact.
                   sqlvoterattributeassignment.SqlInitialize();
-                  sqlvoterattributeassignment.AttributeId.Data = (int)ExtCore_Global_Attribute.Voter_CreationSourceAgentUpdate;
+                  sqlvoterattributeassignment.AttributeId.Data = (int)TrlCore_Enum_Attr.Source_ManuallyEntered;
                   sqlvoterattributeassignment.DateTimeSet.Data = datetimeNow;
                   sqlvoterattributeassignment.ContactId.Data = sqlvoterprimarycontact.ContactId.Data;
                   sqlvoterattributeassignment.SqlInsert(sqlconn);
 
-                  // The same relation type is passed for both directions, so the organization and
-                  // its contact each record the other as primary contact.
+                  // The same relation type (Undefined, as the license contact dialog passes) is
+                  // passed for both directions, so the organization and its contact are linked.
                   TrlCore_SqlTable_VoterRelation.CreateRelationship(context, sqlconn, datetimeNow, sqlvoter.ContactId.Data, sqlvoterprimarycontact.ContactId.Data,
-                                                        (int)ExtCore_Global_ContactRelationReciprocal.PrimaryContact,
-                                                        (int)ExtCore_Global_ContactRelationReciprocal.PrimaryContact);
+                                                        (int)TrlCore_Enum_Relation.Undefined,
+                                                        (int)TrlCore_Enum_Relation.Undefined);
                }
             }
 
@@ -404,10 +404,10 @@ namespace TrlDeskNet
          switch (x)
          {
             case (int)TrlCore_Enum_ContributorType.Corporation:
-            case (int)ExtCore_Global_Voter_ContributorType.Government:
-            case (int)ExtCore_Global_Voter_ContributorType.UnitedEmployee:
-            case (int)ExtCore_Global_Voter_ContributorType.UnitedMerchant:
-            case (int)ExtCore_Global_Voter_ContributorType.Organization:
+            case (int)TrlCore_Enum_ContributorType.Government:
+            case (int)TrlCore_Enum_ContributorType.UnitedEmployee:
+            case (int)TrlCore_Enum_ContributorType.UnitedMerchant:
+            case (int)TrlCore_Enum_ContributorType.Organization:
             // Any type not listed, including an unselected or unknown id, gets the organization
             // layout.
             default:
@@ -444,9 +444,9 @@ namespace TrlDeskNet
                break;
 
             case (int)TrlCore_Enum_ContributorType.Individual:
-            case (int)ExtCore_Global_Voter_ContributorType.UnitedCorporation:
-            case (int)ExtCore_Global_Voter_ContributorType.UnitedCouple:
-            case (int)ExtCore_Global_Voter_ContributorType.UnitedLabor:
+            case (int)TrlCore_Enum_ContributorType.UnitedCorporation:
+            case (int)TrlCore_Enum_ContributorType.UnitedCouple:
+            case (int)TrlCore_Enum_ContributorType.UnitedLabor:
                ctlTitle.Enabled = true;
                ctlFirstName.SetLabel("First Name:");
                ctlFirstName.SetPosition_Vertical(YPos_FirstName);
@@ -850,7 +850,7 @@ namespace TrlDeskNet
          EventArgs evArgs
          )
       {
-         ExtCore_User.SetRegistryBool(context, (int)ExtCore_Global_MemoryBitmask.CreateVoterForm_Option1, ctlFullVoterFormOption.Checked);
+         ExtCore_User.SetRegistryBool(context, (int)TrlCore_Enum_Key.CreateVoterForm_Option1, ctlFullVoterFormOption.Checked);
       }
 
       #endregion
@@ -989,7 +989,7 @@ namespace TrlDeskNet
          {
             layout.OpenSection();
             ctlFullVoterFormOption = layout.CreateCheckBox("Open full form on close", 300);
-            ctlFullVoterFormOption.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)ExtCore_Global_MemoryBitmask.CreateVoterForm_Option1, true);
+            ctlFullVoterFormOption.Checked = ExtCore_User.GetRegistryFromCacheNewBool(context, (int)TrlCore_Enum_Key.CreateVoterForm_Option1, true);
             ctlFullVoterFormOption.RegisterCheckedChanged(OnCheckedChanged_OpenFullForm);
             layout.CloseSection();
          }

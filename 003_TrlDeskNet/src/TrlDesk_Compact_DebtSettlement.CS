@@ -116,46 +116,46 @@ using System.Xml.Schema;
         {
             layout.OpenColumn();
             layout.CreateLabel("Ending Cash", 85);
-            ctlEndingBalance = layout.CreateTextBox(label: null, labelWidth: 100, boxWidth: 100, blank: false);
+            ctlEndingBalance = layout.CreateTextBox(null, 100, 100, false);
             ctlEndingBalance.RegisterLeave(OnLeaveEndingBalance);
 
             layout.CreateLabel("on", 25);
-            ctlEndingDate = layout.CreateDateTimePicker(label: null, labelWidth: 100, boxWidth: 100);
+            ctlEndingDate = layout.CreateDateTimePicker(null, 100, 100);
             layout.x += 5;
 
             ctlGpSummary = layout.OpenGroup();
             layout.OpenColumn();
-            layout.CreateLabel("Value of Assets to be liquadated", labelWidth: 170);
-            ctlLiquidatedAssets = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Value of Assets to be liquadated", 170);
+            ctlLiquidatedAssets = layout.CreateTextBox(null, 100, 100);
             ctlLiquidatedAssets.RegisterLeave(OnLeaveLiquidation);
 
-            layout.CreateLabel("Total Assets", labelWidth: 170);
-            ctlTotalAssets = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Total Assets", 170);
+            ctlTotalAssets = layout.CreateTextBox(null, 100, 100);
             
-            layout.CreateLabel("Total Debts", labelWidth: 170);            
-            ctlDebts = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Total Debts", 170);            
+            ctlDebts = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Number of Total Creditors", labelWidth: 170);
-            ctlNumberOfCreditors = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Number of Total Creditors", 170);
+            ctlNumberOfCreditors = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Year to date receipts", labelWidth: 170);
-            ctlReceipts = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Year to date receipts", 170);
+            ctlReceipts = layout.CreateTextBox(null, 100, 100);
             layout.CloseColumn();
             layout.OpenColumn();
-            layout.CreateLabel("Year to date disbursements", labelWidth: 265);
-            ctlDisbursements = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Year to date disbursements", 265);
+            ctlDisbursements = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Number of Creditors in part two of plan", labelWidth: 265);
-            ctlNumberOfCreditorsPartII = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Number of Creditors in part two of plan", 265);
+            ctlNumberOfCreditorsPartII = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Amount owed to creditors in part two of plan", labelWidth: 265);
-            ctlCreditorsOwedInPartII = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Amount owed to creditors in part two of plan", 265);
+            ctlCreditorsOwedInPartII = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Amount to be paid to creditors in part two of plan", labelWidth: 265);
-            ctlCreditorsPaidInPartII = layout.CreateTextBox(null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Amount to be paid to creditors in part two of plan", 265);
+            ctlCreditorsPaidInPartII = layout.CreateTextBox(null, 100, 100);
 
-            layout.CreateLabel("Date planned for Termination", labelWidth: 265, blank: false);
-            ctlTerminationDate = layout.CreateDateTimePicker(label: null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Date planned for Termination", 265, false);
+            ctlTerminationDate = layout.CreateDateTimePicker(null, 100, 100);
 
             layout.CloseColumn();
 
@@ -165,48 +165,48 @@ using System.Xml.Schema;
 
             ctlGpDetails = layout.OpenGroup();
            
-            layout.CreateLabel("Has the committee filed previous debt settlement plans?", labelWidth: 300);
-            ctlAmended = layout.CreateCheckBox(label: "Yes", inset: 50, blank: true);
+            layout.CreateLabel("Has the committee filed previous debt settlement plans?", 300);
+            ctlAmended = layout.CreateCheckBox("Yes", 50, true);
 
-            layout.CreateLabel("If this is an authorized committee, does the candidate have other authorized committees?", labelWidth: 525);
-            ctlOtherCommittees = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("If this is an authorized committee, does the candidate have other authorized committees?", 525);
+            ctlOtherCommittees = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If yes, list the committees' names and Ids.", labelWidth: 300);
+            layout.CreateLabel("If yes, list the committees' names and Ids.", 300);
             layout.y += 3;
-            ctlCommitteeDetails = layout.CreateRichTextBox(width: 525, height: 35);
+            ctlCommitteeDetails = layout.CreateRichTextBox(525, 35);
             ctlCommitteeDetails.MaxLength = 300;
 
-            layout.CreateLabel("Are there sufficient funds to pay amount owed Creditors in part 2 of plan(debts negotiated with creditors)?", labelWidth: 575);
-            ctlSufficientFunds = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("Are there sufficient funds to pay amount owed Creditors in part 2 of plan(debts negotiated with creditors)?", 575);
+            ctlSufficientFunds = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If no, what steps will be taken to obtain the funds?", labelWidth: 300);
+            layout.CreateLabel("If no, what steps will be taken to obtain the funds?", 300);
             layout.y += 3;
-            ctlPaymentPlan = layout.CreateRichTextBox(width: 525, height: 35);
+            ctlPaymentPlan = layout.CreateRichTextBox(525, 35);
             ctlPaymentPlan.MaxLength = 100;
 
-            layout.CreateLabel("Are there sufficient funds to pay total amount owed Creditors in Part 3 of plan(debts not negotiated with creditors)?", labelWidth: 575);
-            ctlSufficientFundsPart3 = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("Are there sufficient funds to pay total amount owed Creditors in Part 3 of plan(debts not negotiated with creditors)?", 575);
+            ctlSufficientFundsPart3 = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If no, what steps will be taken to obtain the funds?", labelWidth: 300);
+            layout.CreateLabel("If no, what steps will be taken to obtain the funds?", 300);
             layout.y += 3;
-            ctlPaymentPlanPart3 = layout.CreateRichTextBox(width: 525, height: 35);
+            ctlPaymentPlanPart3 = layout.CreateRichTextBox(525, 35);
             ctlPaymentPlanPart3.MaxLength = 100;
 
            
-            layout.CreateLabel("Afer the Debts and obligations are settled will there be any residual funds?", labelWidth: 525);
-            ctlResidualFunds = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("Afer the Debts and obligations are settled will there be any residual funds?", 525);
+            ctlResidualFunds = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If yes, how will they be disbursed?", labelWidth: 300);
+            layout.CreateLabel("If yes, how will they be disbursed?", 300);
             layout.y += 3;
-            ctlDisbursement = layout.CreateRichTextBox(width: 525, height: 35);
+            ctlDisbursement = layout.CreateRichTextBox(525, 35);
             ctlDisbursement.MaxLength = 100;
 
-            layout.CreateLabel("Name of treasurer as signed", labelWidth: 150, blank: false);
-            ctlTreasurerSignature = layout.CreateTextBox(label: null, labelWidth: 100, boxWidth: 100, blank: false);
+            layout.CreateLabel("Name of treasurer as signed", 150, false);
+            ctlTreasurerSignature = layout.CreateTextBox(null, 100, 100, false);
             ctlTreasurerSignature.ReadOnly = true;
             layout.x += 25;
-            layout.CreateLabel("Date signed", labelWidth: 85, blank: false);
-            ctlDateSigned = layout.CreateDateTimePicker(label: null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Date signed", 85, false);
+            ctlDateSigned = layout.CreateDateTimePicker(null, 100, 100);
 
             layout.CloseGroup();
             layout.CloseColumn();

@@ -106,12 +106,12 @@ using System.Xml.Schema;
         {
             ctlGpInvoice = layout.OpenGroup();
             layout.OpenColumn();
-            ctlName = layout.CreateTextBox(label: "Creditor Name", labelWidth: 198, boxWidth: 100);
-            ctlNameLast = layout.CreateTextBox(label: "Name Last", labelWidth: 198, boxWidth: 100);
-            ctlNameFirst = layout.CreateTextBox(label: "Name First", labelWidth: 198, boxWidth: 100);
-            ctlNameMiddle = layout.CreateTextBox(label: "Name Middle", labelWidth: 198, boxWidth: 100);
-            ctlNamePrefix = layout.CreateTextBox(label: "Name Prefix", labelWidth: 198, boxWidth: 100);
-            ctlNameSuffix = layout.CreateTextBox(label: "Name Suffix", labelWidth: 198, boxWidth: 100);
+            ctlName = layout.CreateTextBox("Creditor Name", 198, 100);
+            ctlNameLast = layout.CreateTextBox("Name Last", 198, 100);
+            ctlNameFirst = layout.CreateTextBox("Name First", 198, 100);
+            ctlNameMiddle = layout.CreateTextBox("Name Middle", 198, 100);
+            ctlNamePrefix = layout.CreateTextBox("Name Prefix", 198, 100);
+            ctlNameSuffix = layout.CreateTextBox("Name Suffix", 198, 100);
             ctlStreet = layout.CreateTextBox("Street", 198, 100);
             ctlStreet2 = layout.CreateTextBox("", 198, 100);
             ctlcity = layout.CreateTextBox("City/State/Zip", 100, 68, false);
@@ -133,43 +133,43 @@ using System.Xml.Schema;
 
             ctlGpDebtNegotiation = layout.OpenGroup();
             
-            layout.CreateLabel("Terms of the initial extension of credit and nature of the debt.", labelWidth: 350, blank: true);
+            layout.CreateLabel("Terms of the initial extension of credit and nature of the debt.", 350, true);
             layout.y += 3;
-            ctlDebtDetails = layout.CreateRichTextBox(width: 525, height: 35, blank:true);
+            ctlDebtDetails = layout.CreateRichTextBox(525, 35, true);
             ctlDebtDetails.MaxLength = 100;
             
-            layout.CreateLabel("Efforts made by the committee to pay the debt", labelWidth: 350, blank: true);
+            layout.CreateLabel("Efforts made by the committee to pay the debt", 350, true);
             layout.y += 3;
-            ctlPaymentPlan = layout.CreateRichTextBox(width: 525, height: 35, blank: true);
+            ctlPaymentPlan = layout.CreateRichTextBox(525, 35, true);
             ctlPaymentPlan.MaxLength = 100;
-            layout.CreateLabel("Steps taken by the creditor to collect the debt", labelWidth: 350, blank: true);
+            layout.CreateLabel("Steps taken by the creditor to collect the debt", 350, true);
             layout.y += 3;
-            ctlCollection = layout.CreateRichTextBox(width: 525, height: 35, blank:true);
+            ctlCollection = layout.CreateRichTextBox(525, 35, true);
             ctlCollection.MaxLength = 100;
             
-            layout.CreateLabel("Was the effort made by the creditor to collect the debt similar to other debt collection efforts against nonpolitical debtors?", labelWidth: 650, blank: true);
-            ctlCompareCollection = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("Was the effort made by the creditor to collect the debt similar to other debt collection efforts against nonpolitical debtors?", 650, true);
+            ctlCompareCollection = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If no, please explain", labelWidth: 300, blank: true);
+            layout.CreateLabel("If no, please explain", 300, true);
             layout.y += 3;
-            ctlCollectionDifferences = layout.CreateRichTextBox(width: 525, height: 35, blank:true);
+            ctlCollectionDifferences = layout.CreateRichTextBox(525, 35, true);
             ctlCollectionDifferences.MaxLength = 100;
 
-            layout.CreateLabel("Are the terms of the debt settlement comparable to other settlements made by the creditor with other nonpolitical debtors?", labelWidth: 650, blank: true);
-            ctlCompareTerms = layout.CreateCheckBox(label: "Yes", inset: 50);
+            layout.CreateLabel("Are the terms of the debt settlement comparable to other settlements made by the creditor with other nonpolitical debtors?", 650, true);
+            ctlCompareTerms = layout.CreateCheckBox("Yes", 50);
 
-            layout.CreateLabel("If no, please explain", labelWidth: 300, blank: true);
+            layout.CreateLabel("If no, please explain", 300, true);
             layout.y += 3;
-            ctlTermDifferences = layout.CreateRichTextBox(width: 525, height: 35, blank:true);
+            ctlTermDifferences = layout.CreateRichTextBox(525, 35, true);
             ctlTermDifferences.MaxLength = 100;
 
-            layout.CreateLabel("Name of creditor:", labelWidth: 170, blank: true);
+            layout.CreateLabel("Name of creditor:", 170, true);
             ctlCreditorSignatureFirstName = layout.CreateTextBox("First", 90, 90, false);
             ctlCreditorSignatureMiddleName = layout.CreateTextBox("Middle", 50, 50, false);
             ctlCreditorSignatureLastName = layout.CreateTextBox("Last", 90, 90);
 
-            layout.CreateLabel("Date signed", labelWidth: 170, blank: false);
-            ctlSignatureDate = layout.CreateDateTimePicker(label: null, labelWidth: 100, boxWidth: 100);
+            layout.CreateLabel("Date signed", 170, false);
+            ctlSignatureDate = layout.CreateDateTimePicker(null, 100, 100);
            
              layout.CloseGroup();        
            

@@ -59,9 +59,9 @@ namespace TrlDeskNet
         public TrlDesk_Compact_Disclosure_FEC_AdjustCycle_FM3(TrlCore_Context context, System.Windows.Forms.Control controlOwner)
             : base(context, controlOwner)
         {
-            // WindowId identifies this dialog to the base panel; it comes from the TrlTyp_WindowId
-            // enum entry of the same name.
-            WindowId = (int)TrlGlobal.TrlTyp_WindowId.Compact_Disclosure_FEC_AdjustCycle_FM3;
+            // WindowId identifies this dialog to the base panel; it comes from the TrlCore_Enum_CompactWin
+            // enum entry for this dialog.
+            WindowId = (int)TrlCore_Enum_CompactWin.Discl_FEC_AdjustCycle_FM3;
             // Stays at 1 unless the saved window preferences for this dialog need a new version.
             WindowPreferenceVersion = 1;
             TreeNodeImage = ExtDesk_Icon.balance16;

@@ -246,7 +246,7 @@ public bool ActionProcess_Detail()
 	// stored F1 for this organization.
 	sqlfecfile.SetOrder(
 							sqlfecfile.FecFileId		,
-							(int)TrlCore_Sort.TrlCore_Sort_NumberPassThroughDescending)	;
+							(int)ExtCore_Enum_SortOrder.Desc)	;
 	sqlfecfile.strTop				= "1"					;
 	sqlfecfile.SqlLoad()									;
 	// With no matching filing, the committee is left untouched and not counted.
@@ -289,7 +289,7 @@ public bool ActionProcess_Detail()
 	sqlvoterrelation.AltWhereAnd(
 					sqlvoterrelation.RelationKey	,
 					"="					,
-					(int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Campaign_committee)	;
+					(int)TrlCore_Enum_Relation.Treasurer_Organization)	;
 	sqlvoterrelation.SqlLoad()									;
 	// There may be at most one committee-to-treasurer relation per committee. More than one stops
 	// the whole run, because replacing the treasurer would need to know which link to retire.
@@ -370,7 +370,7 @@ public void CreateTreasurer(int intKnownTreasurerVoterId)
 	// A new treasurer takes the filing's name parts and phone, and the committee e-mail as its own
 	// address.
 	sqlvotertreasurer.SqlInitialize()						;
-	sqlvotertreasurer.ContributorTypeId.Data = (int)TrlCore_ContributorType.TrlCore_ContributorType_VotingCitizen;
+	sqlvotertreasurer.ContributorTypeId.Data = (int)TrlCore_Enum_ContributorType.Individual;
 	sqlvotertreasurer.CreateContactId.Data	= context.global.LogonUserIdFromVoterTable;
 	sqlvotertreasurer.CreateDate.Data		= dtmNow				;
 	sqlvotertreasurer.LastName.Text			= sqlfecfile.TreasurerLastName.Text;
@@ -392,14 +392,14 @@ public void CreateTreasurer(int intKnownTreasurerVoterId)
 					dtmNow					,
 					(int)sqlvoter.ContactId.Data		,
 					(int)sqlvotertreasurer.ContactId.Data	,
-					(int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Campaign_committee			,
-					(int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Treasurer				)	;
+					(int)TrlCore_Enum_Relation.Treasurer_Organization			,
+					(int)TrlCore_Enum_Relation.Organization_Treasurer				)	;
 	//******************************************
 	// update log
 	//******************************************
 	sqllog.SqlInitialize()									;
 	sqllog.CreateId.Data					= context.global.LogonUserIdFromVoterTable;
-	sqllog.OwnerType.Data				= (int)TrlCore_LogOwnerType.Committee;
+	sqllog.OwnerType.Data				= (int)TrlCore_TableClassIds.Voter;
 	sqllog.OwnerId.Data					= sqlvoter.ContactId.Data;
 	sqllog.DateTimeCreated.Data			= dtmNow				;
 	sqllog.LogTypeId.Data				= 1						;
@@ -495,7 +495,7 @@ public void ReplaceTreasurer(int intKnownTreasurerVoterId)
 	//
 	sqllog.SqlInitialize()									;
 	sqllog.CreateId.Data					= context.global.LogonUserIdFromVoterTable;
-	sqllog.OwnerType.Data				= (int)TrlCore_LogOwnerType.Committee;
+	sqllog.OwnerType.Data				= (int)TrlCore_TableClassIds.Voter;
 	sqllog.OwnerId.Data					= sqlvoter.ContactId.Data;
 	sqllog.DateTimeCreated.Data			= dtmNow				;
 	sqllog.LogTypeId.Data				= 1						;
@@ -504,18 +504,18 @@ public void ReplaceTreasurer(int intKnownTreasurerVoterId)
 	sqllog.Content.Text					= "FEC processing - Treasurer retired = " + sqlvotertreasurer.GetFullName();
 	sqllog.SqlInsert(sqlconn)								;
 	// update relationship record
-	sqlvoterrelation.RelationKey.Data		= (int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Former_treasurer;
+	sqlvoterrelation.RelationKey.Data		= (int)TrlCore_Enum_Relation.FormerTreasurer;
 	sqlvoterrelation.SqlUpdate(sqlconn, sqlvoterrelation.VoterRelationKey.Data);
 	// This read replaces the loaded relation with the reciprocal row, so the second update applies
 	// to the other direction.
 	sqlvoterrelation.SqlRead(sqlconn, sqlvoterrelation.ReciprocalVoterRelationKey.Data);
-	sqlvoterrelation.RelationKey.Data		= (int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Former_treasurer;
+	sqlvoterrelation.RelationKey.Data		= (int)TrlCore_Enum_Relation.FormerTreasurer;
 	sqlvoterrelation.SqlUpdate(sqlconn, sqlvoterrelation.VoterRelationKey.Data);
 	//
 	if (intKnownTreasurerVoterId == 0)
 		{
 		sqlvotertreasurer.SqlInitialize()					;
-		sqlvotertreasurer.ContributorTypeId.Data = (int)TrlCore_ContributorType.TrlCore_ContributorType_VotingCitizen;
+		sqlvotertreasurer.ContributorTypeId.Data = (int)TrlCore_Enum_ContributorType.Individual;
 		sqlvotertreasurer.CreateContactId.Data	= context.global.LogonUserIdFromVoterTable;
 		sqlvotertreasurer.CreateDate.Data		= dtmNow			;
 		sqlvotertreasurer.LastName.Text			= sqlfecfile.TreasurerLastName.Text;
@@ -542,14 +542,14 @@ public void ReplaceTreasurer(int intKnownTreasurerVoterId)
 					dtmNow					,
 					(int)sqlvoter.ContactId.Data		,
 					(int)sqlvotertreasurer.ContactId.Data	,
-					(int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Campaign_committee			,
-					(int)TrlCore_VoterRelationType.TrlCore_VoterRelationType_Treasurer				)	;
+					(int)TrlCore_Enum_Relation.Treasurer_Organization			,
+					(int)TrlCore_Enum_Relation.Organization_Treasurer				)	;
 	//******************************************
 	// update log
 	//******************************************
 	sqllog.SqlInitialize()									;
 	sqllog.CreateId.Data					= context.global.LogonUserIdFromVoterTable;
-	sqllog.OwnerType.Data				= (int)TrlCore_LogOwnerType.Committee;
+	sqllog.OwnerType.Data				= (int)TrlCore_TableClassIds.Voter;
 	sqllog.OwnerId.Data					= sqlvoter.ContactId.Data;
 	sqllog.DateTimeCreated.Data			= dtmNow				;
 	sqllog.LogTypeId.Data				= 1						;
@@ -579,7 +579,7 @@ public void UpdateAddress()
 					"FEC processing -- update address for " + sqlvoter.FirstName.Text)	;
 	//
 	sqladdress.SqlInitialize()								;
-	sqladdress.AddressTypeId.Data = (int)TrlCore_AddressType.TrlCore_AddressType_Campaign;
+	sqladdress.AddressTypeId.Data = (int)TrlCore_Enum_AddrType.Commercial;
 	sqladdress.NationCode.Text				= "US"					;
 	// Assign_Truncate cuts each filing value to the column's length, so long filing text cannot
 	// fail the insert.
@@ -677,7 +677,7 @@ public void UpdateAddress()
 	//******************************************
 	sqllog.SqlInitialize()									;
 	sqllog.CreateId.Data					= context.global.LogonUserIdFromVoterTable;
-	sqllog.OwnerType.Data				= (int)TrlCore_LogOwnerType.Committee;
+	sqllog.OwnerType.Data				= (int)TrlCore_TableClassIds.Voter;
 	sqllog.OwnerId.Data					= sqlvoter.ContactId.Data;
 	sqllog.DateTimeCreated.Data			= dtmNow				;
 	sqllog.LogTypeId.Data				= 1						;
@@ -805,7 +805,7 @@ else
 	//******************************************
 	sqllog.SqlInitialize()									;
 	sqllog.CreateId.Data					= context.global.LogonUserIdFromVoterTable;
-	sqllog.OwnerType.Data				= (int)TrlCore_LogOwnerType.Committee;
+	sqllog.OwnerType.Data				= (int)TrlCore_TableClassIds.Voter;
 	sqllog.OwnerId.Data					= sqlvoter.ContactId.Data;
 	sqllog.DateTimeCreated.Data			= dtmNow				;
 	sqllog.LogTypeId.Data				= 1						;

@@ -123,7 +123,7 @@ namespace TrlDeskNet
         {
             // The size controls exist only for image documents; the other methods reach them only
             // on that path.
-            if (sqldocument.DocumentCategoryId.Data == (int)DocumentCategories.Image)
+            if (sqldocument.DocumentCategoryId.Data == (int)TrlCore_Enum_DocumentCategory.Image)
             {
 
                 layout.y += 10;
@@ -204,8 +204,8 @@ namespace TrlDeskNet
             // The link is the database name followed by the encrypted document token; for images
             // the token also carries the chosen width and height.
             ctlUrl.Text = "https://www.docs-host.example/" + sqldocument.sqldatabase.DatabaseNameProperty + "/";
-            if (sqldocument.DocumentCategoryId.Data == (int)DocumentCategories.Image)
-                ctlUrl.Text += sqldocument.GetDocumentUrlEncrypted(ctlWidthHeightSelector.ctlWidth.Data, ctlWidthHeightSelector.ctlHeight.Data);
+            if (sqldocument.DocumentCategoryId.Data == (int)TrlCore_Enum_DocumentCategory.Image)
+                ctlUrl.Text += sqldocument.GetDocumentUrlEncrypted(ctlWidthHeightSelector.ctlWidth.Data, ctlWidthHeightSelector.ctlHeight.Data, 0);
             else
                 ctlUrl.Text += sqldocument.GetDocumentUrlEncrypted();
         }

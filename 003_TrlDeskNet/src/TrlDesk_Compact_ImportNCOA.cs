@@ -670,7 +670,7 @@ public void ActionProcess_Address(ExtCore_SqlConn sqlconn,ref bool flgUpdateVote
 	else
 	{
 		sqladdress.SqlInitialize();
-		sqladdress.AddressTypeId.Data = (int)TrlCore_VoterAddressTypes.AddressLine;
+		sqladdress.AddressTypeId.Data = (int)TrlCore_Enum_AddrType.Residential;
 		sqladdress.Street.Text = s;
 		sqladdress.Street2.Text = t;
 		sqladdress.StreetName.Text = uaa;

@@ -53,9 +53,9 @@ namespace TrlDeskNet
                 {
                     switch (sqlvoterimport.PaymentTypeId.Data)
                     {
-                        case TrlCore_Const.PaymentType_Cash: IntPaymentMethod = TrlCore_Const.PaymentMethod_Cash; break;
-                        case TrlCore_Const.PaymentType_Check: IntPaymentMethod = TrlCore_Const.PaymentMethod_Check; break;
-                        case TrlCore_Const.PaymentType_CreditCard: IntPaymentMethod = TrlCore_Const.PaymentMethod_CreditCard; break;
+                        case (int)TrlCore_Enum_PaymentMethod.Cash: IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.Cash; break;
+                        case (int)TrlCore_Enum_PaymentMethod.Check: IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.Check; break;
+                        case (int)TrlCore_Enum_PaymentMethod.CreditCard: IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.CreditCard; break;
                         default: IntPaymentMethod = IntDefaultPaymentMethod; break;
                     }
                 }
@@ -64,7 +64,7 @@ namespace TrlDeskNet
                 // can replace it, so a $0 row marked "cash" is saved as cash.
                 if (sqlvoterimport.Amount.Data == 0)
                 {
-                    IntPaymentMethod = TrlCore_Const.PaymentMethod_NonMonetary;
+                    IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.NonMonetary;
                 }
 
                 if (sqlvoterimport.RecurrenceTypeId != null)
@@ -85,21 +85,21 @@ namespace TrlDeskNet
 
                     switch (PaymentTypeString)
                     {
-                        case "cash": IntPaymentMethod = TrlCore_Const.PaymentMethod_Cash; break;
+                        case "cash": IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.Cash; break;
                         case "receipt":
                         case "memo":
-                        case "check": IntPaymentMethod = TrlCore_Const.PaymentMethod_Check; break;
+                        case "check": IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.Check; break;
 
                         case "creditcard":
                         case "credit":
                         case "credit card":
                         case "cc":
-                        case "ccard": IntPaymentMethod = TrlCore_Const.PaymentMethod_CreditCard; break;
+                        case "ccard": IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.CreditCard; break;
                         case "in-kind":
                         case "inkind": IntPaymentMethod = 4; break;
                         // The earmark flag is set on the record itself and is kept if the row is
                         // inserted.
-                        case "earmarked(receipt)": sqlcontribution_create.EarmarkGoingOutFlag.Data = true; IntPaymentMethod = TrlCore_Const.PaymentMethod_Check; break;
+                        case "earmarked(receipt)": sqlcontribution_create.EarmarkGoingOutFlag.Data = true; IntPaymentMethod = (int)TrlCore_Enum_PaymentMethod.Check; break;
 
                         // These rows return before the insert, so no contribution is written for
                         // them.
@@ -154,7 +154,7 @@ namespace TrlDeskNet
                             sqleventvoterAdd.EventId.Data = sqlcontribution_create.EventId.Data;
                             sqleventvoterAdd.ResponseTypeId.Data = 0;
                             sqleventvoterAdd.ParticipantRoleType.Data =
-                        TrlCore_Const.Donor;
+                        (int)TrlCore_Enum_EventParticipantType.Other;
                             sqleventvoterAdd.DateCreated.Data = System.
                         DateTime.Now;
                             sqleventvoterAdd.SqlInsert(sqlconn);
@@ -209,7 +209,7 @@ namespace TrlDeskNet
                             sqleventvoterAdd.EventId.Data = sqlcontribution_create.EventId.Data;
                             sqleventvoterAdd.ResponseTypeId.Data = 0;
                             sqleventvoterAdd.ParticipantRoleType.Data =
-                        TrlCore_Const.Donor;
+                        (int)TrlCore_Enum_EventParticipantType.Other;
                             sqleventvoterAdd.DateCreated.Data = System.
                         DateTime.Now;
                             sqleventvoterAdd.SqlInsert(sqlconn);
@@ -360,7 +360,7 @@ namespace TrlDeskNet
                 // Runs after PaymentMethodId has been assigned for this row.
                 SetReferenceBy_PaymentMethod();
 
-                if (context.global.ApplMode == TrlCore_Const.ApplMode_VA_2021)
+                if (context.global.ApplMode == TrlCore_Enum.ApplMode.VA2021)
                     SetInHonor_MemorialOf();
 
                 // AmountAfterRefunds starts equal to the amount.
@@ -385,7 +385,7 @@ namespace TrlDeskNet
                 // insert.
                 sqlcontribution_create.SqlInsert(sqlconn);
 
-                if (context.global.ApplMode == TrlCore_Const.ApplMode_VA_2021 )
+                if (context.global.ApplMode == TrlCore_Enum.ApplMode.VA2021 )
                     SetContribution_Allocation(sqlcontribution_create.ContributionId.Data, decSaveAmount, sqlconn);
 
                 if (decRemainingAmountToDistribute != 0 )
@@ -628,7 +628,7 @@ namespace TrlDeskNet
                 VoterImportAddress.sqlvoter = sqlvoter;
 
                 // Stores the zero-contribution choice for this user.
-                ctlAllowZeroContributions.SetUserRegistryBool(TrlCore_Registry.ALLOW_ZERO_CONTRIBUTIONS);
+                ctlAllowZeroContributions.SetUserRegistryBool((int)TrlCore_Enum_Key.Import_Contribution_AllowZero);
 
                 if (sqlvoterimport.Amount != null)
                 {
@@ -736,14 +736,14 @@ namespace TrlDeskNet
             // The transfer-in combo is enabled only in these two modes, and only while the
             // Transfer In payment type is selected.
             if ((context.global.ApplMode == 
-TrlCore_Const.ApplMode_BallotFee) || 
+TrlCore_Enum.ApplMode.BallotFee) || 
          (context.global.ApplMode ==
-TrlCore_Const.ApplMode_LouisianaSOS_Official))
+TrlCore_Enum.ApplMode.LouisianaSosOfficial))
             {
                 int IntPaymentType;
                 IntPaymentType = ctlPaymentType.GetId();
 
-                if (IntPaymentType == TrlCore_Const.PaymentType_Transfer_In)
+                if (IntPaymentType == (int)TrlCore_Enum_PaymentMethod.TransferIn)
                     ctlTransferIn.Enabled = true;
                 else
                     ctlTransferIn.Enabled = false;
@@ -812,10 +812,10 @@ TrlCore_Const.ApplMode_LouisianaSOS_Official))
                 ctlAddNew = Layout.CreateComboBox(
             "Add new " + context.global.VoterTitlePlural, 50, 0);
                 ctlAddNew.Add("Yes",
-            TrlCore_Const.FlgYes);
+            TrlCore_Enum.Flg.Yes);
                 ctlAddNew.Add("No", 
-            TrlCore_Const.FlgNo);
-                ctlAddNew.SetIndex_Id(TrlCore_Const.FlgYes);
+            TrlCore_Enum.Flg.No);
+                ctlAddNew.SetIndex_Id(TrlCore_Enum.Flg.Yes);
 
                 ctlIgnoreDuplicate = Layout.CreateCheckBox("Allow Duplicates",
             150, false);
@@ -830,7 +830,7 @@ TrlCore_Const.ApplMode_LouisianaSOS_Official))
 
                 ctlAllowZeroContributions.Checked =
             ExtCore_User.GetRegistryBool(context,
-            TrlCore_Registry.ALLOW_ZERO_CONTRIBUTIONS, false);
+            (int)TrlCore_Enum_Key.Import_Contribution_AllowZero, false);
                 ctlAllowZeroContributions.Checkpoint();
 
                 Layout.CreateLabel("All zero dollar contributions to nonmonetary payment type", 350, true);

@@ -209,12 +209,12 @@ namespace TrlDeskNet
 			// listed here copy nothing.
 			switch (IntPaymentMethod)
 			{
-				case (int)PaymentMethod.CHK:
+				case (int)TrlCore_Enum_PaymentMethod.MoneyOrderCashierCheck:
 					if (sqlvoterimport.CheckNumber != null)
 						sqlcontribution_create.CheckNumber.Text = sqlvoterimport.CheckNumber.Text;
 					break;
 
-				case (int)PaymentMethod.CK:
+				case (int)TrlCore_Enum_PaymentMethod.Check:
 					if (sqlvoterimport.CheckNumber != null)
 					{
 						// An empty check number is stored as "N/A" so the column is never left
@@ -233,11 +233,11 @@ namespace TrlDeskNet
 					}
 					break;
 
-				case (int)PaymentMethod.CA:
+				case (int)TrlCore_Enum_PaymentMethod.Cash:
 					// no additional data expected
 					break;
 
-				case (int)PaymentMethod.OC:
+				case (int)TrlCore_Enum_PaymentMethod.CreditCard:
 					if (sqlvoterimport.CreditCardType != null)
 						sqlcontribution_create.CreditCardType.Text = sqlvoterimport.CreditCardType.Text;
 					if (sqlvoterimport.NameOnCreditCard != null)
@@ -257,13 +257,13 @@ namespace TrlDeskNet
 						sqlcontribution_create.CreditCardExpiration.Data =sqlvoterimport.CreditCardExpiration.Data;
 					break;
 
-				case (int)PaymentMethod.TRSFR:
+				case (int)TrlCore_Enum_PaymentMethod.TransferIn:
 					// Transfers take the source from the on-screen transfer selector rather than
 					// from the import row.
 					sqlcontribution_create.TransferInId.Data = ctlTransferIn.GetId();
 					break;
 
-				case (int)PaymentMethod.NONMON:
+				case (int)TrlCore_Enum_PaymentMethod.NonMonetary:
 					if (sqlvoterimport.NonMonetaryDescription != null)
 						sqlcontribution_create.NonMonetaryDescription.Text = sqlvoterimport.NonMonetaryDescription.Text;
 					break;

@@ -597,7 +597,7 @@ public void Import() {
   case TrlCore_Enum_ImportFileType.Excel:
     MessageBox.Show("Excel not supported");
     break;
-  case ImportType.Xml:
+  case TrlCore_Enum_ImportFileType.Xml:
     MessageBox.Show("Xml not supported");
     break;
   case TrlCore_Enum_ImportFileType.MNSOS:

@@ -1203,7 +1203,7 @@ namespace TrlDeskNet
                 case (int)TrlCore_Enum_ImportFileType.Excel:
                     MessageBox.Show("Excel not supported");
                     break;
-                case (int)TrlGlobal.TrlGlobal_Enum_ImportFileType.DataType_Xml:
+                case (int)TrlCore_Enum_ImportFileType.Xml:
                     MessageBox.Show("Xml not supported");
                     break;
                 case (int)TrlCore_Enum_ImportFileType.MNSOS:

@@ -28,7 +28,7 @@ namespace TrlDeskNet
                 // reads its columns from the file, so it skips this check.
                 case (int)TrlCore_Enum_ImportFileType.MSAccess:
                 case (int)TrlCore_Enum_ImportFileType.DBF:
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLExportNew:
+                case (int)TrlCore_Enum_ImportFileType.MNSOS:
                 case (int)TrlCore_Enum_ImportFileType.SQL:
                 case (int)TrlCore_Enum_ImportFileType.TBImportFile:
                     {
@@ -73,7 +73,7 @@ namespace TrlDeskNet
                         GetColumnNames();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLExportNew:
+                case (int)TrlCore_Enum_ImportFileType.MNSOS:
                     {
                         StrTable = ctlTable.Text;
                         GetColumnNamesSQL_MN();
@@ -476,7 +476,7 @@ namespace TrlDeskNet
                         PrepareControls_DataType_DBF();
                         break;
                     }
-                case TrlCore_SqlTable_Import.constImportMethodType_SQLExportNew:
+                case (int)TrlCore_Enum_ImportFileType.MNSOS:
                     {
                         PrepareControls_DataType_MNSOS();
                         break;

@@ -209,7 +209,7 @@ namespace TrlDeskNet
 			sqllog.OwnerId.Data = sqlvoter.ContactId.Data;
 			sqllog.OwnerType.Data = sqlvoter.GetClassId();
 			sqllog.Content.Text = StrLogLine;
-			sqllog.LogTypeId.Data = (int)TrlCore_SqlTable_Code.LogTypeEnum.VoterCheck;
+			sqllog.LogTypeId.Data = (int)ExtCore_Enum_LogType.UpdateVoter;
 			sqllog.CreateId.Data = context.global.LogonUserIdFromVoterTable;
 			sqllog.SqlInsert(sqlconn);
 		}

@@ -495,6 +495,195 @@ namespace TrlDeskNet
 		}
 
 		/// <summary>
+		/// Imports the data lines of the CSV file the way ActionProcess_TBImportFile imports the
+		/// lines of an uploaded job: the header row and the lines to skip are passed over, missing
+		/// attributes are defined first, then each line is parsed and imported on a bulk
+		/// connection. Failed lines go to the error report and the loop goes on; only an
+		/// ExtCore_FatalImportException stops the import. The reader is left open at the start of
+		/// the file for its owner.
+		/// </summary>
+		public void ActionProcess_CSV()
+		{
+			ExtCore_LogBuilder logbuilder = new ExtCore_LogBuilder();
+			System.Text.StringBuilder StrStatus = new System.Text.StringBuilder(250);
+			System.Collections.Generic.List<string> listLines = new System.Collections.Generic.List<string>();
+			string LineText, StrErrorDesc;
+			int IntCountRead = 0, IntCountError = 0;
+			DateTime datetimeStart = DateTime.Now, datetimeChkpt = DateTime.Now;
+			int intCountShown = 0;
+			DialogResult rc;
+
+			try
+			{
+				LineText = StreamReaderCSV.ReadLine();
+				if (LineText == null)
+				{
+					ExtDesk_Util.DisplayError("There are no records in source file \"" + FileInfoCSV.FullName + "\"");
+					return;
+				}
+				logbuilder.AppendLine(LineText + "\n");
+				for (int i = 0; (LineText = StreamReaderCSV.ReadLine()) != null; i++)
+				{
+					if (i >= ctlRecordsToSkip.Data) listLines.Add(LineText);
+				}
+			}
+			finally
+			{
+				StreamReaderCSV.Close();
+				(rc, StreamReaderCSV) = ExtDesk_FileInfo.OpenTextForImport(FileInfoCSV, context, this);
+			}
+			if (listLines.Count == 0)
+			{
+				ExtDesk_Util.DisplayError("There are no records to import in source file \"" + FileInfoCSV.FullName + "\"");
+				return;
+			}
+
+			sqlvoterattribute = context.global.sqldatabasePrimary.sqlvoterattribute;
+			IntSourceID = FormSelectImport.ctlSource.GetId();
+
+			if ((sqlvoterimport.arraylistAttributeBuilders != null) && (sqlvoterimport.arraylistAttributeBuilders.Count > 0))
+			{
+				ExtCore_SqlConn sqlconnAttr = null;
+				base.ProgressOpen(listLines.Count);
+				base.ProgressMessage("Defining attributes...");
+				try
+				{
+					sqlvoter.BeginAuditTran(10, ref sqlconnAttr, 0, 0, "Import " + context.global.VoterTitlePlural + " - Create Attributes");
+					ActionProcess_PrepareAttributeBuilders(sqlconnAttr);
+					foreach (string strLine in listLines)
+					{
+						base.ProgressStep(1);
+						if (base.ProgressCancel == true) return;
+						try { FindDescriptors(strLine); } catch (Exception) { }
+						ActionProcess_CreateAttributeBuilder(sqlconnAttr);
+					}
+					sqlvoter.CommitAuditTran(ref sqlconnAttr);
+				}
+				finally
+				{
+					base.ProgressClose();
+				}
+			}
+
+			this.sqlvoter.sqldatabase.BatchHeader = "DECLARE @SAVEIDENTITYKEY int\n";
+			if (this.FlgAddressProcessingRequired == true)
+			{
+				this.sqlvoter.sqldatabase.BatchHeader += this.sqlvoteraddress.DeclareSQLVariables_Batch();
+				this.sqlvoter.sqldatabase.BatchHeader += this.sqladdress.DeclareSQLVariables_Batch();
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + VoterImport.Addr1IDVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoteraddress.AddressId.SqlVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoter.AddressMainHomeId.SqlVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoter.AddressMainWorkId.SqlVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoter.AddressMailingId.SqlVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoter.AddressDefaultDisplayId.SqlVarName + " int\n";
+				this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + sqlvoter.AddressRegistrationId.SqlVarName + " int\n";
+				if (this.VoterImport.FlgSecondAddress == true)
+					this.sqlvoter.sqldatabase.BatchHeader += "DECLARE " + VoterImport.Addr2IDVarName + " int\n";
+			}
+
+			base.NewProgressOpen(1000, 150, 120, true);
+			base.NewProgressReset(listLines.Count + 1);
+			if (FlgBulkLoad == true)
+			{
+				base.NewProgressMessage("Performing pre-import bulk-load operations...");
+				this.BulkLoad_BeforeImport();
+			}
+			try
+			{
+				base.NewProgressMessage("Importing records...");
+				base.NewProgressRegisterPauseIfRequestedWithDatabase(sqlvoter);
+				try
+				{
+					ExtCore_SqlConn sqlconn = base.OpenBulkConnection(sqlvoter.sqldatabase, "Import " + this.context.global.VoterTitlePlural.ToLower());
+					if (sqlconn == null) return;
+					try
+					{
+						IntCountCreateVoter = 0;
+						IntCountUpdateVoter = 0;
+						foreach (string strLine in listLines)
+						{
+							LineText = strLine;
+							base.NewProgressPauseIfRequested();
+							if (base.NewProgressCancel == true)
+							{
+								rc = ExtDesk_MessageBox.VerifyIntent(this, "You have requested cancellation of this import.  Please confirm your intent to cancel this import by pressing OK below.  Otherwise, please press Cancel to continue with the import.");
+								if (rc == DialogResult.OK) break;
+								base.NewProgressCancel = false;
+							}
+							IntCountRead++;
+							// The status text is rebuilt at most once a second, stepping the bar by the lines read since.
+							if ((DateTime.Now - datetimeChkpt).TotalMilliseconds > 1000)
+							{
+								datetimeChkpt = DateTime.Now;
+								base.NewProgressMessage(ExtCore_Int32.GetFormatted(context, IntCountRead) + " of " + ExtCore_Int32.GetFormatted(context, listLines.Count) + " records read, " + ExtCore_Int32.GetFormatted(context, IntCountError) + " errors", IntCountRead - intCountShown);
+								intCountShown = IntCountRead;
+							}
+							try
+							{
+								StrErrorDesc = FindDescriptors(LineText);
+								if (StrErrorDesc == "")
+								{
+									ImportDetail(sqlconn, sqlvoter, sqlvoterimport);
+									if (base.NewProgressCancel == true) break;
+								}
+								else
+								{
+									IntCountError++;
+									logbuilder.AppendLine(LineText + "\n," + StrErrorDesc + ",[Error]\n");
+								}
+							}
+							catch (ExtCore_FatalImportException)
+							{
+								throw;
+							}
+							catch (Exception ex)
+							{
+								IntCountError++;
+								logbuilder.AppendLine(LineText + "\n,[Error-Source]: " + ExtCore.ExceptionExtensions.GetMessage(ex) + "\n");
+							}
+						}
+					}
+					finally
+					{
+						sqlconn.Close();
+					}
+					this.sqlvoter.sqldatabase.BatchHeader = null;
+				}
+				finally
+				{
+					base.NewProgressUnRegisterPauseIfRequestedWithDatabas(sqlvoter);
+					base.NewProgressClose();
+				}
+			}
+			finally
+			{
+				if (FlgBulkLoad == true) BulkLoad_AfterImport();
+			}
+
+			TimeSpan timespan = DateTime.Now - datetimeStart;
+			StrStatus.AppendFormat("{0} records imported:  {1} {2}", this.context.global.VoterTitle, ExtCore_Int32.GetFormatted(context, IntCountRead), '\n');
+			StrStatus.AppendFormat("  Created: {0} {1}", ExtCore_Int32.GetFormatted(context, IntCountCreateVoter), '\n');
+			StrStatus.AppendFormat("  Updated: {0} {1}", ExtCore_Int32.GetFormatted(context, IntCountUpdateVoter), '\n');
+			StrStatus.AppendFormat("  Errors:  {0} {1}", ExtCore_Int32.GetFormatted(context, IntCountError), '\n');
+			StrStatus.AppendLine();
+			StrStatus.AppendFormat("Running Time: {0} {1}", timespan.ToString(@"%d\.hh\:mm\:ss"), '\n');
+			if (IntCountError == 0)
+			{
+				ExtCore_Util.DisplayResult(context, this, StrStatus.ToString());
+			}
+			else
+			{
+				StrStatus.AppendFormat("{0}{1}We will now open the error report.  You can save the error report to a name and location of your choice.", '\n', '\n');
+				ExtCore_Util.DisplayResult(context, this, StrStatus.ToString());
+				TrlDesk_Compact_ErrorList ErrorModelDialog = new TrlDesk_Compact_ErrorList(context, this);
+				ErrorModelDialog.Prepare();
+				ErrorModelDialog.textpanel.SetText(logbuilder.ToString());
+				ErrorModelDialog.LaunchAsModalDialog();
+				ErrorModelDialog.FreeResources();
+			}
+		}
+
+		/// <summary>
 		/// Counts the data lines, excluding the header, from the current position of streamreader;
 		/// the caller closes the reader.
 		/// </summary>

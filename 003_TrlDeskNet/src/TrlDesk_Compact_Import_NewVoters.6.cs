@@ -203,6 +203,59 @@ namespace TrlDeskNet
 
 
                          
+                        // Start: records the import run of this job and marks the job as processing.
+                        SqlResult bws()
+                        {
+                            var sqlimportjob = new TrlCore_SqlTable_ImportJob(context, true);
+                            sqlimportjob.SqlRead(sqlconn, bwr.sqlimportfile.ImportJobId.Data);
+                            bwr.sqlimportrun.SqlInitialize();
+                            bwr.sqlimportrun.BeginAuditTran(sqlconn, bwr.sqlimportrun.TableId, 0, "Start import run");
+                            bwr.sqlimportrun.ImportJobId.Data = sqlimportjob.ImportJobId.Data;
+                            bwr.sqlimportrun.ImportRunNumber.Data = sqlimportjob.NumberRuns.Data + 1;
+                            bwr.sqlimportrun.ImportRunStatusId.Data = (int)ImportRunStatus.Running;
+                            bwr.sqlimportrun.ImportTypeId.Data = (int)TrlCore_Enum_ImportType.Voter;
+                            bwr.sqlimportrun.LinesInRun.Data = intRowsToProcess;
+                            bwr.sqlimportrun.MergeDuringImport.Data = ctlMerge.Checked;
+                            bwr.sqlimportrun.BulkLoadMode.Data = FlgBulkLoad;
+                            bwr.sqlimportrun.SourceAttributeId.AssignNullIfZero(IntSourceID);
+                            bwr.sqlimportrun.DateProcessingStarted.Data = DateTime.Now;
+                            bwr.sqlimportrun.SqlInsert(sqlconn);
+                            sqlimportjob.ResetModifiedFlags();
+                            sqlimportjob.ImportJobStatusId.Data = (int)ImportJobStatus.Processing;
+                            sqlimportjob.LatestImportRunId.Data = bwr.sqlimportrun.ImportRunId.Data;
+                            sqlimportjob.SqlUpdate(sqlconn, sqlimportjob.ImportJobId.Data);
+                            bwr.sqlimportrun.CommitAuditTran(sqlconn, bwr.sqlimportrun.TableId, bwr.sqlimportrun.ImportRunId.Data, "Start import run");
+                            return SqlResult.OK;
+                        }
+                        // Update: marks the current line rejected with its error text and counts it on the run.
+                        SqlResult bwu()
+                        {
+                            bwr.sqlimportline.BeginAuditTran(sqlconn, bwr.sqlimportline.TableId, bwr.sqlimportline.ImportLineId.Data, "Reject import line");
+                            bwr.sqlimportline.ImportLineStatusId.Data = 51319;
+                            bwr.sqlimportline.ImportRunId.Data = bwr.sqlimportrun.ImportRunId.Data;
+                            bwr.sqlimportline.ErrorText.Text = bwr.StrLineError;
+                            bwr.sqlimportline.SqlUpdate(sqlconn, bwr.sqlimportline.ImportLineId.Data);
+                            bwr.sqlimportrun.ResetModifiedFlags();
+                            bwr.sqlimportrun.LinesRejected.Data++;
+                            bwr.sqlimportrun.SqlUpdate(sqlconn, bwr.sqlimportrun.ImportRunId.Data);
+                            bwr.sqlimportline.CommitAuditTran(sqlconn, bwr.sqlimportline.TableId, bwr.sqlimportline.ImportLineId.Data, "Reject import line");
+                            return SqlResult.OK;
+                        }
+                        // Terminate: closes the run as completed and marks the job processed.
+                        SqlResult bwt()
+                        {
+                            bwr.sqlimportrun.BeginAuditTran(sqlconn, bwr.sqlimportrun.TableId, bwr.sqlimportrun.ImportRunId.Data, "Complete import run");
+                            bwr.sqlimportrun.ResetModifiedFlags();
+                            bwr.sqlimportrun.ImportRunStatusId.Data = (int)ImportRunStatus.Completed;
+                            bwr.sqlimportrun.DateProcessingCompleted.Data = DateTime.Now;
+                            bwr.sqlimportrun.SqlUpdate(sqlconn, bwr.sqlimportrun.ImportRunId.Data);
+                            bwr.sqlimportfile.ResetModifiedFlags();
+                            bwr.sqlimportfile.ImportJobStatusId.Data = (int)ImportJobStatus.Processed;
+                            bwr.sqlimportfile.SqlUpdate(sqlconn, bwr.sqlimportfile.ImportJobId.Data);
+                            bwr.sqlimportrun.CommitAuditTran(sqlconn, bwr.sqlimportrun.TableId, bwr.sqlimportrun.ImportRunId.Data, "Complete import run");
+                            return SqlResult.OK;
+                        }
+
                         // The start delegate runs before any line is read. If it fails, no lines
                         // are imported.
                         var rslt1 = ExtDesk_SqlRecovery.Execute(this.context, this, sqlconn, new ExtCore_Delegate_SqlTransaction_Nested(bws));

@@ -53,7 +53,7 @@ namespace TrlDeskNet
                 System.Windows.Forms.Control controlOwner
             ) : base(context, controlOwner)
         {
-            this.WindowId = DictionaryEntryId.Compact_PrintCheck;
+            this.WindowId = (int)TrlCore_Enum_CompactWin.PrintCheck;
             this.WindowPreferenceVersion = 1;
         }
 
@@ -92,49 +92,49 @@ namespace TrlDeskNet
             try
             {
                 this.context.global.sqlregistry.SetRegistryInt(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.Check_Format,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CheckFormat,
                     this.ctlCheckFormat.GetId()
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.PayerName,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CommitteeName,
                     ctlPayerName.Checked
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.BankName,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.BankName,
                     ctlBankName.Checked
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.CheckNumber,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CheckNumber,
                     ctlCheckNumber.Checked
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.PayeeAddress,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.PayeeAddress,
                     ctlPayeeAddress.Checked
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.AccountNumber,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.AccountNumber,
                     ctlAccountNumber.Checked
                 );
 
                 this.context.global.sqlregistry.SetRegistryBool(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.CheckMemo,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CheckMemo,
                     ctlCheckMemo.Checked
                 );
 
                 // The stored value is the item id, which is twice the displayed offset. For
                 // example, "+3" is stored as 6.
                 this.context.global.sqlregistry.SetRegistryInt(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.Check_Calibrate_Int_y,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.int_y,
                     ctlInt_y.GetId()
                 );
 
                 this.context.global.sqlregistry.SetRegistryInt(0,
-                    DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.Check_Calibrate_Int_x,
+                    (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.int_x,
                     ctlInt_x.GetId()
                 );
                 
@@ -176,8 +176,8 @@ namespace TrlDeskNet
             // The saved calibration values are applied with SetIndex, which takes a list position.
             // The values were saved from GetId, which is an item id, so the two are not the same
             // kind of number.
-            ctlInt_y.SetIndex(context.global.GetSqlRegistryInt(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.Check_Calibrate_Int_y));
-            ctlInt_x.SetIndex(context.global.GetSqlRegistryInt(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.Check_Calibrate_Int_x));
+            ctlInt_y.SetIndex(context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.int_y));
+            ctlInt_x.SetIndex(context.global.GetSqlRegistryInt(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.int_x));
 
             Bitmap myBitmap = new(TrlDesk_Resource.GetStream(this.context, "check_x_y.bmp"));
             this.PictureBox1 = layout.CreatePictureBox(myBitmap.Width, myBitmap.Height);
@@ -186,25 +186,25 @@ namespace TrlDeskNet
 
             ExtDesk_GroupBox GroupBoxCheckFormat = layout.OpenGroup("Check Format");
             this.ctlCheckFormat = layout.CreateComboBox("Check Format", 165, 100);
-            // Each format's id is a DictionaryEntryId. That id is what gets saved to the registry
+            // Each format's id is a TrlCore_Enum_CheckFormat value. That id is what gets saved to the registry
             // and compared in SetBatchCheckLabel.
-            this.ctlCheckFormat.Add("Single Top Check (format 1)", DictionaryEntryId.CheckTop);
-            this.ctlCheckFormat.Add("Single Top Check (format 2)", DictionaryEntryId.CheckTop1);
-            this.ctlCheckFormat.Add("Single Top Check (Deluxe 81064)", DictionaryEntryId.Check_810644_Top);
-            this.ctlCheckFormat.Add("Single Middle Check (format 1)", DictionaryEntryId.CheckMiddle);
-            this.ctlCheckFormat.Add("Single Middle Check (format 2)", DictionaryEntryId.CheckMiddle1);
-            this.ctlCheckFormat.Add("Single Bottom Check", DictionaryEntryId.CheckBottom);
+            this.ctlCheckFormat.Add("Single Top Check (format 1)", (int)TrlCore_Enum_CheckFormat.Top_Format1);
+            this.ctlCheckFormat.Add("Single Top Check (format 2)", (int)TrlCore_Enum_CheckFormat.Top_Format2);
+            this.ctlCheckFormat.Add("Single Top Check (Deluxe 81064)", (int)TrlCore_Enum_CheckFormat.Top_Deluxe81064);
+            this.ctlCheckFormat.Add("Single Middle Check (format 1)", (int)TrlCore_Enum_CheckFormat.Middle_Format1);
+            this.ctlCheckFormat.Add("Single Middle Check (format 2)", (int)TrlCore_Enum_CheckFormat.Middle_Format2);
+            this.ctlCheckFormat.Add("Single Bottom Check", (int)TrlCore_Enum_CheckFormat.Bottom);
             // Triple-sheet formats are offered only for batch printing.
             if (IsBatch)
             {
-                this.ctlCheckFormat.Add("Triple (Top/Middle/Bottom) Check (Deluxe DLA104)", DictionaryEntryId.Check_DLA104);
-                this.ctlCheckFormat.Add("Triple (Top/Middle/Bottom) Check (format 2)", DictionaryEntryId.Check_TMB2);
+                this.ctlCheckFormat.Add("Triple (Top/Middle/Bottom) Check (Deluxe DLA104)", (int)TrlCore_Enum_CheckFormat.Triple_Format1);
+                this.ctlCheckFormat.Add("Triple (Top/Middle/Bottom) Check (format 2)", (int)TrlCore_Enum_CheckFormat.Triple_Format2);
             }
 
             this.ctlCheckFormat.AutoSizeDropDownWidth();
             this.ctlCheckFormat.SetIndex_Registry(
-                DictionaryEntryId.Check_5166_Quality,
-                DictionaryEntryId.Check_Format,
+                (int)TrlCore_Enum_Key.Check_5166_Quality,
+                (int)TrlCore_Enum_Key.CheckFormat,
                 2);
 
             // If the saved format is not in the list, for example a triple format saved during a
@@ -217,24 +217,24 @@ namespace TrlDeskNet
 
             ExtDesk_GroupBox GroupboxInclude = layout.OpenGroup("Include on Check");
             this.ctlPayerName = layout.CreateCheckBox("Payer Name", 150, false);
-            this.ctlPayerName.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.PayerName);
+            this.ctlPayerName.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CommitteeName);
 
             this.ctlBankName = layout.CreateCheckBox("Bank Name", 120);
-            this.ctlBankName.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.BankName);
+            this.ctlBankName.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.BankName);
 
             this.ctlCheckNumber = layout.CreateCheckBox("Check Number", 150, false);
-            this.ctlCheckNumber.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.CheckNumber);
+            this.ctlCheckNumber.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CheckNumber);
 
             this.ctlPayeeAddress = layout.CreateCheckBox("Payee Address", 120);
-            this.ctlPayeeAddress.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.PayeeAddress);
+            this.ctlPayeeAddress.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.PayeeAddress);
 
             this.ctlAccountNumber = layout.CreateCheckBox("Account Number", 150, false);
-            this.ctlAccountNumber.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.AccountNumber);
+            this.ctlAccountNumber.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.AccountNumber);
             // Account Number shows its saved value but cannot be changed by the user.
             this.ctlAccountNumber.Enabled = false;
 
             this.ctlCheckMemo = layout.CreateCheckBox("Check Memo", 120, false);
-            this.ctlCheckMemo.Checked = context.global.GetSqlRegistryBool(null, DictionaryEntryId.Check_5166_Quality, DictionaryEntryId.CheckMemo);
+            this.ctlCheckMemo.Checked = context.global.GetSqlRegistryBool(null, (int)TrlCore_Enum_Key.Check_5166_Quality, (int)TrlCore_Enum_Key.CheckMemo);
 
             layout.CloseGroup();
             layout.CloseColumn();
@@ -354,8 +354,8 @@ namespace TrlDeskNet
 
             int TilTotal, intPages, TilLeft;
             int intCheckFormatType = this.ctlCheckFormat.GetId();
-            if (intCheckFormatType == DictionaryEntryId.Check_DLA104 ||
-                intCheckFormatType == DictionaryEntryId.Check_TMB2)
+            if (intCheckFormatType == (int)TrlCore_Enum_CheckFormat.Triple_Format1 ||
+                intCheckFormatType == (int)TrlCore_Enum_CheckFormat.Triple_Format2)
             {
                 // Triple formats print 3 checks per page. For 7 checks this gives 2 full pages,
                 // and the remainder of 1 means the last page leaves 2 checks unused.

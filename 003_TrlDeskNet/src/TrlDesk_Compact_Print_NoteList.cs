@@ -33,7 +33,7 @@ namespace TrlDeskNet
 
       // WindowId plus WindowPreferenceVersion key this panel's saved window preferences; changing
       // either separates it from settings already stored under the old values.
-      WindowId = TrlCore_Glo.C_TrlRegistryKey_Window_PrintNote;
+      WindowId = (int)TrlCore_Enum_CompactWin.Print_NoteList;
       WindowPreferenceVersion = 1;
     }
     //#####################################################################
@@ -54,7 +54,7 @@ namespace TrlDeskNet
       // Saving is the only work done on OK: each log type's checked state is written per user
       // under the LogNote_Types key, keyed by log type id. PrepareControls_Log reads the same key
       // back, so the two must stay identical.
-      ctlLogNote_Type.SetUserRegistryBool(TrlCore_Glo.C_TrlRegistryKey_LogNote_Types);
+      ctlLogNote_Type.SetUserRegistryBool((int)TrlCore_Enum_Key.Print_CallBook_List_Log);
       ProgressStep();
       ProgressClose();
 
@@ -116,29 +116,29 @@ namespace TrlDeskNet
       ctlPrintElection = layout.CreateCheckBox("Elections", 125);
       // Each checkbox loads its saved value with its own default, then Checkpoint records that
       // value as the baseline, so the load must come before Checkpoint.
-      ctlPrintElection.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Election, false);
+      ctlPrintElection.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Election, false);
       ctlPrintElection.Checkpoint();
 
       ctlPrintContribution = layout.CreateCheckBox("Contribution - Detail", 225);
-      ctlPrintContribution.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Contribution, false);
+      ctlPrintContribution.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_ContributionDetail, false);
       ctlPrintContribution.Checkpoint();
 
       ctlPrintContributionSummary = layout.CreateCheckBox("Contribution - Summary", 225);
-      ctlPrintContributionSummary.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_ContributionSum, false);
+      ctlPrintContributionSummary.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_ContributionSummary, false);
       ctlPrintContributionSummary.Checkpoint();
 
       ctlPrintProfile1 = layout.CreateCheckBox("Profile - Age,Party.County,Vote %", 225);
       // The two profile boxes and Notes default to checked when no value is saved; the other
       // attribute boxes default to unchecked.
-      ctlPrintProfile1.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Profile, true);
+      ctlPrintProfile1.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Profile1, true);
       ctlPrintProfile1.Checkpoint();
 
       ctlPrintProfile2 = layout.CreateCheckBox("Profile - Political Boundry", 225);
-      ctlPrintProfile2.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Profile2, true);
+      ctlPrintProfile2.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Profile2, true);
       ctlPrintProfile2.Checkpoint();
 
       ctlTextboxPrintLabel_Footer = layout.CreateTextBox("Label Footer", 125, 125, 125);
-      ctlTextboxPrintLabel_Footer.Text = context.GetRegistry(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_Footer, "");
+      ctlTextboxPrintLabel_Footer.Text = ExtCore_User.GetRegistry(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Label_Footer, "");
       ctlTextboxPrintLabel_Footer.Checkpoint();
 
       layout.CloseColumn();
@@ -146,14 +146,14 @@ namespace TrlDeskNet
       //*****************************
       layout.OpenColumn();
       ctlPrintNote = layout.CreateCheckBox("Notes", 125);
-      ctlPrintNote.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Note, true);
+      ctlPrintNote.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Note, true);
       ctlPrintNote.Checkpoint();
 
       ctlPrintLawnSign = layout.CreateCheckBox("LawnSigns", 125);
-      ctlPrintLawnSign.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_LawnSign, false);
+      ctlPrintLawnSign.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_LawnSign, false);
       // In campaign mode lawn signs are forced off and disabled whatever was saved; this override
       // sits before Checkpoint so the forced value becomes the baseline.
-      if (context.global.ApplMode == TrlCore_Glo.APPLMODE_TYPE_CAMPAIGN)
+      if (context.global.ApplMode == (int)ExtCore_Enum_ApplMode.CampaignManager)
       {
         ctlPrintLawnSign.Checked = false;
         ctlPrintLawnSign.Enabled = false;
@@ -184,7 +184,7 @@ namespace TrlDeskNet
           IntPanelHeight);
 
       ctlPrintUserLabel_Str = layout.CreateTextBox("Label Text User Fields", 125, 125, 125);
-      ctlPrintUserLabel_Str.Text = context.GetRegistry(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString_LabelText, "Text User Fields");
+      ctlPrintUserLabel_Str.Text = ExtCore_User.GetRegistry(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Label_UserStr, "Text User Fields");
       ctlPrintUserLabel_Str.Checkpoint();
 
       //*****************************
@@ -192,28 +192,28 @@ namespace TrlDeskNet
       // Checkbox captions come from the configurable user-field labels, not fixed text.
       // Odd-numbered fields fill the left column, even-numbered the right.
       ctlPrintUserStr01 = layout.CreateCheckBox(context.globalLabel.Voter_UserField01.Label, 125);
-      ctlPrintUserStr01.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString01, false);
+      ctlPrintUserStr01.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr01, false);
       ctlPrintUserStr01.Checkpoint();
 
       ctlPrintUserStr03 = layout.CreateCheckBox(context.globalLabel.Voter_UserField03.Label, 125);
-      ctlPrintUserStr03.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString03, false);
+      ctlPrintUserStr03.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr03, false);
       ctlPrintUserStr03.Checkpoint();
 
       ctlPrintUserStr05 = layout.CreateCheckBox(context.globalLabel.Voter_UserField05.Label, 125);
-      ctlPrintUserStr05.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString05, false);
+      ctlPrintUserStr05.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr05, false);
       ctlPrintUserStr05.Checkpoint();
 
       ctlPrintUserStr07 = layout.CreateCheckBox(context.globalLabel.Voter_UserField07.Label, 125);
-      ctlPrintUserStr07.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString07, false);
+      ctlPrintUserStr07.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr07, false);
       ctlPrintUserStr07.Checkpoint();
 
 
       ctlPrintUserStr09 = layout.CreateCheckBox(context.globalLabel.Voter_UserField09.Label, 125);
-      ctlPrintUserStr09.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString09, false);
+      ctlPrintUserStr09.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr09, false);
       ctlPrintUserStr09.Checkpoint();
 
       ctlPrintUserStr11 = layout.CreateCheckBox(context.globalLabel.Voter_UserField11.Label, 125);
-      ctlPrintUserStr11.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString11, false);
+      ctlPrintUserStr11.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr11, false);
       ctlPrintUserStr11.Checkpoint();
 
       layout.CloseColumn();
@@ -221,27 +221,27 @@ namespace TrlDeskNet
       //*****************************
       layout.OpenColumn();
       ctlPrintUserStr02 = layout.CreateCheckBox(context.globalLabel.Voter_UserField02.Label, 125);
-      ctlPrintUserStr02.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString02, false);
+      ctlPrintUserStr02.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr02, false);
       ctlPrintUserStr02.Checkpoint();
 
       ctlPrintUserStr04 = layout.CreateCheckBox(context.globalLabel.Voter_UserField04.Label, 125);
-      ctlPrintUserStr04.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString04, false);
+      ctlPrintUserStr04.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr04, false);
       ctlPrintUserStr04.Checkpoint();
 
       ctlPrintUserStr06 = layout.CreateCheckBox(context.globalLabel.Voter_UserField06.Label, 125);
-      ctlPrintUserStr06.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString06, false);
+      ctlPrintUserStr06.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr06, false);
       ctlPrintUserStr06.Checkpoint();
 
       ctlPrintUserStr08 = layout.CreateCheckBox(context.globalLabel.Voter_UserField08.Label, 125);
-      ctlPrintUserStr08.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString08, false);
+      ctlPrintUserStr08.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr08, false);
       ctlPrintUserStr08.Checkpoint();
 
       ctlPrintUserStr10 = layout.CreateCheckBox(context.globalLabel.Voter_UserField10.Label, 125);
-      ctlPrintUserStr10.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString10, false);
+      ctlPrintUserStr10.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr10, false);
       ctlPrintUserStr10.Checkpoint();
 
       ctlPrintUserStr12 = layout.CreateCheckBox(context.globalLabel.Voter_UserField12.Label, 125);
-      ctlPrintUserStr12.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserString12, false);
+      ctlPrintUserStr12.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserStr12, false);
       ctlPrintUserStr12.Checkpoint();
 
       layout.CloseColumn();
@@ -269,28 +269,28 @@ namespace TrlDeskNet
 
       //-------------------------
       ctlPrintUserLabel_NumDate = layout.CreateTextBox("Num/Date User Fields", 125, 125, 125);
-      ctlPrintUserLabel_NumDate.Text = context.GetRegistry(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate_LabelText, "Num/Date User Fields");
+      ctlPrintUserLabel_NumDate.Text = ExtCore_User.GetRegistry(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_Label_UserNumDate, "Num/Date User Fields");
       ctlPrintUserLabel_NumDate.Checkpoint();
 
       //*****************************
       layout.OpenColumn();
       ctlPrintUserDate01 = layout.CreateCheckBox(context.globalLabel.General_UserFieldDate1.Label, 125);
-      ctlPrintUserDate01.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate01, false);
+      ctlPrintUserDate01.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDate01, false);
       ctlPrintUserDate01.Checkpoint();
 
       ctlPrintUserDate03 = layout.CreateCheckBox(context.globalLabel.General_UserFieldDate3.Label, 125);
-      ctlPrintUserDate03.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate03, false);
+      ctlPrintUserDate03.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDate03, false);
       ctlPrintUserDate03.Checkpoint();
 
       ctlPrintUserDec01 = layout.CreateCheckBox(context.globalLabel.General_UserDecimal01.Label, 125);
       // The decimal boxes use the NumDate04 to NumDate06 keys, after the three date keys 01 to 03,
       // so dates and decimals share one numbered key range. Swapping a key would read another
       // field's saved choice.
-      ctlPrintUserDec01.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate04, false);
+      ctlPrintUserDec01.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDec01, false);
       ctlPrintUserDec01.Checkpoint();
 
       ctlPrintUserDec03 = layout.CreateCheckBox(context.globalLabel.General_UserDecimal03.Label, 125);
-      ctlPrintUserDec03.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate06, false);
+      ctlPrintUserDec03.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDec03, false);
       ctlPrintUserDec03.Checkpoint();
 
       layout.CloseColumn();
@@ -298,11 +298,11 @@ namespace TrlDeskNet
       //*****************************
       layout.OpenColumn();
       ctlPrintUserDate02 = layout.CreateCheckBox(context.globalLabel.General_UserFieldDate2.Label, 125);
-      ctlPrintUserDate02.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate02, false);
+      ctlPrintUserDate02.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDate02, false);
       ctlPrintUserDate02.Checkpoint();
 
       ctlPrintUserDec02 = layout.CreateCheckBox(context.globalLabel.General_UserDecimal02.Label, 125);
-      ctlPrintUserDec02.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Element_UserNumDate05, false);
+      ctlPrintUserDec02.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_UserDec02, false);
       ctlPrintUserDec02.Checkpoint();
 
       layout.CloseColumn();
@@ -342,7 +342,7 @@ namespace TrlDeskNet
         sqllogtype.GetData(i);
         // Each log type's checked state is looked up by its key id under the LogNote_Types key and
         // defaults to checked. A type never saved therefore starts selected and will print.
-        ctlLogNote_Type.AddFull( sqllogtype.LogTypeName.Text, sqllogtype.LogTypeKeyId.Data, context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_LogNote_Types, sqllogtype.LogTypeKeyId.Data, true));
+        ctlLogNote_Type.AddFull( sqllogtype.LogTypeName.Text, sqllogtype.LogTypeKeyId.Data, ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_List_Log, sqllogtype.LogTypeKeyId.Data, true));
       }
       ctlLogNote_Type.ShowAll();
       // Checkpoint follows ShowAll so the baseline is the fully loaded list.
@@ -386,7 +386,7 @@ namespace TrlDeskNet
 
       layout.OpenColumn();
       ctlPrintHousehold = layout.CreateCheckBox("Include Household members", 200);
-      ctlPrintHousehold.Checked = context.GetRegistryBool(TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Relationship_Household, false);
+      ctlPrintHousehold.Checked = ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.Print_CallBook_Body_HouseHold, false);
       ctlPrintHousehold.Checkpoint();
       layout.CloseColumn();
       layout.CloseGroupPanel();
@@ -401,7 +401,7 @@ namespace TrlDeskNet
       // user's relationship-map rows are present for FindRow.
       sqlregistry.SetOrder(sqlregistry.RegistryId);
       sqlregistry.SqlClear();
-      sqlregistry.LoadRowsForUserAndKey(null, context.global.LogonUserIdFromVoterTable, TrlCore_Glo.C_TrlRegistryKey_Window_Print_Attribute_Relationship_Map);
+      sqlregistry.LoadRowsForUserAndKey(null, context.global.LogonUserIdFromVoterTable, (int)TrlCore_Enum_Key.Print_CallBook_List_Relationship);
 
       layout.OpenColumn();
       ctlListPanelRelation = layout.CreateCheckedListPanel(350, 200);

@@ -225,7 +225,7 @@ namespace TrlDeskNet
       ctlPrintLawnSign.Checked = ExtCore.ExtCore_User.GetRegistryBool (context, (int)TrlCore_Enum_Key.Print_Voter_PrintLawnSign,    false);
       // In Development mode LawnSigns is forced off and disabled before the checkpoint. If a
       // stored true is loaded here, it counts as a change and false is written back on OK.
-      if (context.@global.ApplMode == ApplEmbed.Development) {
+      if (context.@global.ApplMode == TrlCore_Enum.ApplMode.Development) {
         ctlPrintLawnSign.Checked = false;
         ctlPrintLawnSign.Enabled = false;
       }

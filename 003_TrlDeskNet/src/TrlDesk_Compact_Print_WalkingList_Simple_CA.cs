@@ -10,6 +10,15 @@ namespace TrlDeskNet
 	/// <summary>Compact print walk list using the simple report.</summary>
 	public class TrlDesk_Compact_Print_WalkingList_Simple_CA : TrlDesk_Panel_Process
 	{
+		/// <summary>
+		/// Ids of the font size choices; the choice is stored by its text, so the ids only need to
+		/// be unique.
+		/// </summary>
+		private static class Param
+		{
+			public enum TrlParam_Text { _TxRep_WalkListSimple_Compact_Font8 = 83321, _TxRep_WalkListSimple_Compact_Font10 = 83322, _TxRep_WalkListSimple_Compact_Font12 = 83323 }
+		}
+
 		public ExtDesk_CheckBox		ctlExtraLine						;
 		public ExtDesk_CheckBox		ctlNewPageOnStreetChange			;
 		public ExtDesk_CheckBox		ctlOddEvenOrder						;

@@ -12,6 +12,15 @@ namespace TrlDeskNet
 	/// <summary>Compact class to process the Hurricane email bounce / suppression list.</summary>
 	public class TrlDesk_Compact_ProcessHurricaneSuppression : TrlDesk_Panel_Process
 	{
+		/// <summary>
+		/// Failure codes stored in EmailBouncedList.HurricaneFailureCode for the three bounce types
+		/// of the suppression file; nothing else gives them a value, so they only need to be unique.
+		/// </summary>
+		private static class Param
+		{
+			public enum TrlParam_Int { _TrlInt_MailBounceType_HurricaneBounce______ = 83324, _TrlInt_MailBounceType_HurricaneFail________ = 83325, _TrlInt_MailBounceType_HurricaneFeedbackloop = 83326 }
+		}
+
 		// Controls.
 		public ExtDesk_TextBox							ctlSuppressionListPath       	;
         public TrlCore_SqlTable_EmailBouncedList      	sqlemailbouncedlist				;

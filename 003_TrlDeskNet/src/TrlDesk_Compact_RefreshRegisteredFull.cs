@@ -336,12 +336,12 @@ namespace TrlDeskNet
       var fldrSosUpdate = "SOS Update " + fsdate;
 
       var idfolderSosUpdate = TrlCore_SqlTable_VoterAttribute.CreateFolderIfNotFound(context, cone
-        , (int)TrlCore_Enum_FolderType.Source, fldrSosUpdate);
-      // A second folder with the same name is created under the Demographics folder type. It holds
+        , (int)TrlCore_Enum_Attr.Source, fldrSosUpdate);
+      // A second folder with the same name is created under the Not folder. It holds
       // only Attr_SOSNotFound_Not, which shares its title with Attr_SOSNotFound in the Source
       // folder.
       var idfolderSosUpdateNot = TrlCore_SqlTable_VoterAttribute.CreateFolderIfNotFound(context, cone
-        , (int)TrlCore_Enum_FolderType.Demographics, fldrSosUpdate);
+        , (int)TrlCore_Enum_Attr.Not, fldrSosUpdate);
 
       //
       // Create Attributes

@@ -56,7 +56,7 @@ namespace TrlDeskNet
 					// Each later checked option overwrites the type, so if several were checked
 					// the last one tested wins; the plain merge type stays only when none is
 					// checked.
-					sqlimportjob.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgContactMerge;
+					sqlimportjob.JobQueueTypeId.Data = (int)JobQueueType.BgContactMerge;
 					sqlimportjob.ImportJobStatusId.Data = (int)ImportJobStatus.Queued;
 
 					if (compactMerge.ctlMergeByEmail.Checked)

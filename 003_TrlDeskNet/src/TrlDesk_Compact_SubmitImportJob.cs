@@ -171,10 +171,10 @@ namespace TrlDeskNet
 							sqltable_jobqueue.JobQueueTypeId.Data = (int)JobQueueType.Import_Contact;
 							break;
 						case TrlCore_Enum_ImportType.CivicHQ:
-							sqltable_jobqueue.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgImportCivicHQ;
+							sqltable_jobqueue.JobQueueTypeId.Data = (int)JobQueueType.BgImportCivicHQ;
 							break;
 						case TrlCore_Enum_ImportType.CHQSupporter:
-							sqltable_jobqueue.JobQueueTypeId.Data = (int)Enum_JobQueueType.BgImportCHQSupporter;
+							sqltable_jobqueue.JobQueueTypeId.Data = (int)JobQueueType.BgImportCHQSupporter;
 							break;
 						default:
 							throw new ExtCore_Exception();

@@ -122,9 +122,9 @@ namespace TrlDeskNet
 							return SqlResult.OK;
 						});
 
-						// IndependentRetry ends the whole batch; lists already changed stay
+						// Cancel (recovery gave up) ends the whole batch; lists already changed stay
 						// committed.
-						if (result_SqlOp == SqlResult.IndependentRetry)
+						if (result_SqlOp == SqlResult.Cancel)
 						{
 							/* If we got here, we either launched the recovery tool, tried everything possible, and entered nothe.
 							 * Abort the batch update */
@@ -167,8 +167,8 @@ namespace TrlDeskNet
 
 			layout.CloseColumn();
 
-			ctlStatus.Add("Open", (int)TrlCore.Enum_CanvassStatus.Open);
-			ctlStatus.Add("Closed", (int)TrlCore.Enum_CanvassStatus.Closed);
+			ctlStatus.Add("Open", (int)TrlCore.TrlCore_Enum_ListStatus.Open);
+			ctlStatus.Add("Closed", (int)TrlCore.TrlCore_Enum_ListStatus.Closed);
 		}
 	}
 }

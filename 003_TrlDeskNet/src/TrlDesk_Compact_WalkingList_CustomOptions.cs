@@ -150,7 +150,7 @@ namespace TrlDeskNet
             Control controlOwner)
             : base(context, controlOwner)
         {
-            WindowId = context.constApp.WinID_DeskTop_Walking_List_CustomOptions;
+            WindowId = (int)TrlCore.TrlCore_Enum_CompactWin.WalkingList_CustomOptions;
             WindowPreferenceVersion = 1;
         }
 
@@ -408,14 +408,14 @@ namespace TrlDeskNet
             ctlSelectSourcePrintItem5.Sorted = true;
 
 
-            // Each column gets its own placeholder entry with its own id (AttributeItem01 to 05).
+            // Each column gets its own placeholder entry with its own id (the reserved walk list attributes 1 to 5).
             // This id is also the default selection below, so an unset column shows "No Attribute
             // Assigned".
-            ctlSelectSourcePrintItem1.Add(" No Attribute Assigned, Blank Boxs in column", CompactFileItem.TrlValues.DataId.AttributeItem01, "skip");
-            ctlSelectSourcePrintItem2.Add(" No Attribute Assigned, Blank Boxs in column", CompactFileItem.TrlValues.DataId.AttributeItem02, "skip");
-            ctlSelectSourcePrintItem3.Add(" No Attribute Assigned, Blank Boxs in column", CompactFileItem.TrlValues.DataId.AttributeItem03, "skip");
-            ctlSelectSourcePrintItem4.Add(" No Attribute Assigned, Blank Boxs in column", CompactFileItem.TrlValues.DataId.AttributeItem04, "skip");
-            ctlSelectSourcePrintItem5.Add(" No Attribute Assigned, Blank Boxs in column", CompactFileItem.TrlValues.DataId.AttributeItem05, "skip");
+            ctlSelectSourcePrintItem1.Add(" No Attribute Assigned, Blank Boxs in column", (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved1, "skip");
+            ctlSelectSourcePrintItem2.Add(" No Attribute Assigned, Blank Boxs in column", (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved2, "skip");
+            ctlSelectSourcePrintItem3.Add(" No Attribute Assigned, Blank Boxs in column", (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved3, "skip");
+            ctlSelectSourcePrintItem4.Add(" No Attribute Assigned, Blank Boxs in column", (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved4, "skip");
+            ctlSelectSourcePrintItem5.Add(" No Attribute Assigned, Blank Boxs in column", (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved5, "skip");
             for (i = 0; i < attributes.dtable.Rows.Count; i++)
             {
                 attributes.GetData(i);
@@ -444,11 +444,11 @@ namespace TrlDeskNet
             // The selection is restored only after the list is filled; an id whose item is not yet
             // in the list could not be selected. If no value is stored, the default is that
             // column's placeholder id.
-            ctlSelectSourcePrintItem1.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_01, 0, CompactFileItem.TrlValues.DataId.AttributeItem01));
-            ctlSelectSourcePrintItem2.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_02, 0, CompactFileItem.TrlValues.DataId.AttributeItem02));
-            ctlSelectSourcePrintItem3.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_03, 0, CompactFileItem.TrlValues.DataId.AttributeItem03));
-            ctlSelectSourcePrintItem4.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_04, 0, CompactFileItem.TrlValues.DataId.AttributeItem04));
-            ctlSelectSourcePrintItem5.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_05, 0, CompactFileItem.TrlValues.DataId.AttributeItem05));
+            ctlSelectSourcePrintItem1.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_01, 0, (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved1));
+            ctlSelectSourcePrintItem2.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_02, 0, (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved2));
+            ctlSelectSourcePrintItem3.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_03, 0, (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved3));
+            ctlSelectSourcePrintItem4.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_04, 0, (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved4));
+            ctlSelectSourcePrintItem5.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.Walking_List_PrintTB_05, 0, (int)TrlCore.TrlCore_Enum_Attr.WalkListReserved5));
 
             // The checkpoint is taken on the restored selection and before the handler is
             // attached. Restoring the stored choice therefore neither counts as a change nor
@@ -773,11 +773,11 @@ namespace TrlDeskNet
         {
             Text = "Walking List";
             ctlPrintWalkOrder = layout.CreateComboBox("Print Order Type", 250, 250);
-            ctlPrintWalkOrder.Add("1 Person, Horseshoe even/odd", TrlValues.WalkingListType.PrintOrderHorseShoe);
-            ctlPrintWalkOrder.Add("1 Person, Cross Street", TrlValues.WalkingListType.PrintOrderCrossSteet);
-            ctlPrintWalkOrder.Add("2 Person, Assending", TrlValues.WalkingListType.PrintOrderAssending);
+            ctlPrintWalkOrder.Add("1 Person, Horseshoe even/odd", (int)TrlCore.TrlCore_Enum_WalkOrderType.OnePersonHorseshoeEvenOdd);
+            ctlPrintWalkOrder.Add("1 Person, Cross Street", (int)TrlCore.TrlCore_Enum_WalkOrderType.OnePersonCrossStreet);
+            ctlPrintWalkOrder.Add("2 Person, Assending", (int)TrlCore.TrlCore_Enum_WalkOrderType.TwoPersonAscending);
             // Defaults to the one person horseshoe order when nothing is stored.
-            ctlPrintWalkOrder.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.WalkList_PrintOrder, 0, TrlValues.WalkingListType.PrintOrderHorseShoe));
+            ctlPrintWalkOrder.SetIndex_Id(ExtCore_User.GetRegistryInt(context, ExtCore_User.RegistryName.WalkList_PrintOrder, 0, (int)TrlCore.TrlCore_Enum_WalkOrderType.OnePersonHorseshoeEvenOdd));
             ctlPrintWalkOrder.Checkpoint();
 
             layout.NewLine();

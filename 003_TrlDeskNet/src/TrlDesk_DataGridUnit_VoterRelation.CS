@@ -12,6 +12,11 @@ namespace TrlDeskNet
 	public class TrlDesk_DataGridUnit_VoterRelation : TrlDesk_DataGridUnit
 	{ // class
 	public ExtCore_Delegate_EmailSent EmailSent;
+	/// <summary>
+	/// Log types the log note transfer leaves alone; no log type row carries the id, so it only
+	/// needs to be unique.
+	/// </summary>
+	private enum LogNoteTypeId { Savable = 83314 }
 
 	public int VoterId;
 	public TrlDesk_Card_Voter Cardvoter;
@@ -160,8 +165,8 @@ public void CreateNewRelation (int intVoterId)
 	panel.sqltableCaller = ExtCore_SqlTable.GetReference_Static (context, sqlvoterrelation);
 
 	
-	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvotersubject, SkipPrimary: true, SkipChange: true);
-	panel.sqlvoterrelation.sqlvoterObject.CopySelected (new_sqlvoterchild, SkipPrimary: true, SkipChange: true);
+	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvotersubject, flgBothMustBeSelected: true, flgIncludeDerived: true);
+	panel.sqlvoterrelation.sqlvoterObject.CopySelected (new_sqlvoterchild, flgBothMustBeSelected: true, flgIncludeDerived: true);
 
     DialogResult dialogresult;
     
@@ -179,10 +184,10 @@ public void CreateNewRelation (int intVoterId)
 	// ensure that we detect the change stemming from this vote
 	sqlvoterrelation.Include.Data = true;
 
-	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	// now, replace the relation object with the voter that was read
-	sqlvoterrelation.sqlvoterObject.CopySelected (new_sqlvoterchild, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.sqlvoterObject.CopySelected (new_sqlvoterchild, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	// Find the relation at hand
 	TrlCore_SqlTable_Relation sqlrelation_look = sqlrelationtrl.sqldatabase.LoadCached_GetRelations();
@@ -625,8 +630,8 @@ public void OnRightClick_NewPeriod (Object sender, EventArgs evArgs)
 	sqlvoter1.SqlRead (null, sqlvoterrelation.ObjectVoterKey.Data);
 
 
-	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvoter2, SkipPrimary: true, SkipChange: true);
-	panel.sqlvoterrelation.sqlvoterObject.CopySelected (sqlvoter1, SkipPrimary: true, SkipChange: true);
+	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvoter2, flgBothMustBeSelected: true, flgIncludeDerived: true);
+	panel.sqlvoterrelation.sqlvoterObject.CopySelected (sqlvoter1, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	panel.sqlvoterrelation.RelationKey.Data = sqlvoterrelation.RelationKey.Data;
 
 	panel.Prepare();
@@ -661,10 +666,10 @@ public void OnRightClick_NewPeriod (Object sender, EventArgs evArgs)
 	// ensure that we detect the change stemming from this vote
 	sqlvoterrelation.Include.Data = true;
 	
-	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	// now, replace the relation object with the latest from the panel
-	sqlvoterrelation.sqlvoterObject.CopySelected (panel.sqlvoterrelation.sqlvoterObject, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.sqlvoterObject.CopySelected (panel.sqlvoterrelation.sqlvoterObject, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	sqlvoterrelation.sqlvoterObject.LastName.Text  = strLastName;
 	sqlvoterrelation.sqlvoterObject.FirstName.Text = strFirstName;
@@ -736,8 +741,8 @@ public void OnRightClick_NewRelation (Object sender, EventArgs evArgs)
 	sqlvoter1.SqlRead (null, sqlvoterrelation.ObjectVoterKey.Data);
 
 
-	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvoter2, SkipPrimary: true, SkipChange: true);
-	panel.sqlvoterrelation.sqlvoterObject.CopySelected (sqlvoter1, SkipPrimary: true, SkipChange: true);
+	panel.sqlvoterrelation.sqlvoterSubject.CopySelected (sqlvoter2, flgBothMustBeSelected: true, flgIncludeDerived: true);
+	panel.sqlvoterrelation.sqlvoterObject.CopySelected (sqlvoter1, flgBothMustBeSelected: true, flgIncludeDerived: true);
 
     DialogResult dialogresult;
     
@@ -766,10 +771,10 @@ public void OnRightClick_NewRelation (Object sender, EventArgs evArgs)
 	// ensure that we detect the change stemming from this vote
 	sqlvoterrelation.Include.Data = true;
 	
-	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.CopySelected (panel.sqlvoterrelation, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	// now, replace the relation object with the latest from the panel
-	sqlvoterrelation.sqlvoterObject.CopySelected (panel.sqlvoterrelation.sqlvoterObject, SkipPrimary: true, SkipChange: true);
+	sqlvoterrelation.sqlvoterObject.CopySelected (panel.sqlvoterrelation.sqlvoterObject, flgBothMustBeSelected: true, flgIncludeDerived: true);
 	
 	sqlvoterrelation.sqlvoterObject.LastName.Text  = strLastName;
 	sqlvoterrelation.sqlvoterObject.FirstName.Text = strFirstName;

@@ -163,7 +163,7 @@ namespace TrlDeskNet
 
                 nodeMisc.Create("News Feeds",               new ExtDeskNet.ExtDesk_Delegate_GetDashboardInstance(TrlDesk_Panel_Widget_FeedReader.GetDashboardInstance),                treenodeBase, ExtDeskNet.ExtDesk_Icon.binoc16);
                 nodeMisc.Create("VisiFire - testing",       new ExtDeskNet.ExtDesk_Delegate_GetDashboardInstance(TrlDesk_Panel_Widget_VisiFireCharts.GetDashboardInstance),            treenodeBase, ExtDeskNet.ExtDesk_Icon.binoc16);
-                nodeMisc.Create("[Internal] Donor Retention w/Grid",   new ExtDeskNet.ExtDesk_Delegate_GetDashboardInstance(TrlDesk_Compact_DonorRetention.GetDashboardInstance),           treenodeBase, ExtDeskNet.ExtDesk_Icon.binoc16);
+                nodeMisc.Create("[Internal] Donor Retention w/Grid",   new ExtDeskNet.ExtDesk_Delegate_GetDashboardInstance(TrlDesk_Panel_Widget_DonorRetention.GetDashboardInstance),           treenodeBase, ExtDeskNet.ExtDesk_Icon.binoc16);
                 nodeMisc.Create("[Internal] Donor Acquisition",    new ExtDeskNet.ExtDesk_Delegate_GetDashboardInstance(TrlDesk_Panel_Widget_DonorAcquisition.GetDashboardInstance),      treenodeBase, ExtDeskNet.ExtDesk_Icon.binoc16);
                 var temp = context.global.sqldatabasePrimary.DatabaseNameProperty.ToLower();
                 // Expands the whole dashboard branch, but only for developers. For other users it

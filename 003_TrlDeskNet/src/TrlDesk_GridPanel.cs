@@ -13,6 +13,11 @@ namespace TrlDeskNet
         /// </summary>
         public new TrlCore_Context context { get { return (TrlCore_Context) base.context; } }
 
+        /// <summary>
+        /// Width of an id column kept as narrow as the other hidden-id columns (5).
+        /// </summary>
+        protected const int ID_MINIMUM = 5;
+
         public TrlDesk_GridPanel(TrlCore_Context context) : base(context)
         {
         }

@@ -237,8 +237,8 @@ public void ActionRedesignation()
 public void CheckContributionLimits()
 {
 	// These application modes have no election contribution limits, so no check is made in them.
-	if(context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE ||
-	   context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_DHS)
+	if(context.global.ApplMode == TrlCore_Enum.ApplMode.NaturalCare ||
+	   context.global.ApplMode == TrlCore_Enum.ApplMode.Dhs)
 		return;
 
 	decimal totalContributions_Election = CheckContributionLimits_AddTotals();
@@ -250,7 +250,7 @@ public void CheckContributionLimits()
 	switch(ctlContributorType.GetId())
 	{
 		case TrlCore.TrlCore_Enum_ContributorType.Individual:
-		case TrlCore.TrlCore_SqlTable_ContributorType.INDIVIDUAL_JURISDICTION:
+		case TrlCore.TrlCore_Enum_ContributorType.IndividualJurisdiction:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeIndividual.Data)
 		    {
@@ -331,7 +331,7 @@ public void CheckContributionLimits()
                     break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_ContributorType.REGISTERED_PPC:
+		case (int)TrlCore.TrlCore_Enum_ContrType.RegPPC:
 		{
 		    if(totalContributions_Election > context.global.sqlelection.LimitCtrTypeRegPPC.Data)
 		    {
@@ -471,8 +471,8 @@ public override void CreateRow_Before(ExtCore_SqlConn sqlconn, int intOwnerKey)
 
     eventvoter.VoterId.Data           = sqlcontributionx.ContactId.Data;
     eventvoter.EventId.Data           = sqlcontributionx.EventId.Data;
-    eventvoter.ResponseTypeId.Data    = (int) TrlCore.TrlCore_SqlTable_ResponseType.ResponseTypeOptions.NA;
-    eventvoter.ParticipantRoleType.Data = (int) TrlCore.TrlCore_SqlTable_ParticipantRoleType.ParticipantRoleTypeOptions.Guest;
+    eventvoter.ResponseTypeId.Data    = (int) TrlCore.TrlCore_Enum_ResponseType.None;
+    eventvoter.ParticipantRoleType.Data = (int) TrlCore.TrlCore_Enum_EventParticipantType.Other;
     eventvoter.DateCreated.Data       = DateTime.Now;
     eventvoter.SqlInsert(sqlconn);
 }
@@ -1213,7 +1213,7 @@ public void OnNonMonetaryQtyChange(Object sender, EventArgs eventargs)
 	if(ctlExpense.SelectedIndex == -1) return;
 			
 
-	if(context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE)
+	if(context.global.ApplMode == TrlCore_Enum.ApplMode.NaturalCare)
 	{
 		int intNonMonetaryTypeId = (int) ctlExpense.GetId();
 		TrlCore.TrlCore_SqlTable_NonMonetaryType sqlnonmonetarytype = sqlcontributionx.sqldatabase.sqlnonmonetarytype;
@@ -1310,7 +1310,7 @@ public override void PrepareGrid()
 		Datagridunit.CreateTextBoxColumn(sqlcontributionx.RecurringNumberOfPayments, "[Int] Recurring Num Payments", 55);
 	}
 
-    if(context.global.ApplMode != TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE)
+    if(context.global.ApplMode != TrlCore_Enum.ApplMode.NaturalCare)
     {
 		// The committee column appears only for a master user in multi-committee mode, or when the
 		// database holds several non-affiliated committees.
@@ -1361,7 +1361,7 @@ public override void PreparePanel()
 	Layoutx.OpenSection();
 	Layoutx.OpenColumn(90);
 
-	if(context.global.ApplMode != TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE)
+	if(context.global.ApplMode != TrlCore_Enum.ApplMode.NaturalCare)
 	{
 	if(context.global.sqldatabasePrimary.MultipleNonAffiliatedCommittees)
 	{
@@ -1458,14 +1458,14 @@ public override void PreparePanel()
 	// is blank and the committee state is LA. When it is not shown, ctlContributionType stays
 	// null, and other code checks for that.
 	if(context.global.sqlcommitteeLogon.JurisdictionState.Text.Trim() == ""
-	   && context.global.sqlcommitteeLogon.State.Text.Trim() == TrlCore_State.StateCode.LA
-	   || context.global.sqlcommitteeLogon.JurisdictionState.Text.Trim() == TrlCore_State.StateCode.LA)
+	   && context.global.sqlcommitteeLogon.State.Text.Trim() == TrlDesk_List_Voter.TrlConst.State_Code.LA
+	   || context.global.sqlcommitteeLogon.JurisdictionState.Text.Trim() == TrlDesk_List_Voter.TrlConst.State_Code.LA)
     {
         Layoutx.CreateLabel("Category", 90);
         ctlContributionType = Layoutx.CreateComboBox(null, 175, 0, sqlcontributionx.ContributionTypeId, true);
-        ctlContributionType.Add("Campaign Paraphernalia", TrlCore.TrlCore_SqlTable_ContributionType.CampaignParaphernalia);
-        ctlContributionType.Add("Ticket Sale", TrlCore.TrlCore_SqlTable_ContributionType.TicketSale);
-        ctlContributionType.Add("Normal", TrlCore.TrlCore_SqlTable_ContributionType.Normal);
+        ctlContributionType.Add("Campaign Paraphernalia", TrlCore.TrlCore_Enum_ContributionType.CampaignParaphernalia);
+        ctlContributionType.Add("Ticket Sale", TrlCore.TrlCore_Enum_ContributionType.TicketSale);
+        ctlContributionType.Add("Normal", TrlCore.TrlCore_Enum_ContributionType.Normal);
         ctlContributionType.DropDownWidth = ctlContributionType.DropDownWidth + 30;
 
     }
@@ -1473,8 +1473,8 @@ public override void PreparePanel()
 
 	// Earmark, FEC memo, itemization and bundler controls exist only in these modes. Code that
 	// uses them checks for null.
-	if(context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_DEFAULT ||
-	   context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_INDIANA_WITH_F3L)
+	if(context.global.ApplMode == TrlCore_Enum.ApplMode.Campaign ||
+	   context.global.ApplMode == TrlCore_Enum.ApplMode.IndianaWithF3L)
 	{
 		Layoutx.x += 2;
 		ctlEarmarkIncoming = Layoutx.CreateCheckBox("Incoming Earmark", 120, sqlcontributionx.FlagEarmarkIncoming, false);
@@ -1794,7 +1794,7 @@ public ExtDeskNet.ExtDesk_Form PreparePanel_Layout_NonMonetary(ExtDeskNet.ExtDes
 	ctlExpense              = LayoutNonMonetary.CreateComboBox("Expense Code", 250, 0, (string[]) null, sqlcontributionx.NonMonetaryTypeId);
 	PreparePanel_Layout_NonMonetary_Types();
 	ctlExpense.RegisterSelectedIndexChanged(OnNonMonetaryQtyChange);
-	if(context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE)
+	if(context.global.ApplMode == TrlCore_Enum.ApplMode.NaturalCare)
 	{
 		ctlNonMonetaryDecimal = LayoutNonMonetary.CreateDecimalBox_SmartLabel(context.globalLabel.ContributionNonMonetaryDecimal, 70, sqlcontributionx.NonMonetaryItemQuantity, 2);
 		ctlNonMonetaryDecimal.RegisterTextChanged(OnNonMonetaryQtyChange);
@@ -2040,7 +2040,7 @@ public static void SelectColumns(TrlCore_Context context, TrlCore_SqlTable_Contr
 	sqlcontribution.SelectColumn(sqlcontribution.TransferInId);
 	sqlcontribution.SelectColumn(sqlcontribution.UserDecimal1);
 	sqlcontribution.SelectColumn(sqlcontribution.ContactId);
-	if(context.global.ApplMode == TrlCore.TrlCore_Global.APPL_MODE_NATURAL_CARE)
+	if(context.global.ApplMode == TrlCore_Enum.ApplMode.NaturalCare)
     {
         sqlcontribution.SelectColumn(sqlcontribution.MatchingContributionsExpected);
         sqlcontribution.SelectColumn(sqlcontribution.MatchingContributionsReceived);
@@ -2127,7 +2127,7 @@ public void SetByPaymentMethod()
 			break;
 		}
 
-		case TrlCore.TrlCore_SqlTable_PaymentMethod.PARTY_SERVICE:
+		case (int)TrlCore.TrlCore_Enum_PaymentMethod.PartyService:
 		{
 			break;
 		}
@@ -2336,7 +2336,7 @@ public override void SetPanelEnableState()
 
         // Party service contributions are always read-only and cannot be deleted or adjusted. This
         // runs after the state checks above, so it overrides them.
-        if(sqlcontributionx.PaymentMethodId.Data == TrlCore.TrlCore_SqlTable_PaymentMethod.PARTY_SERVICE)
+        if(sqlcontributionx.PaymentMethodId.Data == (int)TrlCore.TrlCore_Enum_PaymentMethod.PartyService)
         {
 			DisableControls();
             ctlToolDelete.Enabled              = false;
@@ -2454,8 +2454,8 @@ public override void UpdateRow_Before(ExtCore_SqlConn sqlconn, int intOwnerKey)
 
     eventvoter.VoterId.Data           = sqlcontributionx.ContactId.Data;
     eventvoter.EventId.Data           = sqlcontributionx.EventId.Data;
-    eventvoter.ResponseTypeId.Data    = (int) TrlCore.TrlCore_SqlTable_ResponseType.ResponseTypeOptions.NA;
-    eventvoter.ParticipantRoleType.Data = (int) TrlCore.TrlCore_SqlTable_ParticipantRoleType.ParticipantRoleTypeOptions.Guest;
+    eventvoter.ResponseTypeId.Data    = (int) TrlCore.TrlCore_Enum_ResponseType.None;
+    eventvoter.ParticipantRoleType.Data = (int) TrlCore.TrlCore_Enum_EventParticipantType.Other;
     eventvoter.DateCreated.Data       = DateTime.Now;
     eventvoter.SqlInsert(sqlconn);
 }

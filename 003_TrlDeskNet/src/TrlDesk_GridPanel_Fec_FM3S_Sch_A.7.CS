@@ -278,7 +278,7 @@ namespace TrlDeskNet
                 foreach (DataRowView drowSearchView in FoundRows)
                 {
                     DataRow tmpcontrib = drowSearchView.Row;
-                    if (FECData.sqlcontribution.CommitteeId.GetData(tmpcontrib) > (int)TrlEnum.CommitteeIds.State)
+                    if (FECData.sqlcontribution.CommitteeId.GetData(tmpcontrib) > 1)
                     {
                         continue;
                     }
@@ -303,7 +303,7 @@ namespace TrlDeskNet
                 tmpcontribs.strWhere = "CL010568>=" + tmpcontribs.WrapDate(FECData.dtBeginCycle.ToString("MM/dd/yyyy") + " 00:00:00")
                     + " AND CL010568<=" + tmpcontribs.WrapDate(sqlcontribution_Partnership.ContributionDate.Data.ToString("G"))
                     + " AND CL010595 = " + sqlcontribution_Partnership.ContactId.Data.ToString();
-                tmpcontribs.strWhere = ExtCore_SqlTable.StringFromRelationAnd(context, tmpcontribs.strWhere, tmpcontribs.CommitteeId, "<=", (int)TrlEnum.CommitteeIds.State);
+                tmpcontribs.strWhere = ExtCore_SqlTable.StringFromRelationAnd(context, tmpcontribs.strWhere, tmpcontribs.CommitteeId, "<=", 1);
                 tmpcontribs.strOrder = "CL010595,CL010568";
                 tmpcontribs.SqlLoad();
                 for (int i = 0; i < tmpcontribs.dtable.Rows.Count; i++)
@@ -333,14 +333,14 @@ namespace TrlDeskNet
                     formDisclosure.GetProgress_Current();
 
                     FECData.sqlcontribution.GetData(i);
-                    if (FECData.sqlcontribution.PaymentMethodId.Data != (int)TrlEnum.PaymentMethodIds.Reattributed)
+                    if (FECData.sqlcontribution.PaymentMethodId.Data != (int)TrlCore_Enum_PaymentMethod.Partnership)
                     // do not report redesignation or reattribution of contribution amounts on FEC form 3
                     { EntityType = "";
                         //Find the aggregate of everything but offsets to legal fund.  Must be performed before exit conditions so it maintains the 
                         //aggregate even when schedule types are skipped.
                         FindAggregate();
 
-                        if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlEnum.PaymentMethodIds.Transfer)
+                        if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.TransferIn)
                             continue;
                         if (FECData.sqlcontribution.ContributionDate.Data.Date >= dtBeginning)
                         {

@@ -1249,7 +1249,7 @@ namespace TrlDeskNet
                     this.ResetVariables();
                     FECData.sqlcontribution.GetData(x);
                     this.FindAggregate();
-                    if (FECData.sqlcontribution.PaymentMethodId.Data == (int)Enums.PaymentMethod.In_Kind)
+                    if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary)
                     {
                         bool isItemized = true;
                         switch (FECData.sqlcontribution.sqlvoter.ContributorTypeId.Data)

@@ -227,58 +227,58 @@ namespace TrlDeskNet
 			// Each column B line adds a stored registry adjustment to the computed cycle figure.
 			// Line 6c and line 6d read different keys, so adjusting one does not flow into the
 			// other. Example: receipts 10,000.00 with a 6c adjustment of 250.00 give 10,250.00.
-			sqlform3x.Line6c_ColB_TotalReceipts.Data = GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline6c);
-			sqlform3x.Line6d_ColB_Subtotal.Data = formCompact.decBeginCycleBalance + GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline6d);
-			sqlform3x.Line07_ColB_TotalDisbursements.Data = GetDisbursements(true) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline7s);
+			sqlform3x.Line6c_ColB_TotalReceipts.Data = GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_06c);
+			sqlform3x.Line6d_ColB_Subtotal.Data = formCompact.decBeginCycleBalance + GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_06d);
+			sqlform3x.Line07_ColB_TotalDisbursements.Data = GetDisbursements(true) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_07);
 			// Same zero-means-not-entered rule as column A. A non-zero entered balance is used for
 			// both columns unchanged.
 			if (formCompact.decEndBalance == 0m)
-				sqlform3x.Line08_ColB_EndingCashBalance.Data = sqlform3x.Line6d_ColB_Subtotal.Data - sqlform3x.Line07_ColB_TotalDisbursements.Data + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline8);
+				sqlform3x.Line08_ColB_EndingCashBalance.Data = sqlform3x.Line6d_ColB_Subtotal.Data - sqlform3x.Line07_ColB_TotalDisbursements.Data + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_08);
 			else
 				sqlform3x.Line08_ColB_EndingCashBalance.Data = formCompact.decEndBalance;
 			// Column B itemized and unitemized values add the carried cycle total from the prior
 			// report to this period's total. The cycle individual total below uses
 			// decCycleTotalContribIND alone, which is built from all loaded rows.
-			sqlform3x.Line11ai_ColB_ItemizedContributionsFromIndividuals.Data = decCycleTotalContribINDi + decPeriodTotalContribINDi + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11ai);
-			sqlform3x.Line11aii_ColB_UnitemizedContributionsFromIndividuals.Data = decCycleTotalContribINDun + decPeriodTotalContribINDun + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11aii);
-			sqlform3x.Line11aiii_ColB_TotalContributionsFromIndividuals.Data = decCycleTotalContribIND + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11aiii);
-			sqlform3x.Line11b_ColB_ContributionsFromPoliticalPartyCommittees.Data = decCycleTotalContribPPC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11b);
-			sqlform3x.Line11c_ColB_ContributionsFromOtherPoliticalCommittees.Data = decCycleTotalContribPAC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11c);
-			sqlform3x.Line11d_ColB_TotalContributions.Data = decCycleTotalContrib + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline11d);
-			sqlform3x.Line12_ColB_TransfersFromAffiliatedAndOtherPartyCommittees.Data = decCycleTotalTransferIn + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline12);
-			sqlform3x.Line13_ColB_LoansReceived.Data = decCycleTotalRLoansOTH + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline13);
-			sqlform3x.Line14_ColB_LoanPaymentsReceived.Data = 0m + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline14);
-			sqlform3x.Line15_ColB_OffsetsToOperatingExpenditures.Data = decCycleTotalExpRefunds + decCycleTotalRRefundsRebates + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline15);
-			sqlform3x.Line16_ColB_RefundsOfFederalContributions.Data = decCycleTotalfederalrefund + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline16);
-			sqlform3x.Line17_ColB_OtherFederalReceipts.Data = decCycleTotalROther + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline17);
-			sqlform3x.Line18a_ColB_TransfersFromNonFederalAccountH3.Data = decCycleTotalNonFederalTransfer + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline18a);
-			sqlform3x.Line19_ColB_TotalReceipts.Data = GetReceiptTotal(true) + decCycleTotalNonFederalTransfer + decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline19);
-			sqlform3x.Line20_ColB_TotalFederalReceipts.Data = GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline20);
-			sqlform3x.Line21ai_ColB_OperatingExpendituresFederalShare.Data = decCycleTotalExpSharedFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline21ai);
-			sqlform3x.Line21aii_ColB_OperatingExpendituresNonFederalShare.Data = decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline21aii);
-			sqlform3x.Line21b_ColB_OtherFederalOperatingExpenditures.Data = decCycleTotalExpenditures + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline21b);
-			sqlform3x.Line21c_ColB_TotalOperatingExpenditures.Data = decCycleTotalExpenditures + decCycleTotalExpSharedFed + decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline21c);
-			sqlform3x.Line22_ColB_TransfersToAffiliatedAndOtherPartyCommittees.Data = decCycleTotalTransferOut + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline22);
-			sqlform3x.Line23_ColB_ContributionsToFederalCandidateCommittees.Data = decCycleTotalExpCtrFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline23);
-			sqlform3x.Line24_ColB_IndependentExpenditures.Data = decCycleTotalExpIndependent + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline24);
-			sqlform3x.Line25_ColB_CoordinatedExpendituresMadeByPartyCommittees.Data = decCycleTotalExpPrtyCoordinated + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline25);
-			sqlform3x.Line26_ColB_LoanRepaymentsMade.Data = decCycleTotalExpLoanPaymentOTH + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline26);
-			sqlform3x.Line27_ColB_LoansMade.Data = 0m + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline27);
-			sqlform3x.Line28a_ColB_ContributionRefundsToIndividuals.Data = decCycleTotalrefundIND + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28ai);
-			sqlform3x.Line28b_ColB_ContributionRefundsToPoliticalPartyCommittees.Data = decCycleTotalrefundPPC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28aii);
-			sqlform3x.Line28c_ColB_ContributionRefundsToOtherPoliticalCommittees.Data = decCycleTotalrefundPAC + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28aiii);
-			sqlform3x.Line28d_ColB_TotalContributionRefunds.Data = decCycleTotalrefund + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline28b);
-			sqlform3x.Line29_ColB_OtherDisbursements.Data = decCycleTotalExpendituresOTH + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline29);
-			sqlform3x.Line31_ColB_TotalDisbursements.Data = GetDisbursements(true) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline31);
+			sqlform3x.Line11ai_ColB_ItemizedContributionsFromIndividuals.Data = decCycleTotalContribINDi + decPeriodTotalContribINDi + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11ai);
+			sqlform3x.Line11aii_ColB_UnitemizedContributionsFromIndividuals.Data = decCycleTotalContribINDun + decPeriodTotalContribINDun + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11aii);
+			sqlform3x.Line11aiii_ColB_TotalContributionsFromIndividuals.Data = decCycleTotalContribIND + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11aiii_total);
+			sqlform3x.Line11b_ColB_ContributionsFromPoliticalPartyCommittees.Data = decCycleTotalContribPPC + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11b);
+			sqlform3x.Line11c_ColB_ContributionsFromOtherPoliticalCommittees.Data = decCycleTotalContribPAC + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11c);
+			sqlform3x.Line11d_ColB_TotalContributions.Data = decCycleTotalContrib + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_11d);
+			sqlform3x.Line12_ColB_TransfersFromAffiliatedAndOtherPartyCommittees.Data = decCycleTotalTransferIn + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_12);
+			sqlform3x.Line13_ColB_LoansReceived.Data = decCycleTotalRLoansOTH + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_13);
+			sqlform3x.Line14_ColB_LoanPaymentsReceived.Data = 0m + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_14);
+			sqlform3x.Line15_ColB_OffsetsToOperatingExpenditures.Data = decCycleTotalExpRefunds + decCycleTotalRRefundsRebates + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_15);
+			sqlform3x.Line16_ColB_RefundsOfFederalContributions.Data = decCycleTotalfederalrefund + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_16);
+			sqlform3x.Line17_ColB_OtherFederalReceipts.Data = decCycleTotalROther + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_17);
+			sqlform3x.Line18a_ColB_TransfersFromNonFederalAccountH3.Data = decCycleTotalNonFederalTransfer + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_18a);
+			sqlform3x.Line19_ColB_TotalReceipts.Data = GetReceiptTotal(true) + decCycleTotalNonFederalTransfer + decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_19_total);
+			sqlform3x.Line20_ColB_TotalFederalReceipts.Data = GetReceiptTotal(true) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_20_total);
+			sqlform3x.Line21ai_ColB_OperatingExpendituresFederalShare.Data = decCycleTotalExpSharedFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_21ai);
+			sqlform3x.Line21aii_ColB_OperatingExpendituresNonFederalShare.Data = decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_21aii);
+			sqlform3x.Line21b_ColB_OtherFederalOperatingExpenditures.Data = decCycleTotalExpenditures + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_21b);
+			sqlform3x.Line21c_ColB_TotalOperatingExpenditures.Data = decCycleTotalExpenditures + decCycleTotalExpSharedFed + decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_21c);
+			sqlform3x.Line22_ColB_TransfersToAffiliatedAndOtherPartyCommittees.Data = decCycleTotalTransferOut + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_22);
+			sqlform3x.Line23_ColB_ContributionsToFederalCandidateCommittees.Data = decCycleTotalExpCtrFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_23);
+			sqlform3x.Line24_ColB_IndependentExpenditures.Data = decCycleTotalExpIndependent + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_24);
+			sqlform3x.Line25_ColB_CoordinatedExpendituresMadeByPartyCommittees.Data = decCycleTotalExpPrtyCoordinated + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_25);
+			sqlform3x.Line26_ColB_LoanRepaymentsMade.Data = decCycleTotalExpLoanPaymentOTH + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_26);
+			sqlform3x.Line27_ColB_LoansMade.Data = 0m + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_27);
+			sqlform3x.Line28a_ColB_ContributionRefundsToIndividuals.Data = decCycleTotalrefundIND + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_28a);
+			sqlform3x.Line28b_ColB_ContributionRefundsToPoliticalPartyCommittees.Data = decCycleTotalrefundPPC + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_28b);
+			sqlform3x.Line28c_ColB_ContributionRefundsToOtherPoliticalCommittees.Data = decCycleTotalrefundPAC + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_28c);
+			sqlform3x.Line28d_ColB_TotalContributionRefunds.Data = decCycleTotalrefund + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_28d);
+			sqlform3x.Line29_ColB_OtherDisbursements.Data = decCycleTotalExpendituresOTH + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_29);
+			sqlform3x.Line31_ColB_TotalDisbursements.Data = GetDisbursements(true) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_31_total);
 			// Federal disbursements equal total disbursements minus the non-federal share of
 			// shared operating expenditures.
-			sqlform3x.Line32_TotalFederalDisbursements.Data = GetDisbursements(true) - decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline32);
-			sqlform3x.Line33_ColB_TotalContributions.Data = decCycleTotalContrib + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline33);
-			sqlform3x.Line34_ColB_TotalContributionRefunds.Data = decCycleTotalrefund + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline34);
-			sqlform3x.Line35_ColB_NetContributions.Data = (decCycleTotalContrib - decCycleTotalrefund) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline35);
-			sqlform3x.Line36_ColB_TotalFederalOperatingExpenditures.Data = decCycleTotalExpenditures + decCycleTotalExpSharedFed + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline36);
-			sqlform3x.Line37_ColB_OffsetsToOperatingExpenditures.Data = decCycleTotalExpRefunds + decCycleTotalRRefundsRebates + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline37);
-			sqlform3x.Line38_ColB_NetOperatingExpenditures.Data = (decCycleTotalExpenditures + decCycleTotalExpSharedFed) - (decCycleTotalExpRefunds + decCycleTotalRRefundsRebates) + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline38);
+			sqlform3x.Line32_TotalFederalDisbursements.Data = GetDisbursements(true) - decCycleTotalExpSharedNonFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_32_total);
+			sqlform3x.Line33_ColB_TotalContributions.Data = decCycleTotalContrib + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_33_total);
+			sqlform3x.Line34_ColB_TotalContributionRefunds.Data = decCycleTotalrefund + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_34_total);
+			sqlform3x.Line35_ColB_NetContributions.Data = (decCycleTotalContrib - decCycleTotalrefund) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_35_net);
+			sqlform3x.Line36_ColB_TotalFederalOperatingExpenditures.Data = decCycleTotalExpenditures + decCycleTotalExpSharedFed + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_36_total);
+			sqlform3x.Line37_ColB_OffsetsToOperatingExpenditures.Data = decCycleTotalExpRefunds + decCycleTotalRRefundsRebates + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_37);
+			sqlform3x.Line38_ColB_NetOperatingExpenditures.Data = (decCycleTotalExpenditures + decCycleTotalExpSharedFed) - (decCycleTotalExpRefunds + decCycleTotalRRefundsRebates) + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_38_net);
 			TrlCore_SqlTable_Voter treasurer = new TrlCore_SqlTable_Voter(context);
 			treasurer.SelectColumn(treasurer.FirstName);
 			treasurer.SelectColumn(treasurer.LastName);
@@ -324,12 +324,12 @@ namespace TrlDeskNet
 			sqlform3x.Line30aii_ColA_SharedFederalActivityH6NonFed.Data = decPeriodTotalExpElctActLevin;
 			sqlform3x.Line30b_ColA_NonAllocable100PctFedElectionActivity.Data = decPeriodTotalExpElctActFedOnly;
 			sqlform3x.Line30c_ColA_TotalFederalElectionActivity.Data = decPeriodTotalExpElctActFedOnly + decPeriodTotalExpElctActLevin + decPeriodTotalExpElctActNonLevin;
-			sqlform3x.Line18b_ColB_TransferFromNonFederalAccountH5Levin.Data = decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline18b);
-			sqlform3x.Line18c_ColB_TotalNonFederalTransfers.Data = decCycleTotalNonFederalTransfer + decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline18c);
-			sqlform3x.Line30ai_ColB_SharedFederalActivityH6FedShare.Data = decCycleTotalExpElctActNonLevin + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline30ai);
-			sqlform3x.Line30aii_ColB_SharedFederalActivityH6NonFed.Data = decCycleTotalExpElctActLevin + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline30aii);
-			sqlform3x.Line30b_ColB_NonAllocable100PctFedElectionActivity.Data = decCycleTotalExpElctActFedOnly + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline30b);
-			sqlform3x.Line30c_ColB_TotalFederalElectionActivity.Data = decCycleTotalExpElctActFedOnly + decCycleTotalExpElctActLevin + decCycleTotalExpElctActNonLevin + context.global.GetSqlRegistryDecimal(null, TrlCore_ExportFacility_CA_RegistrationKeys.iFecform3xline30c);
+			sqlform3x.Line18b_ColB_TransferFromNonFederalAccountH5Levin.Data = decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_18b);
+			sqlform3x.Line18c_ColB_TotalNonFederalTransfers.Data = decCycleTotalNonFederalTransfer + decCycleTotalLevinTransfer + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_18c);
+			sqlform3x.Line30ai_ColB_SharedFederalActivityH6FedShare.Data = decCycleTotalExpElctActNonLevin + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_30ai);
+			sqlform3x.Line30aii_ColB_SharedFederalActivityH6NonFed.Data = decCycleTotalExpElctActLevin + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_30aii);
+			sqlform3x.Line30b_ColB_NonAllocable100PctFedElectionActivity.Data = decCycleTotalExpElctActFedOnly + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_30b);
+			sqlform3x.Line30c_ColB_TotalFederalElectionActivity.Data = decCycleTotalExpElctActFedOnly + decCycleTotalExpElctActLevin + decCycleTotalExpElctActNonLevin + context.global.GetSqlRegistryDecimal(null, (int)TrlCore_Enum_Key.Form3X_CycleAdjust_Line_30c);
 		}
 		/// <summary>
 		/// Pulls a Name out and build it in a proper format
@@ -1069,7 +1069,7 @@ namespace TrlDeskNet
 						// Payroll amounts are kept in unitemized for now and tracked per
 						// contributor. GetRContribution moves them to itemized once the
 						// contributor's aggregate passes the level.
-						if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.Payroll)
+						if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.PayrollDeduction)
 						{
 							AggregatePeriodPayrollAmount += FECData.sqlcontribution.Amount.Data;
 						}
@@ -1079,7 +1079,7 @@ namespace TrlDeskNet
 				}
 				else
 				{
-					if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.Payroll)
+					if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.PayrollDeduction)
 					{
 						AggregatePeriodPayrollAmount += FECData.sqlcontribution.Amount.Data;
 					}
@@ -1141,7 +1141,7 @@ namespace TrlDeskNet
 					// Transfer-in contributions are left out of contribution totals here, because
 					// transfers are gathered by GetTransfersIn. A missing transfer id only raises
 					// a warning.
-					if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.TransferIn)
+					if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.TransferIn)
 					{
 						if (FECData.sqlcontribution.TransferInId.Data <= 0)
 						{
@@ -1155,7 +1155,7 @@ namespace TrlDeskNet
 						// pass-throughs, redesignations and reattributions still raise a
 						// contributor's aggregate even though they are not counted.
 						FindAggregate();
-						if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.Adjustments)
+						if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.Partnership)
 						{
 							//don't count and continue.
 						}
@@ -1178,13 +1178,13 @@ namespace TrlDeskNet
 						else
 						{
 							decCycleTotalContrib += FECData.sqlcontribution.Amount.Data;
-							if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.InKind)
+							if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary)
 								decCycleTotalExpendituresNonMonetary += FECData.sqlcontribution.Amount.Data;
 
 							if (FECData.sqlcontribution.ContributionDate.Data.Date >= dtBeginPeriod)
 							{
 								decPeriodTotalContrib += FECData.sqlcontribution.Amount.Data;
-								if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Lookup_PaymentMethods.InKind)
+								if (FECData.sqlcontribution.PaymentMethodId.Data == (int)TrlCore_Enum_PaymentMethod.NonMonetary)
 									decPeriodTotalExpendituresNonMonetary += FECData.sqlcontribution.Amount.Data;
 							}
 
@@ -1387,7 +1387,7 @@ namespace TrlDeskNet
 					// Refund and rebate receipts feed the offset lines 15 and 37, and every other
 					// receipt type feeds line 17. In both cases only federal-account receipts are
 					// counted.
-					if (FECData.sqlreceipt.ReceiptTypeId.Data == (int)TrlCore_Lookup_ReceiptTypes.RefundsRebates)//refund / rebate & operating
+					if (FECData.sqlreceipt.ReceiptTypeId.Data == (int)TrlCore_Enum_ReceiptType.Refund)//refund / rebate & operating
 					{
 						if (FECData.sqlreceipt.AccountFecTypeId.Data == 1) decCycleTotalRRefundsRebates += FECData.sqlreceipt.Amount.Data; // 37 Refunds and Rebates
 						if (FECData.sqlreceipt.Date.Data >= dtBeginPeriod)
@@ -1610,7 +1610,7 @@ namespace TrlDeskNet
 			if (context.global.sqlcommitteeMaster.CommitteeTypeId.Data == 5 ||
 				context.global.sqlcommitteeMaster.CommitteeTypeId.Data == 6)
 			{
-				if (ExtCore_User.GetRegistryBool(context, TrlCore_ExportFacility_CA_RegistrationKeys.iContFECQualifiedRemember, false))
+				if (ExtCore_User.GetRegistryBool(context, (int)TrlCore_Enum_Key.FEC_Report_QualifiedMultiCandidate, false))
 					return true;
 
 				// The default button is No, so pressing Enter answers not qualified.
@@ -1618,7 +1618,7 @@ namespace TrlDeskNet
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 				if (message == DialogResult.Yes)
 				{
-					ExtCore_User.SetRegistryBool(context, TrlCore_ExportFacility_CA_RegistrationKeys.iContFECQualifiedRemember, true);
+					ExtCore_User.SetRegistryBool(context, (int)TrlCore_Enum_Key.FEC_Report_QualifiedMultiCandidate, true);
 					return true;
 				}
 			}

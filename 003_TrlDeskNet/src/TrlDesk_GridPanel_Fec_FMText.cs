@@ -136,6 +136,14 @@ namespace TrlDeskNet
             } // End Sub OnFormTextKeyUp
 
         //------------------------------------------------------------------------
+        // Deletes the queued text rows through the caller's connection
+        public void DeleteSqlArray(ExtCore_SqlConn sqlconn)
+            {
+            if (SqlArrayToDelete.Count > 0)
+                ActionDelete_Array(sqlconn, base.sqltable, SqlArrayToDelete);
+            }
+
+        //------------------------------------------------------------------------
         // Saves the panel data to the current row when the panel is left
         public void OnLeave(object objSender, EventArgs eventargs)
             {

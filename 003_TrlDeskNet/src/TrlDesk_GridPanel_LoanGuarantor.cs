@@ -108,6 +108,13 @@ namespace TrlDeskNet
 
 
 //==============================================================================
+    public void DeleteSqlArray(ExtCore_SqlConn sqlconn)
+    {
+      if (SqlArrayToDelete.Count > 0)
+        ActionDelete_Array(sqlconn, sqlloanguarantee, SqlArrayToDelete);
+    }
+
+//==============================================================================
     public void DisableControls()
     {
       // Used when the user lacks financial update rights. It makes the whole panel read-only,

@@ -42,7 +42,7 @@ private int PanelHeight = 175;
     this.ctlPledgeDetail = new TrlDesk_DataGridUnit_PledgeDetail(context);
     this.DeleteMessage = "Pledge will be deleted.";
     this.ShowSummaryGrid = true;
-    this.Format = WindowsFormat.Money2;
+    this.Format = (int)ExtDesk_Enum_GridPanel_Format.OverUnder;
 
     if (this.context.global.ShowMostRecentDateFirst)
         this.InsertNewRowsAtTop = true;
@@ -234,7 +234,7 @@ ActionNew_SqlTable()
     this.sqlpledgeheader.EndAfterOccurrences.Data = 0;
     this.sqlpledgeheader.PledgeDate.Data = dtNow;
     this.sqlpledgeheader.RecurrenceEndMode.Data = 0;
-    this.sqlpledgeheader.RecurrenceType.Data = TrlCore_Pledge_RecurrencePattern.RecurType.SingleOccurrence;
+    this.sqlpledgeheader.RecurrenceType.Data = (int)TrlCore_Enum_Pledge_RecurrenceType.SingleOccurrence;
     this.sqlpledgeheader.ReminderType.Data = 0;
     this.sqlpledgeheader.VoterId.Data = this.OwnerKey;
     this.sqlpledgeheader.SetData();
@@ -386,7 +386,7 @@ CreateRow_Before(
     sqleventVoter.VoterId.Data = this.sqlpledgeheader.VoterId.Data;
     sqleventVoter.EventId.Data = this.sqlpledgeheader.EventId.Data;
     sqleventVoter.ResponseTypeId.Data = 0; // No response yet
-    sqleventVoter.ParticipantRoleType.Data = TrlCore_VoterEvent.ParticipantRole.Donor;
+    sqleventVoter.ParticipantRoleType.Data = (int)TrlCore_Enum_EventParticipantType.Other;
     sqleventVoter.DateCreated.Data = DateTime.Now;
     sqleventVoter.SqlInsert(sqlconn);
     }
@@ -664,7 +664,7 @@ public void PrepareTab_Gallery_BuildPage(ExtDesk_TabPage tabpage)
     this.Compactgallerybrowser.OwnerId = this.sqlpledgeheader.PledgeHeaderId.Data;
     this.Compactgallerybrowser.sqldocumentreference = sqldocumentreference;
     this.Compactgallerybrowser.SupportsFolders = true;
-    this.Compactgallerybrowser.RootFolderId = (int)TrlCore_SqlTable_DocumentReference.ReferenceType.PledgeRoot;
+    this.Compactgallerybrowser.RootFolderId = (int)TrlCore_Enum_DocumentFolder.Gallery;
     this.Compactgallerybrowser.AllowUpdate = this.context.global.AllowUpdate_Voter;
     this.Compactgallerybrowser.Prepare();
     tabpage.PlacePanel(this.Compactgallerybrowser);
@@ -1002,7 +1002,7 @@ UpdateRow_Before(
     sqleventVoter.VoterId.Data = this.sqlpledgeheader.VoterId.Data;
     sqleventVoter.EventId.Data = this.sqlpledgeheader.EventId.Data;
     sqleventVoter.ResponseTypeId.Data = 0; // No response yet
-    sqleventVoter.ParticipantRoleType.Data = TrlCore_VoterEvent.ParticipantRole.Donor;
+    sqleventVoter.ParticipantRoleType.Data = (int)TrlCore_Enum_EventParticipantType.Other;
     sqleventVoter.DateCreated.Data = DateTime.Now;
     sqleventVoter.SqlInsert(sqlconn);
     }

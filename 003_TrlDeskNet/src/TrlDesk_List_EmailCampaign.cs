@@ -106,7 +106,7 @@ namespace TrlDeskNet
 					// campaign id the question dialog created.
 					await cardemailwritermass.PrepareAsync();
 					cardemailwritermass.LaunchBefore(compactemailnewmailquestion.sqlemailcampaign.EmailCampaignId.Data);
-					cardemailwritermass.SetWindowTitle();
+					cardemailwritermass.SetWindowTitle(null);
 					// The SMTP settings are copied one by one from the logon committee; a setting
 					// added to the committee is not used by the writer unless it is also copied
 					// here.
@@ -271,7 +271,7 @@ namespace TrlDeskNet
 			string strCaption;
 			if (this.context.global.MultiCommitteeMode)
 			{
-				if (this.context.global.ApplMode== (int)CoreAppl.PCMS)
+				if (this.context.global.ApplMode== (int)ExtCore_Enum_ApplMode.NonProfit)
 					strCaption = "Organization";
 				else
 					strCaption = "Committee"; 

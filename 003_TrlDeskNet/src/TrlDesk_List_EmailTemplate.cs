@@ -90,7 +90,7 @@ namespace TrlDeskNet
       compactemailtemplate.AllowUpdate = false;
       compactemailtemplate.AutoGenerateTextVersion = true;
       compactemailtemplate.FilterContent = true;
-      compactemailtemplate.DocumentType = (int)TrlGlobal.DocumentType.Sent;
+      compactemailtemplate.DocumentType = 2;
       compactemailtemplate.Prepare();
       DialogResult dialogresult = compactemailtemplate.LaunchAsModalDialog();
       // A cancelled or closed wizard leaves the grid and the database untouched.

@@ -174,13 +174,13 @@ namespace TrlDeskNet
 
 				switch (sqlpledgeheader.PledgeStrength.Data)
 				{
-					case (int)PdgeDefn.PledgeStrength.OpenBid:
+					case (int)TrlCore_Enum_PledgeStrength.OpenBid:
 						break;
-					case (int)PdgeDefn.PledgeStrength.Soft:
+					case (int)TrlCore_Enum_PledgeStrength.Soft:
 						break;
-					case (int)PdgeDefn.PledgeStrength.Firm:
+					case (int)TrlCore_Enum_PledgeStrength.Firm:
 						break;
-					case (int)PdgeDefn.PledgeStrength.Guarnatee:
+					case (int)TrlCore_Enum_PledgeStrength.Guarnatee:
 						break;
 					default:
 						throw new ExtCore_Exception();
@@ -328,7 +328,7 @@ namespace TrlDeskNet
 						// inside the recovery delegate, so a retry repeats the whole unit for this
 						// row. If the recovery result is Cancel, the method returns early: the
 						// rows done so far stay updated and no result message is shown.
-						sqlResult = ExtDesk_SqlRecovery.Execute((ExtCore_Context)context, this, sqlconn, delegate
+						sqlResult = ExtDesk_SqlRecovery.Execute((ExtCore_Context)context, this, sqlconn, delegate ()
 						{
 							sqlpledgeheader.BeginAuditTran(sqlconn, sqlpledgeheader.TableId, sqlpledgeheader.PledgeHeaderId.Data, "Set Event: " + sqlpledgeheader.GetDescription());
 
@@ -359,8 +359,8 @@ namespace TrlDeskNet
 									sqlvoterevent.SqlInitialize();
 									sqlvoterevent.VoterId.Data              = sqlpledgeheader.VoterId.Data;
 									sqlvoterevent.EventId.Data              = sqlpledgeheader.EventId.Data;
-									sqlvoterevent.ResponseTypeId.Data       = (int)TrlCore_Defn.EventResponseType.Contribute;
-									sqlvoterevent.ParticipantRoleType.Data  = (int)TrlCore_Defn.EventRole.Participant;
+									sqlvoterevent.ResponseTypeId.Data       = (int)TrlCore_Enum_ResponseType.Yes;
+									sqlvoterevent.ParticipantRoleType.Data  = (int)TrlCore_Enum_EventParticipantType.Other;
 									sqlvoterevent.DateCreated.Data          = sqlpledgeheader.PledgeDate.Data;
 									sqlvoterevent.SqlInsert(sqlconn);
 								}

@@ -228,10 +228,10 @@ namespace TrlDeskNet
             CreateCheckBoxColumn(sqlbackup.ExistsOnMSSQL01, "Exists on MSSQL01", 60);
             CreateCheckBoxColumn(sqlbackup.ExistsOnMSSQL02, "Exists on MSSQL02", 60);
             CreateCheckBoxColumn(sqlbackup.ExistsOnNAS, "Exists on NAS", 60);
-            CreateCheckBoxColumn(sqlbackup.ExistsOnJGIBSON, "Exists on XPS8940- JGIBSON", 60);
-            CreateCheckBoxColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk1, "Exists on TB External Disk 1", 60);
-            CreateCheckBoxColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk2, "Exists on TB External Disk 2", 60);
-            CreateCheckBoxColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk3, "Exists on TB External Disk 3", 60);
+            CreateCheckBoxColumn(sqlbackup.ExistsOnVELRODOR, "Exists on XPS8940- JGIBSON", 60);
+            CreateCheckBoxColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk1, "Exists on TB External Disk 1", 60);
+            CreateCheckBoxColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk2, "Exists on TB External Disk 2", 60);
+            CreateCheckBoxColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk3, "Exists on TB External Disk 3", 60);
 
         }
 
@@ -260,10 +260,10 @@ namespace TrlDeskNet
             SelectColumn(sqlbackup.Deleted);
             SelectColumn(sqlbackup.ExistsOnMSSQL01);
             SelectColumn(sqlbackup.ExistsOnMSSQL02);
-            SelectColumn(sqlbackup.ExistsOnJGIBSON);
-            SelectColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk1);
-            SelectColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk2);
-            SelectColumn(sqlbackup.ExistsOnJGIBSON_ExternalDisk3);
+            SelectColumn(sqlbackup.ExistsOnVELRODOR);
+            SelectColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk1);
+            SelectColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk2);
+            SelectColumn(sqlbackup.ExistsOnVELRODOR_ExternalDisk3);
             SelectColumn(sqlbackup.ExistsOnNAS);
 
             SelectColumn(sqlbackup.sqlbackuptype.SqlBackupTypeId);

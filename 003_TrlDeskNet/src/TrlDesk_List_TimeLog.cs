@@ -706,9 +706,9 @@ public class TrlDesk_List_TimeLog : TrlDesk_Panel_List
     CreateLinkColumn(sqltimelog.TimeLogId, "Time Log ID", 50);
     CreateLinkColumn(sqltimelog.sqlvoter.ContactId, "Voter ID", 0);
     if (sqltimelog.sqldatabase.IsLicense)
-      CreateLinkColumn(sqltimelog.sqlvoter.LastFirstMiddleName, "Employee", 160, parentdesc: true);
+      CreateLinkColumn(sqltimelog.sqlvoter.LastFirstMiddleName, "Employee", 160, flgWordWrap: true);
       else
-      CreateLinkColumn(sqltimelog.sqlvoter.LastFirstMiddleName, context.global.VoterTitle, 160, parentdesc: true);
+      CreateLinkColumn(sqltimelog.sqlvoter.LastFirstMiddleName, context.global.VoterTitle, 160, flgWordWrap: true);
     CreateTextBoxColumn_Date(sqltimelog.Date, "Date");
     CreateTextBoxColumn_DateTime("hh:mm tt", sqltimelog.StartTime, "Start Time");
     CreateTextBoxColumn_DateTime("hh:mm tt", sqltimelog.EndTime, "End Time");
@@ -736,20 +736,20 @@ public class TrlDesk_List_TimeLog : TrlDesk_Panel_List
     if (sqltimelog.sqldatabase.IsLicense)
     {
       CreateTextBoxColumn(sqltimelog.sqlproject.ProjectId, "Project ID", 0);
-      CreateTextBoxColumn(sqltimelog.sqlproject.Description, "Project", 120, parentdesc: true);
+      CreateTextBoxColumn(sqltimelog.sqlproject.Description, "Project", 120, flgWordWrap: true);
       CreateTextBoxColumn(sqltimelog.sqlprojectcategory.ProjectCategoryId, "Project Category ID", 0);
-      CreateTextBoxColumn(sqltimelog.sqlprojectcategory.Description, "Category", 120, parentdesc: true);
+      CreateTextBoxColumn(sqltimelog.sqlprojectcategory.Description, "Category", 120, flgWordWrap: true);
     }
     //
     if (context.global.SupportTimeLogEvents)
     {
       CreateLinkColumn(sqltimelog.sqlevent.EventId, "Event ID", 0);
-      CreateLinkColumn(sqltimelog.sqlevent.EventName, "Event", 200, parentdesc: true);
+      CreateLinkColumn(sqltimelog.sqlevent.EventName, "Event", 200, flgWordWrap: true);
     }
     //
-    CreateLinkColumn(sqltimelog.sqltask.TaskId, "Task ID", 0, parentdesc: true);
-    CreateLinkColumn(sqltimelog.sqltask.Description, "Task", 200, parentdesc: true);
-    CreateTextBoxColumn(sqltimelog.Comment, "Comment", 200, parentdesc: true);
+    CreateLinkColumn(sqltimelog.sqltask.TaskId, "Task ID", 0, flgWordWrap: true);
+    CreateLinkColumn(sqltimelog.sqltask.Description, "Task", 200, flgWordWrap: true);
+    CreateTextBoxColumn(sqltimelog.Comment, "Comment", 200, flgWordWrap: true);
     //
     if (sqltimelog.sqldatabase.IsLicense)
       CreateTextBoxColumn(sqltimelog.TimeLogYearMonth, "Year/Month", 75);
@@ -801,7 +801,7 @@ public class TrlDesk_List_TimeLog : TrlDesk_Panel_List
     CreateTextBoxColumn(sqltimelog.sqlproject.Description, "Project", 170);
     CreateTextBoxColumn(sqltimelog.sqlprojectcategory.Description, "Category", 218);
     CreateLinkColumn(sqltimelog.sqltask.Description, "Task", 140);
-    CreateTextBoxColumn(sqltimelog.Comment, "Comment", 448, parentdesc: true);
+    CreateTextBoxColumn(sqltimelog.Comment, "Comment", 448, flgWordWrap: true);
     CreateTextBoxColumn(sqltimelog.sqlvoterClient.sqlorg.sqlmetadatabase.DatabaseName, "Database", 135);
     CreateTextBoxColumn(sqltimelog.sqlproject.ProjectId, "Project ID", 0);
     CreateTextBoxColumn_DateTime_HHMM(sqltimelog.CreateTime, "Created");

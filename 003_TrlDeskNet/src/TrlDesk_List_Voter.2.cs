@@ -746,4 +746,96 @@ public static async Task<ExtDesk_Panel_Form> GetDashboardInstance(ExtCore_Contex
 	formlistvoter.Size = new Size(620, 200);
 	return formlistvoter;
 	}
+
+/// <summary>
+/// Values the right-click menu compares against: application modes of the 2026 releases (their
+/// ids exist nowhere else, so they are unique ids) and the state codes as the logged-on
+/// committee's State holds them, upper case.
+/// </summary>
+internal static class TrlConst
+	{
+	public const int PROD_REL_1_2026 = 83308;
+	public const int BETA_2026 = 83309;
+
+	internal static class State_Code
+		{
+		public const string AK = "AK";
+		public const string AR = "AR";
+		public const string CO = "CO";
+		public const string DC = "DC";
+		public const string FL = "FL";
+		public const string ID = "ID";
+		public const string LA = "LA";
+		public const string MI = "MI";
+		public const string MN = "MN";
+		public const string MS = "MS";
+		public const string MO = "MO";
+		public const string NJ = "NJ";
+		public const string NY = "NY";
+		public const string NC = "NC";
+		public const string OH = "OH";
+		public const string OK = "OK";
+		public const string RI = "RI";
+		public const string VT = "VT";
+		public const string WA = "WA";
+		}
+	}
+
+/// <summary>
+/// Opens a new list of the records that share the fields the other lookups match on: the same
+/// first and last name and the same street and city.
+/// </summary>
+public void OnRightClick_ListAllCommonFieldsCheckUpdated(object sender, EventArgs evArgs)
+	{
+	ListAllCommonFields(false);
+	}
+
+/// <summary>
+/// As OnRightClick_ListAllCommonFieldsCheckUpdated, limited to the same state.
+/// </summary>
+public void OnRightClick_ListAllCommonFieldsCheckUpdated_SameState(object sender, EventArgs evArgs)
+	{
+	ListAllCommonFields(true);
+	}
+
+private void ListAllCommonFields(bool flgSameState)
+	{
+	TrlCore_SqlTable_Address sqladdress = UseDefaultDisplayAddress ? sqlvoter.sqladdressDefaultDisplay : sqlvoter.sqladdressHome;
+	sqlvoter.EnsureDataPresentOpen();
+	sqlvoter.EnsureSelected(sqlvoter.LastName);
+	sqlvoter.EnsureSelected(sqlvoter.FirstName);
+	sqlvoter.EnsureSelected(sqladdress.City);
+	sqlvoter.EnsureSelected(sqladdress.Street);
+	sqlvoter.EnsureSelected(sqladdress.State);
+	sqlvoter.EnsureDataPresentClose();
+	// user can cancel
+	if (sqlvoter.EnsureDataPresentCancelled)
+		return;
+	sqlvoter.GetDataThruView(DataGridUnit.CurrentRowIndex);
+	TrlDesk_List_Voter _NewVoterList = new TrlDesk_List_Voter(context);
+	_NewVoterList.formCreator = this.formContainer;
+	_NewVoterList.sqldatabase = sqlvoter.sqldatabase;
+	_NewVoterList.Format = Format;
+	_NewVoterList.LaunchAsMDIForm(true, null);
+	var searchname = _NewVoterList._SearchVoter.SearchunitName;
+	searchname.Prepare_IfNeeded();
+	if (searchname.CbLastName == null)
+		searchname.ctlLastName.Text = sqlvoter.LastName.Text;
+	else
+		searchname.CbLastName.Text = sqlvoter.LastName.Text;
+	if (searchname.CbFirstName == null)
+		searchname.ctlFirstName.Text = sqlvoter.FirstName.Text;
+	else
+		searchname.CbFirstName.Text = sqlvoter.FirstName.Text;
+	var searchaddress = _NewVoterList._SearchVoter.Searchunitaddress;
+	searchaddress.Prepare_IfNeeded();
+	if (searchaddress.CbCity == null)
+		searchaddress.ctlCity.Text = sqladdress.City.Text;
+	else
+		searchaddress.CbCity.Text = sqladdress.City.Text;
+	searchaddress.ctlAddress.Text = sqladdress.Street.Text;
+	if (flgSameState)
+		searchaddress.ctlState.Text = sqladdress.State.Text;
+	_NewVoterList.ActionRefresh();
+	}
 }

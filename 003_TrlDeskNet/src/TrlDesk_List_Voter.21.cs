@@ -135,7 +135,7 @@ namespace TrlDeskNet
         // The state voter list refresh items are left out in mass import/export mode. They appear
         // only for the listed logon states; any other state, including an empty one, falls through
         // with no items and no divider.
-        if (context.global.ApplMode!=Trl.TrlCore_ApplicationMode.TbMassImportExport)
+        if (context.global.ApplMode!=Trl.TrlCore_Enum.ApplMode.TbMassImportExport)
         { switch (context.global.sqlcommitteeLogon.State.Text)
           { //state list
              case "AK" :
@@ -229,7 +229,7 @@ namespace TrlDeskNet
         string s=context.global.sqlcommitteeLogon.State.Text.ToUpper(); 
     		// Importing voting history from a state file is offered only in legislative district
     		// and campaign application modes.
-    		if (context.global.ApplMode==Trl.TrlCore_ApplicationMode.TbLegisDist || context.global.ApplMode==Trl.TrlCore_ApplicationMode.TbCampaignSts) toolstripmenuitem.Add("Import Voting History from State File","Import voting history from state file",ExtDesk.ExtDesk_Icon.transfer_data16,OnClickImportElectionHistory);
+    		if (context.global.ApplMode==Trl.TrlCore_Enum.ApplMode.TbLegisDist || context.global.ApplMode==Trl.TrlCore_Enum.ApplMode.TbCampaignSts) toolstripmenuitem.Add("Import Voting History from State File","Import voting history from state file",ExtDesk.ExtDesk_Icon.transfer_data16,OnClickImportElectionHistory);
         toolstripmenuitem.CreateDivider();
       }
     
@@ -362,8 +362,8 @@ namespace TrlDeskNet
         default  :throw new ExtCore.ExtCore_Exception(null);
       }
       switch (context.global.sqlcommitteeLogon.NationCode.Text)
-      { case "GB"  : DataGridUnit.datagridview.PhoneNumberStyle=Trl.TrlGui_GridCell_PhoneNumber.StyleNorthAmerican;break;
-        default    : DataGridUnit.datagridview.PhoneNumberStyle=Trl.TrlGui_GridCell_PhoneNumber.StyleWorld;break;
+      { case "GB"  : DataGridUnit.datagridview.PhoneNumberStyle=(int)ExtCore.ExtCore_Enum_PhoneNumberStyle.USA;break;
+        default    : DataGridUnit.datagridview.PhoneNumberStyle=(int)ExtCore.ExtCore_Enum_PhoneNumberStyle.Text;break;
       }
 
     } 
@@ -392,8 +392,182 @@ namespace TrlDeskNet
       // The column set depends on the user: one named internal user gets a layout of their own,
       // legislative district and campaign modes get the campaign layout, and all others get the
       // non-profit layout.
-      if (context.global.User=="Internal/Riley") SetHeading_Basic_Mark(); else if (context.global.ApplMode==Trl.TrlCore_ApplicationMode.TbLegisDist || context.global.ApplMode==Trl.TrlCore_ApplicationMode.TbCampaignSts) SetHeading_Basic_Campaign();else SetHeading_Basic_NonProfit();
+      if (context.global.User=="Internal/Riley") SetHeading_Basic_Mark(); else if (context.global.ApplMode==Trl.TrlCore_Enum.ApplMode.TbLegisDist || context.global.ApplMode==Trl.TrlCore_Enum.ApplMode.TbCampaignSts) SetHeading_Basic_Campaign();else SetHeading_Basic_NonProfit();
     }
+  #region ui.std.menu.handlers
+    /// <summary>
+    /// Deletes the checked records with all their related rows (TrlCore_VoterDelete). A record
+    /// that still has rows that must not go (contributions, pledges, a logon...) is left alone and
+    /// counted as skipped.
+    /// </summary>
+    public void OnClickDelete(object sender, EventArgs evArgs)
+    { Trl.TrlCore_VoterDelete process;
+      int count = 0;
+      int countSkipped = 0;
+      if (sqlvoter.ViewRowCount == 0) { Trl.TrlCore_Util.DisplayEmptyVoterListError(context); return; }
+      System.Windows.Forms.DialogResult result = ExtDesk.ExtDesk_MessageBox.VerifyIntent(this, sqlvoter.IncludedCount.ToString() + " " + context.global.VoterTitlePlural + " will be deleted.  Do you wish to proceed?");
+      if (result == System.Windows.Forms.DialogResult.Cancel) return;
+
+      sqlvoter.EnsureDataPresentOpen();
+      sqlvoter.EnsureSelected(sqlvoter.ContactId);
+      sqlvoter.EnsureSelected(sqlvoter.LastName);
+      sqlvoter.EnsureSelected(sqlvoter.FirstName);
+      sqlvoter.EnsureSelected(sqlvoter.MiddleName);
+      sqlvoter.EnsureDataPresentClose();
+      if (sqlvoter.EnsureDataPresentCancelled) return;
+
+      process = new Trl.TrlCore_VoterDelete(context);
+      ProgressOpen(sqlvoter.ViewRowCount);
+      try
+      { ExtCore.ExtCore_SqlConn rc = OpenBulkConnection(sqlvoter.sqldatabase, "Delete " + context.global.VoterTitlePlural.ToLower());
+        if (rc == null) return;
+        try
+        { for (int rownum = 0; rownum < sqlvoter.ViewRowCount; rownum++)
+          { sqlvoter.GetDataThruView(rownum);
+            ProgressStep();
+            if (ProgressCancel) break;
+            if (sqlvoter.RowIncluded == false) continue;
+            ProgressMessage("Deleting " + sqlvoter.GetDescription());
+            bool flgDeleted = false;
+            ExtCore.SqlResult sqlresult = ExtDesk.ExtDesk_SqlRecovery.Execute(context, this, rc, delegate (ExtCore.ExtCore_SqlConn sqlconn)
+            { sqlvoter.BeginAuditTran(sqlconn, sqlvoter.TableId, sqlvoter.ContactId.Data, "Delete " + context.global.VoterTitle.ToLower() + " : " + sqlvoter.GetDescription());
+              flgDeleted = process.Delete_ById(sqlconn, sqlvoter.ContactId.Data);
+              if (!flgDeleted) { sqlvoter.RollbackTran(sqlconn); return ExtCore.SqlResult.Cancel; }
+              sqlvoter.CommitAuditTran(sqlconn);
+              return ExtCore.SqlResult.OK;
+            });
+            if (sqlresult == ExtCore.SqlResult.Fail) break;
+            if (flgDeleted) count++; else countSkipped++;
+          }
+        }
+        finally { rc.Close(); }
+      }
+      finally { ProgressClose(); }
+
+      ExtCore.ExtCore_Util.DisplayResult(context, this, ExtCore.ExtCore_Int32.GetFormatted(context, count) + " " + context.global.VoterTitlePlural + " deleted, " + ExtCore.ExtCore_Int32.GetFormatted(context, countSkipped) + " skipped (related records present).");
+      ActionRefresh();
+    }
+
+    /// <summary>
+    /// In a database shared by several non-affiliated committees, deletes the contributions of the
+    /// checked records that belong to another committee than the one logged on (rows without a
+    /// committee are kept). All deletes share one audited transaction.
+    /// </summary>
+    public void OnClickDeleteContributions(object sender, EventArgs evArgs)
+    { int intCommitteeId = context.global.sqlcommitteeLogon.CommitteeId.Data;
+      int intDeleted = 0;
+      ExtCore.ExtCore_SqlConn sqlconn = null;
+      if (sqlvoter.ViewRowCount == 0) { Trl.TrlCore_Util.DisplayEmptyVoterListError(context); return; }
+      System.Windows.Forms.DialogResult result = ExtDesk.ExtDesk_MessageBox.VerifyIntent(this, "The contributions of the " + sqlvoter.IncludedCount.ToString() + " checked " + context.global.VoterTitlePlural.ToLower() + " that belong to other committees than " + context.global.sqlcommitteeLogon.CommitteeName.Text + " will be deleted.  Do you wish to proceed?");
+      if (result == System.Windows.Forms.DialogResult.Cancel) return;
+
+      sqlvoter.EnsureDataPresentOpen();
+      sqlvoter.EnsureSelected(sqlvoter.ContactId);
+      sqlvoter.EnsureDataPresentClose();
+      if (sqlvoter.EnsureDataPresentCancelled) return;
+
+      Trl.TrlCore_SqlTable_Contribution sqlcontribution = new Trl.TrlCore_SqlTable_Contribution(context, sqlvoter.sqldatabase);
+      ProgressOpen(sqlvoter.ViewRowCount);
+      try
+      { sqlcontribution.BeginAuditTran(100, ref sqlconn, 0, 0, "Delete foreign contributions");
+        for (int rownum = 0; rownum < sqlvoter.ViewRowCount; rownum++)
+        { if (ProgressCancel) break;
+          sqlvoter.GetDataThruView(rownum);
+          ProgressStep();
+          if (sqlvoter.RowIncluded == false) continue;
+          sqlcontribution.AltWhere(sqlcontribution.ContactId, "=", sqlvoter.ContactId.Data);
+          sqlcontribution.AltWhereAnd(sqlcontribution.CommitteeId, "<>", intCommitteeId);
+          int intRows = sqlcontribution.SqlDelete(sqlconn);
+          if (intRows != 0)
+          { intDeleted += intRows;
+            sqlcontribution.CheckpointIfLimitReached(ref sqlconn);
+          }
+        }
+        sqlcontribution.CommitAuditTran(ref sqlconn);
+      }
+      finally { ProgressClose(); }
+
+      ExtCore.ExtCore_Util.DisplayResult(context, this, intDeleted.ToString() + " contributions deleted.");
+    }
+
+    /// <summary>
+    /// Deletes, for each checked record, the address links (VoterAddress rows) that repeat an
+    /// address the record is already linked to; the first link to each address is kept, so no
+    /// address is lost. All deletes share one audited transaction.
+    /// </summary>
+    public void OnClickDeleteExtraAddressRecords(object sender, EventArgs evArgs)
+    { int intDeleted = 0;
+      ExtCore.ExtCore_SqlConn sqlconn = null;
+      if (sqlvoter.ViewRowCount == 0) { Trl.TrlCore_Util.DisplayEmptyVoterListError(context); return; }
+      System.Windows.Forms.DialogResult result = ExtDesk.ExtDesk_MessageBox.VerifyIntent(this, "Repeated address links of the " + sqlvoter.IncludedCount.ToString() + " checked " + context.global.VoterTitlePlural.ToLower() + " will be deleted.  Do you wish to proceed?");
+      if (result == System.Windows.Forms.DialogResult.Cancel) return;
+
+      sqlvoter.EnsureDataPresentOpen();
+      sqlvoter.EnsureSelected(sqlvoter.ContactId);
+      sqlvoter.EnsureDataPresentClose();
+      if (sqlvoter.EnsureDataPresentCancelled) return;
+
+      Trl.TrlCore_SqlTable_VoterAddress sqlvoteraddress = new Trl.TrlCore_SqlTable_VoterAddress(context);
+      sqlvoteraddress.SelectColumn(sqlvoteraddress.ContactAddressId);
+      sqlvoteraddress.SelectColumn(sqlvoteraddress.AddressId);
+      sqlvoteraddress.SelectColumn(sqlvoteraddress.ContactId);
+      sqlvoteraddress.CreateDataTable();
+      sqlvoteraddress.SetOrder(sqlvoteraddress.ContactAddressId);
+      ProgressOpen(sqlvoter.ViewRowCount);
+      try
+      { sqlvoteraddress.BeginAuditTran(100, ref sqlconn, 0, 0, "Delete extra address records");
+        for (int rownum = 0; rownum < sqlvoter.ViewRowCount; rownum++)
+        { if (ProgressCancel) break;
+          sqlvoter.GetDataThruView(rownum);
+          ProgressStep();
+          if (sqlvoter.RowIncluded == false) continue;
+          sqlvoteraddress.SqlClear();
+          sqlvoteraddress.LoadRowsForVoter(sqlconn, sqlvoter.ContactId.Data);
+          System.Collections.Generic.HashSet<int> hashsetAddressId = new System.Collections.Generic.HashSet<int>();
+          for (int intRow = 0; intRow < sqlvoteraddress.dtable.Rows.Count; intRow++)
+          { sqlvoteraddress.GetData(intRow);
+            if (hashsetAddressId.Add(sqlvoteraddress.AddressId.Data)) continue;
+            sqlvoteraddress.SqlDelete(sqlconn, sqlvoteraddress.ContactAddressId.Data);
+            intDeleted++;
+          }
+          sqlvoteraddress.CheckpointIfLimitReached(ref sqlconn);
+        }
+        sqlvoteraddress.CommitAuditTran(ref sqlconn);
+      }
+      finally { ProgressClose(); }
+
+      ExtCore.ExtCore_Util.DisplayResult(context, this, intDeleted.ToString() + " extra address records deleted.");
+    }
+
+    public void OnClickCreateWebUserProfiles(object sender, EventArgs evArgs)
+    { TrlDesk_Compact_CreateWebUserProfiles frm = new TrlDesk_Compact_CreateWebUserProfiles(context, formContainer);
+      frm.sqlvoter = sqlvoter;
+      frm.LaunchAsModalDialog();
+      frm.FreeResources();
+    }
+
+    public void OnClickFixAddressFlags(object sender, EventArgs evArgs)
+    { TrlDesk_Compact_FixVoterAddressFlags frm = new TrlDesk_Compact_FixVoterAddressFlags(context, formContainer);
+      frm.sqlvoter = sqlvoter;
+      frm.LaunchAsModalDialog();
+      frm.FreeResources();
+    }
+
+    public void OnClickFixAddressFlags_AdHoc(object sender, EventArgs evArgs)
+    { TrlDesk_Compact_FixVoterAddressFlags_AdHoc frm = new TrlDesk_Compact_FixVoterAddressFlags_AdHoc(context, formContainer);
+      frm.sqlvoter = sqlvoter;
+      frm.LaunchAsModalDialog();
+      frm.FreeResources();
+    }
+
+    /// <summary>
+    /// The links are the voter's address ids (main home, main work, mailing, registration,
+    /// default display); the address flags process reconciles them with the address rows.
+    /// </summary>
+    public void OnClickFixAddressLinks(object sender, EventArgs evArgs)
+    { OnClickFixAddressFlags(sender, evArgs);
+    }
+  #endregion
   #endregion
   }
 }

@@ -248,8 +248,8 @@ namespace TrlDeskNet
 
             // Select columns by application mode
             if (context.global.User == "Internal/Mark") SetSqlSelect_Basic_Mark();
-            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.CampaignStateParty) SetSqlSelect_Basic_Campaign();
-            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit || context.global.ApplMode == (int)ExtCore.ExtCore_Global.eApplicationMode.NonProfitBooster) SetSqlSelect_Basic_NonProfit();
+            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager || context.global.ApplMode == (int)TrlCore.TrlCore_Enum.ApplMode.CampaignStateParty) SetSqlSelect_Basic_Campaign();
+            else if (context.global.ApplMode == (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit || context.global.ApplMode == (int)TrlCore.TrlCore_Enum.ApplMode.NonProfitBooster) SetSqlSelect_Basic_NonProfit();
         }
 
         public void SetSqlSelect_Basic_Campaign()

@@ -176,8 +176,8 @@ namespace TrlDeskNet
 
                 // Re-reads the row for the id on the outer list's current record, so in
                 // single-record mode the outer list's position decides which voter is fixed.
-                SqlResult sqlres = sqlvoterSingle.SqlReadConditional(sqlconn, sqlvoter.ContactId.Data);
-                if (sqlres != SqlResult.ExecuteReaderOk)
+                SqlResult sqlres = (SqlResult)sqlvoterSingle.SqlReadConditional(sqlconn, sqlvoter.ContactId.Data);
+                if (sqlres != SqlResult.OK)
                     return sqlres; // get out, probably because no records
 
                 sqlvoterSingle.FirstName.AssignIfDifferent(ExtCore_Util.SetFirstLetterToUpper(context, sqlvoterSingle.FirstName.Text.Trim()), ref boolAssigned);
@@ -211,14 +211,14 @@ namespace TrlDeskNet
             } //method
 
             sqlconn.Open();
-            sqlvoterSingle = new TrlCore_SqlTable_Voter(context, sqlconn);
+            sqlvoterSingle = new TrlCore_SqlTable_Voter(context, sqlvoter.sqldatabase);
 
             // A non-null id is cast to int, so ids beyond int range would overflow the cast.
             if (_contactid != null)
             {
                 // fix only one record
                 intContactId = (int)_contactid;
-                sqlvoterSingle.SqlReadForeign(sqlconn, sqlvoterSingle.ContactId, (int)intContactId);
+                sqlvoterSingle.SqlRead_WhereDesc(sqlconn, sqlvoterSingle.ContactId, (int)intContactId);
                 sqlresult();
             } // if
             else
@@ -235,7 +235,7 @@ namespace TrlDeskNet
                 if (context.global.sqluserLogon.ApplyUserFilter.Data) sqlvoter.strWhere = ExtCore_SqlTable.StringFromAnd(context, SetSqlWhere_GetUserFilter(), sqlvoter.strWhere);
 
                 sqlvoter.SqlRead(sqlconn);
-                while (sqlvoter.ReadExt() == SqlResult.ExecuteReaderOk)
+                while (sqlvoter.ReadNext(sqlconn))
                     sqlresult();
 
                 sqlconn.CommitTran();

@@ -644,7 +644,7 @@ namespace TrlDeskNet
         // Requires the campaign id from the dialog's campaign record, so it must run after the
         // dialog is confirmed and after PrepareAsync.
         cardemailwritermass.LaunchBefore(compactemailNewQuestion.sqlemailcampaign.EmailCampaignId.Data);
-        cardemailwritermass.SetWindowTitle();
+        cardemailwritermass.SetWindowTitle(null);
         cardemailwritermass.SmtpFromAddress = context.@global.sqlcommitteeLogon.SmtpFromAddress.Text;
         cardemailwritermass.SmtpReplyAddress = context.@global.sqlcommitteeLogon.SmtpReplyAddress.Text;
         cardemailwritermass.SmtpSenderName = context.@global.sqlcommitteeLogon.SmtpSenderName.Text;

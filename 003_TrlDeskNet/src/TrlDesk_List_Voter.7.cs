@@ -786,7 +786,7 @@ namespace TrlDeskNet
       
       // If a default voter format exists, the window opens with that format under the main form;
       // otherwise it opens a plain list owned by the sender.
-      int intFormatHeaderId = ExtCore_SqlTable_FormatDefault.GetDefaultFormat(context, null, TrlCore_Object.VOTER, 0);
+      int intFormatHeaderId = ExtCore_SqlTable_FormatDefault.GetDefaultFormat(context, null, (int)TrlCore_TableIds.Voter, 0);
       
       if (intFormatHeaderId != 0)
       {
@@ -798,7 +798,7 @@ namespace TrlDeskNet
       }
             
       formvoter.formCreator = (ExtDesk_Form)(Object)sender;
-      formvoter.Format = TrlCore_Enum_Format.LIST;      
+      formvoter.Format = 1;      
       formvoter.LaunchAsMDIForm();
       return;
     }
@@ -918,7 +918,7 @@ namespace TrlDeskNet
       formvoter = new TrlDesk_List_Voter(context);
       formvoter.formCreator = frmParent;
       formvoter.sqldatabase = sqldatabase;
-      formvoter.Format = TrlCore_Enum_Format.LIST;
+      formvoter.Format = 1;
       // With the include feature on, foreign lists open in Show All mode.
       if (context.global.ActivateIncludeFeature) formvoter.ShowAll = true;
       formvoter.LaunchAsMDIForm();

@@ -248,8 +248,8 @@ namespace TrlDeskNet
             // mode must be added here or this action will fail.
             switch (context.global.ApplMode)
             {
-                case ExtCoreDb_Enum_ApplMode.TrlCore:
-                case ExtCoreDb_Enum_ApplMode.TrlDonorManagement:
+                case TrlCore_Enum.ApplMode.TrlCore:
+                case TrlCore_Enum.ApplMode.TrlDonorManagement:
                     panel.ctlDefaultComboBox.Add("Individual", (int)TrlCore_Enum_ContributorType.Individual);
                     panel.ctlDefaultComboBox.Add("Candidate", (int)TrlCore_Enum_ContributorType.Candidate);
                     panel.ctlDefaultComboBox.Add("Corporation", (int)TrlCore_Enum_ContributorType.Corporation);
@@ -267,7 +267,7 @@ namespace TrlDeskNet
                         panel.ctlDefaultComboBox.Add("Trade Group", (int)TrlCore_Enum_ContributorType.TradeGroup);
                     }
                     break;
-                case ExtCoreDb_Enum_ApplMode.TrlDonorCommunications:
+                case TrlCore_Enum.ApplMode.TrlDonorCommunications:
                     panel.ctlDefaultComboBox.Add("Individual", (int)TrlCore_Enum_ContributorType.Individual);
                     panel.ctlDefaultComboBox.Add("Corporation", (int)TrlCore_Enum_ContributorType.Corporation);
                     panel.ctlDefaultComboBox.Add("Corp Matching $", (int)TrlCore_Enum_ContributorType.CorpMatching);

@@ -81,7 +81,7 @@ namespace TrlDeskNet
                     ShowCloneButton = true;
                 }
             }
-			PanelType = TrlCore_Panel_Type_enum.TYPE_MN_ND_007052;
+			PanelType = (int)TrlCore_Enum_PanelType.VoterList;
             TreeNodeImage = ExtDesk_Icon.contact16a;
 			LaunchTitle = context.global.VoterTitle + " List";
 			LaunchProgressMessage = "Preparing " + context.global.VoterTitle.ToLower() + " list...";

@@ -54,6 +54,35 @@ namespace TrlDeskNet
 		{
 		}
 
+		/// <summary>
+		/// The dashboard copy of the chart: prepared, then read and drawn once, like a widget
+		/// restored from its saved properties.
+		/// </summary>
+		public static async System.Threading.Tasks.Task<ExtDesk_Panel_Form> GetDashboardInstance(ExtCore_Context context)
+		{
+			ExtDesk_Compact_Progress compactprogress = new ExtDesk_Compact_Progress(context, null, 0);
+			compactprogress.LaunchAsModelessDialog();
+			compactprogress.SetText("Preparing donor retention...");
+
+			TrlDesk_Panel_Widget_DonorRetention widgetdonorretention;
+
+			try
+			{
+				widgetdonorretention = new TrlDesk_Panel_Widget_DonorRetention((TrlCore_Context)context, null);
+				widgetdonorretention.Size = new Size(640, 440);
+				widgetdonorretention.Prepare();
+				widgetdonorretention.Read();
+				widgetdonorretention.PrepareControls_LoadChart();
+			}
+			finally
+			{
+				compactprogress.formContainer.CloseInProgress = true;
+				compactprogress.formContainer.Close();
+			}
+
+			return widgetdonorretention;
+		}
+
 		public override void ActionRefresh()
 		{
 			Refresh();

@@ -38,8 +38,8 @@ namespace TrlDeskNet {
 
       // Both Completed and Complete are excluded, so jobs in either status are hidden.
       if(ctlExcludeCompleted.Checked) {
-        expression = ExtCore_SqlTable.StringFromRelationAnd(context, expression, sqljobqueue.JobQueueStatusId, "<>", (int)ECOJOB_QUEUE_JOB_STATUSCL.Completed);
-        expression = ExtCore_SqlTable.StringFromRelationAnd(context, expression, sqljobqueue.JobQueueStatusId, "<>", (int)ECOJOB_QUEUE_JOB_STATUSCL.Complete);
+        expression = ExtCore_SqlTable.StringFromRelationAnd(context, expression, sqljobqueue.JobQueueStatusId, "<>", (int)JobQueueStatus.Completed);
+        expression = ExtCore_SqlTable.StringFromRelationAnd(context, expression, sqljobqueue.JobQueueStatusId, "<>", (int)JobQueueStatus.Complete);
       }//if
 
       expression = GetSql_Common(expression);

@@ -97,8 +97,8 @@ namespace TrlDeskNet {
 
         // Choosing the Trail Blazer type also includes the Trail_Blazer_Temp type.
         if(index == 1) { //trail blazer databased
-          expression = ExtCore_SqlTable.StringFromRelation(context, sqlmetadatabase.DatabaseTypeId, "=", (int)ECoreMetaDatabaseTypeCL.Trail_Blazer);
-          expression = ExtCore_SqlTable.StringFromRelationOr(context, expression, sqlmetadatabase.DatabaseTypeId, "=", (int)ECoreMetaDatabaseTypeCL.Trail_Blazer_Temp);
+          expression = ExtCore_SqlTable.StringFromRelation(context, sqlmetadatabase.DatabaseTypeId, "=", (int)TrlCore_Enum_DatabaseType.TrailBlazer);
+          expression = ExtCore_SqlTable.StringFromRelationOr(context, expression, sqlmetadatabase.DatabaseTypeId, "=", (int)TrlCore_Enum_DatabaseType.TrailBlazer_Temp);
           ExtCore_SqlTable.SetWhere_Core(context, expression, ref result, ref found);
         } else {
           // Any other choice compares its combo id directly as the type id.
@@ -204,11 +204,11 @@ namespace TrlDeskNet {
       ctlLicenseStatus.AddFull("Internal (Unlicensed)", 3, false);
 
       if(Include.BackupFunction) {
-        ctlDatabaseType.Add("Trail Blazer Database", (int)ECoreMetaDatabaseTypeCL.Trail_Blazer);
-        ctlDatabaseType.Add("System Database", (int)ECoreMetaDatabaseTypeCL.System_Database);
-        ctlDatabaseType.Add("Non-TB Database", (int)ECoreMetaDatabaseTypeCL.Third_Party);
+        ctlDatabaseType.Add("Trail Blazer Database", (int)TrlCore_Enum_DatabaseType.TrailBlazer);
+        ctlDatabaseType.Add("System Database", (int)TrlCore_Enum_DatabaseType.System);
+        ctlDatabaseType.Add("Non-TB Database", (int)TrlCore_Enum_DatabaseType.Other);
         // Defaults to Trail Blazer, so the type filter applies from the start.
-        ctlDatabaseType.SetIndex_Id((int)ECoreMetaDatabaseTypeCL.Trail_Blazer);
+        ctlDatabaseType.SetIndex_Id((int)TrlCore_Enum_DatabaseType.TrailBlazer);
       }//if
 
       // All are cleared first so only these ids start checked, no matter what LoadSqlTable set.

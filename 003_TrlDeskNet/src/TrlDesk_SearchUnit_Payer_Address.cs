@@ -87,8 +87,8 @@ public override void Prepare()
 {
 var layout0 = Prepare_Prolog("Address", ExtDesk_Icon.home_yellow24);
 
-var s    = TrlCore_Object.StringNull;
-var s2   = TrlCore_Object.StringNull;
+var s    = (string)null;
+var s2   = (string)null;
 var sqlnation = context.global.GetNations();
 
 layout0.OpenColumn();

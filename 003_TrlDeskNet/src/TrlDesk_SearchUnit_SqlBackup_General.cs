@@ -50,9 +50,9 @@ namespace TrlDeskNet {
       // no type condition is added and every type matches.
       if(ctlIncludeFull.Checked || ctlIncludeDifferential.Checked || ctlIncludeLog.Checked) {
         result = "";
-        if(ctlIncludeFull.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)ECoreSqlBackupTypeCL.Full);
-        if(ctlIncludeDifferential.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)ECoreSqlBackupTypeCL.Differential);
-        if(ctlIncludeLog.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)ECoreSqlBackupTypeCL.Log);
+        if(ctlIncludeFull.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)TrlCore_Enum_SqlBackupType.Full);
+        if(ctlIncludeDifferential.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)TrlCore_Enum_SqlBackupType.Differential);
+        if(ctlIncludeLog.Checked) result = ExtCore_SqlTable.StringFromRelationOr(context, result, sqlbackup.SqlBackupTypeId, "=", (int)TrlCore_Enum_SqlBackupType.Log);
         expression = ExtCore_SqlTable.StringFromAnd(context, expression, result);
       }//if
 

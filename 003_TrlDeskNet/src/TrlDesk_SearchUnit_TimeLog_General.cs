@@ -442,7 +442,7 @@ namespace TrlDeskNet
 
             ctlOpenRecordsOnly =
                 layout.CreateCheckBox
-                    ("Currently clocked in", hgt24: true);
+                    ("Currently clocked in", 300);
 
             ctlMyself =
                 layout.CreateCheckBox("Show my time log records only", 300);
@@ -459,7 +459,7 @@ namespace TrlDeskNet
             
             ctlType =
                 layout.CreateCheckedListDropDown
-                    ("Type", hgt24: true);
+                    ("Type", 224, true, null);
             ctlType.RegisterGetCompactCheckedList
                 (OnGetCompactCheckedList_TimeType);
 
@@ -467,14 +467,14 @@ namespace TrlDeskNet
 			{
 				ctlEvent =
 					layout.CreateCheckedListDropDown
-                        ("Event", hgt24:true);
+                        ("Event", 224, true, null);
 				ctlEvent.RegisterGetCompactCheckedList
 					(OnGetCompactCheckedList_Event);
 			}
 
             ctlComment =
                 layout.CreateTextBox
-                    ("Comment", hgt24:true);
+                    ("Comment", 224);
 
             layout.CloseColumn();
 
@@ -484,21 +484,21 @@ namespace TrlDeskNet
 				layout.OpenColumn();
 				ctlProject =
 					layout.CreateCheckedListDropDown
-                    ("Project", hgt24:true);
+                    ("Project", 224, true, null);
 				ctlProject.RegisterGetCompactCheckedList
 					(OnGetCompactCheckedList_Project);
 				ctlProjectCategory =
 					layout.CreateCheckedListDropDown
-                    ("Project Category", hgt24:true);
+                    ("Project Category", 224, true, null);
 				ctlProjectCategory.RegisterGetCompactCheckedList
 					(OnGetCompactCheckedList_ProjectCategory);
 
 				ctlTask =
 					layout.CreateTextBox
-						("Task", hgt24:true);
+						("Task", 224);
 				ctlDatabase =
 					layout.CreateComboBox
-						("Database");
+						("Database", 224);
 
 				layout.CloseColumn();
 			}

@@ -147,8 +147,8 @@ namespace TrlDeskNet
        // Vote percentage and registration date apply only in Registration and Campaign modes.
        // These controls are created only under the same test in Prepare, so the two conditions
        // must stay in step or these fields are null here.
-       if (context.global.ApplMode == Trm_ApplMode.Registration || 
-           context.global.ApplMode == Trm_ApplMode.Campaign)
+       if (context.global.ApplMode == TrlCore_Enum.ApplMode.Registration || 
+           context.global.ApplMode == TrlCore_Enum.ApplMode.Campaign)
           {
           if (ctlVotePercentFrom.Value != 0)
             {
@@ -325,8 +325,8 @@ namespace TrlDeskNet
 
       // The change and leave handlers are registered only in this branch, so in other modes the
       // age pair gets no empty-text defaulting and no From/To syncing.
-      if (context.global.ApplMode == Trm_ApplMode.Registration || 
-          context.global.ApplMode == Trm_ApplMode.Campaign)
+      if (context.global.ApplMode == TrlCore_Enum.ApplMode.Registration || 
+          context.global.ApplMode == TrlCore_Enum.ApplMode.Campaign)
         {
         layout.OpenColumn();
         ctlDateRangeRegistration = layout.CreateDateRangeSelector("Registration Date", DateTimeKind.Local);

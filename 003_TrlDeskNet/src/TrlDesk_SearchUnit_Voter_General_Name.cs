@@ -247,7 +247,7 @@ namespace TrlDeskNet
 			ctlIndContributor = l.CreateCheckBox("Individual", 100, true);
 			ctlCopContributor = l.CreateCheckBox("Corporation", 100, true);
 			// Only the caption changes by campaign mode; the same PAC ID group is used either way.
-			if (context.global.ApplMode == TrlCore_Global.TrlCore_Campaign.KRDC3)
+			if (context.global.ApplMode == (int)TrlCore_Enum_ApplMode.NonProfit)
 				ctlPACContributor = l.CreateCheckBox("Foundation", 100, true);
 			else
 				ctlPACContributor = l.CreateCheckBox("PAC", 100, true);

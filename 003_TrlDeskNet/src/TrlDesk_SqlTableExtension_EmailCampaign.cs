@@ -112,11 +112,11 @@ namespace TrlDeskNet
             {
                 // Finalized, completed and canceled campaigns skip the editor and are only shown;
                 // every other status loads the editor.
-                if (sqlemailcampaign.Status.Data == (int)TrlCore_SqlTable_EmailCampaign.Status_Enum.Finalized)
+                if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Sending)
                     ;
-                else if (sqlemailcampaign.Status.Data == (int)TrlCore_SqlTable_EmailCampaign.Status_Enum.Completed)
+                else if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Completed)
                     ;
-                else if (sqlemailcampaign.Status.Data == (int)TrlCore_SqlTable_EmailCampaign.Status_Enum.Canceled)
+                else if (sqlemailcampaign.Status.Data == (int)TrlCore_Enum_Campaign_CampaignStatus.Canceled)
                     ;
                 else
                 {

@@ -609,7 +609,7 @@ namespace TrlDeskNet
             item = toolstrip.AddButton(null, description, ExtDesk_Icon.user_split_16, OnClick_DuplicateOrSplit);
             // Duplicate or Split is disabled only if the Logon tab is selected when the toolstrip
             // is built. It is not re-evaluated afterwards.
-            if(TabControlMain.SelectedTab == TabpageLogon)
+            if(TabControl.SelectedTab == TabpageLogon)
             {
                 item.Enabled = false;
             }
@@ -665,6 +665,20 @@ namespace TrlDeskNet
             ctlMergeMenu = toolstrip.AddMenuButton(ExtDesk_Icon.GetImage(typeof(WatermarkMerge.dlg_PlaceHolder).Assembly, "AO_Watermark_Merge.noun_dump_truck_3182929_000000.jpg"),  "Build different types of artifacts of a specific type of person", OnClick_MergeMenu);
             // Resetting this flag means the merge menu is built lazily on its first use.
             bBuiltMergeMenu = false;
+        }
+
+        private ExtDesk_ToolStripDropDownButton ctlMergeMenu { get; set; }
+        private bool bBuiltMergeMenu { get; set; }
+
+        // Builds the merge menu on its first use and opens it.
+        private void OnClick_MergeMenu(object sender, EventArgs evArgs)
+        {
+            if (bBuiltMergeMenu == false)
+            {
+                ctlMergeMenu.Add("Merge...", (s, e) => new WatermarkMerge.dlg_PlaceHolder().ShowDialog(this));
+                bBuiltMergeMenu = true;
+                ctlMergeMenu.ShowDropDown();
+            }
         }
 
         //============================================================================

@@ -8,6 +8,10 @@ namespace ExtCore {
     /// </summary>
     public enum ExtCore_Enum_Window {
         Activate = 51893,
+        Data_Allocation = 83420,
+        Data_Match = 83421,
+        Data_Refund = 83422,
+        Data_SoftCredit = 83423,
         AlwaysOnTop = 51894,
         AttributeInsertFolder = 51895,
         AttributeInsertItem = 51896,

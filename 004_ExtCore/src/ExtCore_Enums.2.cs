@@ -878,6 +878,9 @@ namespace ExtCore
         TechnicalAssist = 7,
         UpdateVoter = 43596,
         WebEntry = 9,
+        COMMUNICATION_SUPPORT = 83513,
+        COMMUNICATION_OPPOSE = 83514,
+        COMMUNICATION_NAUTRAL = 83515,
     }
     public enum ExtCore_Enum_MetricsColType
     {

@@ -803,6 +803,64 @@ namespace ExtCore
 		}
 		#endregion
 
+		#region DeleteConstraints
+		/// <summary>
+		/// Drops the check, foreign and unique constraints of every table of this database, table
+		/// by table as RefreshConstraints walks them; a later refresh creates them again.
+		/// </summary>
+		public void DeleteConstraints(ExtCore_Wrapper_Progress wrapperprogress)
+		{
+			ExtCore_SqlConn sqlconn = null;
+			ExtCore_SqlDatabase extractSqlDatabase = null;
+
+			LockPrimaryConnection(ref sqlconn);
+			try
+			{
+				extractSqlDatabase = SaveSetDatabaseReferences();
+				context.global.TableList = null;
+				context.global.LoadTables();
+
+				if (wrapperprogress != null)
+				{
+					wrapperprogress.Reset(context.global.TableList.Count);
+				}
+
+				for (int i = 0; context.global.TableList.Count > i; i++)
+				{
+					if (wrapperprogress != null)
+					{
+						wrapperprogress.Step();
+					}
+
+					ExtCore_SqlTable sqltable = context.global.TableList[i];
+					if (sqltable.CreateManually) continue;
+					if (sqltable.RegisteredDatabasesOnly && !sqltable.IsDatabaseRegistered(DatabaseNameProperty)) continue;
+
+					if (wrapperprogress != null)
+					{
+						wrapperprogress.SetText("Deleting constraints for \"" + sqltable.DisplayName + "\" ...");
+					}
+					try
+					{
+						sqltable.DeleteConstraints(sqlconn);
+					}
+					catch (System.Exception)
+					{
+						ExtCore_Util.DisplayError(context, "Unable to delete constraints for database \"" + DatabaseNameProperty +
+							"\" table \"" + sqltable.DebugName + "\"");
+					}
+				}
+			}
+			finally
+			{
+				UnlockPrimaryConnection(ref sqlconn);
+				RestoreDatabaseReferences(extractSqlDatabase);
+				context.global.TableList = null;
+				context.global.LoadTables();
+			}
+		}
+		#endregion
+
 		#region RefreshCshProcedures
 		public virtual void RefreshCshProcedures(ExtCore_ControlSet_Progress_Base controlsetprogress)
 		{

@@ -7,6 +7,7 @@ namespace ExtDeskNet
 	{
 		Modal = 1,
 		Modeless,
-		MDI
+		MDI,
+		Offset
 	}
 }

@@ -12,6 +12,19 @@ namespace ExtDeskNet
         /// rejected before any stream is built. Bytes that do not form an image GDI+ can read make
         /// the Bitmap constructor throw, and that exception reaches the caller.
         /// </summary>
+        /// <summary>
+        /// Reads an image embedded in an assembly under its manifest resource name.
+        /// </summary>
+        public static Bitmap GetImage(System.Reflection.Assembly assembly, string strResource)
+        {
+            using (Stream stream = assembly.GetManifestResourceStream(strResource))
+            using (MemoryStream memorystream = new MemoryStream())
+            {
+                stream.CopyTo(memorystream);
+                return GetImage(memorystream.ToArray());
+            }
+        }
+
         public static Bitmap GetImage(byte[] bytes)
         {
             if (bytes == null)

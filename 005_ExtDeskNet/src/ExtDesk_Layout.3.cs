@@ -332,6 +332,14 @@ namespace ExtDeskNet
 			return cExtDesk_CheckedListDropDown;
 		}
 
+		/// <summary>
+		/// A panel of the given width at the panel's own initial height (120).
+		/// </summary>
+		public ExtDesk_CheckedListPanel CreateCheckedListPanel(int intWidth)
+		{
+			return CreateCheckedListPanel(intWidth, 120);
+		}
+
 		public ExtDesk_CheckedListPanel CreateCheckedListPanel(int intWidth, int intHeight)
 		{
 			return CreateCheckedListPanel(intWidth, intHeight, true);

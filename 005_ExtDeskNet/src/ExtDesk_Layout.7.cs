@@ -305,6 +305,25 @@ namespace ExtDeskNet
 			return textbox;
 		}
 
+		/// <summary>
+		/// A bound text box whose label is a link: a click on it runs the handler given (the card
+		/// sends the e-mail itself). flgNewL as for CreateTextBox.
+		/// </summary>
+		public ExtDesk_TextBox CreateTextBox_MailTo(string strLabel, int intWidth, ExtCore_DescObj descobj, AsyncLinkLabelLinkClickedEventHandler asynclinklabellinkclickedeventhandler, bool flgNewL)
+		{
+			ExtDesk_TextBox textbox = CreateTextBox(strLabel, intWidth, descobj, flgNewL);
+			if (textbox.ctlLabel != null && asynclinklabellinkclickedeventhandler != null)
+			{
+				textbox.ctlLabel.ForeColor = Color.Blue;
+				textbox.ctlLabel.Cursor = Cursors.Hand;
+				textbox.ctlLabel.Click += async (sender, eventargs) =>
+				{
+					await asynclinklabellinkclickedeventhandler(sender, new LinkLabelLinkClickedEventArgs(new LinkLabel.Link()));
+				};
+			}
+			return textbox;
+		}
+
 		// ----- other controls
 
 		public ExtDesk_Ctl_SpinProgress CreateSpinProgress()

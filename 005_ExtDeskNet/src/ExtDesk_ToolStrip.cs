@@ -103,6 +103,18 @@ namespace ExtDeskNet
 			return toolstripbutton;
 		}
 
+		public ExtDesk_ToolStripDropDownButton AddMenuButton(Image image, String StrToolTip, EventHandler eventhandler)
+		{
+			ExtDesk_ToolStripDropDownButton toolstripdropdownbutton = new ExtDesk_ToolStripDropDownButton(context)
+			{
+				Image = image,
+				ToolTipText = StrToolTip
+			};
+			toolstripdropdownbutton.Click += eventhandler;
+			Items.Add(toolstripdropdownbutton);
+			return toolstripdropdownbutton;
+		}
+
 		public ExtDesk_ToolStripButton AddButton(String strLabel, String StrToolTip, Image image, EventHandler eventhandler)
 		{
 			if (HideText && (image != null))

@@ -125,7 +125,7 @@ namespace ExtDeskNet
                 {
                     if (ctlFilePath.Text != ctlFilePath.Checkpoint_Text) ExtCore_User.SetRegistry(context, 56452, ctlFilePath.Text);
                 }
-                else if (DefaultImportType == TrlCore_Enum_ImportType.Contact)
+                else if (DefaultImportType == TrlCore_Enum_ImportType.Contribution)
                 {
                     if (ctlFilePath.Text != ctlFilePath.Checkpoint_Text) ExtCore_User.SetRegistry(context, 56355, ctlFilePath.Text);
                 }
@@ -305,7 +305,7 @@ namespace ExtDeskNet
                     sqlimportjob.FileDate.Data               = fileinfo.LastWriteTime;
                     sqlimportjob.ImportTypeId.Data           = ctlImportType.GetId();
 
-                    // Only Voter, None and Contact have a queue type. Any other import type
+                    // Only Voter, None and Contribution have a queue type. Any other import type
                     // throws, and the job is not inserted.
                     switch ((TrlCore_Enum_ImportType)sqlimportjob.ImportTypeId.Data)
                     {
@@ -319,7 +319,7 @@ namespace ExtDeskNet
                             sqlimportjob.JobQueueTypeId.Data = 4;
                             break;
 
-                        case TrlCore_Enum_ImportType.Contact:
+                        case TrlCore_Enum_ImportType.Contribution:
 
                             sqlimportjob.JobQueueTypeId.Data = 2;
                             break;
@@ -765,11 +765,11 @@ namespace ExtDeskNet
                 ctlImportType.SelectedIndex = ctlImportType.FindIndex_Id((int)TrlCore_Enum_ImportType.None);
                 ctlImportType.Enabled = false;
             }
-            else if (DefaultImportType == TrlCore_Enum_ImportType.Contact)
+            else if (DefaultImportType == TrlCore_Enum_ImportType.Contribution)
             {
                 ctlFilePath.Text        = ExtCore_User.GetRegistry(context, 56355, "");
                 ctlFilePath.Checkpoint();
-                ctlImportType.SelectedIndex = ctlImportType.FindIndex_Id((int)TrlCore_Enum_ImportType.Contact);
+                ctlImportType.SelectedIndex = ctlImportType.FindIndex_Id((int)TrlCore_Enum_ImportType.Contribution);
                 ctlImportType.Enabled = false;
             }
             else

@@ -378,10 +378,10 @@ namespace TrlDeskNet
         layoutSetup.CreateComboBox("Location",220,350,this.sqlwebconfig.DonationStyleAmountLocationId,true);
 
 			ctlAmountLocationStyle.Add(
-        "Display Donations after Contact" ,ExtCore_Global.c_DonationStyleAmountLocationAfterContact);
+        "Display Donations after Contact" ,(int)TrlCore_Enum_DonationLocationStyle.Original);
 
 			ctlAmountLocationStyle.Add(
-        "Display Donations at Page Top"    ,ExtCore_Global.c_DonationStyleAmountLocationTop);
+        "Display Donations at Page Top"    ,(int)TrlCore_Enum_DonationLocationStyle.PageTop);
 
 			if (sqlcreditcard.ProviderTypeId.Data==ExtCore_SqlTable_CreditCardProvider.c_Vanco
         || sqlcreditcard.ProviderTypeId.Data==ExtCore_SqlTable_CreditCardProvider.c_AuthNet
@@ -397,8 +397,8 @@ namespace TrlDeskNet
 				ctlFrequencyStyle =
         layoutSetup.CreateComboBox("Style",220,350,this.sqlwebconfig.DonationFrequencyStyleId,true);
 
-				ctlFrequencyStyle.Add("Classic Radio Button"	,ExtCore_Global.c_DonationStyleFrequencyRadioButton);
-				ctlFrequencyStyle.Add("Single Dropdown Box"		,ExtCore_Global.c_DonationStyleFrequencyDropdownBox);
+				ctlFrequencyStyle.Add("Classic Radio Button"	,(int)TrlCore_Enum_DonationFrequencyStyle.ClassicRadio);
+				ctlFrequencyStyle.Add("Single Dropdown Box"		,(int)TrlCore_Enum_DonationFrequencyStyle.DropDown);
 
 				layoutSetup.intLabelWidth=layoutSetup.intLabelWidthDefault;
 
@@ -1366,7 +1366,7 @@ namespace TrlDeskNet
 				if (sqlwebgroup.ParentId.Data!=0) continue;
 
 				treenodeChild = ctlTreeSite.CreateGroup(sqlwebgroup.Label.Text, sqlwebgroup.GroupId.Data,
-						new System.Windows.Forms.MouseEventHandler(xxOnClick_SiteTreeContextMenu));
+						new System.Windows.Forms.MouseEventHandler(xxOnClick_SiteTreeContextMenu), null);
 
 				treenodeChild.EventHandler_DragDrop += this.OnDragDrop_TreeNode;
 
@@ -1659,7 +1659,7 @@ namespace TrlDeskNet
 			if (ctlSupportRecurring.Checked)
 			{
 				ctlFrequencyStyle.Enabled=true;
-				ctlFrequencyStyle.SetIndex_Id(ExtCore_Global.c_DonationStyleFrequencyRadioButton);
+				ctlFrequencyStyle.SetIndex_Id((int)TrlCore_Enum_DonationFrequencyStyle.ClassicRadio);
 			}
 			else
 			{
@@ -1730,7 +1730,7 @@ namespace TrlDeskNet
 
       strMessage = "Web pages have been refreshed based on your new specifications.";
       
-      DialogResult dialogresultOK = ExtCore_Util.DisplayResult(context, strMessage);
+      ExtCore_Util.DisplayResult(context, strMessage);
 
       if (TabpageLivePreview!=null)
       {

@@ -141,6 +141,11 @@ namespace TrlDeskNet
           
 
         }
+        public void DeleteSqlArray(ExtCore_SqlConn sqlconn)
+        {
+            if (SqlArrayToDelete.Count > 0)
+                ActionDelete_Array(sqlconn, sqltable, SqlArrayToDelete);
+        }
         public void DisableControls()
         {
             ctlDateLoan.ReadOnly = true;

@@ -466,7 +466,7 @@ namespace TrlCore
 			TriggersSupplied = false;
 			// This table is stored in a separate import database. The assignment comes before
 			// SqlInitialize so initialization runs with that database already in place.
-			sqldatabase = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, "mssql1.dbhost.example", 43612, "ImportDataBase"); 
+			sqldatabase = new TrlCore_SqlDatabase(context, ExtCore_SqlTypes.SqlTypes_SqlServer, context.global.Settings.DBSource, 43612, "ImportDataBase"); 
 			SqlInitialize();
 		}
 

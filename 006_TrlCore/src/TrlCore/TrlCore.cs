@@ -510,6 +510,7 @@ namespace TrlCore
         SQL = 11,
         MSAccess2007 = 12,
         TBImportFile = 13,
+        Xml = 83500,
     }
 
     // =============================================================
@@ -542,6 +543,10 @@ namespace TrlCore
         BallotData = 2,
         VoterRecord = 3,
         VirtualElection = 4,
+        // Kinds no row of TB048688 holds: the upload dialog's open choice and the two outside-vendor imports.
+        Generic = 83512,
+        CivicHQ = 83510,
+        CHQSupporter = 83511,
     }
 
     // =============================================================

@@ -50,7 +50,9 @@ namespace TrlCore
         Queued = 55313,
         Releasing = 55314,
         Running = 55315,
-        Submitting = 55316
+        Submitting = 55316,
+        Completed = 83203,
+        Submitted = 83204
     }
 
     /// <summary>
@@ -68,7 +70,9 @@ namespace TrlCore
         Queued = 55313,
         Releasing = 55314,
         Running = 55315,
-        Submitting = 55316
+        Submitting = 55316,
+        Translating = 83520,
+        Aborted = 83521
     }
    public enum ImportRunRequest
    {
@@ -89,7 +93,10 @@ namespace TrlCore
       Queued = 55288,
       Releasing = 55289,
       Running = 55290,
-      Submitting = 55298
+      Submitting = 55298,
+      Rejected = 83517,
+      Processing = 83518,
+      Submitted = 83519
    }
 
     /// <summary>
@@ -116,7 +123,8 @@ namespace TrlCore
         Paused = 4,
         Cancelled = 5,
         Completed = 6,
-        AwaitingReview = 7
+        AwaitingReview = 7,
+        Complete = 83506
     }
 
     /// <summary>
@@ -144,7 +152,10 @@ namespace TrlCore
         Merge_Contact_ByPhone = 109,
         Merge_Contact_BySOSNumber = 107,
         Merge_Contact_ByUser001 = 108,
-        ProvisionDatabase = 201
+        ProvisionDatabase = 201,
+        BgContactMerge = 83507,
+        BgImportCivicHQ = 83508,
+        BgImportCHQSupporter = 83509
     }
 
    /// <summary>
@@ -296,7 +307,8 @@ namespace TrlCore
    {
       Commercial = 2,
       Other = 3,
-      Residential = 1
+      Residential = 1,
+      SpecifiedInFileColumn = 0
    }
    /// <summary>
    /// None is 0 so that an unset value means no conforming; the others are fixed codes.

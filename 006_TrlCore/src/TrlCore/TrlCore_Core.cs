@@ -1017,7 +1017,8 @@ namespace TrlCore
 	{
 		TrailBlazer = 1,
 		System = 2,
-		Other = 3
+		Other = 3,
+		TrailBlazer_Temp = 83502
 	}
 
 	/// <summary>

@@ -14,6 +14,43 @@ namespace TrlCore
 		{
 			public const int CommitteeMode = (int)ExtCore.ExtCore_Enum_ApplMode.PACManager;
 			public const int SqliteMode = (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager;
+			public const int Campaign = (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager;
+			public const int TrlCore = (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager;
+			public const int TbLegisDist = (int)ExtCore.ExtCore_Enum_ApplMode.CampaignManager;
+			public const int Ethics = (int)ExtCore.ExtCore_Enum_ApplMode.PACManager;
+			public const int TrlDonorManagement = (int)ExtCore.ExtCore_Enum_ApplMode.PACManager;
+			public const int TbCampaignSts = (int)ExtCore.ExtCore_Enum_ApplMode.PACManager;
+			public const int CampaignStateParty = (int)ExtCore.ExtCore_Enum_ApplMode.PACManager;
+			public const int LGL = (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit;
+			public const int RapidSuiteTeachingLabDesk = (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit;
+			public const int TrlDonorCommunications = (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit;
+			public const int Development = (int)ExtCore.ExtCore_Enum_ApplMode.NonProfit;
+			public const int Registration = 83301;
+			public const int TbMassImportExport = 83302;
+			public const int NonProfitBooster = 83304;
+			public const int Judicial = 83400;
+			public const int Financial = 83401;
+			public const int COC2 = 83402;
+			public const int NaturalCare = 83403;
+			public const int Dhs = 83404;
+			public const int IndianaWithF3L = 83405;
+			public const int Irs = 83406;
+			public const int NC = 83407;
+			public const int NcWriteIn = 83408;
+			public const int ConsumerMode = 83409;
+			public const int VA2021 = 83417;
+			public const int BallotFee = 83418;
+			public const int LouisianaSosOfficial = 83419;
+		}
+
+		/// <summary>
+		/// Ids of a Yes/No combo whose Yes is 0 (the import's "Add new" box: 0 lets a line
+		/// create a new contact).
+		/// </summary>
+		public static class Flg
+		{
+			public const int Yes = 0;
+			public const int No = 1;
 		}
 
 		/// <summary>

@@ -33,5 +33,18 @@ namespace TrlCore
 		public const int Committee = 19;
 		public const int PACFederal = 20;
 		public const int StateParty = 21;
+		public const int IndividualJurisdiction = 83424;
+		/// <summary>
+		/// Names the create-contact dialog uses: a government body is the Government Grant type and
+		/// an organization the single-name type. The United types have no row in the ContributorType
+		/// table; their ids only need to be unique.
+		/// </summary>
+		public const int Government = GovtGrant;
+		public const int Organization = Other;
+		public const int UnitedEmployee = 83315;
+		public const int UnitedMerchant = 83316;
+		public const int UnitedCorporation = 83317;
+		public const int UnitedCouple = 83318;
+		public const int UnitedLabor = 83319;
 	}
 }

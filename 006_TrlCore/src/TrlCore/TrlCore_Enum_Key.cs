@@ -38,6 +38,8 @@ namespace TrlCore {
 
 			CheckFormat = 21486,
 
+			Check_5166_Quality = 83429,
+
 			CheckMemo = 21498,
 
 			CheckNumber = 21495,
@@ -1737,6 +1739,10 @@ namespace TrlCore {
 			TabPage_Voter_Time_Week = 49612,
 
 			TabPage_Voter_VoteHistory = 43791,
+
+			VoterCardContextMenu = 83307,
+
+			CreateVoterForm_Option1 = 83320,
 
 			TabPage_Webconfig_Refresh = 46076,
 

@@ -53,5 +53,6 @@ namespace TrlCore
         VoterCard_Sales_Tickets = 51508,
         VoterCard_SoftCredit_Household = 53765,
         VoterCard_SoftCredit_SoftCredit = 53786,
+        CardPage_Private_Voter_FullScreen = 83306,
     };
 }

@@ -23,5 +23,12 @@ namespace TrlCore
         Pledge = 99,
         TransferIn = 9,
         WireTransfer = 14,
+        MoneyOrderCashierCheck = 83410,
+        Prepaid = 83411,
+        Investment = 83412,
+        Other = 83413,
+        Refund = 83414,
+        Interest = 83415,
+        PartyService = 83416,
     };
 }

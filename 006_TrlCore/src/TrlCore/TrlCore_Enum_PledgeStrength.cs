@@ -1,13 +1,13 @@
 namespace TrlCore
 {
+    /// <summary>
+    /// PledgeHeader.PledgeStrength, the ids 1 to 4 of the PledgeStrengthType rows in seed order.
+    /// </summary>
     public enum TrlCore_Enum_PledgeStrength
     {
-        /// <summary>
-        /// The Give and Raise pairs interleave: hard values are odd, soft values even.
-        /// </summary>
-        HardGive = 1,
-        HardRaise = 3,
-        SoftGive = 2,
-        SoftRaise = 4,
+        OpenBid = 1,
+        Soft = 2,
+        Firm = 3,
+        Guarnatee = 4,
     };
 }

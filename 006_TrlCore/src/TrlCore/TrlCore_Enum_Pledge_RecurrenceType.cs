@@ -12,5 +12,6 @@ namespace TrlCore
         Yearly = 4,
         YearNth = 5,
         Quarterly = 6,
+        SingleOccurrence = 83425,
     };
 }

@@ -52,6 +52,10 @@ namespace TrlCore
         FieldDirector_Organization = 93,
         FirstCousinOnceRemoved = 60,
         FirstCousinTwiceRemoved = 61,
+        /// <summary>
+        /// Both sides of a retired committee-to-treasurer link take this one key.
+        /// </summary>
+        FormerTreasurer = 83205,
         Friend = 69,
         Girlfriend_Boyfriend = 6,
         Girlfriend_Girlfriend = 105,

@@ -31,6 +31,7 @@ namespace TrlCore
 		public TrlCore_SqlTable_Committee sqlcommittees { get; set; }
 		public TrlCore_SqlTable_VoterAttribute sqlvoterattribute { get; set; }
 		public TrlCore_SqlTable_VoterAttributeProfile sqlvoterattributeprofile { get; set; }
+		public TrlCore_SqlTable_VoterMatch sqlvotermatch { get; set; }
 		public TrlCore_SqlTable_SalutationType sqlvotertitletype { get; set; }
 		public ExtCore_SqlTable_Dashboard sqldashboard { get; set; }
 		public TrlCore_SqlTable_VoterElection sqlvoterelection { get; set; }
@@ -107,6 +108,50 @@ namespace TrlCore
 			TrlCore_SqlDatabase database = new TrlCore_SqlDatabase(context, sqltype, strDataSource, strDatabase);
 			database.DataPort = DataPort;
 			return database;
+		}
+
+		/// <summary>
+		/// Derives the permitted domain list from this database's web configuration (row 1) and
+		/// returns it; the web configuration keeps it as its derived value.
+		/// </summary>
+		public string SetPermittedDomains()
+		{
+			TrlCore_SqlTable_WebConfig sqlwebconfig = new TrlCore_SqlTable_WebConfig(context, this);
+			sqlwebconfig.SelectColumn(sqlwebconfig.PermittedDomains);
+			sqlwebconfig.SqlRead(null, 1);
+			sqlwebconfig.DerivedPermittedDomains = sqlwebconfig.GetDerivedPermittedDomains();
+			return sqlwebconfig.DerivedPermittedDomains;
+		}
+
+		/// <summary>
+		/// Creates the procedure that inserts an appointment taken from Outlook into the appointment
+		/// table and returns its new key; an earlier copy is dropped first.
+		/// </summary>
+		public void CreateProcedure_Outlook_InsertAppointment(ExtCore_SqlConn sqlconn)
+		{
+			DeleteProcedure(sqlconn, ExtCore_ProcName.Outlook_InsertAppointment);
+			string[] arrayColumns = {
+				TrlCore_SqlTable_Appointment._CL_OutlookEntryId, TrlCore_SqlTable_Appointment._CL_OutlookUser,
+				TrlCore_SqlTable_Appointment._CL_CreationTime, TrlCore_SqlTable_Appointment._CL_LastModificationTime,
+				TrlCore_SqlTable_Appointment._CL_Subject, TrlCore_SqlTable_Appointment._CL_StartTime,
+				TrlCore_SqlTable_Appointment._CL_EndTime, TrlCore_SqlTable_Appointment._CL_Location,
+				TrlCore_SqlTable_Appointment._CL_Description, TrlCore_SqlTable_Appointment._CL_AllDay,
+				TrlCore_SqlTable_Appointment._CL_EmployeeID_VoterId };
+			string[] arrayTypes = { "varchar(255)", "varchar(100)", "datetime", "datetime", "varchar(max)", "datetime",
+				"datetime", "varchar(max)", "varchar(max)", "bit", "int" };
+			System.Text.StringBuilder sbExec = new System.Text.StringBuilder(2048);
+			sbExec.AppendLine("CREATE PROCEDURE " + ExtCore_ProcName.Outlook_InsertAppointment);
+			for (int i = 0; i < arrayColumns.Length; i++)
+			{
+				sbExec.AppendLine((i == 0 ? "   @" : "  ,@") + arrayColumns[i] + " " + arrayTypes[i]);
+			}
+			sbExec.AppendLine("AS");
+			sbExec.AppendLine("INSERT INTO TB042328 (" + string.Join(",", arrayColumns) + ")");
+			sbExec.AppendLine("VALUES (@" + string.Join(",@", arrayColumns) + ")");
+			sbExec.AppendLine("IF @@ROWCOUNT <> 1");
+			sbExec.AppendLine("   RAISERROR ('Outlook_InsertAppointment - Unable to insert appointment', 11, 1)");
+			sbExec.AppendLine("SELECT SCOPE_IDENTITY()");
+			ExecuteNonQuery(sqlconn, sbExec.ToString());
 		}
 
 		// ================= Logon credentials =================
@@ -266,6 +311,37 @@ namespace TrlCore
 			}
 			EmailLinks = listLinks;
 		}
+
+		/// <summary>
+		/// The match organizations: every VoterMatch row with the voter's name joined, cached.
+		/// forceLoad reloads them; the _IfExpired form reloads once the list is older than
+		/// VoterMatchCacheLifetime.
+		/// </summary>
+		public TrlCore_SqlTable_VoterMatch LoadCached_GetVoterMatch(bool forceLoad = false)
+		{
+			if (sqlvotermatch != null && !forceLoad)
+			{
+				return sqlvotermatch;
+			}
+			TrlCore_SqlTable_VoterMatch sqltable = new TrlCore_SqlTable_VoterMatch(context, this, true);
+			sqltable.Join_Voter();
+			sqltable.SelectColumn(sqltable.sqlvoter.FirstName);
+			sqltable.SelectColumn(sqltable.sqlvoter.MiddleName);
+			sqltable.SelectColumn(sqltable.sqlvoter.LastName);
+			sqltable.SetOrder(sqltable.sqlvoter.LastName);
+			sqltable.SqlLoad(null);
+			sqlvotermatch = sqltable;
+			VoterMatchLoaded = DateTime.Now;
+			return sqlvotermatch;
+		}
+
+		public TrlCore_SqlTable_VoterMatch LoadCached_GetVoterMatch_IfExpired()
+		{
+			return LoadCached_GetVoterMatch(DateTime.Now - VoterMatchLoaded > VoterMatchCacheLifetime);
+		}
+
+		public static readonly TimeSpan VoterMatchCacheLifetime = TimeSpan.FromMinutes(15);
+		private DateTime VoterMatchLoaded;
 
 		public TrlCore_SqlTable_Committee LoadCached_GetCommittees(bool flgClear)
 		{

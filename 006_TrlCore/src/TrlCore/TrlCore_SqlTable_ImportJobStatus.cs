@@ -126,6 +126,8 @@ namespace TrlCore
                 Load_Detail(sqlconn, 55314, "Releasing");
                 Load_Detail(sqlconn, 55315, "Running");
                 Load_Detail(sqlconn, 55316, "Submitting");
+                Load_Detail(sqlconn, 83520, "Translating");
+                Load_Detail(sqlconn, 83521, "Aborted");
             }
             finally
             {

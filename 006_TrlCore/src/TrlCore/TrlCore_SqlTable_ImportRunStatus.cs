@@ -116,6 +116,9 @@ namespace TrlCore
                 Load_Detail(sqlconn,55289,"Releasing");
                 Load_Detail(sqlconn,55290,"Running");
                 Load_Detail(sqlconn,55298,"Submitting");
+                Load_Detail(sqlconn,83517,"Rejected");
+                Load_Detail(sqlconn,83518,"Processing");
+                Load_Detail(sqlconn,83519,"Submitted");
             }
             finally
             {

@@ -456,6 +456,7 @@ namespace TrlCore
 		      Load_Detail(sqlconn, 0, 95, " ", "Committee Member", 94, " ", "Organization");
 		      Load_Detail(sqlconn, 0, 97, " ", "Assistant Campaign Manager", 96, " ", "Organization");
 		      Load_Detail(sqlconn, 0, 99, " ", "Chief of Staff", 98, " ", "Organization");
+		      Load_Detail(sqlconn, 0, 83205, " ", "Former Treasurer");
 
 
 		      //	Lobbyist Employer

@@ -20,6 +20,13 @@ namespace TrlCore
     protected   ExtCore_DescInteger _ContactId;
     protected   ExtCore_DescString _Note;
     public const int _ID_AttributeId = 43305;
+    /// <summary>
+    /// Attribute ids the code reads by name.
+    /// </summary>
+    public static class TypeEnum
+    {
+      public const int IsTaxable = 83426;
+    }
     public const int _ID_ContactAttributeAssignId = 43306;
     public const int _ID_ContactId = 43307;
     public const int _ID_DateTimeSet = 47791;

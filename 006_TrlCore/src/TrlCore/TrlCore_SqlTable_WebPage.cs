@@ -105,6 +105,13 @@ namespace TrlCore {
             return WebPageName.Text + " [" + WebPageId.Data + "]";
         }
 
+        public string GetUrlEncrypted() {
+            // Built like TrlCore_SqlTable_Document.GetDocumentUrlEncrypted: the id as a URL-safe
+            // token, then the page name.
+            string strEncrip = ExtCore_WebUtil.Base64UrlTokenEncode(context, ExtCore_Byte.GetBytes(context, WebPageId.Data.ToString()));
+            return "page/" + strEncrip + "/" + Uri.EscapeDataString(WebPageName.Text);
+        }
+
         public override ExtCore_SqlTableStaticData StaticData {
             get { return _StaticData; }
         }
