@@ -40,6 +40,7 @@ namespace TrlDeskNet
         public override void Initialize()
         {
             base.Initialize();
+            context.global.TableExtensions = new TrlDesk_SqlTableExtensions(context);
             Injection_Application = new TrlDesk_Injection_Application(context);
             context.global.EventHandler_CreateHelpMenu = new ExtCore_Delegate_ObjectWithContext(TrlDesk_Form.CreateHelpMenu);
             context.global.Delegate_ProcessException = new ExtCore_Delegate_ProcessException(ProcessException);

@@ -17,6 +17,7 @@ namespace SqlServerStandIn
         readonly HashSet<TSqlFragment> active = new HashSet<TSqlFragment>();
         /// <summary>Columns of the tables the statement names: lower-case to stored name.</summary>
         readonly Dictionary<string, string> cols = new Dictionary<string, string>();
+        readonly HashSet<string> aliases = new HashSet<string>();
         readonly List<string> tables = new List<string>();
 
         public Translator(Session session) { s = session; cat = session.Cat; }
@@ -35,6 +36,7 @@ namespace SqlServerStandIn
             {
                 if (!starts.TryGetValue(f.FirstTokenIndex, out var l)) starts[f.FirstTokenIndex] = l = new List<TSqlFragment>();
                 l.Add(f);
+                if (f is TableReferenceWithAlias ta && ta.Alias != null) aliases.Add(ta.Alias.Value.ToLowerInvariant());
                 if (f is SchemaObjectName so && so.BaseIdentifier != null)
                 {
                     var key = (so.SchemaIdentifier != null && !so.SchemaIdentifier.Value.Equals("dbo", StringComparison.OrdinalIgnoreCase) ? so.SchemaIdentifier.Value.ToLowerInvariant() + "." : "") + so.BaseIdentifier.Value.ToLowerInvariant();
@@ -56,6 +58,7 @@ namespace SqlServerStandIn
         {
             var k = name.ToLowerInvariant();
             if (cols.TryGetValue(k, out var c)) return Quote(c);
+            if (aliases.Contains(k)) return Quote(k);
             if (cat.Relations.TryGetValue(k, out var r)) return Quote(r);
             if (cat.AllColumns.TryGetValue(k, out c)) return Quote(c);
             return Quote(k);

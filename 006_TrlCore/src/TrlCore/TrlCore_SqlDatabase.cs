@@ -168,7 +168,8 @@ namespace TrlCore
 				return;
 			}
 			strUser = context.global.User;
-			strPassword = GetDecryptedAccessKey();
+			// a database given no key of its own (the hosted License and state databases) logs on without one
+			strPassword = EncryptedDatabasePassword == null ? "" : GetDecryptedAccessKey();
 		}
 
 		public override void GetLogonCredentials_Bulk(out string strUser, out string strPassword)
