@@ -27,6 +27,7 @@ namespace ExtCore
 			if (sqltable != null)
 			{
 				dtable.sqldatabase = sqltable.sqldatabase;
+				dtable.TableName = sqltable.TableName;
 			}
 			dictionaryRecords = new Dictionary<DataRow, ExtCore_DataRecord_Ado>();
 			dictionaryIdentity = null;

@@ -96,7 +96,7 @@ public class ExtCore_MailMessage : MailMessage
 
 		smtpclient.UseDefaultCredentials = false;
 		smtpclient.Credentials = new NetworkCredential("autoresponder", "<smtp-password>");
-		smtpclient.Host = "192.168.39.90";
+		smtpclient.Host = context.global.SMTPServer;
 		smtpclient.EnableSsl = false;
 
 		try

@@ -115,7 +115,7 @@ namespace ExtDeskNet
 
         public System.Drawing.Color BackColor { get; set; } = SystemColors.Control;
 
-        public ExtDesk_Enum_WindowManagementStyle WindowManagementStyle { get; set; } = ExtDesk_Enum_WindowManagementStyle.Original;
+        public ExtDesk_Enum_WindowManagementStyle WindowManagementStyle { get; set; } = ExtDesk_Enum_WindowManagementStyle.MDI;
 
         public ExtDesk_Global(ExtCore.ExtCore_Context context)
         {
