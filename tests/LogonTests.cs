@@ -74,6 +74,28 @@ public class LogonFixture
         context.@global.LogonUserIdFromUserTable = sqluser.UserId.Data;
         context.@global.LogonName = sqluser.sqlvoter.FirstName.Text + " " + sqluser.sqlvoter.LastName.Text;
         context.@global.FEC_Version = "fec_v8000";
+        // The session record CreateSessionRecord writes at logon (its session type is a row only the licence database
+        // feeds: test data here), so audited writes find their session.
+        // Written without a session, its audit trigger is taken off meanwhile, as prepare.sh does for the seed.
+        ExtCore_SqlTable_UserSessionType sqlsessiontype = new ExtCore_SqlTable_UserSessionType(context);
+        sqlsessiontype.DeleteTrigger_All(null);
+        ExtCore_SqlParmList sqlparmlist = new ExtCore_SqlParmList(context);
+        sqldatabase.ExecuteNonQuery(null, "SET IDENTITY_INSERT TB057545 ON INSERT INTO TB057545 (CL057546, CL057547) VALUES ("
+            + sqlparmlist.AddParm_Integer("@id", 53348).Name + ", " + sqlparmlist.AddParm_String("@description", "Desktop").Name
+            + ") SET IDENTITY_INSERT TB057545 OFF", sqlparmlist);
+        sqlsessiontype.CreateTrigger_All(null);
+        ExtCore_SqlConn sqlconn = null;
+        ExtCore_SqlTable_UserSession sqlsession = new ExtCore_SqlTable_UserSession(context);
+        sqlsession.BeginTran(ref sqlconn);
+        sqlsession.SelectColumn(sqlsession.LoginTime);
+        sqlsession.SelectColumn(sqlsession.UserId);
+        sqlsession.SelectColumn(sqlsession.SessionType);
+        sqlsession.LoginTime.Data = DateTime.Now;
+        sqlsession.UserId.Data = sqluser.UserId.Data;
+        sqlsession.SessionType.Data = 53348;
+        sqlsession.SqlInsert(sqlconn);
+        sqldatabase.SessionKey = (int)sqlsession.GetIdentity(sqlconn);
+        sqlsession.CommitTran(ref sqlconn);
         cardLogon.SetSecurityUser(sqluser);
         context.@global.VoterCardLimitDisplay = sqluser.VoterCardLimitDisplay.Data;
         context.@global.LoadMaxRows = sqluser.LoadMaxRows.Data;

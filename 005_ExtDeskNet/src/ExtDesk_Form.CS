@@ -1089,7 +1089,7 @@ namespace ExtDeskNet
 			ExtCore_SqlConn sqlconn;
 
 			while (true) {
-				sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Primary, SqlConnectionUsage.Interactive, true, null, false);
+				sqlconn = sqldatabase.OpenConnection(SqlConnectionType.Dynamic, SqlConnectionUsage.Interactive, true, null, false);
 				if (sqlconn == null) {
 					if (ExtDesk_MessageBox.VerifyIntent_Question_YesNo("An attempt to connect with the server failed.  Would you like to retry?") == DialogResult.Yes) continue;
 					return null;
