@@ -17,6 +17,7 @@ using Xunit;
 public class LogonFixture
 {
     public string DatabaseName { get; } = "tblogon_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+    private bool sessionTypeWritten;
 
     public LogonFixture()
     {
@@ -63,7 +64,7 @@ public class LogonFixture
     /// <summary>After a logon stopped at the licence: the steps of OnClickOK that follow it, without the licence
     /// database's (workspace name, session record, CheckLicense), with the module flags the test sets; then the main
     /// window as OnClickOK opens it.</summary>
-    public static TrlDesk_Form_Menu_AlroLor OpenMainWindow(TrlDesk_Card_Logon cardLogon, Action<TrlCore_Global> setModuleFlags)
+    public TrlDesk_Form_Menu_AlroLor OpenMainWindow(TrlDesk_Card_Logon cardLogon, Action<TrlCore_Global> setModuleFlags)
     {
         TrlCore_Context context = cardLogon.context;
         TrlCore_SqlTable_User sqluser = context.@global.sqluserLogon;
@@ -77,13 +78,17 @@ public class LogonFixture
         // The session record CreateSessionRecord writes at logon (its session type is a row only the licence database
         // feeds: test data here), so audited writes find their session.
         // Written without a session, its audit trigger is taken off meanwhile, as prepare.sh does for the seed.
-        ExtCore_SqlTable_UserSessionType sqlsessiontype = new ExtCore_SqlTable_UserSessionType(context);
-        sqlsessiontype.DeleteTrigger_All(null);
-        ExtCore_SqlParmList sqlparmlist = new ExtCore_SqlParmList(context);
-        sqldatabase.ExecuteNonQuery(null, "SET IDENTITY_INSERT TB057545 ON INSERT INTO TB057545 (CL057546, CL057547) VALUES ("
-            + sqlparmlist.AddParm_Integer("@id", 53348).Name + ", " + sqlparmlist.AddParm_String("@description", "Desktop").Name
-            + ") SET IDENTITY_INSERT TB057545 OFF", sqlparmlist);
-        sqlsessiontype.CreateTrigger_All(null);
+        if (!sessionTypeWritten)
+        {
+            ExtCore_SqlTable_UserSessionType sqlsessiontype = new ExtCore_SqlTable_UserSessionType(context);
+            sqlsessiontype.DeleteTrigger_All(null);
+            ExtCore_SqlParmList sqlparmlist = new ExtCore_SqlParmList(context);
+            sqldatabase.ExecuteNonQuery(null, "SET IDENTITY_INSERT TB057545 ON INSERT INTO TB057545 (CL057546, CL057547) VALUES ("
+                + sqlparmlist.AddParm_Integer("@id", 53348).Name + ", " + sqlparmlist.AddParm_String("@description", "Desktop").Name
+                + ") SET IDENTITY_INSERT TB057545 OFF", sqlparmlist);
+            sqlsessiontype.CreateTrigger_All(null);
+            sessionTypeWritten = true;
+        }
         ExtCore_SqlConn sqlconn = null;
         ExtCore_SqlTable_UserSession sqlsession = new ExtCore_SqlTable_UserSession(context);
         sqlsession.BeginTran(ref sqlconn);
@@ -141,7 +146,13 @@ public class LogonFixture
     }
 }
 
-public class LogonTests : IClassFixture<LogonFixture>
+/// <summary>The tests that run the program's windows share one database and one thread after another (Mono's Windows
+/// Forms takes one at a time).</summary>
+[CollectionDefinition("Program")]
+public class ProgramCollection : ICollectionFixture<LogonFixture> { }
+
+[Collection("Program")]
+public class LogonTests
 {
     private readonly LogonFixture fixture;
 
@@ -173,7 +184,7 @@ public class LogonTests : IClassFixture<LogonFixture>
         Assert.NotNull(Record.Exception(() => LogonFixture.CloseMessageBoxes(() => cardLogon.OnClickOK(null, EventArgs.Empty))));
 
         TrlDesk_Form_Menu_AlroLor formMenu = null;
-        LogonFixture.CloseMessageBoxes(() => formMenu = LogonFixture.OpenMainWindow(cardLogon, global =>
+        LogonFixture.CloseMessageBoxes(() => formMenu = fixture.OpenMainWindow(cardLogon, global =>
         {
             global.FinancialModuleActive = true;
             global.BankingModuleActive = true;
