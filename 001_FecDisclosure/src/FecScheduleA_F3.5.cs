@@ -306,7 +306,7 @@ namespace FecDisclosure
         /// Same truncate-and-warn rules for the transferer. Unlike the other overloads, these
         /// warnings are raised without an entity argument.
         /// </summary>
-        public string BuildName_Transferer(int intLength, string str, string strColumnName)
+        public override string BuildName_Transferer(int intLength, string str, string strColumnName)
         {
             if (str.Length > intLength)
             {

@@ -10,7 +10,6 @@ namespace FecDisclosure
     public partial class FecScheduleA_F3 : FecScheduleA_Base
     {
         #region instance fields
-        decimal                            AggregateAmount                 { get; set; }
         decimal                            AggregateAmount_AfterRefunds    { get; set; }
         decimal                            AggregateAmount_Partnership     { get; set; }
         decimal                            AggregateAmount_Partnership_AfterRefunds     { get; set; }
@@ -18,26 +17,18 @@ namespace FecDisclosure
         decimal                            AggregateAmountForThisExpenditure            { get; set; }
         decimal                            AggregateAmountOriginalRe       { get; set; }
         decimal                            AggregateAmountOriginalRe_AfterRefunds       { get; set; }
-        decimal                            AggregateAmountTransferer       { get; set; }
         bool                               boolTransferer                  { get; set; } = true;
         StringBuilder                      creditCardMemoStringBuilder     { get; set; } = new StringBuilder();
         int                                LastvoterId                     { get; set; }
-        string                             EntityType                      { get; set; } 
         string                             EntityTypeOriginalRE            { get; set; } 
-        string                             FecCandidateOffice              { get; set; } = "";
+        protected override string          FecCandidateOffice              { get; set; } = "";
         string                             formTypex                       { get; set; }   = "";
         string                             formTypeSaved                   { get; set; }
-        string                             strCanName                      { get; set; } 
-        string                             strCanOffice                    { get; set; }
-        string                             strCanState                     { get; set; } 
         string                             strCity                         { get; set; } 
         string                             strOriginalREFormType           { get; set; }
         string                             strParentFormType               { get; set; } = "";
         string                             strState                        { get; set; } 
         string                             strZipCode                      { get; set; }
-        string                             TranID                          { get; set; } 
-        string                             TransactionCode                 { get; set; } 
-        string                             TransfererName                  { get; set; }
         TrlCore_SqlTable_Contribution      sqlcontribution_OriginalRE      { get; set; }
         TrlCore_SqlTable_Contribution      sqlcontribution_Partnership     { get; set; }
         #endregion
@@ -77,14 +68,14 @@ namespace FecDisclosure
                 case "SA11B":
                 case "SA11C":
                 case "SA11D":
-                    GenerateContributions();
+                    GenerateContributions_Pre();
                     break;
 
                 case "SA12":
                     if (boolTransferer)
-                        GenerateTransfers_Transferer();
+                        Generate_Transfers_Transferer();
                     else
-                        GenerateTransfers_Contributor(); 
+                        Generate_Transfers_Contributor(); 
                     break;
                 
                 case "SA13a":

@@ -66,49 +66,6 @@ namespace FecDisclosure
             return str.ToString();
         }
         /// <summary>
-        /// Build Name from sqlTransferer
-        /// Used to get the names for the Transferer
-        /// </summary>
-        /// <param name="intlength">Length of the column</param>
-        /// <param name="str">txtbox.text</param>
-        /// <param name="strColumnName">Name of column</param>
-        /// <returns></returns>
-        public string BuildName_Transferer(int intLength, string str, string strColumnName)
-        {
-            // Check if item > length
-            if (str.Length > intLength)
-            {
-                // Keeps intLength - 1 characters, so intLength 20 keeps 19. intLength must be at
-                // least 1, or Substring throws.
-                str = str.Substring(0, intLength - 1);
-                FecReport.AddWarning(ExtCore_Debug.GetSourceLoc(), formType,
-                    strColumnName +   " for " +
-                    SqlTransferIn.sqltransferer.CommitteeName.Text + " " +
-                    SqlTransferIn.sqltransferer.FirstName.Text + " " +
-                    SqlTransferIn.sqltransferer.LastName.Text + 
-                    " Id=" + SqlTransferIn.sqltransferer.TransfererId.Data.ToString() +
-                    " is too long.");
-            }
-            // An empty value warns when any of committee, first or last name is empty. This
-            // warning is not tied to a record, unlike the payer and payee variants.
-            if (str.Length == 0)
-            {
-                if (SqlTransferIn.sqltransferer.CommitteeName.Text.Length == 0
-                    || SqlTransferIn.sqltransferer.FirstName.Text.Length == 0
-                    || SqlTransferIn.sqltransferer.LastName.Text.Length == 0)
-                {
-                    FecReport.AddWarning(ExtCore_Debug.GetSourceLoc(), formType,
-                        strColumnName + " for transferer " +
-                        SqlTransferIn.sqltransferer.CommitteeName.Text + " " +
-                        SqlTransferIn.sqltransferer.FirstName.Text + " " +
-                        SqlTransferIn.sqltransferer.LastName.Text +
-                        " Id=" + SqlTransferIn.sqltransferer.TransfererId.Data.ToString() +
-                        " is too short.");
-                }
-            }
-            return str;
-        }
-        /// <summary>
         /// Build Name from sqlpayer
         /// Used to get the names for the Payer
         /// </summary>

@@ -9,32 +9,19 @@ namespace FecDisclosure
         private bool flgPreGeneral { get; set; }
 
         //variables
-        private decimal AggregateAmount { get; set; }
         private decimal AggregateAmountOriginalRe { get; set; }
-        private decimal AggregateAmountTransferer { get; set; }
         private decimal OffsetAmount { get; set; }
         private decimal Partnership_AggregateAmount { get; set; }
         private decimal PostAggregateAmount { get; set; }
-        private decimal PreAggregateAmount { get; set; }
         private int LastvoterId { get; set; }
         private DateTime dtElection { get; set; }
         private DateTime OffsetDate { get; set; }
-        private string EntityType { get; set; }
         private string EntityTypeOriginalRE { get; set; }
-        private string FecCandidateOffice { get; set; }
-        private string formType { get; set; }
         private string formTypeSaved { get; set; }
         private string OffsetMemo { get; set; }
-        private string strCanName { get; set; }
-        private string strCanOffice { get; set; }
-        private string strCanState { get; set; }
         private string strcity { get; set; }
         private string strOriginalREFormType { get; set; }
         private string strstate { get; set; }
-        private string TranID { get; set; }
-        private string TransfererName { get; set; }
-        private string TransactionCode { get; set; }
-        private string zipcode { get; set; }
         private bool boolTransferer { get; set; } = true;
         private string strParentFormType { get; set; } = "";
 

@@ -16,7 +16,9 @@ namespace TrlDeskNet {
 /// whose first row names the columns, lets each column be mapped like the other imports do, and
 /// creates one single-payment pledge per line for the voter id of the line: the mapped amount, due
 /// on the mapped due date (else today), with the mapped note and event. Lines without a known
-/// voter or a positive amount are skipped.
+/// voter or a positive amount are skipped. The voter history import derives from this dialog and
+/// changes the texts, the table and batch size of the transaction, the column choices, the line
+/// import and the controls of the details group.
 /// </summary>
 public class TrlDesk_Compact_Import_Pledge : TrlDesk_Panel_Form {
 
@@ -32,8 +34,13 @@ private ImageList              Im                   = new ImageList();
 public  int                    IntCountCreate       = 0
 		                      ,IntCountSkip         = 0;
 public  string                 StrPath              = null;   // path name of the source file
+protected int                  IntBatchSize         = 100;    // rows committed per batch
+protected string               StrTitle             = "Import Pledges";   // window title and audit description
+protected string               StrCreated           = " pledges created, ";
+protected string               StrCsvOnly           = "Pledges can only be imported from a comma-delimited text file.";
 private TrlDesk_Compact_Import_MainLoadDialog   FormSelectImport;
 public  TrlCore_SqlTable_Voter                  sqlvoter;
+protected TrlCore_SqlTable                      sqltableImport;   // table whose transaction batches the import
 
 //==============================================================
 
@@ -45,6 +52,7 @@ public TrlDesk_Compact_Import_Pledge(TrlCore_Context    context
   ListBoxName            = new ExtCore_ArrayList(context);
   sqlvoter               = new TrlCore_SqlTable_Voter(context);
   sqlvoter.SelectColumn(sqlvoter.ContactId);
+  sqltableImport         = sqlvoter;
   base.WindowId          = (int)TrlCore_Enum_CompactWin.Import_Pledge;
   base.WindowPreferenceVersion = 1;
   this.FormSelectImport  = FormSelectImport;
@@ -56,7 +64,7 @@ public TrlDesk_Compact_Import_Pledge(TrlCore_Context    context
 
 //==============================================================
 
-public void ActionImport() {
+public virtual void ActionImport() {
 StreamReader   StrmrdrInput;
 string         StrLine;
 string[]       StrArrayLineElements;
@@ -77,8 +85,8 @@ ExtCore_SqlConn SqlconnDestination = null;
   StrmrdrInput = new FileInfo(StrPath).OpenText();
   try {
     StrmrdrInput.ReadLine();                       // heading row
-    // Work is committed in batches of 100 pledges; cancelling keeps the pledges already added.
-    sqlvoter.BeginAuditTran(100, ref SqlconnDestination, 0, 0, "Import Pledges");
+    // Work is committed in batches of IntBatchSize rows; cancelling keeps the rows already added.
+    sqltableImport.BeginAuditTran(IntBatchSize, ref SqlconnDestination, 0, 0, StrTitle);
     while ((StrLine = StrmrdrInput.ReadLine()) != null) {
       ProgressMessage(IntRecordCount.ToString() + " Records Left");
       IntRecordCount--;
@@ -87,22 +95,22 @@ ExtCore_SqlConn SqlconnDestination = null;
       StrArrayLineElements = ExtCore_Util.ParseDelimited(context, StrLine, ',', false);
       if (Import_Detail(SqlconnDestination, StrArrayLineElements)) IntCountCreate++;
       else IntCountSkip++;
-      sqlvoter.CheckpointIfLimitReached(ref SqlconnDestination);
+      sqltableImport.CheckpointIfLimitReached(ref SqlconnDestination);
     }
-    sqlvoter.CommitAuditTran(ref SqlconnDestination);
+    sqltableImport.CommitAuditTran(ref SqlconnDestination);
   }
   finally {
     StrmrdrInput.Close();
     ProgressClose();
   }
-  MessageBox.Show(IntCountCreate.ToString() + " pledges created, " + IntCountSkip.ToString() + " lines skipped");
+  MessageBox.Show(IntCountCreate.ToString() + StrCreated + IntCountSkip.ToString() + " lines skipped");
   base.ReturnToParentForm(DialogResult.OK);
 }
 
 //==============================================================
 
 /// <returns>true when a pledge was created for the line</returns>
-public bool Import_Detail(ExtCore_SqlConn sqlconn
+public virtual bool Import_Detail(ExtCore_SqlConn sqlconn
                          ,string[] strItems) {
 int      intVoterId  = 0
         ,intEventId  = 0;
@@ -183,12 +191,17 @@ public ExtDesk_ComboBox ListBoxChoices(string ImpColName) {
   // Index 0 is always "Do not Import", preselected so unmatched columns are ignored.
   retVal.Add("Do not Import");
   retVal.SetIndex_Id(0);
+  ListBoxChoices_Add(retVal, ImpColName);
+  return retVal;
+}
+
+/// <summary>Adds the fields a column can be imported as, after "Do not Import".</summary>
+protected virtual void ListBoxChoices_Add(ExtDesk_ComboBox retVal, string ImpColName) {
   retVal.AddSelect("VoterId"       , ImpColName, "voterid,contactid,id,trailblazerid");
   retVal.AddSelect("Amount"        , ImpColName, "amount,pledgeamount,pledge");
   retVal.AddSelect("DateDue"       , ImpColName, "datedue,duedate,date");
   retVal.AddSelect("EventId"       , ImpColName, "eventid,event");
   retVal.AddSelect("Note"          , ImpColName, "note,pledgenote,memo");
-  return retVal;
 }
 
 #endregion ====================================================== //ListBox...
@@ -208,7 +221,7 @@ StreamReader StrmrdrInput;
 string       StrLine;
 
   if (FormSelectImport.ctlImportFileType.GetId() != (int)TrlCore_Enum_ImportFileType.CSV) {
-    ExtDesk_Util.DisplayError("Pledges can only be imported from a comma-delimited text file.");
+    ExtDesk_Util.DisplayError(StrCsvOnly);
     return;
   }
   StrPath = FormSelectImport.ctlFileSource.Text;
@@ -239,10 +252,11 @@ string       StrLine;
 //==============================================================
 
 protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layout) {
-  Text = "Import Pledges";
+  Text = StrTitle;
 
   layout.OpenColumn();
     layout.OpenGroup("Import Details");
+      PrepareControls_Details(layout);
       layout.OpenColumn();
       ctlImport   = layout.CreateButton("Import", new EventHandler(OnClickImport));
       ctlImport.Enabled = false;
@@ -257,6 +271,10 @@ protected override void PrepareControls(ExtDesk_Panel panel, ExtDesk_Layout layo
 
   // Standard OK button: reads the column names of the file.
   ctlOK        = CreateControlButton("OK", new EventHandler(OnClickOK));
+}
+
+/// <summary>Controls of the import details group left of the Import button; none here.</summary>
+protected virtual void PrepareControls_Details(ExtDesk_Layout layout) {
 }
 
 public void PrepareControls_ListView(ExtDesk_Layout layout) {

@@ -408,37 +408,6 @@ namespace TrlDeskNet
 
             return tempText.ToString();
         }
-        public string BuildName(int intLength, string str, string strColumnName)
-        {
-            if (str.Length > intLength)
-            {
-                str = str.Substring(0, intLength - 1);
-                formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName",
-                        "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                        2648), formType, strColumnName + " for " + FECData.sqlcontribution.sqlvoter.LastFirstMiddleName.Text
-                        + " is too long.",
-                        FECData.sqlcontribution.sqlvoter);
-            }
-            if (str.Length==0 && (FECData.sqlcontribution.sqlvoter.FirstName.Text.Length==0 || FECData.sqlcontribution.sqlvoter.LastName.Text.Length == 0))
-            {
-                if ((EntityType == "CCM") || (EntityType == "PAC") || (EntityType == "COM") || EntityType == "ORG") // Committee
-                {
-                    if (strColumnName != "Occupation" && strColumnName != "Employer")
-                        formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName",
-                            "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                            2656), formType, strColumnName + " for voter " + FECData.sqlcontribution.sqlvoter.LastFirstMiddleName.Text
-                            + " is too short.",
-                            FECData.sqlcontribution.sqlvoter);
-                }
-                else
-                    formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName",
-                        "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                        2659), formType, strColumnName + " for voter " + FECData.sqlcontribution.sqlvoter.LastFirstMiddleName.Text
-                        + " is too short.",
-                        FECData.sqlcontribution.sqlvoter);
-            }
-            return (str);
-        }
         public string BuildName_Contributor()
         {
             TrlDesk_Card_Disclosure_Line str = new TrlDesk_Card_Disclosure_Line(context);
@@ -497,53 +466,6 @@ namespace TrlDeskNet
             tempText.Append_Name(strFirst, true);
 
             return tempText.ToString();
-        }
-        public string BuildName_Contributor(int intLength, string str, string strColumnName)
-        {
-            switch (FECData.sqlcontribution.sqlvoter.ContributorTypeId.Data)
-            {
-                case 2: // Candidate
-                case 3: // PAC
-                case 4: // Committee
-                case 7: // Party
-                case 8: // Org
-                case 20: // PAC under construction
-                    str = "";
-                    break;
-                default:
-                    if (str.Length > intLength)
-                    {
-                        str = str.Substring(0, intLength - 1);
-                        formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName_Contributor",
-                                "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                                2745), formType, strColumnName + " for "
-                                + FECData.sqlcontribution.sqlvoter.FirstName.Text + " "
-                                + FECData.sqlcontribution.sqlvoter.LastName.Text + " is too long.",
-                                FECData.sqlcontribution.sqlvoter);
-                    }
-                    if (str.Length==0 && (FECData.sqlcontribution.sqlvoter.FirstName.Text.Length==0 || FECData.sqlcontribution.sqlvoter.LastName.Text.Length == 0))
-                    {
-                        if (strColumnName == "First Name" || strColumnName == "Last Name")
-                            formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName_Contributor",
-                                "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                                2756), formType, strColumnName + " for voter "
-                                + FECData.sqlcontribution.sqlvoter.FirstName.Text + " "
-                                + FECData.sqlcontribution.sqlvoter.LastName.Text + " is too short.",
-                                FECData.sqlcontribution.sqlvoter);
-                    }
-                    if (str.Length==0 && (FECData.sqlcontribution.sqlvoter.Employer.Text.Length==0 || FECData.sqlcontribution.sqlvoter.Occupation.Text.Length == 0))
-                    {
-                        if (strColumnName == "Employer" || strColumnName == "Occupation")
-                            formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName_Contributor",
-                                "C:\\Users\\torvonia\\source\\repos\\Ext.TrailBlazer\\TrailBlazer\\Source\\TrlDesk_GridPanel\\TrlDesk_GridPanel_Fec_FM3S_Sch_A.CS",
-                                2764), formType, strColumnName + " for voter "
-                                + FECData.sqlcontribution.sqlvoter.FirstName.Text + " "
-                                + FECData.sqlcontribution.sqlvoter.LastName.Text + " is too short.",
-                                FECData.sqlcontribution.sqlvoter);
-                    }
-                    break;
-            }
-            return (str);
         }
         public string BuildName_OriginalMemo()
         {

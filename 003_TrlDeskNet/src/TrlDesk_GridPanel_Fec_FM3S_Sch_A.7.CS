@@ -105,21 +105,6 @@ namespace TrlDeskNet
             }
             return formDisclosureLine.ToString();
         }
-        public string BuildName_Transferer(int intLength, string str, string strColumnName)
-        {
-            if (str.Length > intLength)
-            {
-                str = str.Substring(0, intLength - 1);
-                formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName_Transferer"), formType,
-                    strColumnName + " for " + FECData.sqltransferin.sqltransferer.CommitteeName.Text + " " + FECData.sqltransferin.sqltransferer.FirstName.Text + " " + FECData.sqltransferin.sqltransferer.LastName.Text + " Id=" + FECData.sqltransferin.sqltransferer.TransfererId.Data.ToString() + " is too long.");
-            }
-            if (str.Length == 0 &&
-                (FECData.sqltransferin.sqltransferer.CommitteeName.Text.Length == 0 || FECData.sqltransferin.sqltransferer.FirstName.Text.Length == 0 || FECData.sqltransferin.sqltransferer.LastName.Text.Length == 0))
-                formDisclosure.AddWarning(ExtCore_Debug.GetSourceLoc("BuildName_Transferer"), formType,
-                    strColumnName + " for transferer " + FECData.sqltransferin.sqltransferer.CommitteeName.Text + " " + FECData.sqltransferin.sqltransferer.FirstName.Text + " " + FECData.sqltransferin.sqltransferer.LastName.Text + " Id=" + FECData.sqltransferin.sqltransferer.TransfererId.Data.ToString() + " is too short.");
-            return str;
-
-        }
         public string BuildReceiptsName()
         {
             TrlDesk_Card_Disclosure_Line formDisclosureLine = new TrlDesk_Card_Disclosure_Line(context);

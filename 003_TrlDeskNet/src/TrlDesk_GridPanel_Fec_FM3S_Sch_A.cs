@@ -12,9 +12,7 @@ namespace TrlDeskNet {
         private bool flgPreGeneral;
 
         private bool boolTransferer = true;
-        private decimal AggregateAmount;
         private decimal AggregateAmountOriginalRe = 0;
-        private decimal AggregateAmountTransferer;
         private decimal AggregateAmountTransfererPre;
         private decimal AggregateAmountTransfererPost;
         private decimal Partnership_AggregateAmount = 0;
@@ -31,31 +29,17 @@ namespace TrlDeskNet {
         private DateTime dtBeginning;
         private DateTime dtElection;
         private DateTime OffsetDate;
-        private string EntityType;
         private string EntityTypeOriginalRE;
-        private string FecCandidateOffice;
-        private string formType;
         private string formTypeSaved;
         private string OffsetMemo;
-        private string strCanName;
-        private string strCanOffice;
-        private string strCanState;
         private string strcity;
         private string strOriginalREFormType;
         private string strstate;
         private string strParentFormType = "";
-        private string TranID;
-        private string TransfererName;
-        private string zipcode;
-        public TrlDesk_Card_Disclosure_Data_FEC FECData;
-        public TrlDesk_Card_Disclosure_FEC formDisclosure;
-        public TrlDesk_Compact_Disclosure_FEC formCompact;
 
         public TrlCore.TrlCore_SqlTable_Contribution sqlcontribution_Partnership;
         public TrlCore.TrlCore_SqlTable_Contribution sqlcontribution_OriginalRE;
 
-        public TrlCore.TrlCore_SqlTable_FEC_Disclosure_Report sqldisclosurereport;
-        public TrlCore.TrlCore_SqlTable_FEC_ScheduleA sqlscha;
         /// <summary>
         /// The grid shows a summary and an include column, but has no New or Delete buttons.
         /// Entries are built by ActionNew_SqlTable instead.

@@ -18,11 +18,8 @@ namespace TrlDeskNet
         public ExtDesk_Layout                           layout;
         private int                                     LastvoterId;
 
-        // Disclosure/Compact Screen
+        // Disclosure/Compact Screen: FECData, formDisclosure and formCompact are in TrlDesk_GridPanel_Fec
 
-        public TrlDesk_Card_Disclosure_Data_FEC         FECData;
-        public TrlDesk_Card_Disclosure_FEC              formDisclosure;
-        public TrlDesk_Compact_Disclosure_FEC           formCompact;
         
         
         #endregion
@@ -33,10 +30,8 @@ namespace TrlDeskNet
 
         #region==========================================================[NEW CLASS VARIABLES]
 
-        private decimal                                 AggregateAmount = 0, AggregateAmountTransferer = 0;
         private decimal                                 AggregateAmount_AfterRefunds { get; set; }
         private System.DateTime                         dtBeginning;
-        private string                                  EntityType;
         private string                                  EntityTypeOriginalRE;
         private decimal                                 AggregateAmount_Partnership = 0;
         private decimal                                 AggregateAmount_Partnership_AfterRefunds { get; set; } = 0;
@@ -44,28 +39,20 @@ namespace TrlDeskNet
         private decimal                                 AggregateAmountForThisExpenditure { get; set; } = 0;
         private decimal                                 AggregateAmountOriginalRe = 0;
         private decimal                                 AggregateAmountOriginalRe_AfterRefunds { get; set; } = 0;
-        private string                                  FecCandidateOffice = "";
         private string                                  formTypeSaved;
         private string                                  formTypex = ""; 
-        private string                                  strCanName;
-        private string                                  strCanOffice;
-        private string                                  strCanState;
+        protected override string                       formType { get { return formTypex; } set { formTypex = value; } }
         private string                                  strCity;
         private string                                  strOriginalREFormType;
         private string                                  strParentFormType = "";
         private string                                  strState;
         private string                                  strZipCode;
-        private string                                  TranID;
-        private string                                  TransactionCode { get; set; }        
-        private string                                  TransfererName;
         private System.Text.StringBuilder               creditCardMemoStringBuilder = new System.Text.StringBuilder();
         private Dictionary<int, TrlCore.TrlCore_SqlTable_Contribution> listOfEarmarks = new Dictionary<int, TrlCore.TrlCore_SqlTable_Contribution>();
         #endregion
 
         private TrlCore.TrlCore_SqlTable_Contribution   sqlcontribution_OriginalRE;
         private TrlCore.TrlCore_SqlTable_Contribution   sqlcontribution_Partnership;
-        public  TrlCore.TrlCore_SqlTable_FEC_Disclosure_Report sqldisclosurereport;
-        public  TrlCore.TrlCore_SqlTable_FEC_ScheduleA  sqlscha;
 
         // Determine if it has been a transfer and who to send it to
 
@@ -85,6 +72,9 @@ namespace TrlDeskNet
             ShowButtonNew = false;
             ShowButtonDelete = false;
             context.global.GetLogonCommittee();
+            // FecCandidateOffice is declared in TrlDesk_GridPanel_Fec, where it starts null; this
+            // panel's checks against "" need it to start empty.
+            FecCandidateOffice = "";
         }
         #endregion
 
