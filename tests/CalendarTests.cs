@@ -76,6 +76,12 @@ public class CalendarTests
             card.OnClickCal_Month(null, EventArgs.Empty);
             Assert.Equal(ScheduleView.MonthView, schedule.View);
             Assert.Contains(schedule.GetAppointmentsFromRange(schedule.DateRange), a => a.Text == "Precinct walk");
+
+            // The second calendar card (its menu node is for internal users) shows the same appointment through its
+            // data provider.
+            LogonFixture.CloseMessageBoxes(() => formMenu.OnClick_Calendar_Syncfusion(null, EventArgs.Empty));
+            TrlDesk_Syncfusion_ScheduleControl scheduleSyncfusion = Application.OpenForms.Cast<Form>().Select(Find<TrlDesk_Syncfusion_ScheduleControl>).First(c => c != null);
+            Assert.Contains(scheduleSyncfusion.DataSource.GetScheduleForDay(DateTime.Today), a => a.Subject == "Precinct walk");
         }
         finally
         {
