@@ -337,7 +337,8 @@ namespace Janus.Windows.Schedule {
 				DateTime day = days[c % days.Count];
 				var cell = new RectangleF(b.Left + Gutter + c * colW, y0, colW, HeadH);
 				if (day == DateTime.Today) using (var br = new SolidBrush(Color.FromArgb(255, 213, 140))) g.FillRectangle(br, cell);
-				string text = g.MeasureString(day.ToString("dddd, MMMM d"), font).Width < colW - 4 ? day.ToString("dddd, MMMM d") : day.ToString("ddd d");
+				// The long form only where it fits beside the navigation arrows of the first and last column.
+				string text = g.MeasureString(day.ToString("dddd, MMMM d"), font).Width < colW - (dayNavigationButtons && !print ? 40 : 4) ? day.ToString("dddd, MMMM d") : day.ToString("ddd d");
 				g.DrawString(text, font, Brushes.Black, cell, sf);
 			}
 			g.DrawLine(pen, b.Left + Gutter, y0 + HeadH, b.Right, y0 + HeadH);
@@ -414,7 +415,7 @@ namespace Janus.Windows.Schedule {
 				using (var br = new SolidBrush(back)) g.FillRectangle(br, cell);
 				var label = new RectangleF(cell.X, cell.Y, cell.Width, LineH);
 				if (day == DateTime.Today) using (var br = new SolidBrush(Color.FromArgb(255, 213, 140))) g.FillRectangle(br, label);
-				g.DrawString(day.Day == 1 || i == 0 ? day.ToString("MMM d") : day.Day.ToString(), day == DateTime.Today ? bold : font, Brushes.Black, label,
+				g.DrawString(day.Day == 1 || i == 0 ? day.ToString("MMM d") : day.Day.ToString(), day == DateTime.Today ? bold : font, Brushes.Black, new RectangleF(label.X, label.Y, label.Width - 3, label.Height),
 					new StringFormat { Alignment = StringAlignment.Far });
 				g.DrawRectangle(pen, cell.X, cell.Y, cell.Width, cell.Height);
 				int n = 0;
